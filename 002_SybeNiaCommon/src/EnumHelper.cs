@@ -1,0 +1,13 @@
+using System;
+
+namespace SybeNia.Common
+{
+	public static class EnumHelper
+	{
+		public static T2 ConvertEnumToEnum<T1, T2>(T1 value)
+		{
+			string key = Enum.GetName(typeof(T1), value);
+			return (T2)Enum.Parse(typeof(T2), key);
+		}
+	}
+}

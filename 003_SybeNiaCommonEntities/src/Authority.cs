@@ -1,0 +1,102 @@
+using System;
+using System.Runtime.Serialization;
+using System.Xml;
+
+namespace SybeNia.Common.Entities
+{
+	[DataContract]
+	public class Authority : AbstractEntity
+	{
+		private const string ELEMENT_ID = "CategoryId";
+		private const string ELEMENT_DESCR = "CategoryDescription";
+
+		private readonly string TAG_ID;
+		private readonly string TAG_ID_END;
+		private readonly string TAG_DESCR;
+		private readonly string TAG_DESCR_END;
+
+		public Authority()
+		{
+			TAG_ID = TagUtils.Start(ELEMENT_ID);
+			TAG_ID_END = TagUtils.End(ELEMENT_ID);
+			TAG_DESCR = TagUtils.Start(ELEMENT_DESCR);
+			TAG_DESCR_END = TagUtils.End(ELEMENT_DESCR);
+		}
+
+		public Authority(string xml)
+			: this()
+		{
+			Fill(xml);
+		}
+
+
+		[DataMember]
+		public string ID { get; set; }
+
+		[DataMember]
+		public string Description { get; set; }
+
+		public override string RootElementName
+		{
+			get { return "Category"; }
+		}
+
+
+
+		public sealed override void Fill(string xml)
+		{
+			Clear();
+
+			XmlDocument d = new XmlDocument();
+			d.XmlResolver = null;
+
+			d.LoadXml(xml);
+
+			XmlNodeList nl = d.GetElementsByTagName(RootElementName);
+
+			if (nl.Count != 1)
+				throw new System.ApplicationException("XML structure unknown.");
+
+			nl = nl.Item(0).ChildNodes;
+
+			foreach (XmlNode node in nl)
+			{
+				switch (node.Name)
+				{
+					case ELEMENT_ID:
+						ID = node.InnerText;
+						break;
+
+					case ELEMENT_DESCR:
+						Description = node.InnerText;
+						break;
+				}
+			}
+		}
+
+		public override string ToXml()
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+
+			sb.Append(RootTagStart);
+
+			sb.Append(TAG_ID);
+			sb.Append(ID);
+			sb.Append(TAG_ID_END);
+
+			sb.Append(TAG_DESCR);
+			sb.Append(XmlUtils.XMLValueEncode(Description));
+			sb.Append(TAG_DESCR_END);
+
+			sb.Append(RootTagEnd);
+
+			return sb.ToString();
+		}
+
+		public override void Clear()
+		{
+			Description = null;
+			ID = null;
+		}
+	}
+}

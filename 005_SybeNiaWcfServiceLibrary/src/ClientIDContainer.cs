@@ -1,0 +1,14 @@
+#region Namespaces
+
+using System.Runtime.Serialization;
+
+#endregion
+
+namespace SybeNiaWcfServiceLibrary
+{
+	[DataContract()]
+	public class clientIDContainer : userIDContainer
+	{
+		public string ClientID;
+	}
+}

@@ -1,0 +1,7 @@
+#region Namespaces
+using SybeNia.Common.Entities;
+#endregion
+
+namespace SybeNiaWcfServiceLibrary
+{
+}

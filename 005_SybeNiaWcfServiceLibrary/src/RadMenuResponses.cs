@@ -1,0 +1,9 @@
+#region Namespaces
+
+using SybeNia.Common.Entities;
+
+#endregion
+
+namespace SybeNiaWcfServiceLibrary
+{
+}

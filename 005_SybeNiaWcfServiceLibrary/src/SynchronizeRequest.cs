@@ -1,0 +1,13 @@
+#region Namespaces
+
+using System.Runtime.Serialization;
+
+#endregion
+
+namespace SybeNiaWcfServiceLibrary
+{
+	[DataContract()]
+	public class SynchronizeRequest : userIDContainer
+	{
+	}
+}

@@ -1,0 +1,8 @@
+#region Namespaces
+
+
+#endregion
+
+namespace SybeNiaWcfServiceLibrary
+{
+}

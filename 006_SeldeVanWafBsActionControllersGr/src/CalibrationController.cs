@@ -1,0 +1,16 @@
+using SeldeVan.Waf.BsActionControllers.Common;
+
+namespace SeldeVan.Waf.BsActionControllers.GradeX.Calibration
+{
+    public class CalibrationController : ApplicationControllerBase
+    {
+        #region construction
+
+        public CalibrationController()
+        {
+        }
+
+        #endregion
+    }
+
+}

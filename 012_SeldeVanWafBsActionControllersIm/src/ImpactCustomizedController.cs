@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.BsActionControllers.ImpactCustomized
+{
+    public class ImpactCustomizedController : Common.ApplicationControllerBase
+    {
+        public ImpactCustomizedController()
+        {
+        }     
+    }
+}

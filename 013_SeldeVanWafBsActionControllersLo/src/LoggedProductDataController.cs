@@ -1,0 +1,13 @@
+namespace SeldeVan.Waf.BsActionControllers.LoggedProductData
+{
+    using SeldeVan.Waf.BsActionControllers.Common;
+
+    public class LoggedProductDataController
+        :ApplicationControllerBase
+    {
+        public LoggedProductDataController()
+        {
+
+        }
+    }
+}

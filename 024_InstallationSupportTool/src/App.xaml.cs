@@ -1,0 +1,6 @@
+namespace InstallationSupportTool
+{
+    public partial class App
+    {
+    }
+}

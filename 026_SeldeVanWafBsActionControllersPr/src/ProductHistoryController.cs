@@ -1,0 +1,8 @@
+using SeldeVan.Waf.BsActionControllers.Common;
+
+namespace SeldeVan.Waf.BsActionControllers.ProductHistory
+{
+    public class ProductHistoryController : ApplicationControllerBase
+    {        
+    }
+}

@@ -1,0 +1,11 @@
+using global::SeldeVan.Waf.BsActionControllers.Common;
+
+namespace SeldeVan.Waf.BsActionControllers.Bst
+{
+    public class BstController : ApplicationControllerBase
+    {
+        public BstController()
+        {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using LogCollectorDomain.Model.DomainLayer.Infrastructure;
+
+namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
+{
+    public class ClupConsole : LogCollector
+    {
+        public ClupConsole(ICollectorIO collectorIo, string applicationLogPath)
+        {
+            CollectorIo = collectorIo;
+            ApplicationLogPath = applicationLogPath;
+        }
+
+        public override void Execute()
+        {
+            ValidateAttributes();
+            CreateDirectory();
+            if (CollectorIo.CheckFolderExits(ApplicationLogPath))
+            {
+                CollectorIo.CopyDirectory(ApplicationLogPath,
+                            Path.Combine(LogPath, "FidoClup"), true, ".log");
+            }
+        }
+
+        protected override void ValidateAttributes()
+        {
+            if (string.IsNullOrEmpty(ApplicationLogPath))
+            {
+                throw new ArgumentNullException("applicationLogPath cant be null");
+            }
+        }
+    }
+}

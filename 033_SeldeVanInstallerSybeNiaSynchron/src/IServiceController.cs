@@ -1,0 +1,11 @@
+using System.ServiceProcess;
+
+namespace SeldeVan.Installer.SybeNiaSynchronization
+{
+	public interface IServiceController
+	{
+		ServiceControllerStatus Status { get; }
+
+		void ShutDown();
+	}
+}

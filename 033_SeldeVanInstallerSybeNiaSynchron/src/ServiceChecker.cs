@@ -1,0 +1,51 @@
+using System;
+using System.ServiceProcess;
+using System.Threading;
+
+namespace SeldeVan.Installer.SybeNiaSynchronization
+{
+	public class ServiceChecker
+	{
+		private readonly IServiceController serviceController;
+
+		public ServiceChecker(IServiceController serviceController)
+		{
+			this.serviceController = serviceController;
+		}
+
+		public bool WaitForServiceStart(int timeoutInSeconds)
+		{
+			for (int i = 0;
+				(timeoutInSeconds < 0 || (timeoutInSeconds >= 0 && i <= timeoutInSeconds));
+				i++)
+			{
+				try
+				{
+					if (serviceController.Status == ServiceControllerStatus.Running)
+					{
+						return true;
+					}
+				}
+				catch (Exception exception)
+				{
+					Console.Error.WriteLine(exception.Message);
+					return false;
+				}
+
+				// Sleep between checks.
+				Thread.Sleep(1000);
+			}
+
+			Console.Error.WriteLine("[SybeNiaSynchronization] Timed out waiting for service to start.");
+			return false;
+		}
+
+		public void ShutDown()
+		{
+			if (serviceController.Status == ServiceControllerStatus.Running)
+			{
+				serviceController.ShutDown();
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Installer.Bootstrapper.Policy
+{
+    public interface ISyncPolicy
+    {
+        bool ShouldSyncExecute (string packageInstalled);
+    }
+}

@@ -1,0 +1,10 @@
+namespace SeldeVan.Installer.Bootstrapper.Policy
+{
+    public class SyncPolicyEmpty : ISyncPolicy
+    {
+        public bool ShouldSyncExecute(string packageInstalled)
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SeldeVan.Installer.HelperClasses.Interface
+{
+    public interface IVersionProvider
+    {
+        string Version {get;}
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Teltetec.ProductProfileValidater.FileHandler
+{
+    public interface ICheckSumHandler
+    {
+        string GetChecksum(string filePath);
+        bool ValidateChecksum(string filePath, string expected);
+    }
+}

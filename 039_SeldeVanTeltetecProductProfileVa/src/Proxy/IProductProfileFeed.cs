@@ -1,0 +1,9 @@
+using System.ServiceModel.Syndication;
+
+namespace SeldeVan.Teltetec.ProductProfileValidater.Proxy
+{
+    public interface IProductProfileFeed
+    {
+        SyndicationItem GetCurrentProductProfileItem(string techToolVersion, string url);
+    }
+}

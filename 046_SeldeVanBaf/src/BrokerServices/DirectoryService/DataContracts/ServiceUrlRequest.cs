@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.BrokerServices.DirectoryService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/BrokerServices/DirectoryService")]
+    public class ServiceUrlRequest
+    {
+        [DataMember]
+        public string Identity;
+
+        [DataMember]
+        public string Endpoint;
+    }
+}

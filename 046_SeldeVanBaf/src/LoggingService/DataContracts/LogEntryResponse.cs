@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.LoggingService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/LoggingService")]
+    public class LogEntryResponse
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+
+namespace SeldeVan.Baf.LoggingService.ServiceContracts
+{
+    [DebuggerNonUserCode]
+    [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Normal in frameworks")]
+    internal class NamespaceDoc
+    {
+    }
+}

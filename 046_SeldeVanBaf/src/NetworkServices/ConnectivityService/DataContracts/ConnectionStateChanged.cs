@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.ConnectivityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/ConnectivityService")]
+    public class ConnectionStateChanged
+    {
+        [DataMember]
+        public bool CurrentlyHavingNetworkConnection;
+
+        [DataMember]
+        public ConnectionState CurrentState;
+
+        [DataMember]
+        public ConnectionState OriginalState;
+    }
+}

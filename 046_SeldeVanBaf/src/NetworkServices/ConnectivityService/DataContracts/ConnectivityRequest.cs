@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.ConnectivityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/ConnectivityService")]
+    public class ConnectivityRequest
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/SecurityService")]
+    public class LoginResponse
+    {
+        [DataMember]
+        public LoginMode LoginMode;
+
+        [DataMember(IsRequired = true)]
+        public Error Error;
+    }
+}

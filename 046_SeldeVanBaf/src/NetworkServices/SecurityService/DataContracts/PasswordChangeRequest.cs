@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/SecurityService")]
+    public class PasswordChangeRequest
+    {
+        [DataMember]
+        public string UserID;
+
+        [DataMember]
+        public string OldPassword;
+
+        [DataMember]
+        public string NewPassword;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/SecurityService")]
+    public class SecureUserInformationRequest
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
+{
+    [DataContract(Namespace = "http://SeldeVan/Baf/NetworkServices/SecurityService")]
+    public class UserIdRequest
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.ReportingService.DataContracts
+{
+
+	[DebuggerNonUserCode]
+	internal class NamespaceDoc
+	{
+	}
+}

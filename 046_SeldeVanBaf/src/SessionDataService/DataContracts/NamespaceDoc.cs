@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.SessionDataService.DataContracts
+{
+
+	[DebuggerNonUserCode]
+	internal class NamespaceDoc
+	{
+	}
+}

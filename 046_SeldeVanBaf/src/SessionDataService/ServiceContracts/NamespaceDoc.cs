@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.SessionDataService.ServiceContracts
+{
+
+	[DebuggerNonUserCode]
+	internal class NamespaceDoc
+	{
+	}
+}

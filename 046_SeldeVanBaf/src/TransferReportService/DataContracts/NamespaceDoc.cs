@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.TransferReportService.DataContracts
+{
+
+	[DebuggerNonUserCode]
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+
+namespace SeldeVan.Baf.UiActionService.Services
+{
+	/// <summary>
+	/// Provides data format for request object
+	/// </summary>
+	[DataContract]
+	public class DisconnectCurrentUserRequest
+	{
+        public DisconnectCurrentUserRequest()
+		{
+			
+		}
+    }
+    
+	/// <summary>
+	/// Provides data format for response object
+	/// </summary>
+	[DataContract]
+    public class DisconnectCurrentUserResponse : Response
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.UiActionService.Services
+{
+
+	[DebuggerNonUserCode]
+	internal class NamespaceDoc
+	{
+	}
+}

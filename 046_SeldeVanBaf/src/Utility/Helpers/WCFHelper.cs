@@ -1,0 +1,34 @@
+using System;
+using System.ServiceModel.Channels;
+
+
+namespace SeldeVan.Baf.Utility.Helpers
+{
+    public class WCFHelper
+    {
+        private Binding m_bingingParam;
+        private string m_ContractName = "";
+        private Uri m_AddressParam;
+
+        public Binding BindingParam
+        {
+            get { return m_bingingParam; }
+            set { m_bingingParam = value; }
+        }
+
+        public Uri AddressParam
+        {
+            get { return m_AddressParam; }
+            set { m_AddressParam = value; }
+        }
+
+        public string ContractName
+        {
+            get { return m_ContractName; }
+            set { m_ContractName = value; }
+        }
+
+        public WCFHelper()
+        { }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SeldeVan.Baf.Utility.Interfaces.Login
+{
+    public class UsernamePasswordException : ApplicationException
+    {
+        public UsernamePasswordException(string message) : base(message)
+        {
+        }
+    }
+}

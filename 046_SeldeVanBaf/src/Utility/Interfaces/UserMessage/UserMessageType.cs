@@ -1,0 +1,38 @@
+namespace SeldeVan.Baf.Utility.Interfaces.UserMessage
+{
+	/// <summary>
+	/// Defines different types of user messages.
+	/// </summary>
+	public enum UserMessageType
+	{
+		/// <summary>
+		/// Information type of message.
+		/// </summary>
+		Information,
+
+		/// <summary>
+		/// Confirmation type of message.
+		/// </summary>
+		Confirmation,
+
+		/// <summary>
+		/// Warning type of message.
+		/// </summary>
+		Warning,
+
+		/// <summary>
+		/// Error type of message.
+		/// </summary>
+		Error,
+
+		/// <summary>
+		/// Error type of message without send concern button.
+		/// </summary>
+		ErrorWithoutSendConcernReport,
+
+		/// <summary>
+        /// Authorization type of message
+		/// </summary>
+		Authorization,
+	}
+}

@@ -1,0 +1,5 @@
+namespace SeldeVan.Baf.Utility.Proxies.UserServices
+{
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+
+namespace SeldeVan.Baf.Utility.Proxies.UserServices
+{
+    
+    
+    [Serializable()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]
+    [XmlTypeAttribute(Namespace="urn:torronix:names:UserAdm:Services:Types:2:6", TypeName="GetUsersResponseType")]
+    [TypeConverterAttribute(typeof(ExpandableObjectConverter))]
+    public class GetUsersResponseType : ResponseType {
+        
+        private List<PersonType> persons;
+
+        public GetUsersResponseType()
+        {
+        }
+
+        public GetUsersResponseType(List<PersonType> persons)
+        {
+            this.persons = persons;
+        }
+    
+        [XmlArray(ElementName="persons")]
+        [XmlArrayItemAttribute("person", IsNullable=false)]
+        public List<PersonType> Persons {
+            get {
+                return this.persons;
+            }
+            set {
+                if ((this.persons != value)) {
+                    this.persons = value;
+                }
+            }
+        }
+    }
+}

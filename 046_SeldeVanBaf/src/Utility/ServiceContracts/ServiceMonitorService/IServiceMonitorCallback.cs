@@ -1,0 +1,11 @@
+using System.ServiceModel;
+using SeldeVan.Baf.Utility.ServiceContracts.ServiceMonitorService.DataContracts;
+
+namespace SeldeVan.Baf.Utility.ServiceContracts.ServiceMonitorService
+{
+    public interface IServiceMonitorCallback
+    {
+        [OperationContract(IsOneWay = false)]
+        void StatusChanged(ServiceMonitorStatusChangedArgs args);
+    }
+}

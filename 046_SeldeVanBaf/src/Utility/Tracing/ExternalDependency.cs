@@ -1,0 +1,10 @@
+namespace SeldeVan.Baf.Utility.Tracing
+{
+    public enum ExternalDependency
+    {
+        ApciPlus,
+        Nams,
+        Welvolio,
+        UserInput
+    }
+}

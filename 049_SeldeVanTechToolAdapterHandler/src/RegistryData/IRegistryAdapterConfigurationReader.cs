@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SeldeVan.TechTool.AdapterHandler.RegistryData
+{
+    public interface IRegistryAdapterConfigurationReader
+    {
+        IList<RegistryAdapterDriver> GetRegistryAdapterDriverInformation();
+    }
+}

@@ -1,0 +1,10 @@
+namespace SeldeVan.TechTool.ServiceWrapper.Communication
+{
+    public enum BindingType
+    {
+        NetNamedPipe,
+        BasicHttp,
+        NetTcp,
+        WSDualHttp
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Linq.Expressions;
+using System.Xml;
+
+using Torronix.NAMS.AC.Services.Interface;
+using Torronix.NAMS.MessageObjects.ExternalSC.V2.MessageContracts;
+
+using SeldeVan.Baf.Hmg.Services.Interface;
+using SeldeVan.Baf.Utility.Extensions;
+using SeldeVan.TechTool.ServiceWrapper.Adapters;
+using SeldeVan.TechTool.ServiceWrapper.Communication;
+using SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.ServiceDomain;
+
+namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Hmg.Nams
+{
+    public class LegacyEswAsyncCommunicationStrategy : AsyncHmgCommunicationStrategyBase<ILegacyESWService>
+    {
+        private INamsHmgInformation namsHmgInformation;
+
+        public LegacyEswAsyncCommunicationStrategy(IGatewayFactory<IWsMqServices> gatewayFactory, IAdapterFactory<IServiceAdapter> serviceAdapterFactory,
+            ITransformationStrategyFactory transformationStrategyFactory, IPollingTimeFactory pollingTimeFactory, INamsHmgInformation namsHmgInformation)
+            : base(gatewayFactory, serviceAdapterFactory, transformationStrategyFactory, pollingTimeFactory)
+        {
+            if (namsHmgInformation == null)
+            {
+                throw new ArgumentNullException("namsHmgInformation");
+            }
+
+            this.namsHmgInformation = namsHmgInformation;
+        }
+
+        protected override object PerformTransformedCommunication(LambdaExpression expression, object input, object callback, Guid trackingId = new Guid())
+        {
+            return ((XmlElement)base.PerformTransformedCommunication(expression, input, callback)).ConvertToObject(typeof(LegacyESWResponseType));
+        }
+
+        protected override HeaderInformation GetHmgHeaderInformation(LambdaExpression lambdaExpression)
+        {
+            return namsHmgInformation.GetHeaderInformation("LegacyESW", PatternType.AsynchronousRequestReply, lambdaExpression);
+        }
+
+        protected override void Dispose(bool isDisposing)
+        {
+            base.Dispose(isDisposing);
+            if (isDisposing)
+            {
+                namsHmgInformation = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Hmg.Nams
+{
+    public enum PatternType
+    {
+        SynchronousRequestReply,
+        AsynchronousRequestReply
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace SeldeVan.TechTool.ServiceWrapper.Factories
+{
+    public interface IFactory<T>
+        : IDisposable
+    {
+        T Create(object key);
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.TechTool.ServiceWrapper
+{
+    internal interface IExecutable
+    {
+        void Execute(params object[] args);
+    }
+}

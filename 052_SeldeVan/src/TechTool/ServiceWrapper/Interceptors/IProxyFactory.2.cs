@@ -1,0 +1,7 @@
+namespace SeldeVan.TechTool.ServiceWrapper.Interceptors
+{
+    public interface IProxyFactory
+    {
+        IProxy<TInterceptable> CreateProxy<TInterceptable>();
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace SeldeVan.TechTool2.InstallationCheck
+{
+    public partial class App : Application
+    {
+    }
+}

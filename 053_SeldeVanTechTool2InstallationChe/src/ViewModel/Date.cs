@@ -1,0 +1,7 @@
+namespace SeldeVan.TechTool2.InstallationCheck.ViewModel
+{
+    public class Date
+    {
+        public System.DateTime d { get; set; }
+    }
+}

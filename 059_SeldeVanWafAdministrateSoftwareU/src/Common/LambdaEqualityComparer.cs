@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common
+
+{
+    public class LambdaEqualityComparer<T> : IEqualityComparer<T>
+    {
+        private System.Func<T, T, bool> EqualityLamda { get; set; }
+        private IEqualityComparer<T> HashCodeProvider { get; set; }
+
+        public LambdaEqualityComparer(System.Func<T, T, bool> del)
+        {
+            EqualityLamda = del;
+            HashCodeProvider = EqualityComparer<T>.Default;
+        }
+
+        #region IEqualityComparer<T> Members
+
+        public bool Equals(T left, T right)
+        {
+            return EqualityLamda.Invoke(left, right);
+        }
+
+        public int GetHashCode(T value)
+        {
+            return HashCodeProvider.GetHashCode(value);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
+{
+  public enum VehicleDataSource
+  {
+    Cached,
+    Central,
+  }
+}

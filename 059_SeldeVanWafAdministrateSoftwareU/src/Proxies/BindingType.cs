@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
+{
+	public enum BindingType
+	{
+		BasicHttp,
+		NetNamedPipe,
+		NetNamedPipeSecure
+	}
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
+{
+	public enum ProcessingStatus
+	{
+		Idle,
+		Processing
+	}
+}

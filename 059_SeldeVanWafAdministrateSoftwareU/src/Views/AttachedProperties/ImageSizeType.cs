@@ -1,0 +1,12 @@
+namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.AttachedProperties
+{
+	/// <summary>
+	/// Different image sizes.
+	/// </summary>
+	public enum ImageSizeType
+	{
+		Small,
+		Medium,
+		Large,
+	}
+}

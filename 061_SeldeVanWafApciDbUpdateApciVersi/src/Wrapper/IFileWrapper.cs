@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.ApciDbUpdate.ApciVersionProvider.Wrapper
+{
+    public interface IFileWrapper
+    {
+        bool Exists(string path);
+    }
+}

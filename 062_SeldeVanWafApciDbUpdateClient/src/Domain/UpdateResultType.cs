@@ -1,0 +1,10 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Client.Domain
+{
+    public enum UpdateResultType
+    {
+        UpdateSuccess,
+        AlreadyUpToDate,
+        PartlyUpdated,
+        Failure
+    }
+}

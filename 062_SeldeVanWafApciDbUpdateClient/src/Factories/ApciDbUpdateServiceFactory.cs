@@ -1,0 +1,47 @@
+using System.Security.Principal;
+using System.ServiceModel;
+using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
+using SeldeVan.Baf.Utility.Tracing;
+using SeldeVan.Waf.ApciDbUpdate.Client.Properties;
+using SeldeVan.Waf.ApciDbUpdate.Services;
+
+namespace SeldeVan.Waf.ApciDbUpdate.Client.Factories
+{
+    internal sealed class ApciDbUpdateServiceFactory : IApciDbUpdateServiceFactory
+    {
+        public IService<IApciDbUpdateService> CreateService()
+        {
+            Tracer.TraceVerboseEntered();
+            // Instantiate binding
+            NetNamedPipeBinding binding = new NetNamedPipeBinding(Settings.Default.BindingConfigurationName)
+                                          {
+                                              ReceiveTimeout = Settings.Default.ChannelCloseTimeout
+                                          };
+            Service<IApciDbUpdateService> returnValue = new Service<IApciDbUpdateService>(binding);
+            if (returnValue.Factory.Credentials != null)
+            {
+                returnValue.Factory.Credentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            }
+            Tracer.TraceVerboseLeaving();
+            return returnValue;
+        }
+
+        // Create callback version of the update service
+        public IService<IApciDbUpdateCallbackService> CreateService(IApciDbUpdateCallbackClient callbackImplementation)
+        {
+            Tracer.TraceVerboseEntered();
+            // Instantiate binding
+            NetNamedPipeBinding binding = new NetNamedPipeBinding(Settings.Default.BindingConfigurationName)
+                                          {
+                                              ReceiveTimeout = Settings.Default.ChannelCloseTimeout
+                                          };
+            Service<IApciDbUpdateCallbackService> returnValue = new Service<IApciDbUpdateCallbackService>(binding, new InstanceContext(callbackImplementation));
+            if (returnValue.Factory.Credentials != null)
+            {
+                returnValue.Factory.Credentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            }
+            Tracer.TraceVerboseLeaving();
+            return returnValue;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Client.ViewModels
+{
+    public enum UpdateMode
+    {
+        Pushed,
+        PushedFromMenu,
+        Forced
+    }
+}

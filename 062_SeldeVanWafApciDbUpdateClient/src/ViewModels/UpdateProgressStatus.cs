@@ -1,0 +1,11 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Client.ViewModels
+{
+    public enum UpdateProgressStatus
+    {
+        Unavailable,
+        Running,
+        Successful,
+        PartiallySuccessful,
+        Failed
+    }
+}

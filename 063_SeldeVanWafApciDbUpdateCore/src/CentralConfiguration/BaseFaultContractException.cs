@@ -1,0 +1,24 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Core.CentralConfiguration
+{
+    using System;
+
+    [Serializable]
+   
+    public abstract class BaseFaultContractException : Exception
+    {
+        public int Code { get; set; }
+
+        public string Message { get; set; }
+
+        public BaseFaultContractException()
+        {
+            
+        }
+
+        public BaseFaultContractException(int code, string message)
+        {
+            Code = code;
+            Message = message;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate
+{
+    internal enum DownloadStep
+    {
+        RequestInProgress,
+        DownloadInProgress,
+        DownloadFinished
+    }
+}

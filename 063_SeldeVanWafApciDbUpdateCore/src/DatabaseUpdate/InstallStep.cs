@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate
+{
+    internal enum InstallStep
+    {
+        InstallInProgress,
+        InstallFinished
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
+{
+    internal interface ILockUnlockController
+    {
+        bool AquireLock(bool forced);
+        void Release();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
+{
+    internal interface IProductSelected
+    {
+        bool HasProductSelected();
+    }
+}

@@ -1,0 +1,38 @@
+namespace SeldeVan.Waf.BsActionControllers.Common.Evaluators {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.seldevan.com/Xsd/BsActionControllerBooleanLogic.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.seldevan.com/Xsd/BsActionControllerBooleanLogic.xsd", IsNullable = false)]
+    public class AvailableSelectedVehicle : IEvaluator {
+        private string commentField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Comment {
+            get {
+                return this.commentField;
+            }
+            set {
+                this.commentField = value;
+            }
+        }
+        public bool Evaluate(IEvaluationData evaluationData, SeldeVan.Waf.BsActionControllers.Common.Common.IEvaluatorResultLogger resultLogger) {
+            if (resultLogger == null) {
+                throw new System.ArgumentNullException("resultLogger");
+            }
+            if (evaluationData == null) {
+                resultLogger.LogResult(this, false, "(evaluationData == null)");
+                return false;
+            }
+            if (evaluationData.ProductIsConnected == false) {
+                resultLogger.LogResult(this, false, "(!evaluationData.ProductIsConnected)");
+                return false;
+            }
+
+            resultLogger.LogResult(this, true);
+            return true;
+        }
+    }
+}

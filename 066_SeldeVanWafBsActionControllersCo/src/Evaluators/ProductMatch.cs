@@ -1,0 +1,101 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.ComponentModel;
+using System.Text;
+using System.Xml.Serialization;
+using SeldeVan.Waf.BsActionControllers.Common.Common;
+
+namespace SeldeVan.Waf.BsActionControllers.Common.Evaluators
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.0.30319.18408")]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.schemas.example/Xsd/BsActionControllerBooleanLogic.xsd")]
+    [XmlRoot(Namespace = "http://www.schemas.example/Xsd/BsActionControllerBooleanLogic.xsd", IsNullable = false)]
+    public class ProductMatch : IEvaluator
+    {
+        private ProfileNumber profileNumberField;
+
+        private string productField;
+
+        private string commentField;
+
+        private readonly ICompanyCodeToProfileNumberConverter _companyCodeConverter;
+
+        [XmlAttribute]
+        public ProfileNumber ProfileNumber
+        {
+            get { return this.profileNumberField; }
+            set { this.profileNumberField = value; }
+        }
+
+        [XmlAttribute]
+        public string Product
+        {
+            get { return this.productField; }
+            set { this.productField = value; }
+        }
+
+        [XmlAttribute]
+        public string Comment
+        {
+            get { return this.commentField; }
+            set { this.commentField = value; }
+        }
+
+        internal ProductMatch(ICompanyCodeToProfileNumberConverter companyCodeConverter)
+        {
+            _companyCodeConverter = companyCodeConverter;
+        }
+
+        public ProductMatch()
+            : this(CompanyCodeToProfileNumberConverter.Default)
+        {
+        }
+
+        #region Evaluate
+
+        public bool Evaluate(IEvaluationData evaluationData, IEvaluatorResultLogger resultLogger)
+        {
+            if (resultLogger == null)
+            {
+                throw new ArgumentNullException("resultLogger");
+            }
+
+            if (evaluationData == null)
+            {
+                resultLogger.LogResult(this, false, "(evaluationData == null)");
+                return false;
+            }
+
+            if (evaluationData.SelectedProduct == null)
+            {
+                resultLogger.LogResult(this, false, "(evaluationData.SelectedProduct == null)");
+                return false;
+            }
+
+            if (evaluationData.SelectedProduct.ModelIdentifierValues == null)
+            {
+                resultLogger.LogResult(this, false, "(evaluationData.SelectedProduct.ModelIdentifierValues == null)");
+                return false;
+            }
+
+            int companyCode = _companyCodeConverter.Convert(evaluationData.SelectedProduct.ModelIdentifierValues.CompanyCode);
+
+            var model = evaluationData.SelectedProduct.ModelIdentifierValues.Model;
+
+            if ((companyCode == (int)this.ProfileNumber) && (CaseInsensitiveComparer.DefaultInvariant.Compare(model, this.Product) == 0))
+            {
+                resultLogger.LogResult(this, true);
+                return true;
+            }
+
+            resultLogger.LogResult(this, false);
+            return false;
+        }
+
+        #endregion
+
+    }
+}

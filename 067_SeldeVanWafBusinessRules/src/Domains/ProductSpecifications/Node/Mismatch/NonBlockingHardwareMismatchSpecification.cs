@@ -1,0 +1,19 @@
+using SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Components;
+using SeldeVan.Waf.Common;
+using SeldeVan.Waf.Common.ExtensionMethods;
+using SeldeVan.Waf.ProductService.Services;
+
+namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Node.Mismatch
+{
+    internal class NonBlockingHardwareMismatchSpecification : NonNullSpecification<LogicalNode>
+    {
+        private readonly ISpecification<LogicalNode> specification =
+            new NodeMismatchPreconditionSpecification()
+           .And(new NodeHardwareEqual(new MainHardwareComponent()).Not());
+
+        protected override bool IsSatisfiedByNonNullCandidate(LogicalNode candidate)
+        {
+            return specification.IsSatisfiedBy(candidate);
+        }
+    }
+}

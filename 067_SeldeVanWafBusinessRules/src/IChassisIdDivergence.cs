@@ -1,0 +1,9 @@
+using SeldeVan.Waf.Common;
+
+namespace SeldeVan.Waf.BusinessRules
+{
+    public interface IChassisIdDivergence
+    {
+        bool GetChassisIdDivergence(Tea2NodeId tea2NodeId);
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using SeldeVan.Waf.Common.States.Interface.ProductIdentificationStates;
+
+namespace SeldeVan.Waf.Common.States.ProductIdentificationStates
+{
+  [Serializable]
+  public class ControlUnitsReadingProgressState : IControlUnitsReadingProgressState
+  {
+    public DateTime CreateDate { get; private set; }
+
+    public int Progress { get; private set; }
+
+
+    public ControlUnitsReadingProgressState( int progress )
+    {
+      this.CreateDate = DateTime.Now;
+      this.Progress = progress;
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace SeldeVan.Waf.Common.States.ProductIdentificationStates
+{
+  public enum ReadingStatus
+  {
+    None,
+    Started,
+    Finished,
+    Failed
+  }
+}

@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.ConcernReport.Ui.Infrastructure
+{
+    public interface IErrorPackage
+    {
+        string FilePath { get; set; }
+        void Create(string clientId, string productId, string logPath);
+        string ConvertToBase64();
+    }
+}

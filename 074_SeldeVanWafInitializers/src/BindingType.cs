@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.Initializers
+{
+    public enum BindingType
+    {
+        BasicHttpBinding = 0,
+        NetNamedPipeBinding = 1,
+        NetTcpBinding = 2,
+    }
+}

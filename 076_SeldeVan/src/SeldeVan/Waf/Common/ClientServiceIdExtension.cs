@@ -1,0 +1,38 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.ServiceModel;
+
+namespace SeldeVan.Waf.Common
+{
+    /// <summary>
+    /// IExtension wrapper for ServiceId (client)
+    /// </summary>
+	[DebuggerNonUserCode]
+    [Obfuscation(Exclude = true, ApplyToMembers = false)]
+    class ClientServiceIdExtension : IExtension<IContextChannel>
+    {
+        private string serviceId;
+
+        public string ServiceId
+        {
+            get { return serviceId; }
+        }
+
+        public ClientServiceIdExtension(string serviceId)
+        {
+            this.serviceId = serviceId;
+        }
+
+
+        [Obfuscation(Exclude = true)]
+        public void Attach(IContextChannel owner)
+        {
+        }
+
+        [Obfuscation(Exclude = true)]
+        public void Detach(IContextChannel owner)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,22 @@
+using SeldeVan.Waf.LoggedProductData.Services;
+
+namespace SeldeVan.Waf.LoggedProductData.Communication
+{
+    /// <summary>
+    /// interface for the state provider
+    /// </summary>
+    public interface IStateProviderManager
+    {
+        /// <summary>
+        /// publishes readout progress
+        /// </summary>
+        /// <param name="progress">current progress</param>
+        void PublishReadoutProgressChanged(int progress);
+
+        /// <summary>
+        /// publishes reading state changed
+        /// </summary>
+        /// <param name="parametersReadingState">Readout status</param>
+        void PublishReadoutStatusChanged(ReadoutStatus parametersReadingState);
+    }
+}

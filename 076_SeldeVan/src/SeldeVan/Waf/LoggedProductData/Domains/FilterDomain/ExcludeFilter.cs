@@ -1,0 +1,16 @@
+namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
+{
+    using SeldeVan.Waf.LoggedProductData.Common;
+
+    public class ExcludeFilter : Filter
+    {
+        public ExcludeFilter(int order, FilterType type, string description, string filterId, FilterNodeType? nodeType)
+        {
+            this.Order = order;
+            this.FilterType = type;
+            this.Description = description;
+            this.ID = filterId;
+            this.FilterNodeType = nodeType;
+        }
+    }
+}

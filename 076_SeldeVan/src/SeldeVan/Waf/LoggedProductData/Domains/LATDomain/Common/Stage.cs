@@ -1,0 +1,10 @@
+namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain.Common
+{
+    public enum Stage
+    {
+        A,
+        B,
+        C,
+        P
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
+{
+    /// <summary> 
+    /// Type of readout
+    /// </summary>
+    public enum ParameterType
+    {
+        NotDefined, 
+        Configuration, 
+        Customer,
+        Vehicle,
+        Log
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.LoggedProductData.Domains.UserDomain.Common
+{
+    public enum ReadoutAthorization
+    {
+        Automatic,
+        Manual
+    }
+}

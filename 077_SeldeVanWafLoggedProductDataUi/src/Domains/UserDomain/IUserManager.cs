@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain
+{
+    public interface IUserManager
+    {
+        User GetCurrentUser();
+
+        User GetAuthorizedCheckedUser(string businessArea);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SeldeVan.Waf.Login.Ui.Exceptions
+{
+    public class LoginException : Exception
+    {
+        public LoginException() : base("Generic login exception.") { }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
+{
+    internal interface INodeValue
+    {
+        INode Node { get; }
+        IValue Value { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories
+{
+    [Serializable]
+    public enum MeasurementSystem
+    {
+        Metric,
+        US
+    }
+}

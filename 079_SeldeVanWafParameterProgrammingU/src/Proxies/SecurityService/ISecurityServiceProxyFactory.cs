@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.SecurityService
+{
+    internal interface ISecurityServiceProxyFactory
+    {
+        ISecurityServiceProxy Create();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserAuthorization
+{
+    internal interface IUserAuthorizationProxyFactory
+    {
+        IUserAuthorizationProxy Create();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService
+{
+    internal interface IUserServiceProxyFactory
+    {
+        IUserServiceProxy Create();
+    }
+}

@@ -1,0 +1,6 @@
+namespace SeldeVan.Waf.ParameterProgramming.Ui.Views
+{
+    internal partial class AdministrativeView
+    {
+    }
+}

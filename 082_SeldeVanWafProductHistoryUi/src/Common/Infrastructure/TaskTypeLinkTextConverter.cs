@@ -1,0 +1,43 @@
+namespace SeldeVan.Waf.ProductHistory.Ui.Common.Infrastructure
+{
+    using System;
+    using System.Globalization;
+    using System.Windows;
+    using System.Windows.Data;
+
+    using SeldeVan.Waf.ProductHistory.Services;
+
+    public class TaskTypeLinkTextConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var type = (TaskTypes)value;
+            var adittionalInformation = parameter as string;
+            if (adittionalInformation != null && adittionalInformation.ToLower() == "link")
+            {
+                switch (type)
+                {
+                    case TaskTypes.HardwareHistory:
+                    case TaskTypes.SoftwareHistory:
+                        return Visibility.Visible;
+                    default:
+                        return Visibility.Collapsed;
+                }
+            }
+
+            switch (type)
+            {
+                case TaskTypes.HardwareHistory:
+                case TaskTypes.SoftwareHistory:
+                    return Visibility.Collapsed;
+                default:
+                    return Visibility.Visible;
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return DependencyProperty.UnsetValue;
+        }
+    }
+}

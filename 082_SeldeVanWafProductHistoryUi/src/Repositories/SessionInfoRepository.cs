@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using SeldeVan.Baf.Utility.Tracing;
+using SeldeVan.Waf.ProductHistory.Ui.Proxies;
+using SeldeVan.Waf.ProductHistory.Services;
+
+namespace SeldeVan.Waf.ProductHistory.Ui.Repositories
+{
+    using System;
+
+    using SeldeVan.Waf.ProductHistory.Ui.Proxies;
+
+    internal class SessionInfoRepository : ISessionInfoRepository
+    {
+        private readonly IServiceFactory serviceFactory;
+
+        public SessionInfoRepository(IServiceFactory serviceFactory)
+        {
+            this.serviceFactory = serviceFactory;
+        }
+
+        public UserInfo GetUserInfo(Guid sessionId)
+        {
+            Tracer.TraceVerboseEntered(sessionId);
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetSessionInfoRequest { ChildPropertiesToLoad = SessionProperties.UserInformation, SessionId = sessionId };
+            var response = client.GetSessionInfo(request);
+
+            CheckResponse(response, "Unspecified error getting session information.");
+
+            UserInfo userInfo = response.UserInformation;
+            Tracer.TraceVerboseLeaving(userInfo);
+            return userInfo;
+        }
+
+        public ClientInfo GetClientInfo(Guid sessionId)
+        {
+            Tracer.TraceVerboseEntered(sessionId);
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetSessionInfoRequest { ChildPropertiesToLoad = SessionProperties.ClientInformation, SessionId = sessionId };
+            var response = client.GetSessionInfo(request);
+
+            CheckResponse(response, "Unspecified error getting session information.");
+
+            ClientInfo clientInfo = response.ClientInformation;
+            Tracer.TraceVerboseLeaving(clientInfo);
+            return clientInfo;
+        }
+
+        public IList<Operation> GetOperations(Guid sessionId)
+        {
+            Tracer.TraceVerboseEntered(sessionId);
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetSessionInfoRequest { ChildPropertiesToLoad = SessionProperties.Operations, SessionId = sessionId };
+            var response = client.GetSessionInfo(request);
+
+            CheckResponse(response, "Unspecified error getting session information.");
+
+            IList<Operation> operations = response.Operations;
+            Tracer.TraceVerboseLeaving(operations);
+            return operations;
+        }
+
+        public DtcReadOut GetTaskDetailsDtcReadOut(Guid readoutId)
+        {
+            Tracer.TraceVerboseEntered(readoutId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsDtcReadoutRequest { DtcReadOutId = readoutId };
+
+            GetTaskDetailsDtcReadoutResponse response = client.GetTaskDetailsDtcReadout(request);
+
+            CheckResponse(response, "Unspecified error getting dtc readout details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsDtcReadOut;
+        }
+
+        public Operation GetTaskDetailsOperation(Guid operationId)
+        {
+            Tracer.TraceVerboseEntered(operationId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsOperationRequest { OperationId = operationId };
+
+            GetTaskDetailsOperationResponse response = client.GetTaskDetailsOperation(request);
+
+            CheckResponse(response, "Unspecified error getting operation details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsOperation;
+        }
+
+        public DtcCleanUp GetTaskDetailsDtcCleanUp(Guid dtcCleanUpId)
+        {
+            Tracer.TraceVerboseEntered(dtcCleanUpId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsDtcCleanUpRequest { DtcCleanUpId = dtcCleanUpId };
+
+            GetTaskDetailsDtcCleanUpResponse response = client.GetTaskDetailsDtcCleanUp(request);
+
+            CheckResponse(response, "Unspecified error getting dtc clean up details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsDtcCleanUp;
+        }
+
+        public IList<Node> GetTaskDetailsNodes(Guid sessionId)
+        {
+            Tracer.TraceVerboseEntered(sessionId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsNodesRequest { SessionId = sessionId };
+
+            GetTaskDetailsNodesResponse response = client.GetTaskDetailsNodes(request);
+
+            CheckResponse(response, "Unspecified error getting nodes details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsNodes;
+        }
+
+        public Note GetTaskDetailsWorkOrderNote(Guid workOrderNoteId)
+        {
+            Tracer.TraceVerboseEntered(workOrderNoteId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsWorkOrderNoteRequest { NoteId = workOrderNoteId };
+
+            GetTaskDetailsWorkOrderNoteResponse response = client.GetTaskDetailsWorkOrderNote(request);
+
+            CheckResponse(response, "Unspecified error getting work order note details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsWorkOrderNote;
+        }
+
+        public IList<Note> GetTaskDetailsVdaMismatch(Guid sessionId)
+        {
+            Tracer.TraceVerboseEntered(sessionId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsVdaMismatchRequest { SessionId = sessionId };
+
+            GetTaskDetailsVdaMismatchResponse response = client.GetTaskDetailsVdaMismatch(request);
+
+            CheckResponse(response, "Unspecified error getting VDA mismatch details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsVdaMismatch;
+        }
+
+        public Symptom GetTaskDetailsSymptom(Guid symptomId)
+        {
+            Tracer.TraceVerboseEntered(symptomId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsSymptomRequest { SymptomId = symptomId };
+
+            GetTaskDetailsSymptomResponse response = client.GetTaskDetailsSymptom(request);
+
+            CheckResponse(response, "Unspecified error getting symptom details.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsSymptom;
+        }
+
+        public IList<StoredParameterItemRecord> GetTaskDetailsStoredParameterItems(Guid storedParameterId)
+        {
+            Tracer.TraceVerboseEntered(storedParameterId);
+
+            IProductHistoryReaderService client = serviceFactory.GetProductHistoryReaderService().Proxy;
+            var request = new GetTaskDetailsStoredParameterItemsRequest { StoredParameterId = storedParameterId };
+
+            GetTaskDetailsStoredParameterItemsResponse response = client.GetTaskDetailsStoredParameterItems(request);
+
+            CheckResponse(response, "Unspecified error getting stored parameter items.");
+
+            Tracer.TraceVerboseLeaving();
+
+            return response.TaskDetailsStoredParameterItems;
+        }
+
+        private void CheckResponse(Response response, string error)
+        {
+            if (!response.IsSuccess || response.Error != null)
+            {
+                string throwError = (response.Error == null) ? error : response.Error.Description;
+                throw new ApplicationException(throwError);
+            }
+        }
+    }
+}

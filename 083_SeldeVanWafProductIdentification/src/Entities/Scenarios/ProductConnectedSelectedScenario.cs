@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
+using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
+using SeldeVan.Waf.Utility.Ui.Images;
+
+namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
+{
+    public class ProductConnectedSelectedScenario : IConnectivityScenario
+    {
+        public bool? IsAdapterConnected => true;
+
+        public AdapterStatus? AdapterStatus => null;
+
+        public bool? IsProductConnected => true;
+
+        public bool? IsProductSelected => true;
+
+        public bool? IsConnectedSameAsSelected => true;
+
+        public bool? IsReadingProductData => false;
+
+        public bool? IsReadingCentralData => null;
+
+        public bool? IsCentralSystemOnline => null;
+
+        public bool? IsProductDataRetrieved => null;
+
+        public bool? IsCentralDataRetrieved => null;
+
+        public bool? IsSmartCablePresent => null;
+
+        public KeyStatus? KeyStatus => SeldeVan.Waf.ProductIdentification.Ui.Entities.KeyStatus.On;
+
+        public bool? HasChassisIdDivergence => null;
+
+        public string AdapterName => string.Empty;
+
+        public Adapter.CommunicationMode AdapterConnectionMode => Adapter.CommunicationMode.Other;
+
+        public IList<ConnectionStatusItem> GetConnectionStatusItems(IEswpsProduct connectedProduct, IEswpsProduct selectedProduct, Adapter adapter)
+        {
+            return new List<ConnectionStatusItem>
+            {
+                new ReadingStatusConnectionStatusItem(
+                    selectedProduct.InformationReliability != InformationReliability.Weak
+                        ? ImageTypeSmall.Connected
+                        : ImageTypeSmall.ConnectedWarning,
+                    string.Format(UiTexts.msgCurrentProduct_Selected_Connected, selectedProduct.ChassisId),
+                    UiTexts.msgProductDataRetrieved, selectedProduct.PhysicalDataRetrievedAt.ToString(),
+                    selectedProduct.InformationReliability != InformationReliability.Weak,
+                    UiTexts.imgProductConnected_Tip)
+            };
+        }
+    }
+}

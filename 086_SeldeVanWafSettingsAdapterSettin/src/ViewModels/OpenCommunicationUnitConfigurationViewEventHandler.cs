@@ -1,0 +1,7 @@
+using System;
+
+namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
+{
+    public delegate void OpenCommunicationUnitConfigurationViewEventHandler(
+        Object sender, ICommunicationUnitConfigurationViewModel viewModel);
+}

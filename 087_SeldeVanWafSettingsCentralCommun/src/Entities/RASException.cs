@@ -1,0 +1,15 @@
+using System;
+
+namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
+{
+    public class RASException : Exception
+    {
+        public RASException(string APIName, uint RASErrorNumber) : base(String.Format("Failed to call RAS API '{0}', Error number: {1}.", APIName, Convert.ToString(RASErrorNumber)))
+        {
+        }
+
+        public RASException(string APIName, int RASErrorNumber) : base(String.Format("Failed to call RAS API '{0}', Error number: {1}.", APIName, Convert.ToString(RASErrorNumber)))
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.VehicleCom.Commands
+{
+	public interface ICommand
+	{
+		void CancelAsync();
+
+		int Priority { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace SeldeVan.Waf.VehicleCom.Common
+{
+	using System;
+
+	public interface IStringRecord : ICloneable
+	{
+		uint GetStorageSize(string value);
+
+		int MaxBytes { get; }
+	}
+
+}

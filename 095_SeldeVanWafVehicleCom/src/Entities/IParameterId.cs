@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.VehicleCom.Entities
+{
+	public interface IParameterId
+	{
+		string Code { get; }
+	}
+}

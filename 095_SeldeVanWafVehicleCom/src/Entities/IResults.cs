@@ -1,0 +1,12 @@
+namespace SeldeVan.Waf.VehicleCom.Entities
+{
+	using System.Collections;
+
+	public interface IResults : IEnumerable
+	{
+		int Count { get; }
+
+		void Fill(IVehicle vehicle);
+	}
+
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using SeldeVan.Waf.VehicleCom.SaeJ1939.Faults;
+
+class MyComparer : IEqualityComparer<J1939Fault>
+{
+    public bool Equals(J1939Fault x, J1939Fault y)
+    {
+        return x.FaultId.Equals(y.FaultId) && x.DtcStatus == y.DtcStatus;
+    }
+
+    public int GetHashCode(J1939Fault obj)
+    {
+        return obj.FaultId.GetHashCode();
+    }
+}

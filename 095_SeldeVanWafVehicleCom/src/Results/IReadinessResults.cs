@@ -1,0 +1,13 @@
+namespace SeldeVan.Waf.VehicleCom.Results
+{
+	using System.Collections;
+	using System.Collections.Generic;
+	using SeldeVan.Waf.VehicleCom.Entities;
+
+	public interface IReadinessResults : IResults, IEnumerable
+	{
+		bool Contains(INodeId nodeId);
+
+		IReadiness this[int index] { get; }
+	}
+}
