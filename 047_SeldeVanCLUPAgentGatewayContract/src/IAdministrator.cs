@@ -296,6 +296,7 @@ namespace SeldeVan.CLUP.Agent.Gateway.Contract
         /// <param name="request">The request.</param>
         [OperationContract(Action="http://torronix.net/clup/Administrator/SetServiceStatus",ProtectionLevel=ProtectionLevel.None)]
         [FaultContract(typeof(MissingClientInformation))]
+        [FaultContract(typeof(UnknownError))]
         void SetServiceStatus(ServiceStatusRequest request);
 
         /// <summary>
@@ -304,6 +305,7 @@ namespace SeldeVan.CLUP.Agent.Gateway.Contract
         /// <param name="request">The request.</param>
         [OperationContract(Action="http://torronix.net/clup/Administrator/SetServiceStartType",ProtectionLevel=ProtectionLevel.None)]
         [FaultContract(typeof(MissingClientInformation))]
+        [FaultContract(typeof(UnknownError))]
         SetServiceStartTypeResponse SetServiceStartType(SetServiceStartTypeRequest request);
 
         #endregion
