@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using SeldeVan.Installer.RequirementValidator;
 
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
