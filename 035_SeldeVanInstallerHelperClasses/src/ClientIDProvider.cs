@@ -1,4 +1,5 @@
 using System;
+using SeldeVan.Installer.Bootstrapper.WindowsServiceOperation;
 
 namespace SeldeVan.Installer.HelperClasses
 {

@@ -1,4 +1,5 @@
 using System.IO;
+using SeldeVan.Installer.Bootstrapper.WindowsServiceOperation;
 
 namespace SeldeVan.Installer.HelperClasses
 {

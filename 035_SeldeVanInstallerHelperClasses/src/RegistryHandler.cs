@@ -2,6 +2,7 @@ namespace SeldeVan.Installer.HelperClasses
 {
     using System;
     using Microsoft.Win32;
+    using SeldeVan.Installer.Bootstrapper.WindowsServiceOperation;
 
     /// <summary>
     /// Helper class to interact with registry handler.

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Windows.Forms;
+using SeldeVan.Installer.HelperClasses.Enums;
 
 namespace SeldeVan.Installer.HelperClasses
 {

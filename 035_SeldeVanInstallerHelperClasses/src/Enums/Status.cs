@@ -1,0 +1,13 @@
+namespace SeldeVan.Installer.HelperClasses.Enums
+{
+    /// <summary>
+    /// Status of a service checked after the installation.
+    /// </summary>
+    public enum Status
+    {
+        Running = 0,
+        Stopped,
+        StartPending,
+        StopPending
+    }
+}

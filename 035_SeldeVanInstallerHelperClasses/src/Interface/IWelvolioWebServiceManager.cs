@@ -1,0 +1,9 @@
+namespace SeldeVan.Installer.HelperClasses.Interface
+{
+    public interface IWelvolioWebServiceManager : IManager
+    {
+        bool Ping();
+
+        bool UserExists(IUser user);
+    }
+}
