@@ -147,7 +147,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             return configFiles;
         }
 
-        private static string AddApplicationSettingsValue(string configText, string traceLevel)
+        internal static string AddApplicationSettingsValue(string configText, string traceLevel)
         {
             var isUpdated = false;
 

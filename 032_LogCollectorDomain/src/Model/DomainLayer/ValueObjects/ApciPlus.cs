@@ -23,12 +23,11 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
             CreateDirectory();
             if (CollectorIo.CheckFolderExits(_productServicePath) && CollectorIo.CheckFolderExits(LogPath))
             {
-                var destpath = Path.Combine(LogPath + _apciPlusLog);
+                var destpath = Path.Combine(LogPath, Path.GetFileName(_apciPlusLog));
 
-                if (CollectorIo.CheckFileExits(ApplicationLogPath) &&
-                    !CollectorIo.CheckFileExits(destpath))
+                if (CollectorIo.CheckFileExits(ApplicationLogPath))
                 {
-                    var logdestdatetime = CollectorIo.GetLastWriteTimeUtc(destpath);
+                    var logdestdatetime = CollectorIo.CheckFileExits(destpath) ? CollectorIo.GetLastWriteTimeUtc(destpath) : DateTime.MinValue;
                     var sourceLogDateTime = CollectorIo.GetLastWriteTimeUtc(ApplicationLogPath);
 
                     if (logdestdatetime < sourceLogDateTime)

@@ -1,0 +1,11 @@
+namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
+{
+    public interface ISimulatorMode
+    {
+        void SetSimulatorOn();
+
+        void SetSimulatorOff();
+
+        bool GetSimulatorMode();
+    }
+}
