@@ -216,7 +216,7 @@ namespace SeldeVan.TechTool2.InstallationCheck
 
             //  Extract zip file into the Collected Log Folder
 
-            if (path.Equals(Settings.Default.InstallationLogs_ProgramData))
+            if (path.Equals(ProgramData))
             {
                 //Zip files in Program Data
                 var zipfiles = Directory.GetFiles(path, "*.Zip*", SearchOption.AllDirectories).Where(filepath => filepath.Contains(fileNameHint)).ToArray();

@@ -40,5 +40,12 @@ namespace SeldeVan.TechTool2.InstallationCheck
 
             this.DataContext = viewModel;
         }
+
+        private void OnCollectInstallationLogs(object sender, RoutedEventArgs e)
+        {
+            var logDateSelector = new LogDateSelector();
+            logDateSelector.RaiseFormCloseEvent += (s, args) => new CollectLogsStatus(args.Dates).Show();
+            logDateSelector.ShowDialog();
+        }
     }
 }
