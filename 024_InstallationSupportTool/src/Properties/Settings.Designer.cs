@@ -15,7 +15,7 @@ namespace InstallationSupportTool.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("SeldeVan.TechTool2.InstallationCheck.dll")]
+        [global::System.Configuration.DefaultSettingValueAttribute("SeldeVan.TechTool2.InstallationCheck.exe")]
         public string InstallationCheckPath {
             get {
                 return ((string)(this["InstallationCheckPath"]));
