@@ -40,7 +40,7 @@ namespace SeldeVan.Baf.Utility.Helpers
 
         private static UnityConfigurationSection GetSection(ExeConfigurationFileMap map, string containerName)
         {
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             var section = (UnityConfigurationSection)config.GetSection("unity");
 
             if (section == null)

@@ -5,7 +5,7 @@ namespace SeldeVan.Baf.Utility.Utilities.UI.ScreenCaptures
 {
     public enum ScreenCaptureMode
     {
-        Screen,
+        AllScreens,
         Window
     }
 }
