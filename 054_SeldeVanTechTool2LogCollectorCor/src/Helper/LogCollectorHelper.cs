@@ -11,7 +11,6 @@ using LogCollectorDomain.Infrastructure.InfrastructureLayer.Logger;
 using LogCollectorDomain.Model.DomainLayer.Design;
 using LogCollectorDomain.Model.DomainLayer.Infrastructure;
 using LogCollectorDomain.Model.DomainLayer.ValueObjects;
-using SeldeVan.Baf.Utility.Logger;
 using SeldeVan.TechTool2.LogCollector.Core.Configuration;
 using SeldeVan.TechTool2.LogCollector.Core.Domains;
 using SeldeVan.TechTool2.LogCollector.Core.Properties;

@@ -12,7 +12,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Configuration.Profiles
         {
             CreateMap<LogLevelWcf, WcfLogLevel>();
             CreateMap<ItemList, WcfItemList>();
-            CreateMap<LogCollectorDomain.Model.DomainLayer.ValueObjects.ServiceConfig, Domains.ServiceConfig>().ForMember(dest => dest.HasChanged, opt => opt.UseValue(false));
+            CreateMap<LogCollectorDomain.Model.DomainLayer.ValueObjects.ServiceConfig, Domains.ServiceConfig>().ForMember(dest => dest.HasChanged, opt => opt.MapFrom(src => false));
             CreateMap<Helper.LogLevel, LogCollectorDomain.Model.DomainLayer.ValueObjects.LogLevel>();
             CreateMap<LogLevelWcf, WcfLogLevel>();
             CreateMap<WcfItemList, ItemList>();
