@@ -19,6 +19,11 @@ namespace SeldeVan.Baf.NetworkServices.ConnectivityService.DataContracts
         OnLine = 1,
 
         [EnumMember]
-        Unknown = -1
+        Unknown = -1,
+
+        // Other names the callers give the same states (sent under the names above).
+        Connected = OnLine,
+        WithConnectivity = OnLine,
+        Disconnected = OffLine
     }
 }

@@ -16,6 +16,11 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
         StaticPassword = 1,
 
         [EnumMember]
-        Digipass = 2
+        Digipass = 2,
+
+        // Other names the service and its callers give the same methods (sent under the names above).
+        Password = StaticPassword,
+        DigiPass = Digipass,
+        WDO_NT = Digipass
     }
 }

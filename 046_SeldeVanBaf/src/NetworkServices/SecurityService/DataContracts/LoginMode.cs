@@ -30,6 +30,15 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
 		/// User is logged in and connected to the network.
 		/// </summary>
 		[EnumMember]
-		LoggedInOnline
+		LoggedInOnline,
+
+		// Other names the service and its callers give the same modes (sent under the names above).
+		NotLoggedInAtAll = Unknown,
+		NotLoggedIn = LoggedOff,
+		OfflineBasedOnPreviousSession = LoggedInOffline,
+		OnlineUseCookies = LoggedInOnline,
+		Online = LoggedInOnline,
+		OnlineConnected = LoggedInOnline,
+		R003 = LoggedInOnline
 	}
 }

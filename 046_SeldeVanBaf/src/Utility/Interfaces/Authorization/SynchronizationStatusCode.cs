@@ -36,6 +36,10 @@ namespace SeldeVan.Baf.Utility.Interfaces.Authorization
 		/// <summary>
 		/// Synchronization status is unknown
 		/// </summary>
-		Unknown
+		Unknown,
+
+		// Other names the callers give the two successful results.
+		Synchronized = RequestPerformedSync,
+		NoChanges = NothingToSyncronize
 	}
 }

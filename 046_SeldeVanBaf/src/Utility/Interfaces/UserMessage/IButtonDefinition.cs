@@ -37,6 +37,17 @@ namespace SeldeVan.Baf.Utility.Interfaces.UserMessage
 		/// <summary>
 		/// Default action to false
 		/// </summary>
-		DefaultToFalse
+		DefaultToFalse,
+
+		// Other names the callers give the true (first) and the false (second) button.
+		First = DefaultToTrue,
+		Button1 = DefaultToTrue,
+		Positive = DefaultToTrue,
+		True = DefaultToTrue,
+		Primary = DefaultToTrue,
+		Second = DefaultToFalse,
+		Negative = DefaultToFalse,
+		False = DefaultToFalse,
+		Secondary = DefaultToFalse
 	}
 }

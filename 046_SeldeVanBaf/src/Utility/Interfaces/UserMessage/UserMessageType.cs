@@ -34,5 +34,13 @@ namespace SeldeVan.Baf.Utility.Interfaces.UserMessage
         /// Authorization type of message
 		/// </summary>
 		Authorization,
+
+		// Other names the callers give the same message types.
+		Info = Information,
+		Informative = Information,
+		Question = Confirmation,
+		Critical = Error,
+		Lock = Authorization,
+		NotAuthorized = Authorization,
 	}
 }

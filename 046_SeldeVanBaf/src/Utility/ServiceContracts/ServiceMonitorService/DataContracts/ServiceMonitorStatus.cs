@@ -12,6 +12,10 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.ServiceMonitorService.DataContra
         [EnumMember]
         Stopped,
         [EnumMember]
-        Error
+        Error,
+
+        // Other names the callers give the same states (sent under the names above).
+        Closed = Stopped,
+        UnknownEror = Error
     }
 }
