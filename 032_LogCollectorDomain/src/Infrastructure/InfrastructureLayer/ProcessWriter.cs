@@ -26,12 +26,19 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
             foreach (var process in processlist)
             {
-                if (!process.ProcessName.Contains("SeldeVan.TechTool2.LogCollector"))
+                try
                 {
-                    processText += "Process Name:" + process.ProcessName + new string(' ', Math.Max(0, 42 - process.ProcessName.Length))
-                                   + "ID:" + process.Id + new string(' ', Math.Max(0, 12 - process.Id.ToString(CultureInfo.InvariantCulture).Length))
-                                   + "PagedMemorySize64:" + process.PagedMemorySize64 + new string(' ', Math.Max(0, 15 - process.PagedMemorySize64.ToString(CultureInfo.InvariantCulture).Length))
-                                   + "WorkingSet64:" + process.WorkingSet64 + Environment.NewLine;
+                    if (!process.ProcessName.Contains("SeldeVan.TechTool2.LogCollector"))
+                    {
+                        processText += "Process Name:" + process.ProcessName + new string(' ', Math.Max(0, 42 - process.ProcessName.Length))
+                                       + "ID:" + process.Id + new string(' ', Math.Max(0, 12 - process.Id.ToString(CultureInfo.InvariantCulture).Length))
+                                       + "PagedMemorySize64:" + process.PagedMemorySize64 + new string(' ', Math.Max(0, 15 - process.PagedMemorySize64.ToString(CultureInfo.InvariantCulture).Length))
+                                       + "WorkingSet64:" + process.WorkingSet64 + Environment.NewLine;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process exited while it was being listed.
                 }
             }
 
