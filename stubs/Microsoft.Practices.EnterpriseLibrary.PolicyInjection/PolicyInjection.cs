@@ -46,7 +46,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.PolicyInjection
 				return true;
 			}
 
-			IEnumerable<Type> types = type.IsInterface ? new[] { type }.Concat(type.GetInterfaces()) : new[] { type };
+			IEnumerable<Type> types = (type.IsInterface ? new[] { type }.Concat(type.GetInterfaces()) : new[] { type }).Concat(new[] { targetType });
 			return types.SelectMany(t => t.GetMembers(BindingFlags.Public | BindingFlags.Instance))
 				.Any(m => HandlerAttributesOf(m).Any());
 		}
