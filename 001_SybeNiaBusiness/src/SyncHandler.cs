@@ -89,7 +89,7 @@ namespace SybeNia.Business
 
       if (!syncAccess.IsValidSyncData(response)) return;
 
-      syncAccess.ExecuteInit(response);
+      syncAccess.ExecuteInit(response, null);
     }
   }
 }

@@ -13,5 +13,11 @@ namespace SybeNia.Common.Entities
         PartnerMismatch = 5,
         NotAuthorized = 6,
         MissingLoginProperties = 7,
+        NotAssigned = 8,
+        Success = 9,
+        Done = 10,
+        PreSyncFailed = 11,
+        ConnectionFailed = 12,
+        AccountDisabled = 13,
     }
 }

@@ -101,6 +101,10 @@ namespace SybeNia.Data
             if (!IsValidSyncData(response))
                 return;
 
+            // Get stores new keys when there are none; it runs before this transaction takes the write lock.
+            SecurityDataAccess securityDataAccess = new SecurityDataAccess();
+            The.SybeNiaData currentKey = securityDataAccess.Get();
+
             using (DbConnection cnn = DB.CreateConnection())
             {
                 cnn.Open();
@@ -108,8 +112,6 @@ namespace SybeNia.Data
                 {
                     ClearDatabase(tran, false, userId);
 
-                    SecurityDataAccess securityDataAccess = new SecurityDataAccess();
-                    The.SybeNiaData currentKey = securityDataAccess.Get();
                     The.SybeNiaData newKey = securityDataAccess.RecreateKeys(tran);
                     if (currentKey != null)
                     {

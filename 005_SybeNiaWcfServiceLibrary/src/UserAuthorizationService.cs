@@ -14,6 +14,7 @@ using SybeNia.Data;
 using System.Net;
 using SybeNiaWcfServiceLibrary.DataContracts;
 using Authorization = SybeNia.Business.Authorization;
+using PartnerSetting = SybeNia.Common.Entities.PartnerSetting;
 
 #endregion
 

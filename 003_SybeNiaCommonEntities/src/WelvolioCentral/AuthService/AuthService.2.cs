@@ -73,6 +73,15 @@ namespace SybeNia.Common.Entities.WelvolioCentral.AuthService {
         
         /// <remarks/>
         NotAuthorized,
+
+        /// <remarks/>
+        NotAssigned,
+
+        /// <remarks/>
+        Success,
+
+        /// <remarks/>
+        Done,
     }
 
 }
