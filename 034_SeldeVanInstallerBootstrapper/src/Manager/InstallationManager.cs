@@ -16,7 +16,7 @@ using SeldeVan.Installer.HelperClasses.Enums;
 using SeldeVan.Installer.HelperClasses.Events;
 using SeldeVan.Installer.HelperClasses.Interface;
 using SeldeVan.Installer.HelperClasses.Wrappers;
-using SeldeVan.Waf.ProductProfileValidater;
+using SeldeVan.Teltetec.ProductProfileValidater;
 
 namespace SeldeVan.Installer.Bootstrapper.Manager
 {

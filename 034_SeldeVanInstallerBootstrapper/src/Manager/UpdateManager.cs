@@ -260,7 +260,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
                 var endpointAddress = new EndpointAddress(agentRootAddress);
 
-                var factory = new ChannelFactory<IAdministrator>(Settings.Default.AgentAdministratorEndpointName, endpointAddress);
+                var factory = new ChannelFactory<IAdministrator>(Properties.Settings.Default.AgentAdministratorEndpointName, endpointAddress);
 
                 if (factory.Credentials == null)
                 {

@@ -122,7 +122,7 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
 
         private void Subscribe(IEnumerable<IInstallationType> installationPackages)
         {
-            installationPackages.ToList().ForEach(installationPackage => ((InstallationType)installationPackage).PropertyChanged += this.CollectionItemChanged);
+            installationPackages.OfType<InstallationType>().ToList().ForEach(installationPackage => installationPackage.PropertyChanged += this.CollectionItemChanged);
         }
 
         private void OnInstallationTypeSelectionManagerPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -10,8 +10,9 @@ namespace SeldeVan.Installer.HelperClasses.Enums
         Installing,
         Uninstall,
         Uninstalling,
-        ToInstall,
-        ToUninstall,
+        // the state manager's launch-action states are the same states as Install/Uninstall
+        ToInstall = Install,
+        ToUninstall = Uninstall,
         Modify,
         Completed,
         Cancelled,

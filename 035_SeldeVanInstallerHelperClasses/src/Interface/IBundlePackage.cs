@@ -6,7 +6,8 @@ namespace SeldeVan.Installer.HelperClasses.Interface
     {
         Core = 0,
         Lite = 1,
-        Full = 2
+        Full = 2,
+        Undefined = 3
     }
     public enum PackageType
     {

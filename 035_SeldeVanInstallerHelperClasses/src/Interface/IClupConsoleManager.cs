@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using SeldeVan.CLUP.Agent.Gateway.Contract.Console;
 
 namespace SeldeVan.Installer.HelperClasses.Interface
 {
-    public interface IClupConsoleManager : IManager
+    public interface IClupConsoleManager : IManager, IConsole
     {
         List<IUpdateProgress> UpdatesInstalled { get; }
 

@@ -3,7 +3,5 @@ namespace SeldeVan.Installer.HelperClasses.Interface
     public interface IWelvolioWebServiceManager : IManager
     {
         bool Ping();
-
-        bool UserExists(IUser user);
     }
 }

@@ -1,0 +1,6 @@
+namespace SeldeVan.Installer.HelperClasses.Interface
+{
+    public interface IClupFeedbackManager : IManager
+    {
+    }
+}
