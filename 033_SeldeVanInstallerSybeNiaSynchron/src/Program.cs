@@ -225,6 +225,11 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 			catch (Exception exception)
 			{
 				Console.WriteLine("[SybeNiaSynchronization] Synchronization failed: {0}.", exception.Message);
+				if (!setSecurityCookieSuccess)
+				{
+					// a failed login goes to Start, which retries once and then exits with LoginFailed
+					throw;
+				}
 			}
 			finally
 			{

@@ -42,9 +42,17 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 
 		public void ShutDown()
 		{
-			if (serviceController.Status == ServiceControllerStatus.Running)
+			try
 			{
-				serviceController.ShutDown();
+				if (serviceController.Status == ServiceControllerStatus.Running)
+				{
+					serviceController.ShutDown();
+				}
+			}
+			catch (Exception exception)
+			{
+				// like WaitForServiceStart: a service that cannot be queried must not hide the run's own result
+				Console.Error.WriteLine(exception.Message);
 			}
 		}
 	}
