@@ -1,0 +1,252 @@
+// Stand-in for the product service's knowledge of the vehicle: read from the product description file the stand-in
+// is started with (see SampleProduct.xml for the format). The file gives the adapter, the product with its nodes
+// (physical and central data), parameters, faults and the installed databases; the service computes its answers
+// from it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+using SeldeVan.Waf.ProductService.Services;
+using SeldeVan.Waf.Services.Common;
+
+namespace ProductServiceStandIn
+{
+    public sealed class ProductDescription
+    {
+        public AdapterDescription Adapter { get; private set; }
+        public ProductData Product { get; private set; }
+        public List<DatabaseDescription> Databases { get; private set; }
+        public List<LibraryInformation> Libraries { get; private set; }
+
+        public static ProductDescription Load(string path)
+        {
+            return Parse(XDocument.Load(path).Root);
+        }
+
+        public static ProductDescription Parse(XElement root)
+        {
+            var adapter = root.Element("Adapter");
+            var product = root.Element("Product");
+            return new ProductDescription
+            {
+                Adapter = adapter == null ? null : new AdapterDescription
+                {
+                    Id = (string)adapter.Attribute("Id"),
+                    VendorName = (string)adapter.Attribute("VendorName"),
+                    VendorDll = (string)adapter.Attribute("VendorDll"),
+                    IsProductConnected = (bool?)adapter.Attribute("IsProductConnected") ?? false,
+                    ConnectionMode = Enum<ConnectionMode>(adapter.Attribute("ConnectionMode"), ConnectionMode.Auto),
+                    Devices = adapter.Elements("Device").Select(d => new DeviceInformation
+                    {
+                        DeviceId = (short)(int)d.Attribute("Id"),
+                        DeviceName = (string)d.Attribute("Name"),
+                        Description = (string)d.Attribute("Description"),
+                        PortNumber = (string)d.Attribute("Port"),
+                    }).ToList(),
+                },
+                Product = product == null ? null : ProductData.Parse(product),
+                Databases = root.Elements("Database").Select(d => new DatabaseDescription
+                {
+                    Variant = Enum<DatabaseVariant>(d.Attribute("Variant"), DatabaseVariant.Apci),
+                    Type = Enum<DatabaseType>(d.Attribute("Type"), DatabaseType.Aftermarket),
+                    Version = (string)d.Attribute("Version"),
+                    LastUpdate = (DateTime?)d.Attribute("LastUpdate") ?? DateTime.MinValue,
+                    Password = (string)d.Attribute("Password"),
+                }).ToList(),
+                Libraries = root.Elements("Library").Select(l => new LibraryInformation { Name = (string)l.Attribute("Name"), Version = (string)l.Attribute("Version") }).ToList(),
+            };
+        }
+
+        internal static T Enum<T>(XAttribute attribute, T fallback) where T : struct
+        {
+            return attribute == null ? fallback : (T)System.Enum.Parse(typeof(T), attribute.Value, true);
+        }
+    }
+
+    public sealed class AdapterDescription
+    {
+        public string Id { get; set; }
+        public string VendorName { get; set; }
+        public string VendorDll { get; set; }
+        public bool IsProductConnected { get; set; }
+        public ConnectionMode ConnectionMode { get; set; }
+        public List<DeviceInformation> Devices { get; set; }
+    }
+
+    public sealed class DatabaseDescription
+    {
+        public DatabaseVariant Variant { get; set; }
+        public DatabaseType Type { get; set; }
+        public string Version { get; set; }
+        public DateTime LastUpdate { get; set; }
+        public string Password { get; set; }
+    }
+
+    /// <summary>The product as the file describes it; node ids are built once so that requests can be matched to them.</summary>
+    public sealed class ProductData
+    {
+        public ProductIdentifierValues Identifier { get; set; }
+        public ModelIdentifierValues Model { get; set; }
+        public string EmissionLevelCode { get; set; }
+        public string EmissionLevelCaption { get; set; }
+        public double EngineHours { get; set; }
+        public double VehicleTimeOffsetMinutes { get; set; }
+        public double MileageKm { get; set; }
+        public string BatteryLevel { get; set; }
+        public List<NodeData> Nodes { get; set; }
+        public List<ParameterData> Parameters { get; set; }
+
+        internal static ProductData Parse(XElement p)
+        {
+            var data = new ProductData
+            {
+                Identifier = new ProductIdentifierValues
+                {
+                    ProductId = (string)p.Attribute("ProductId"),
+                    VIN = (string)p.Attribute("VIN"),
+                    RegNumber = (string)p.Attribute("RegNumber"),
+                    ChassisId = p.Attribute("ChassisSeries") == null ? null : new ChassisId { ChassisSeries = (string)p.Attribute("ChassisSeries"), ChassisNumber = (string)p.Attribute("ChassisNumber") },
+                },
+                Model = new ModelIdentifierValues
+                {
+                    BusinessArea = (string)p.Attribute("BusinessArea"),
+                    CompanyCode = (string)p.Attribute("CompanyCode"),
+                    MachineType = (string)p.Attribute("MachineType"),
+                    Model = (string)p.Attribute("Model"),
+                    ElectricalSystem = ProductDescription.Enum(p.Attribute("ElectricalSystem"), ArchitectureType.Unknown),
+                    MixedElectricalSystem = (bool?)p.Attribute("MixedElectricalSystem") ?? false,
+                },
+                EmissionLevelCode = (string)p.Attribute("EmissionLevel"),
+                EmissionLevelCaption = (string)p.Attribute("EmissionLevelCaption"),
+                EngineHours = (double?)p.Attribute("EngineHours") ?? 0,
+                VehicleTimeOffsetMinutes = (double?)p.Attribute("VehicleTimeOffsetMinutes") ?? 0,
+                MileageKm = (double?)p.Attribute("MileageKm") ?? 0,
+                BatteryLevel = (string)p.Attribute("BatteryLevel"),
+            };
+            data.Nodes = p.Elements("Node").Select(NodeData.Parse).ToList();
+            data.Parameters = p.Elements("Parameter").Select(e => ParameterData.Parse(e, data.Nodes)).ToList();
+            return data;
+        }
+
+        public NodeData FindNode(NodeId id)
+        {
+            return Nodes.FirstOrDefault(n => NodeData.SameNode(n.NodeId, id));
+        }
+    }
+
+    public sealed class NodeData
+    {
+        public string Key { get; set; }
+        public NodeId NodeId { get; set; }
+        public Protocol Protocol { get; set; }
+        public ArchitectureType Architecture { get; set; }
+        public string Caption { get; set; }
+        public string PhysicalAddress { get; set; }
+        public bool Present { get; set; }
+        public XElement Physical { get; set; }
+        public XElement Central { get; set; }
+        public List<FaultData> Faults { get; set; }
+
+        internal static NodeData Parse(XElement n)
+        {
+            var architecture = ProductDescription.Enum(n.Attribute("Architecture"), ArchitectureType.Unknown);
+            NodeId id;
+            switch (((string)n.Attribute("IdType") ?? architecture.ToString()).ToUpperInvariant())
+            {
+                case "TEA2PLUS":
+                    id = new Tea2PlusNodeId { NodeName = new NodeName { Family = (string)n.Attribute("Family"), Type = (string)n.Attribute("Type"), Position = (string)n.Attribute("Position") } };
+                    break;
+                case "J1939":
+                    id = new J1939NodeId { Mid = (string)n.Attribute("Mid") };
+                    break;
+                case "J1587":
+                    id = new J1587NodeId { Mid = (string)n.Attribute("Mid") };
+                    break;
+                default:
+                    id = new Tea2NodeId { Mid = (string)n.Attribute("Mid") };
+                    break;
+            }
+            return new NodeData
+            {
+                Key = (string)n.Attribute("Key"),
+                NodeId = id,
+                Protocol = ProductDescription.Enum(n.Attribute("Protocol"), Protocol.Unknown),
+                Architecture = architecture,
+                Caption = (string)n.Attribute("Caption"),
+                PhysicalAddress = (string)n.Attribute("PhysicalAddress"),
+                Present = (bool?)n.Attribute("Present") ?? true,
+                Physical = n,
+                Central = n.Element("Central"),
+                Faults = n.Elements("Fault").Select(f => new FaultData { Status = (string)f.Attribute("Status") }).ToList(),
+            };
+        }
+
+        public static bool SameNode(NodeId a, NodeId b)
+        {
+            if (a == null || b == null || a.GetType() != b.GetType())
+            {
+                return false;
+            }
+            var tea2Plus = a as Tea2PlusNodeId;
+            if (tea2Plus != null)
+            {
+                var other = ((Tea2PlusNodeId)b).NodeName;
+                return other != null && tea2Plus.NodeName.Family == other.Family && tea2Plus.NodeName.Type == other.Type && tea2Plus.NodeName.Position == other.Position;
+            }
+            return Mid(a) == Mid(b);
+        }
+
+        public static string Mid(NodeId id)
+        {
+            var tea2 = id as Tea2NodeId;
+            if (tea2 != null) return tea2.Mid;
+            var j1939 = id as J1939NodeId;
+            if (j1939 != null) return j1939.Mid;
+            var j1587 = id as J1587NodeId;
+            return j1587 != null ? j1587.Mid : null;
+        }
+    }
+
+    public sealed class FaultData
+    {
+        public string Status { get; set; }
+    }
+
+    public sealed class ParameterData
+    {
+        public string Code { get; set; }
+        public List<string> Groups { get; set; }
+        public string Caption { get; set; }
+        public string Unit { get; set; }
+        public string Value { get; set; }
+        public ParameterType Type { get; set; }
+        public List<NodeData> SourceNodes { get; set; }
+
+        internal static ParameterData Parse(XElement e, List<NodeData> nodes)
+        {
+            var nodeKeys = ((string)e.Attribute("Nodes") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return new ParameterData
+            {
+                Code = (string)e.Attribute("Code"),
+                Groups = ((string)e.Attribute("Groups") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
+                Caption = (string)e.Attribute("Caption"),
+                Unit = (string)e.Attribute("Unit"),
+                Value = (string)e.Attribute("Value"),
+                Type = ProductDescription.Enum(e.Attribute("Type"), ParameterType.Product),
+                SourceNodes = nodes.Where(n => nodeKeys.Contains(n.Key)).ToList(),
+            };
+        }
+
+        /// <summary>The parameter's value as the service hands it out: the file's value, with its unit.</summary>
+        public string ValueAsXml
+        {
+            get { return new XElement("Value", new XAttribute("unit", Unit ?? string.Empty), Value).ToString(SaveOptions.DisableFormatting); }
+        }
+
+        public string MetadataAsXml
+        {
+            get { return new XElement("Metadata", new XAttribute("code", Code), new XAttribute("caption", Caption ?? string.Empty), new XAttribute("unit", Unit ?? string.Empty), new XAttribute("groups", string.Join(",", Groups))).ToString(SaveOptions.DisableFormatting); }
+        }
+    }
+}

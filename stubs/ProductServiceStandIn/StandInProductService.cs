@@ -1,0 +1,469 @@
+// Stand-in for the product service: answers the system and data requests the jobs send, task by task, from the
+// product description file (no vehicle). Requests run one at a time, as the real service serialises vehicle access.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Globalization;
+using System.Linq;
+using System.ServiceModel;
+using System.Xml.Linq;
+using SeldeVan.Waf.ProductService.Services;
+using SeldeVan.Waf.ProductService.Services.DataTasks;
+using SeldeVan.Waf.ProductService.Services.SystemTasks;
+using SeldeVan.Waf.Services.Common;
+
+namespace ProductServiceStandIn
+{
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single, IncludeExceptionDetailInFaults = true)]
+    public sealed class StandInProductService : IProductService
+    {
+        private readonly ProductDescription description;
+        private readonly Dictionary<Type, Func<Request, Task, TaskResponse>> handlers = new Dictionary<Type, Func<Request, Task, TaskResponse>>();
+        private readonly Dictionary<Guid, List<ExecutionStateChange>> requestHistory = new Dictionary<Guid, List<ExecutionStateChange>>();
+        private string apciLockOwner;
+
+        public StandInProductService(ProductDescription description)
+        {
+            this.description = description;
+
+            // System tasks
+            On<GetCachedProductInformationTask>((r, t) => GetCachedProductInformation(t));
+            On<GetCentralProductInformationTask>((r, t) => GetCentralProductInformation(t));
+            On<GetCachedProductsTask>((r, t) => new GetCachedProductsResponse { Products = Product == null ? new List<Product>() : new List<Product> { BuildProduct(false, false) } });
+            On<SelectProductTask>((r, t) => SelectProduct(t));
+            On<GetSelectedAdapterTask>((r, t) => GetSelectedAdapter());
+            On<GetProductIdTask>((r, t) => GetProductId(t));
+            On<IsLockedTask>((r, t) => new IsLockedResponse { IsLocked = apciLockOwner != null, LockingServiceId = apciLockOwner });
+            On<LockApciDatabasesTask>((r, t) => LockApciDatabases(r));
+            On<UnlockApciDatabasesTask>((r, t) => UnlockApciDatabases(r));
+            On<GetStatusTask>((r, t) => GetStatus(t));
+            On<CancelTask>((r, t) => Cancel(t));
+            On<ConvertUnitTask>((r, t) => ConvertUnit(t));
+            On<GetParameterCaptionsTask>((r, t) => new GetParameterCaptionsResponse { ParameterCaptions = ProductParameters.Where(p => t.CodeList != null && t.CodeList.Contains(p.Code)).Select(p => new ParameterCaption { Code = p.Code, Caption = p.Caption }).ToList() });
+            On<GetNodeCaptionsTask>((r, t) => GetNodeCaptions(t));
+            On<GetParametersMetadataTask>((r, t) => new GetParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, t.NodeId).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
+            On<ApciInformationTask>((r, t) => ApciInformation(t));
+            On<ValidateApciPlusDatabaseLoginTask>((r, t) => ValidateApciPlusDatabaseLogin());
+
+            // Data tasks (they need the product on the adapter; see ExecuteDataRequest)
+            On<ReadProductParametersTask>((r, t) => new ReadProductParametersResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, t.RetrieveValue, t.RetrieveMetadata)).ToList(), ParameterExceptions = new List<ParameterException>() });
+            On<ReadParametersTask>((r, t) => new ReadParametersResponse { Parameters = SelectParameters(t.ParameterFilter, t.NodeId).Select(p => ToService(p, t.RetrieveValue, t.RetrieveMetadata)).ToList() });
+            On<GetProductParametersMetadataTask>((r, t) => new GetProductParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
+            On<WriteProductParametersTask>((r, t) => WriteProductParameters(t));
+            On<WriteProductParameterTask>((r, t) => WriteProductParameter(t));
+            On<GetVehicleTimeTask>((r, t) => new GetVehicleTimeResponse { VehicleTime = DateTime.Now.AddMinutes(Product.VehicleTimeOffsetMinutes), EngineHours = Product.EngineHours });
+            On<ReadMileageTask>((r, t) => t.TargetUnit == DistanceUnit.US
+                ? new ReadMileageResponse { Value = Math.Round(UnitConverter.Convert(Product.MileageKm, "km", "mi"), 1), Unit = DistanceUnit.US }
+                : new ReadMileageResponse { Value = Product.MileageKm, Unit = DistanceUnit.SI });
+            On<GetBatteryLevelTask>((r, t) => new GetBatteryLevelResponse { BatteryLevel = Product.BatteryLevel });
+            On<GetEmissionLevelTask>((r, t) => new GetEmissionLevelResponse { EmissionLevel = EmissionLevel });
+            On<GetPhysicalNodesTask>((r, t) => new GetPhysicalNodesResponse { PhysicalNodes = Product.Nodes.Where(n => n.Present).Select(n => BuildNode<PhysicalNode>(n, n.Physical)).ToList() });
+            On<ReadFaultcodesTask>((r, t) => new ReadFaultcodesResponse { Faults = Product.Nodes.Where(n => n.Present).SelectMany(ToFaults).ToList() });
+        }
+
+        private ProductData Product
+        {
+            get { return description.Product; }
+        }
+
+        private IEnumerable<ParameterData> ProductParameters
+        {
+            get { return Product == null ? Enumerable.Empty<ParameterData>() : Product.Parameters; }
+        }
+
+        private EmissionLevel EmissionLevel
+        {
+            get { return Product.EmissionLevelCode == null ? null : new EmissionLevel { Code = Product.EmissionLevelCode, Caption = Product.EmissionLevelCaption ?? Product.EmissionLevelCode }; }
+        }
+
+        private bool ProductOnAdapter
+        {
+            get { return description.Adapter != null && description.Adapter.IsProductConnected && Product != null; }
+        }
+
+        public SystemResponse ExecuteSystemRequest(SystemRequest request)
+        {
+            var response = new SystemResponse();
+            Execute(request, response);
+            return response;
+        }
+
+        public DataResponse ExecuteDataRequest(DataRequest request)
+        {
+            var response = new DataResponse();
+            if (description.Adapter == null)
+            {
+                response.Id = request.Id;
+                response.Error = Errors.AdapterNotConnected();
+            }
+            else if (!ProductOnAdapter)
+            {
+                response.Id = request.Id;
+                response.Error = Errors.NoConnectedProduct();
+            }
+            else if (!string.IsNullOrEmpty(request.ProductId) && request.ProductId != Product.Identifier.ProductId)
+            {
+                response.Id = request.Id;
+                response.Error = Errors.SelectedProductDifferentFromConnected(request.ProductId, Product.Identifier.ProductId);
+            }
+            else
+            {
+                Execute(request, response);
+            }
+            return response;
+        }
+
+        private void Execute(Request request, Response response)
+        {
+            response.Id = request.Id;
+            response.TaskResponseList = new List<TaskResponse>();
+            var history = new List<ExecutionStateChange> { new ExecutionStateChange { State = ExecutionState.InProgress, StartTime = DateTime.Now } };
+            if (request.Id != Guid.Empty)
+            {
+                requestHistory[request.Id] = history;
+            }
+
+            foreach (var task in request.TaskList ?? new List<Task>())
+            {
+                TaskResponse taskResponse;
+                Func<Request, Task, TaskResponse> handler;
+                if (task == null)
+                {
+                    taskResponse = new TaskResponse { Error = Errors.Unsupported("(null)") };
+                }
+                else if (!handlers.TryGetValue(task.GetType(), out handler))
+                {
+                    taskResponse = new TaskResponse { Error = Errors.Unsupported(task.GetType().Name) };
+                }
+                else
+                {
+                    try
+                    {
+                        taskResponse = handler(request, task);
+                    }
+                    catch (Exception e)
+                    {
+                        taskResponse = new TaskResponse { Error = new Error { ErrorCode = Errors.TaskFailedCode, Description = e.Message, Source = task.GetType().Name } };
+                    }
+                }
+                taskResponse.Id = task == null ? Guid.Empty : task.Id;
+                response.TaskResponseList.Add(taskResponse);
+            }
+
+            response.ErrorInIncludedTask = response.TaskResponseList.Any(t => t.Error != null);
+            history.Add(new ExecutionStateChange { State = ExecutionState.Completed, StartTime = DateTime.Now });
+        }
+
+        private void On<T>(Func<Request, T, TaskResponse> handler) where T : Task
+        {
+            handlers[typeof(T)] = (r, t) => handler(r, (T)t);
+        }
+
+        // ---------------------------------------------------------------- product information
+
+        private bool Matches(ProductIdentifierValues wanted)
+        {
+            if (Product == null)
+            {
+                return false;
+            }
+            if (wanted == null)
+            {
+                return true;
+            }
+            var have = Product.Identifier;
+            if (!string.IsNullOrEmpty(wanted.ProductId))
+            {
+                return wanted.ProductId == have.ProductId;
+            }
+            if (wanted.ChassisId != null && !string.IsNullOrEmpty(wanted.ChassisId.ChassisNumber))
+            {
+                return have.ChassisId != null && wanted.ChassisId.ChassisSeries == have.ChassisId.ChassisSeries && wanted.ChassisId.ChassisNumber == have.ChassisId.ChassisNumber;
+            }
+            if (!string.IsNullOrEmpty(wanted.VIN))
+            {
+                return wanted.VIN == have.VIN;
+            }
+            return true;
+        }
+
+        private TaskResponse GetCachedProductInformation(GetCachedProductInformationTask task)
+        {
+            if (!Matches(task.ProductIdentifierValues))
+            {
+                return new GetCachedProductInformationResponse { Error = Errors.ProductNotAvailable(task.ProductIdentifierValues) };
+            }
+            return new GetCachedProductInformationResponse { Product = BuildProduct(task.RetrievePhysicalNodeInformation, task.RetrieveCentralNodeInformation) };
+        }
+
+        private TaskResponse GetCentralProductInformation(GetCentralProductInformationTask task)
+        {
+            if (!Matches(task.ProductIdentifierValues))
+            {
+                return new GetCentralProductInformationResponse { Error = Errors.ProductNotAvailable(task.ProductIdentifierValues) };
+            }
+            return new GetCentralProductInformationResponse { Product = BuildProduct(false, true) };
+        }
+
+        private TaskResponse SelectProduct(SelectProductTask task)
+        {
+            if (!Matches(task.ProductIdentifierValues))
+            {
+                return new SelectProductResponse { Error = Errors.ProductNotAvailable(task.ProductIdentifierValues) };
+            }
+            return new SelectProductResponse { DateTimeSelected = DateTime.Now };
+        }
+
+        private Product BuildProduct(bool physical, bool central)
+        {
+            return new Product
+            {
+                IsConnected = ProductOnAdapter,
+                ProductIdentifierValues = Product.Identifier,
+                ModelIdentifierValues = Product.Model,
+                EmissionLevel = EmissionLevel,
+                PhysicalDataRetrievedAt = physical ? DateTime.Now : DateTime.MinValue,
+                CentralDataRetrievedAt = central ? DateTime.Now : DateTime.MinValue,
+                LogicalNodes = (physical || central) ? Product.Nodes.Select(n => new LogicalNode
+                {
+                    NodeId = n.NodeId,
+                    Protocol = n.Protocol,
+                    PhysicalNodeHasBeenPresent = n.Present,
+                    PhysicalNode = physical && n.Present ? BuildNode<PhysicalNode>(n, n.Physical) : null,
+                    CentralNode = central && n.Central != null ? BuildCentralNode(n) : null,
+                }).ToList() : new List<LogicalNode>(),
+            };
+        }
+
+        private CentralNode BuildCentralNode(NodeData n)
+        {
+            var node = BuildNode<CentralNode>(n, n.Central);
+            node.LockStatus = new LockStatus { LockState = (string)n.Central.Attribute("LockState") };
+            return node;
+        }
+
+        private T BuildNode<T>(NodeData n, XElement components) where T : Node, new()
+        {
+            return new T
+            {
+                NodeId = n.NodeId,
+                ElectricalArchitecture = n.Architecture,
+                PhysicalAddress = n.PhysicalAddress,
+                ChassisId = Product.Identifier.ChassisId,
+                NodeCaption = new NodeCaption { Type = n.Caption },
+                HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), IsMainHardWare = (bool?)e.Attribute("Main") ?? true, IsSubHardWare = !((bool?)e.Attribute("Main") ?? true) }).ToList(),
+                SoftwareComponents = components.Elements("Software").Select(e => new SoftwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
+                DataComponents = components.Elements("Data").Select(e => new DataComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
+            };
+        }
+
+        private TaskResponse GetNodeCaptions(GetNodeCaptionsTask task)
+        {
+            var nodes = (task.NodeIds ?? new List<NodeId>()).Select(id => Product.FindNode(id)).Where(n => n != null);
+            return new GetNodeCaptionsResponse { CentralNodes = nodes.Select(n => new CentralNode { NodeId = n.NodeId, NodeCaption = new NodeCaption { Type = n.Caption } }).ToList() };
+        }
+
+        // ---------------------------------------------------------------- adapter and locks
+
+        private TaskResponse GetSelectedAdapter()
+        {
+            var adapter = description.Adapter;
+            if (adapter == null)
+            {
+                return new GetSelectedAdapterResponse { Error = Errors.AdapterNotConnected(), Status = AdapterAvailability.NotAvailable };
+            }
+            return new GetSelectedAdapterResponse
+            {
+                Status = adapter.IsProductConnected ? AdapterAvailability.Connected : AdapterAvailability.Available,
+                Adapter = new Rp1210Support
+                {
+                    AdapterId = adapter.Id,
+                    VendorName = adapter.VendorName,
+                    VendorDll = adapter.VendorDll,
+                    IsConnected = true,
+                    IsProductConnected = adapter.IsProductConnected,
+                    ConnectionMode = adapter.ConnectionMode,
+                    Devices = adapter.Devices,
+                },
+            };
+        }
+
+        private TaskResponse GetProductId(GetProductIdTask task)
+        {
+            if (description.Adapter == null || (!string.IsNullOrEmpty(task.AdapterId) && task.AdapterId != description.Adapter.Id))
+            {
+                return new GetProductIdResponse { Error = Errors.AdapterNotConnected() };
+            }
+            if (!ProductOnAdapter)
+            {
+                return new GetProductIdResponse { Error = Errors.NoConnectedProduct() };
+            }
+            return new GetProductIdResponse { ProductId = Product.Identifier.ProductId };
+        }
+
+        private TaskResponse LockApciDatabases(Request request)
+        {
+            if (apciLockOwner != null && apciLockOwner != request.ServiceId)
+            {
+                return new TaskResponse { Error = new Error { ErrorCode = Errors.LockedCode, Description = string.Format("The APCI databases are locked by {0}.", apciLockOwner), Source = "LockApciDatabasesTask" } };
+            }
+            apciLockOwner = request.ServiceId ?? string.Empty;
+            return new TaskResponse();
+        }
+
+        private TaskResponse UnlockApciDatabases(Request request)
+        {
+            if (apciLockOwner != null && apciLockOwner != (request.ServiceId ?? string.Empty))
+            {
+                return new TaskResponse { Error = new Error { ErrorCode = Errors.LockedCode, Description = string.Format("The APCI databases are locked by {0}.", apciLockOwner), Source = "UnlockApciDatabasesTask" } };
+            }
+            apciLockOwner = null;
+            return new TaskResponse();
+        }
+
+        private TaskResponse GetStatus(GetStatusTask task)
+        {
+            Guid id;
+            List<ExecutionStateChange> history;
+            if (!Guid.TryParse(task.RequestId, out id) || !requestHistory.TryGetValue(id, out history))
+            {
+                return new GetStatusResponse { IsProductConnected = ProductOnAdapter, Error = Errors.UnknownRequest(task.RequestId) };
+            }
+            return new GetStatusResponse { IsProductConnected = ProductOnAdapter, StateHistory = history.ToList() };
+        }
+
+        private TaskResponse Cancel(CancelTask task)
+        {
+            // Requests run to completion one at a time, so a known request can no longer be cancelled.
+            return new CancelResponse { Error = requestHistory.ContainsKey(task.RequestId) ? Errors.RequestCompleted(task.RequestId) : Errors.UnknownRequest(task.RequestId.ToString()) };
+        }
+
+        private TaskResponse ApciInformation(ApciInformationTask task)
+        {
+            return new ApciInformationResponse
+            {
+                InstalledDatabases = description.Databases.Where(d => d.Variant == task.DatabaseVariant).Select(d => new DatabaseInformation { Type = d.Type, Version = d.Version, LastUpdate = d.LastUpdate }).ToList(),
+                Libraries = description.Libraries,
+            };
+        }
+
+        private TaskResponse ValidateApciPlusDatabaseLogin()
+        {
+            // The login the service holds (its configuration) must be the one the installed APCI+ database expects.
+            var database = description.Databases.FirstOrDefault(d => d.Variant == DatabaseVariant.Apci);
+            var login = ConfigurationManager.AppSettings["ApciPlusDatabasePassword"];
+            return new ValidateApciPlusDatabaseLoginResponse { PasswordIsValid = database != null && !string.IsNullOrEmpty(database.Password) && database.Password == login };
+        }
+
+        // ---------------------------------------------------------------- parameters
+
+        private IEnumerable<ParameterData> SelectParameters(ParameterFilter filter, NodeId node)
+        {
+            var parameters = ProductParameters;
+            if (node != null)
+            {
+                parameters = parameters.Where(p => p.SourceNodes.Any(n => NodeData.SameNode(n.NodeId, node)));
+            }
+
+            var codes = filter as CodeParameterFilter;
+            if (codes != null)
+            {
+                return parameters.Where(p => codes.Codes != null && codes.Codes.Contains(p.Code));
+            }
+            var pids = filter as Tea2PIDFilter;
+            if (pids != null)
+            {
+                return parameters.Where(p => pids.Pids != null && pids.Pids.Contains(p.Code));
+            }
+            var groups = filter as GroupParameterFilter;
+            if (groups != null)
+            {
+                return parameters.Where(p => groups.Groups != null && p.Groups.Intersect(groups.Groups).Any());
+            }
+            var groupType = filter as GroupTypeParameterFilter;
+            if (groupType != null)
+            {
+                return parameters.Where(p => groupType.ExcludeGroups == null || !p.Groups.Intersect(groupType.ExcludeGroups).Any());
+            }
+            return parameters;
+        }
+
+        private static Parameter ToService(ParameterData p, bool value, bool metadata)
+        {
+            return new Parameter
+            {
+                Code = p.Code,
+                Type = p.Type,
+                Groups = p.Groups,
+                GuiVisible = true,
+                SourceNodes = p.SourceNodes.Select(n => n.NodeId).ToList(),
+                ValueAsXml = value ? p.ValueAsXml : null,
+                MetadataAsXml = metadata ? p.MetadataAsXml : null,
+            };
+        }
+
+        private TaskResponse WriteProductParameters(WriteProductParametersTask task)
+        {
+            var results = new List<ParameterResult>();
+            foreach (var container in task.Parameters ?? new List<ParameterContainer>())
+            {
+                var parameter = ProductParameters.FirstOrDefault(p => p.Code == container.Code);
+                if (parameter == null)
+                {
+                    results.Add(new ParameterResult { Code = container.Code, Error = Errors.UnknownParameter(container.Code) });
+                    continue;
+                }
+                parameter.Value = container.Value;
+                results.Add(new ParameterResult { Code = container.Code });
+            }
+            return new WriteProductParametersResponse { Results = results };
+        }
+
+        private TaskResponse WriteProductParameter(WriteProductParameterTask task)
+        {
+            var parameter = ProductParameters.FirstOrDefault(p => p.Code == task.Code);
+            if (parameter == null)
+            {
+                return new WriteProductParameterResponse { Error = Errors.UnknownParameter(task.Code) };
+            }
+            parameter.Value = XElement.Parse(task.ValueAsXml).Value;
+            return new WriteProductParameterResponse();
+        }
+
+        // ---------------------------------------------------------------- units and faults
+
+        private static TaskResponse ConvertUnit(ConvertUnitTask task)
+        {
+            string target = string.IsNullOrEmpty(task.TargetUnit) ? UnitConverter.Counterpart(task.CurrentUnit, task.TargetMeasurementSystem) : task.TargetUnit;
+            var values = (task.Values ?? new string[0]).Select(v =>
+            {
+                double number;
+                if (!double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                {
+                    return v;
+                }
+                return Math.Round(UnitConverter.Convert(number, task.CurrentUnit, target), task.NumberOfDecimals).ToString("F" + task.NumberOfDecimals, CultureInfo.InvariantCulture);
+            }).ToArray();
+            return new ConvertUnitResponse { NewUnit = target, NewNumberOfDecimals = task.NumberOfDecimals, Values = values };
+        }
+
+        private static IEnumerable<Fault> ToFaults(NodeData node)
+        {
+            foreach (var fault in node.Faults)
+            {
+                switch (node.NodeId is Tea2PlusNodeId ? "TEA2PLUS" : node.NodeId is J1587NodeId ? "J1587" : "J1939")
+                {
+                    case "TEA2PLUS":
+                        yield return new Tea2PlusFault { DtcMappedStatus = (DtcMappedStatusEnum)Enum.Parse(typeof(DtcMappedStatusEnum), fault.Status, true) };
+                        break;
+                    case "J1587":
+                        yield return new J1587Fault { FaultStatus = (DtcMappedStatusEnum)Enum.Parse(typeof(DtcMappedStatusEnum), fault.Status, true) };
+                        break;
+                    default:
+                        yield return new J1939Fault { FaultStatus = (J1939FaultStatusType)Enum.Parse(typeof(J1939FaultStatusType), fault.Status, true) };
+                        break;
+                }
+            }
+        }
+    }
+}
