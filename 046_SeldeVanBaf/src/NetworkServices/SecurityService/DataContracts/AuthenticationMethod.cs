@@ -21,6 +21,7 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService.DataContracts
         // Other names the service and its callers give the same methods (sent under the names above).
         Password = StaticPassword,
         DigiPass = Digipass,
-        WDO_NT = Digipass
+        WDO_NT = Digipass,
+        OneTimePassword = Digipass
     }
 }
