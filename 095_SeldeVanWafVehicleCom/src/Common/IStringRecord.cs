@@ -2,7 +2,7 @@ namespace SeldeVan.Waf.VehicleCom.Common
 {
 	using System;
 
-	public interface IStringRecord : ICloneable
+	public interface IStringRecord : IValueRecord, ICloneable
 	{
 		uint GetStorageSize(string value);
 

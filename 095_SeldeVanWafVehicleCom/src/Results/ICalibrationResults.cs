@@ -5,7 +5,7 @@ namespace SeldeVan.Waf.VehicleCom.Results
 	using SeldeVan.Waf.VehicleCom.Entities;
 
 	/// <summary>A calibration results.</summary>
-	public interface ICalibrationResults : IResults, IEnumerable
+	public interface ICalibrationResults : IResults, IEnumerable<ICalibration>
 	{
 		/// <summary>Query if 'nodeId' contains.</summary>
 		/// <param name="nodeId">Identifier for the node.</param>

@@ -4,7 +4,7 @@ namespace SeldeVan.Waf.VehicleCom.Results
 	using System.Collections.Generic;
 	using SeldeVan.Waf.VehicleCom.Entities;
 
-	public interface IReadinessResults : IResults, IEnumerable
+	public interface IReadinessResults : IResults, IEnumerable<IReadiness>
 	{
 		bool Contains(INodeId nodeId);
 

@@ -306,13 +306,13 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                         catch (Adapter.Rp1210AdapterException ex)
                         {
                             Baf.Utility.Tracing.Tracer.TraceException(ex);
-                            result.Add(new SaeJ1939.J1939Message(ex.ErrorCode, ex.ErrorMessage, sAddress, pgn));
+                            result.Add(new VehicleCom.SaeJ1939.J1939Message(ex.ErrorCode, ex.ErrorMessage, sAddress, pgn));
                             break;
                         }
                         catch (Exception ex)
                         {
                             Baf.Utility.Tracing.Tracer.TraceException(ex);
-                            result.Add(new SaeJ1939.J1939Message("", ex.Message, sAddress, pgn));
+                            result.Add(new VehicleCom.SaeJ1939.J1939Message("", ex.Message, sAddress, pgn));
                             break;
                         }
 
@@ -410,12 +410,12 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                 }
                 catch (Adapter.Rp1210AdapterException ex)
                 {
-                    error.Add(new SaeJ1939.J1939Message(ex.ErrorCode, ex.ErrorMessage, sAddress, pgn));
+                    error.Add(new VehicleCom.SaeJ1939.J1939Message(ex.ErrorCode, ex.ErrorMessage, sAddress, pgn));
                     break;
                 }
                 catch (Exception ex)
                 {
-                    error.Add(new SaeJ1939.J1939Message("", ex.Message, sAddress, pgn));
+                    error.Add(new VehicleCom.SaeJ1939.J1939Message("", ex.Message, sAddress, pgn));
                     break;
                 }
             }
@@ -445,7 +445,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
         private bool IsJ1939MessageValid(J1939Message data, byte sAddress, int pgn)
         {
             return (((data.SourceAddress != sAddress) && (sAddress != J1939Definitions.DA_GLOBAL_ADDRESS)) ||
-                        ((data.PGN != pgn) && (data.AcknowledgeStatus != J1939Message.ResponseType.Acknowledge) && (data.Response.RequestedPGN != pgn)));
+                        ((data.PGN != pgn) && (data.AcknowledgeStatus != J1939Acknowledge.ACK) && (data.Response.RequestedPGN != pgn)));
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                 {
                     complexCommand[0] = J1939Definitions.FILTER_INCLUSIVE;
 
-                    this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_J1939_Filter_Type, complexCommand, 1);
+                    this.connection.SendCommand(RP1210Definitions.CMD_SET_J1939_FILTER_TYPE, complexCommand, 1);
                 }
 
                 if (sourceAddress == 255)
@@ -592,7 +592,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                 complexCommand[5] = sourceAddress;
                 complexCommand[6] = this.ClientAddress;
 
-                short result = this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_Message_Filtering_For_J1939, complexCommand, FILTER_J1939_COMPLEX_LENGTH_WITH_DEST);
+                short result = this.connection.SendCommand(RP1210Definitions.CMD_SET_MESSAGE_FILTERING_FOR_J1939, complexCommand, FILTER_J1939_COMPLEX_LENGTH_WITH_DEST);
 
                 Baf.Utility.Tracing.Tracer.TraceVerbose("Result from sendCommand is {0}", result);
 
@@ -613,7 +613,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
 
                 byte[] complexCommand = new byte[1];
 
-                short result = this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_All_Filters_States_to_Pass,
+                short result = this.connection.SendCommand(RP1210Definitions.CMD_SET_ALL_FILTER_STATES_TO_PASS,
                                                       complexCommand, 0);
 
                 Baf.Utility.Tracing.Tracer.TraceVerboseLeaving();
@@ -639,10 +639,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                 if (this.connection.Rp1210B != Common.Enums.Rp1210StandardType.RP1210A)
                 {
                     complexCommand[0] = J1939Definitions.FILTER_INCLUSIVE;
-                    this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_J1939_Filter_Type, complexCommand, 1);
+                    this.connection.SendCommand(RP1210Definitions.CMD_SET_J1939_FILTER_TYPE, complexCommand, 1);
                 }
 
-                short result = this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_All_Filters_States_to_Discard,
+                short result = this.connection.SendCommand(RP1210Definitions.CMD_SET_ALL_FILTER_STATES_TO_DISCARD,
                                                       complexCommand, 0);
 
                 Baf.Utility.Tracing.Tracer.TraceVerboseLeaving();
@@ -664,7 +664,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
 
                 byte[] complexCommand = new byte[1];
 
-                short result = this.connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Set_All_Filters_States_to_Pass,
+                short result = this.connection.SendCommand(RP1210Definitions.CMD_SET_ALL_FILTER_STATES_TO_PASS,
                                                       complexCommand, 0);
 
                 Baf.Utility.Tracing.Tracer.TraceVerboseLeaving();
@@ -735,7 +735,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
 
                     complexCommand[(complexCommand.Length - 1)] = 0;
 
-                    result = connection.SendCommand(RP1210_Functions.SendCommand.RP1210_Protect_J1939_Address, complexCommand, 10);
+                    result = connection.SendCommand(RP1210Definitions.CMD_PROTECT_J1939_ADDRESS, complexCommand, 10);
                 }
                 catch (Exception ex)
                 {

@@ -86,10 +86,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
         /// </summary>
         /// <param name="faults">The faults that are distributed according to category.</param>
         /// <returns>None.</returns>
-        public void Fill(List<SaeJ1939.Faults.J1939Fault> faults)
+        public void Fill(List<VehicleCom.SaeJ1939.Faults.J1939Fault> faults)
         {
             Baf.Utility.Tracing.Tracer.TraceVerboseEntered();
-            foreach (SaeJ1939.Faults.J1939Fault fault in faults)
+            foreach (VehicleCom.SaeJ1939.Faults.J1939Fault fault in faults)
             {
                 this.Faults.Add(fault);
             }
@@ -102,7 +102,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
 
         public IList<Entities.IParameter> Parameters { get; private set; }
 
-        public void Fill(Results.IFaultResults result)
+        public void Fill(VehicleCom.Results.IFaultResults result)
         {
             Baf.Utility.Tracing.Tracer.TraceVerboseEntered();
             foreach (VehicleCom.Entities.IFault result_fault in result)
@@ -112,7 +112,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
             Baf.Utility.Tracing.Tracer.TraceVerboseLeaving();
         }
 
-        public void Fill(Results.IParameterResults results)
+        public void Fill(VehicleCom.Results.IParameterResults results)
         {
             Baf.Utility.Tracing.Tracer.TraceVerboseEntered();
             foreach (Entities.IParameter p in results)

@@ -1,6 +1,5 @@
 using SeldeVan.Waf.VehicleCom.SaeJ1939;
 using SeldeVan.Waf.VehicleCom.SaeJ1939.Readiness;
-using SeldeVan.Waf.VehicleCom.SaeJ1939.Application;
 using SeldeVan.Waf.VehicleCom.Entities;
 using System;
 using System.Collections.Generic;

@@ -170,7 +170,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness1))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (UInt32)DiagnosticReadiness1Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness1Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);
@@ -182,7 +182,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness2))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (UInt32)DiagnosticReadiness2Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness2Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);
@@ -194,7 +194,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness3))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (UInt32)DiagnosticReadiness3Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness3Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);

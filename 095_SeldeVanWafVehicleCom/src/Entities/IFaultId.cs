@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.VehicleCom.Entities
+{
+	/// <summary>The identity of a fault.</summary>
+	public interface IFaultId
+	{
+	}
+}
