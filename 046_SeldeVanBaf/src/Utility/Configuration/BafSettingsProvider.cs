@@ -44,12 +44,24 @@ namespace SeldeVan.Baf.Utility.Configuration
         /// </summary>
         public override void Initialize(string name, NameValueCollection col)
         {
-            OpenXMLFile();
+            // Mono's ApplicationSettingsBase calls this from its own constructor, before the settings class has
+            // set Assembly, so the file is opened on the first read (EnsureFileOpened) instead.
 
             //it is important to pass the name of this executing assembly so that the file name isn't based upon the assembly that's actually using this code
             //which sets the application name (this will look for either the app.config and .exe.config files) (OCT 07)
             //assemblies will need to be named different for the .config file to load
-            base.Initialize(Assembly.GetName().Name, col);
+            base.Initialize(Assembly != null ? Assembly.GetName().Name : GetType().Name, col);
+        }
+
+        bool _fileOpened;
+
+        private void EnsureFileOpened()
+        {
+            if (!_fileOpened)
+            {
+                _fileOpened = true;
+                OpenXMLFile();
+            }
         }
 
         string _appName;
@@ -68,6 +80,7 @@ namespace SeldeVan.Baf.Utility.Configuration
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context,
                                                                           SettingsPropertyCollection collection)
         {
+            EnsureFileOpened();
 
             // A missing file sends every read to the standard provider, including
             // application-scoped ones.
