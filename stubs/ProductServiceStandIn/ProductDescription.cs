@@ -200,11 +200,7 @@ namespace ProductServiceStandIn
         public static string Mid(NodeId id)
         {
             var tea2 = id as Tea2NodeId;
-            if (tea2 != null) return tea2.Mid;
-            var j1939 = id as J1939NodeId;
-            if (j1939 != null) return j1939.Mid;
-            var j1587 = id as J1587NodeId;
-            return j1587 != null ? j1587.Mid : null;
+            return tea2 != null ? tea2.Mid : null;
         }
     }
 

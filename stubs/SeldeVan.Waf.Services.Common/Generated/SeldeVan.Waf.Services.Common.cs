@@ -51,17 +51,15 @@ namespace SeldeVan.Waf.Services.Common
     }
 
     [DataContract]
-    public class J1939NodeId : NodeId
+    public class J1939NodeId : Tea2NodeId
     {
-        [DataMember]
-        public string Mid { get; set; }
+
     }
 
     [DataContract]
-    public class J1587NodeId : NodeId
+    public class J1587NodeId : Tea2NodeId
     {
-        [DataMember]
-        public string Mid { get; set; }
+
     }
 
     [DataContract]
