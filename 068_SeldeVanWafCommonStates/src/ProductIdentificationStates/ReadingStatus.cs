@@ -5,6 +5,11 @@ namespace SeldeVan.Waf.Common.States.ProductIdentificationStates
     None,
     Started,
     Finished,
-    Failed
+    Failed,
+
+    // The names under which the software administration (Complete) and the logged product data (Completed)
+    // read and report a finished reading: the same value as Finished.
+    Complete = Finished,
+    Completed = Finished
   }
 }
