@@ -125,13 +125,9 @@ namespace SeldeVan.Baf.Utility.Configuration
             SettingsPropertyCollection properties = new SettingsPropertyCollection();
             properties.Add(prop);
             SettingsPropertyValueCollection values = _defaultConfigHandler.GetPropertyValues(context, properties);
-            // Returns the single value, because exactly one property was requested.
-            foreach (object fetchedProp in values)
-            {
-                return (SettingsPropertyValue)fetchedProp;
-            }
-
-            return null;
+            // Returns the requested property's value: Mono's provider also returns the other values its
+            // user.config holds.
+            return values[prop.Name];
         }
 
         private SettingsPropertyValue GetApplicationPropertyValue(SettingsProperty prop)
