@@ -35,7 +35,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         {
             DbConnection connection = dbProviderFactory.CreateConnection();
             connection.ConnectionString = connectionString;
-            connection.StateChange += OnConnectionStateChange;
             return connection;
         }
 
@@ -65,7 +64,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public object ExecuteScalar(DbCommand command)
         {
-            using (DbConnection connection = OpenConnection())
+            using (DbConnection connection = OpenConnection(command))
             {
                 command.Connection = connection;
                 command.Transaction = null;
@@ -89,7 +88,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public int ExecuteNonQuery(DbCommand command)
         {
-            using (DbConnection connection = OpenConnection())
+            using (DbConnection connection = OpenConnection(command))
             {
                 command.Connection = connection;
                 command.Transaction = null;
@@ -121,7 +120,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public IDataReader ExecuteReader(DbCommand command)
         {
-            DbConnection connection = OpenConnection();
+            DbConnection connection = OpenConnection(command);
             try
             {
                 command.Connection = connection;
@@ -149,10 +148,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             return command;
         }
 
-        private DbConnection OpenConnection()
+        private DbConnection OpenConnection(DbCommand command)
         {
             DbConnection connection = CreateConnection();
             connection.Open();
+            SqlDialect.Prepare(connection, command);
             return connection;
         }
 
@@ -161,14 +161,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             if (transaction == null) throw new ArgumentNullException("transaction");
             command.Connection = transaction.Connection;
             command.Transaction = transaction;
-        }
-
-        private void OnConnectionStateChange(object sender, StateChangeEventArgs e)
-        {
-            if (e.CurrentState == ConnectionState.Open && e.OriginalState != ConnectionState.Open)
-            {
-                SqlDialect.OnOpened((DbConnection)sender);
-            }
         }
     }
 

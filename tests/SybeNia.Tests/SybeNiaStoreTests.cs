@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using Microsoft.Win32;
+using SybeNia.Business;
+using SybeNia.Common.Entities;
+using SybeNia.Data;
+using SybeNiaWcfServiceLibrary;
+using Xunit;
+
+namespace SybeNia.Tests
+{
+    /// <summary>
+    /// The Welvolio Central stand-in on 127.0.0.1, the SybeNia WCF services in ServiceHosts on 127.0.0.1 (basicHttp),
+    /// the machine's client id where the installer writes it, and a new store database.
+    /// </summary>
+    public class SybeNiaFixture : IDisposable
+    {
+        public const string ServiceBase = "http://127.0.0.1:18782/SybeNia/";
+        private readonly WelvolioCentralStandIn.AuthServiceStandIn central;
+        private readonly ServiceHost[] hosts;
+
+        public SybeNiaFixture()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\TORRONIX\SafeClient"))
+            {
+                key.SetValue("SAFE_CLIENT_ID", "123456");
+            }
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SybeNiaTests.db"));
+
+            central = new WelvolioCentralStandIn.AuthServiceStandIn("http://127.0.0.1:18781/welvolio/Service/AuthService/",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelvolioCentralData.xml"));
+            central.Start();
+
+            hosts = new[]
+            {
+                Host(typeof(UserAuthorizationService), typeof(IUserAuthorizationService), "UserAuthorizationService"),
+                Host(typeof(UserDataService), typeof(IUserDataService), "UserDataService"),
+                Host(typeof(UpdateUserDataService), typeof(IUpdateUserDataService), "UpdateUserDataService"),
+                Host(typeof(UserApplicationDataService), typeof(IUserApplicationDataService), "UserApplicationDataService"),
+                Host(typeof(PartnerDataService), typeof(IPartnerDataService), "PartnerDataService"),
+            };
+        }
+
+        private static ServiceHost Host(Type service, Type contract, string name)
+        {
+            var host = new ServiceHost(service);
+            host.Description.Behaviors.Find<System.ServiceModel.Description.ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
+            XmlSerializerFormat(host.AddServiceEndpoint(contract, new BasicHttpBinding(), ServiceBase + name));
+            host.Open();
+            return host;
+        }
+
+        public static T Channel<T>(string name)
+        {
+            var factory = new ChannelFactory<T>(new BasicHttpBinding(), ServiceBase + name);
+            XmlSerializerFormat(factory.Endpoint);
+            return factory.CreateChannel();
+        }
+
+        // Mono's WCF does not act on [XmlSerializerFormat] on a contract; the contracts' operations get it here.
+        private static void XmlSerializerFormat(ServiceEndpoint endpoint)
+        {
+            foreach (OperationDescription operation in endpoint.Contract.Operations)
+                operation.Behaviors.Add(new XmlSerializerOperationBehavior(operation));
+        }
+
+        public void Dispose()
+        {
+            foreach (ServiceHost host in hosts)
+                host.Close();
+            central.Dispose();
+        }
+    }
+
+    public class SybeNiaStoreTests : IClassFixture<SybeNiaFixture>
+    {
+        public SybeNiaStoreTests(SybeNiaFixture fixture)
+        {
+            new SyncDataAccess().ClearDatabase(true);
+        }
+
+        [Fact]
+        public void SynchronizedStore_IsServedByTheWcfServices()
+        {
+            // Partner sync from Welvolio Central (init), acknowledged: the next sync of a single user is incremental.
+            Assert.Equal(BLStatusCode.Success, new Authorization().Synchronize("USER1", null, null, null, false, true));
+            var auth = SybeNiaFixture.Channel<IUserAuthorizationService>("UserAuthorizationService");
+            Assert.Equal(BLStatusCode.Done, auth.SynchronizeUser(new SynchronizeRequest { UserID = "USER2" }));
+
+            Assert.True(auth.ValidateUser(new ValidateUserRequest { UserID = "USER1", ApplicationID = "DIAG" }).IsValid);
+            Assert.False(auth.ValidateUser(new ValidateUserRequest { UserID = "USER2", ApplicationID = "DIAG" }).IsValid);
+
+            AuthorizationProfile profile = auth.GetAuthorizationProfile(new AuthorizationProfileRequest { UserID = "USER1", ApplicationID = "diag" });
+            Assert.Equal(new[] { "READ", "WRITE" }, profile.Authorities.Cast<Authority>().Select(a => a.ID));
+
+            Applications applications = auth.GetApplications(new ApplicationsRequest { UserID = "USER1", MainApplication = "TECHTOOL" });
+            Assert.Equal("DIAG", Assert.Single(applications.Cast<Application>()).ID);
+            // Application's authorities and settings are get-only: they don't travel over XmlSerializer, so in-process.
+            Application application = new Authorization().GetApplications("user1", "techtool")[0];
+            Assert.Equal("TECHTOOL", application.MainApplication);
+            Assert.Equal(2, application.Authorities.Count);
+            Assert.Equal("true", application.ApplicationSettings[0].Value);
+            Assert.Equal("60", auth.GetSynchronizationInterval());
+
+            var users = SybeNiaFixture.Channel<IUserDataService>("UserDataService");
+            UserProfile user = users.GetUserProfile(new UserProfileRequest { UserID = "USER2" });
+            Assert.Equal("Bo", user.FirstName);
+            user.UnitSystem = "Imperial";
+            user.FirstName = "Robert";
+            SybeNiaFixture.Channel<IUpdateUserDataService>("UpdateUserDataService").UpdateUserProfile(user);
+            user = users.GetUserProfile(new UserProfileRequest { UserID = "USER2" });
+            Assert.Equal("Imperial", user.UnitSystem);
+            Assert.Equal("Bo", user.FirstName);
+
+            ApplicationProfile appProfile = SybeNiaFixture.Channel<IUserApplicationDataService>("UserApplicationDataService")
+                .GetApplicationProfile(new ApplicationProfileRequest { UserID = "USER1", ApplicationID = "DIAG" });
+            Assert.Equal("ADVANCED", appProfile.AppSettings[0].ID);
+            Assert.Equal(2, SybeNiaFixture.Channel<IPartnerDataService>("PartnerDataService").GetBusinessAreas(new PartnerRequest()).Count);
+        }
+    }
+}
