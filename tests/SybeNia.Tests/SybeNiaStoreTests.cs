@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.Data.Common;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -7,19 +10,20 @@ using Microsoft.Win32;
 using SybeNia.Business;
 using SybeNia.Common.Entities;
 using SybeNia.Data;
+using SybeNia.Data.Factories;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 using SybeNiaWcfServiceLibrary;
 using Xunit;
 
 namespace SybeNia.Tests
 {
     /// <summary>
-    /// The Welvolio Central stand-in on 127.0.0.1, the SybeNia WCF services in ServiceHosts on 127.0.0.1 (basicHttp),
+    /// The SybeNia WCF services in ServiceHosts on 127.0.0.1 (basicHttp),
     /// the machine's client id where the installer writes it, and a new store database.
     /// </summary>
     public class SybeNiaFixture : IDisposable
     {
         public const string ServiceBase = "http://127.0.0.1:18782/SybeNia/";
-        private readonly WelvolioCentralStandIn.AuthServiceStandIn central;
         private readonly ServiceHost[] hosts;
 
         public SybeNiaFixture()
@@ -29,10 +33,6 @@ namespace SybeNia.Tests
                 key.SetValue("SAFE_CLIENT_ID", "123456");
             }
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SybeNiaTests.db"));
-
-            central = new WelvolioCentralStandIn.AuthServiceStandIn("http://127.0.0.1:18781/welvolio/Service/AuthService/",
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelvolioCentralData.xml"));
-            central.Start();
 
             hosts = new[]
             {
@@ -71,15 +71,24 @@ namespace SybeNia.Tests
         {
             foreach (ServiceHost host in hosts)
                 host.Close();
-            central.Dispose();
         }
     }
 
-    public class SybeNiaStoreTests : IClassFixture<SybeNiaFixture>
+    public class SybeNiaStoreTests : IClassFixture<SybeNiaFixture>, IDisposable
     {
+        // Welvolio Central (stand-in on 127.0.0.1, the URL in App.config) with no synchronization acknowledged yet.
+        private readonly WelvolioCentralStandIn.AuthServiceStandIn central = new WelvolioCentralStandIn.AuthServiceStandIn(
+            "http://127.0.0.1:18781/welvolio/Service/AuthService/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelvolioCentralData.xml"));
+
         public SybeNiaStoreTests(SybeNiaFixture fixture)
         {
+            central.Start();
             new SyncDataAccess().ClearDatabase(true);
+        }
+
+        public void Dispose()
+        {
+            central.Dispose();
         }
 
         [Fact]
@@ -119,6 +128,36 @@ namespace SybeNia.Tests
                 .GetApplicationProfile(new ApplicationProfileRequest { UserID = "USER1", ApplicationID = "DIAG" });
             Assert.Equal("ADVANCED", appProfile.AppSettings[0].ID);
             Assert.Equal(2, SybeNiaFixture.Channel<IPartnerDataService>("PartnerDataService").GetBusinessAreas(new PartnerRequest()).Count);
+        }
+
+        [Fact]
+        public void Validate_ClearsTheStore_WhenTheLastUsageDateLiesInTheFuture()
+        {
+            Assert.Equal(BLStatusCode.Success, new Authorization().Synchronize("USER1", null, null, null, false, true));
+            Assert.True(new Authorization().Validate("USER1", "DIAG"));
+
+            // The clock was turned back: the last usage lies ahead of now.
+            Database db = DatabaseFactory.CreateDatabase();
+            using (DbCommand cmd = db.GetSqlStringCommand("UPDATE SyncId SET LastUsageDate = @LastUsageDate"))
+            {
+                string future = DateTime.UtcNow.AddDays(2).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                db.AddInParameter(cmd, "LastUsageDate", DbType.String, new SybeNiaSecurity().EncryptString(future, new SecurityDataAccess().Get()));
+                db.ExecuteNonQuery(cmd);
+            }
+
+            Assert.False(new Authorization().Validate("USER1", "DIAG"));
+            Assert.True(PartnerData.IsDatabaseEmpty);
+        }
+
+        [Fact]
+        public void SynchronizeUser_OfAUserThePartnerDoesNotHave_IsNotAuthorized_AndLeavesTheStore()
+        {
+            Assert.Equal(BLStatusCode.Success, new Authorization().Synchronize("USER1", null, null, null, false, true));
+            var auth = SybeNiaFixture.Channel<IUserAuthorizationService>("UserAuthorizationService");
+
+            Assert.Equal(BLStatusCode.NotAuthorized, auth.SynchronizeUser(new SynchronizeRequest { UserID = "NOBODY" }));
+            Assert.False(auth.ValidateUser(new ValidateUserRequest { UserID = "NOBODY", ApplicationID = "DIAG" }).IsValid);
+            Assert.True(auth.ValidateUser(new ValidateUserRequest { UserID = "USER1", ApplicationID = "DIAG" }).IsValid);
         }
     }
 }
