@@ -1,0 +1,26 @@
+using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SeldeVan.Installer.Bootstrapper.Manager;
+using SeldeVan.Installer.HelperClasses.Enums;
+using Xunit;
+
+namespace Installer.Tests
+{
+    /// <summary>
+    /// 034: the non-WPF logic of the bootstrapper (the views and everything typed with them need WPF; the
+    /// error manager's prerequisite checks report through the WPF dispatcher, which Mono lacks).
+    /// </summary>
+    public class BootstrapperTests
+    {
+        [Fact]
+        public void CancellingAnUninstallGivesUninstallCancelled()
+        {
+            var state = new StateManager();
+
+            state.SetLaunchAction(LaunchAction.Uninstall);
+            Assert.Equal(InstallationState.Uninstall, state.State);
+
+            state.SetCancelled();
+            Assert.Equal(InstallationState.UninstallCancelled, state.State);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Installer.Tests
+{
+    /// <summary>
+    /// 033: the synchronization program's exit codes, as the bootstrapper reads them.
+    /// </summary>
+    public class SybeNiaSynchronizationTests
+    {
+        private static int RunProgram(params string[] args)
+        {
+            string directory = Path.GetDirectoryName(new Uri(typeof(SybeNiaSynchronizationTests).Assembly.CodeBase).LocalPath);
+            string exe = Path.Combine(directory, "SybeNiaSynchronization.exe");
+            string arguments = string.Join(" ", args.Select(a => "\"" + a + "\""));
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var startInfo = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = directory
+            };
+            using (var process = Process.Start(startInfo))
+            {
+                process.OutputDataReceived += (s, e) => { };
+                process.ErrorDataReceived += (s, e) => { };
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+                Assert.True(process.WaitForExit(120000), "the program did not end");
+                return process.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void TooFewArgumentsExitWithIncompleteArgs()
+        {
+            Assert.Equal(3, RunProgram("someuser", "TorronixTechToolServiceController"));
+        }
+
+        [Fact]
+        public void LoginThatCannotSetTheCookieExitsWithLoginFailedAfterOneRetry()
+        {
+            // No Baf service answers here, so the security cookie is never set: the documented exit code is LoginFailed (1).
+            Assert.Equal(1, RunProgram("someuser", "TorronixTechToolServiceController", "1", "eAo=", "http://127.0.0.1/", "StaticPassword"));
+        }
+    }
+}
