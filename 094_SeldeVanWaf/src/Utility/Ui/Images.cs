@@ -37,7 +37,17 @@ namespace SeldeVan.Waf.Utility.Ui
             Error,
             Warning,
             Info,
-            Help
+            Help,
+
+            // Names the callers use that have no file mapping here yet (GetImagePath traces them and gives an empty path).
+            BafError,
+            BridgeHead,
+            Configure,
+            Download,
+            Main,
+            Torronix,
+            TorronixSymbol,
+            WafApplication
         }
 
         /// <summary>
@@ -52,7 +62,16 @@ namespace SeldeVan.Waf.Utility.Ui
             Waiting,
             Note,
             Print,
-            Save
+            Save,
+
+            // Names the callers use that have no file mapping here yet (GetImagePath traces them and gives an empty path).
+            Authorization,
+            Close,
+            Confirmation,
+            Error,
+            Progress,
+            Warning,
+            Welvolio
         }
 
         /// <summary>
@@ -150,7 +169,56 @@ namespace SeldeVan.Waf.Utility.Ui
             Angle_Double_Right,
             Angle_Left,
             Angle_Right,
-            WritingError
+            WritingError,
+
+            // Names the callers use that have no file mapping here yet (GetImagePath traces them and gives an empty path).
+            Alert,
+            AutoRefresh,
+            ButtonErrorDelete,
+            Cancelled,
+            Care,
+            CheckMark,
+            ConnectedNotSelected,
+            ConnectedPsp,
+            ConnectedPspNotSelected,
+            ConnectedWarning,
+            DataCard,
+            DisConnectedPsp,
+            DownloadingSession,
+            Expired,
+            Fail,
+            FileAttachment,
+            GreenCheck,
+            IconYesNo,
+            MeasuringValue,
+            Nok,
+            Not,
+            Ok,
+            Pass,
+            Printer,
+            ProductConnectedUpdating,
+            SearchUser,
+            Setup,
+            StatusNeg,
+            StatusOk,
+            SymbolAref,
+            SymbolDownload,
+            Update,
+            VehicleLock,
+            WarningMarkedCircle,
+
+            // Other names the callers use for the images above.
+            Error16x16 = Error,
+            Information16x16 = Information,
+            Warning16x16 = Warning,
+            ProgressAnimated = Progress_Animated,
+            Locked = Lock,
+            NoFaultFound = StatusNoFaultFound,
+            Pending = StatusPending,
+            Unknown = StatusUnknown,
+            VerifyFail = StatusVerifyFail,
+            VerifyPass = StatusVerifyPass,
+            VerifyUnknown = StatusVerifyUnknown
         }
 
         /// <summary>
@@ -174,7 +242,19 @@ namespace SeldeVan.Waf.Utility.Ui
             Angle_Double_Left,
             Angle_Double_Right,
             Angle_Left,
-            Angle_Right
+            Angle_Right,
+
+            // Other names the callers use for the images above.
+            AngleDoubleLeft = Angle_Double_Left,
+            AngleDoubleRight = Angle_Double_Right,
+            AngleLeft = Angle_Left,
+            AngleRight = Angle_Right,
+            MoveLeft = Move_Left,
+            MoveRight = Move_Right,
+            Error24x24 = Error,
+            Information24x24 = Information,
+            Warning24x24 = Warning,
+            WarningMedium = Warning
         }
 
         /// <summary>
@@ -196,7 +276,21 @@ namespace SeldeVan.Waf.Utility.Ui
             Angle_Double_Left,
             Angle_Double_Right,
             Angle_Left,
-            Angle_Right
+            Angle_Right,
+
+            // Names the callers use that have no file mapping here yet (GetImagePath traces them and gives an empty path).
+            BafError,
+            CallBack,
+            Confirmation,
+            Lock,
+            WarningExclamationMark,
+
+            // Other names the callers use for the images above.
+            Authorization32x32 = Authorization,
+            Error32x32 = Error,
+            Information32x32 = Information,
+            Question32x32 = Question,
+            Warning32x32 = Warning
         }
 
 
