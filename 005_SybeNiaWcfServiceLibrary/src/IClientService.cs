@@ -13,6 +13,7 @@ namespace SybeNiaWcfServiceLibrary
 	[XmlSerializerFormat()]
 	public interface IClientService
 	{
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "GetClient", Action = "http://torronix.com/sybenia/services/Configuration/GetClient")]
 		ClientInfoResponse GetClient(ClientInfoRequest request);
 	}

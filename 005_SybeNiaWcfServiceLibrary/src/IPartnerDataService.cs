@@ -13,12 +13,15 @@ namespace SybeNiaWcfServiceLibrary
 	[XmlSerializerFormat()]
 	public interface IPartnerDataService
 	{
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "GetPartnerProfile", Action = "http://torronix.com/sybenia/services/PartnerDataService/GetPartnerProfile")]
 		PartnerProfile GetPartnerProfile(PartnerRequest request);
 
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "GetPartnerSettings", Action = "http://torronix.com/sybenia/services/PartnerDataService/GetPartnerSettings")]
 		PartnerSettings GetPartnerSettings(PartnerRequest request);
 
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "GetBusinessAreas", Action = "http://torronix.com/sybenia/services/PartnerDataService/GetBusinessAreas")]
 		BusinessAreas GetBusinessAreas(PartnerRequest request);
 	}

@@ -13,6 +13,7 @@ namespace SybeNiaWcfServiceLibrary
 	[XmlSerializerFormat()]
 	public interface IUpdateUserDataService
 	{
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "UpdateUserProfile", Action = "http://torronix.com/sybenia/services/UpdateUserDataService/UpdateUserProfile")]
 		VoidResponse UpdateUserProfile(UserProfile profile);
 	}

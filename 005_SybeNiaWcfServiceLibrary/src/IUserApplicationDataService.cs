@@ -17,6 +17,7 @@ namespace SybeNiaWcfServiceLibrary
 	{
 		#region IUserApplicationDataService Members
 
+		[XmlSerializerFormat()]
 		[OperationContract(Name = "GetApplicationProfile", Action = "http://torronix.com/sybenia/services/UserApplicationDataService/GetApplicationProfile")]
 		ApplicationProfile GetApplicationProfile(ApplicationProfileRequest request);
 		#endregion

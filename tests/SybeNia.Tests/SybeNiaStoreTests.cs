@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using System.ServiceModel.Description;
 using Microsoft.Win32;
 using SybeNia.Business;
 using SybeNia.Common.Entities;
@@ -48,23 +47,14 @@ namespace SybeNia.Tests
         {
             var host = new ServiceHost(service);
             host.Description.Behaviors.Find<System.ServiceModel.Description.ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
-            XmlSerializerFormat(host.AddServiceEndpoint(contract, new BasicHttpBinding(), ServiceBase + name));
+            host.AddServiceEndpoint(contract, new BasicHttpBinding(), ServiceBase + name);
             host.Open();
             return host;
         }
 
         public static T Channel<T>(string name)
         {
-            var factory = new ChannelFactory<T>(new BasicHttpBinding(), ServiceBase + name);
-            XmlSerializerFormat(factory.Endpoint);
-            return factory.CreateChannel();
-        }
-
-        // Mono's WCF does not act on [XmlSerializerFormat] on a contract; the contracts' operations get it here.
-        private static void XmlSerializerFormat(ServiceEndpoint endpoint)
-        {
-            foreach (OperationDescription operation in endpoint.Contract.Operations)
-                operation.Behaviors.Add(new XmlSerializerOperationBehavior(operation));
+            return new ChannelFactory<T>(new BasicHttpBinding(), ServiceBase + name).CreateChannel();
         }
 
         public void Dispose()
