@@ -1,5 +1,7 @@
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using SeldeVan.Installer.Bootstrapper.Manager;
+using SeldeVan.Installer.Bootstrapper.Policy;
+using SeldeVan.Installer.HelperClasses;
 using SeldeVan.Installer.HelperClasses.Enums;
 using Xunit;
 
@@ -21,6 +23,16 @@ namespace Installer.Tests
 
             state.SetCancelled();
             Assert.Equal(InstallationState.UninstallCancelled, state.State);
+        }
+
+        [Fact]
+        public void NormalUserSyncIsDueOnceCoreAndNormalContentAreInstalled()
+        {
+            var policy = new SyncPolicyContext(new SyncPolicyNormalUser());
+
+            Assert.False(policy.ShouldSyncExecute(Constants.TechToolCorePackageId));
+            Assert.True(policy.ShouldSyncExecute(Constants.NormalContentPackageID));
+            Assert.False(policy.ShouldSyncExecute(Constants.NormalContentPackageID));
         }
     }
 }

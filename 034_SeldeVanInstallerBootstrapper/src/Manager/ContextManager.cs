@@ -9,6 +9,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using log4net;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SeldeVan.Installer.Bootstrapper.Policy;
 using SeldeVan.Installer.HelperClasses;
 using SeldeVan.Installer.HelperClasses.Enums;
 using SeldeVan.Installer.HelperClasses.Interface;
@@ -39,6 +40,8 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         private readonly IErrorManager errorManager;
         private readonly IStateManager stateManager;
         private readonly ICookieManager cookieManager;
+        private SyncPolicyContext syncPolicy = new SyncPolicyContext(new SyncPolicyEmpty());
+        private bool syncDue;
 
         public ContextManager(IViewStateManager viewStateManager, ILoginManager loginManager, ISybeNiaSynchronizationManager sybeNiaSynchronizationManager,
             IUpdateManager updateManager, IInstallationManager installationManager, INavigationManager navigationManager,
@@ -105,6 +108,9 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                 case "InstallationInterrupted":
                     navigationManager.NavigateToFinish();
                     break;
+                case "PackageIDInstalled":
+                    PackageInstalled(installationManager.PackageIDInstalled);
+                    break;
                 case "InstallationCompleted":
                     if (!installationManager.InstallationInterrupted)
                     {
@@ -165,6 +171,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         {
             if (propertyName == "Authenticated" && loginManager.User.Authenticated)
             {
+                syncPolicy = new SyncPolicyContext(SyncPolicyFor(loginManager.User));
                 installationTypeSelectionManager.Start(loginManager.User.Type.ToString(), loginManager.InstallationPackages);
                 navigationManager.NavigateToNext();
             }
@@ -172,13 +179,21 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
         internal void OnUpdateManagerPropertyChanged(string propertyName)
         {
+            if (propertyName == "ClupInstallationFinished")
+            {
+                foreach (var update in updateManager.UpdatesInstalled)
+                {
+                    PackageInstalled(update.Filename);
+                }
+            }
+
             if (propertyName != "ClupFinished")
             {
                 return;
             }
 
             var installed = installationTypeSelectionManager.InstallationTypes.FirstOrDefault(type => type.Install);
-            if (installed != null && installed.SynchronizeSybeNia && loginManager.User.Authenticated)
+            if (syncDue && installed != null && installed.SynchronizeSybeNia && loginManager.User.Authenticated)
             {
                 sybeNiaSynchronizationManager.Start(loginManager.User.Username, new Process(), Constants.SybeNiaSyncFileName,
                     Constants.SybeNiaSyncConfigName, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/'), Path.GetTempPath().TrimEnd('\\', '/'),
@@ -200,6 +215,26 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                 case "SybeNiaSyncCanceled":
                     navigationManager.NavigateToNext();
                     break;
+            }
+        }
+
+        /// <summary>
+        /// The synchronization policy of the user's type: which packages must be installed before the user store is synchronized.
+        /// </summary>
+        internal static ISyncPolicy SyncPolicyFor(IUser user)
+        {
+            var policies = new StrategyContext<IUser, ISyncPolicy>(
+                new Strategy<IUser, ISyncPolicy>(u => u.Type == UserType.Developer, u => new SyncPolicyDeveloperUser()),
+                new Strategy<IUser, ISyncPolicy>(u => u.Type == UserType.RMIUser, u => new SyncPolicyRMIUser()),
+                new Strategy<IUser, ISyncPolicy>(u => u.Type == UserType.Customer, u => new SyncPolicyNormalUser()));
+            return policies.Evaluate(user) ?? new SyncPolicyEmpty();
+        }
+
+        private void PackageInstalled(string packageId)
+        {
+            if (syncPolicy.ShouldSyncExecute(packageId))
+            {
+                syncDue = true;
             }
         }
 

@@ -1,6 +1,8 @@
 namespace SeldeVan.Installer.Bootstrapper.ViewModel
 {
     using System.ServiceProcess;
+    using System.Windows.Input;
+    using Commands;
     using GalaSoft.MvvmLight;
 
     /// <summary>
@@ -8,32 +10,31 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
     /// </summary>
     public class ClupServiceModeViewModel : ViewModelBase
     {
+        public ClupServiceModeViewModel()
+        {
+            SetServiceModeCommand = new ClupServiceModeCommand(SetServiceMode, mode => mode is ServiceStartMode);
+        }
+
+        /// <summary>
+        /// Sets the start mode given as the command parameter.
+        /// </summary>
+        public ICommand SetServiceModeCommand { get; private set; }
+
         public bool Automatic
         {
             get { return Bootstrapper.ClupServiceMode == ServiceStartMode.Automatic; }
-            set
-            {
-                if (value)
-                {
-                    Bootstrapper.ClupServiceMode = ServiceStartMode.Automatic;
-                }
-                this.RaisePropertyChanged("Automatic");
-                this.RaisePropertyChanged("Manual");
-            }
         }
 
         public bool Manual
         {
             get { return Bootstrapper.ClupServiceMode == ServiceStartMode.Manual; }
-            set
-            {
-                if (value)
-                {
-                    Bootstrapper.ClupServiceMode = ServiceStartMode.Manual;
-                }
-                this.RaisePropertyChanged("Automatic");
-                this.RaisePropertyChanged("Manual");
-            }
+        }
+
+        private void SetServiceMode(object mode)
+        {
+            Bootstrapper.ClupServiceMode = (ServiceStartMode)mode;
+            this.RaisePropertyChanged("Automatic");
+            this.RaisePropertyChanged("Manual");
         }
     }
 }
