@@ -1,8 +1,11 @@
 using System;
+using System.Net;
 using System.ServiceProcess;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SeldeVan.Installer.Bootstrapper.Manager;
+using SeldeVan.Installer.Bootstrapper.Security;
 using SeldeVan.Installer.Bootstrapper.ViewModel;
 using SeldeVan.Installer.Engine;
 using SeldeVan.Installer.GUI;
@@ -14,7 +17,8 @@ namespace SeldeVan.Installer.Bootstrapper
 {
     /// <summary>
     /// The managed bootstrapper application that the Burn engine loads: keeps the engine for the managers,
-    /// shows the installer window and runs its dispatcher until the window closes.
+    /// checks server certificates against the installer's rules, shows the installer window and runs its
+    /// dispatcher until the window closes, then copies the installer logs and quits with the apply result.
     /// </summary>
     public class Bootstrapper : BootstrapperApplication
     {
@@ -44,7 +48,14 @@ namespace SeldeVan.Installer.Bootstrapper
             InstallEngine = new InstallEngine(this);
             Dispatcher = Dispatcher.CurrentDispatcher;
             EngineInitialized = true;
-            ApplyComplete += (sender, e) => { if (e.Restart == ApplyRestart.RestartRequired) RebootMandatory = true; };
+            int exitCode = 0;
+            ApplyComplete += (sender, e) =>
+            {
+                exitCode = e.Status;
+                if (e.Restart == ApplyRestart.RestartRequired) RebootMandatory = true;
+            };
+            ServicePointManager.ServerCertificateValidationCallback =
+                (sender, certificate, chain, errors) => CertificateValidation.ServerCertificateValidation(certificate, chain, errors);
 
             var mainView = new MainView { DataContext = new ViewModelLocator().MainViewModel };
             mainView.Closed += (sender, e) => Dispatcher.InvokeShutdown();
@@ -52,7 +63,10 @@ namespace SeldeVan.Installer.Bootstrapper
             mainView.Show();
 
             Dispatcher.Run();
-            Engine.Quit(0);
+
+            LogCopyWorker.RunCopyInstallerLogs();
+            CertificateValidation.DeleteCertificateFromTempFolder();
+            Engine.Quit(exitCode);
         }
     }
 }
