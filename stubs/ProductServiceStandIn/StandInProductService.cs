@@ -238,7 +238,7 @@ namespace ProductServiceStandIn
         private CentralNode BuildCentralNode(NodeData n)
         {
             var node = BuildNode<CentralNode>(n, n.Central);
-            node.LockStatus = new LockStatus { LockState = (string)n.Central.Attribute("LockState") };
+            node.LockStatus = new LockStatus { LockState = ProductDescription.Enum(n.Central.Attribute("LockState"), LockType.Unlocked) };
             return node;
         }
 
@@ -251,7 +251,7 @@ namespace ProductServiceStandIn
                 PhysicalAddress = n.PhysicalAddress,
                 ChassisId = Product.Identifier.ChassisId,
                 NodeCaption = new NodeCaption { Type = n.Caption },
-                HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), IsMainHardWare = (bool?)e.Attribute("Main") ?? true, IsSubHardWare = !((bool?)e.Attribute("Main") ?? true) }).ToList(),
+                HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), }).ToList(),
                 SoftwareComponents = components.Elements("Software").Select(e => new SoftwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
                 DataComponents = components.Elements("Data").Select(e => new DataComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
             };

@@ -21,7 +21,7 @@ namespace ProductService.Tests
   <Product ProductId='PRD-1' ChassisSeries='A' ChassisNumber='100200' VIN='VIN1' ElectricalSystem='Tea2Plus'>
     <Node Key='EMS' IdType='Tea2Plus' Family='ECU' Type='EMS' Position='1' Protocol='SaeJ1939' Architecture='Tea2Plus' Caption='Engine'>
       <Software Module='1' PartNumber='111' />
-      <Central LockState='Locked'><Software Module='1' PartNumber='112' /></Central>
+      <Central LockState='Confirmed'><Software Module='1' PartNumber='112' /></Central>
     </Node>
     <Parameter Code='EH' Groups='LPD' Unit='h' Value='42.5' Nodes='EMS' />
     <Parameter Code='VSPD' Groups='MOVEMENT' Unit='km/h' Value='0' Nodes='EMS' />
@@ -68,7 +68,7 @@ namespace ProductService.Tests
             Assert.Equal("EMS", Assert.IsType<Tea2PlusNodeId>(node.NodeId).NodeName.Type);
             Assert.Equal("111", node.PhysicalNode.SoftwareComponents.Single().PartNumber);
             Assert.Equal("112", node.CentralNode.SoftwareComponents.Single().PartNumber);
-            Assert.Equal("Locked", node.CentralNode.LockStatus.LockState);
+            Assert.Equal(LockType.Confirmed, node.CentralNode.LockStatus.LockState);
         }
 
         [Fact]

@@ -174,7 +174,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum ProductStatusType
     {
-        [EnumMember] Unknown,
         [EnumMember] KeyOff,
         [EnumMember] KeyOn,
         [EnumMember] Connected,
@@ -192,8 +191,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public class RegisterStatusCallbackRequest
     {
-        [DataMember]
-        public Guid Id { get; set; }
         [DataMember]
         public bool FilterOnSelectedAdapter { get; set; }
     }
@@ -262,8 +259,6 @@ namespace SeldeVan.Waf.ProductService.Services
     {
         [DataMember]
         public bool IsConnected { get; set; }
-        [DataMember]
-        public string CompanyCode { get; set; }
         [DataMember]
         public DateTime CentralDataRetrievedAt { get; set; }
         [DataMember]
@@ -405,10 +400,6 @@ namespace SeldeVan.Waf.ProductService.Services
         public string Description { get; set; }
         [DataMember]
         public string Caption { get; set; }
-        [DataMember]
-        public bool IsMainHardWare { get; set; }
-        [DataMember]
-        public bool IsSubHardWare { get; set; }
     }
 
     [DataContract]
@@ -445,7 +436,7 @@ namespace SeldeVan.Waf.ProductService.Services
     public class LockStatus
     {
         [DataMember]
-        public string LockState { get; set; }
+        public LockType LockState { get; set; }
         [DataMember]
         public string Caller { get; set; }
         [DataMember]
@@ -566,7 +557,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum InformationReliability
     {
-        [EnumMember] Partial,
         [EnumMember] Full
     }
 
@@ -578,8 +568,6 @@ namespace SeldeVan.Waf.ProductService.Services
         [EnumMember] Refresh,
         [EnumMember] Kit,
         [EnumMember] Campaign,
-        [EnumMember] ParameterProgramming,
-        [EnumMember] SoftwareDownload,
         [EnumMember] AccessoryKit,
         [EnumMember] Change,
         [EnumMember] ChangeDefaultOption,
@@ -593,11 +581,9 @@ namespace SeldeVan.Waf.ProductService.Services
         [EnumMember] ReplaceFromInstalledStep2,
         [EnumMember] ResolveNode,
         [EnumMember] ResolveProduct,
-        [EnumMember] Routine,
         [EnumMember] ServiceKit,
         [EnumMember] SingleUpdate,
         [EnumMember] SynchronizeControlUnitDataWithProductionData,
-        [EnumMember] Test,
         [EnumMember] UpdateSoftware,
         [EnumMember] Warehouse,
         [EnumMember] WarehouseCorrection
@@ -606,7 +592,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum ParameterType
     {
-        [EnumMember] Unknown,
         [EnumMember] Product,
         [EnumMember] Configuration,
         [EnumMember] Customer,
@@ -757,64 +742,6 @@ namespace SeldeVan.Waf.ProductService.Services
         public string PartNumber { get; set; }
         [DataMember]
         public ArchitectureType Architecture { get; set; }
-    }
-
-    [DataContract]
-    public class RequestedNode
-    {
-        [DataMember]
-        public NodeId NodeId { get; set; }
-        [DataMember]
-        public bool HasToBeRemoved { get; set; }
-        [DataMember]
-        public bool RequiresSerialNumber { get; set; }
-        [DataMember]
-        public HardwareSpecification HardwareSpecification { get; set; }
-    }
-
-    [DataContract]
-    public class HardwareReplacements
-    {
-
-    }
-
-    [DataContract]
-    public class HardwarePartnumberItem
-    {
-        [DataMember]
-        public string OldValue { get; set; }
-        [DataMember]
-        public string NewValue { get; set; }
-        [DataMember]
-        public string SerialNumber { get; set; }
-    }
-
-    [DataContract]
-    public class NodeStatus
-    {
-        [DataMember]
-        public NodeId NodeId { get; set; }
-    }
-
-    [DataContract]
-    public class LockError
-    {
-
-    }
-
-    [DataContract]
-    public class LockErrorItem
-    {
-        [DataMember]
-        public string ClientId { get; set; }
-        [DataMember]
-        public DateTime Date { get; set; }
-        [DataMember]
-        public string PartnerId { get; set; }
-        [DataMember]
-        public string PartnerName { get; set; }
-        [DataMember]
-        public string UserId { get; set; }
     }
 
     [DataContract]
@@ -1009,8 +936,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum MultiChannelSupport
     {
-        [EnumMember] NotSupported,
-        [EnumMember] Supported,
         [EnumMember] Required
     }
 
@@ -1060,7 +985,6 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum DtcMappedStatusEnum
     {
-        [EnumMember] Inactive,
         [EnumMember] Active
     }
 
@@ -1355,15 +1279,6 @@ namespace SeldeVan.Waf.ProductService.Services
     }
 
     [DataContract]
-    public class HardwareSpecification
-    {
-        [DataMember]
-        public HardwarePartnumberItem MainHardware { get; set; }
-        [DataMember]
-        public List<HardwarePartnumberItem> SubHardwarePartnumbers { get; set; }
-    }
-
-    [DataContract]
     public enum ParameterLevelType
     {
         [EnumMember] Guide,
@@ -1375,5 +1290,14 @@ namespace SeldeVan.Waf.ProductService.Services
     {
         [EnumMember] Aftermarket,
         [EnumMember] Manufacture
+    }
+
+    [DataContract]
+    public enum LockType
+    {
+        [EnumMember] Unlocked,
+        [EnumMember] Ordered,
+        [EnumMember] Delivered,
+        [EnumMember] Confirmed
     }
 }
