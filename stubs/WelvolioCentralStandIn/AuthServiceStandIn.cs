@@ -2,7 +2,9 @@
 // HTTP listener on 127.0.0.1 that reads the SOAP 1.1 document/literal calls of SybeNia's AuthService client and
 // answers from its data file (CentralData). A client id not assigned to a partner gets NotAssigned; a single-user
 // sync of a user the partner doesn't have gets NotAuthorized; a partner sync gets Success until the client has
-// acknowledged the partner's current SyncId, then Done.
+// acknowledged the partner's current SyncId, then Done. A single-user call that carries the user's sign-in cookie
+// is an online check of client and user: StopClient for an unassigned client, NotAuthorized for a user the
+// partner doesn't have, else Success.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,7 +74,7 @@ namespace WelvolioCentralStandIn
                 request.Load(context.Request.InputStream);
                 XmlElement call = request.GetElementsByTagName("Body", SoapNamespace).OfType<XmlElement>().First()
                     .ChildNodes.OfType<XmlElement>().First();
-                answer = Envelope(Answer(call));
+                answer = Envelope(Answer(call, context.Request.Cookies.Count > 0));
                 context.Response.StatusCode = 200;
             }
             catch (Exception ex)
@@ -86,7 +88,7 @@ namespace WelvolioCentralStandIn
             context.Response.Close();
         }
 
-        private Action<XmlWriter> Answer(XmlElement call)
+        private Action<XmlWriter> Answer(XmlElement call, bool signedIn)
         {
             switch (call.LocalName)
             {
@@ -101,7 +103,7 @@ namespace WelvolioCentralStandIn
                         var request = (SyncRequest)Read(call, Member("request", typeof(SyncRequest)))[0];
                         bool singleUser = call.LocalName == "SynchronizeUser";
                         return Write(call.LocalName + "Response", Member("SynchronizeResult", typeof(AuthorizationResponse)),
-                            Synchronize(request.ClientId, singleUser ? request.UserId : null));
+                            singleUser && signedIn ? Check(request.ClientId, request.UserId) : Synchronize(request.ClientId, singleUser ? request.UserId : null));
                     }
                 case "SynchronizeWithVersion":
                 case "SynchronizeUserWithVersion":
@@ -109,7 +111,7 @@ namespace WelvolioCentralStandIn
                         var request = (SyncRequest)Read(call, Member("request", typeof(SyncRequest)), Member("version", typeof(string)))[0];
                         bool singleUser = call.LocalName == "SynchronizeUserWithVersion";
                         return Write(call.LocalName + "Response", Member("SynchronizeWithVersionResult", typeof(AuthorizationResponse)),
-                            Synchronize(request.ClientId, singleUser ? request.UserId : null));
+                            singleUser && signedIn ? Check(request.ClientId, request.UserId) : Synchronize(request.ClientId, singleUser ? request.UserId : null));
                     }
                 case "SyncNavStructure":
                     {
@@ -195,6 +197,15 @@ namespace WelvolioCentralStandIn
                     Users = users
                 }
             };
+        }
+
+        private AuthorizationResponse Check(string clientId, string userId)
+        {
+            PartnerEntry partner = FindPartner(clientId);
+            StatusCode status = partner == null ? StatusCode.StopClient
+                : (partner.Partner.Users ?? new User[0]).Any(u => string.Equals(u.UserProfile.UserID, userId, StringComparison.OrdinalIgnoreCase)) ? StatusCode.Success
+                : StatusCode.NotAuthorized;
+            return new AuthorizationResponse { Succeed = true, Status = status };
         }
 
         private PartnerEntry FindPartner(string clientId)
