@@ -2,6 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
+using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
+using SeldeVan.Baf.Utility.Interfaces.Authorization;
+using SeldeVan.Installer.SybeNiaSynchronization;
+using SeldeVan.Waf.Authorization;
+using SybeNia.Common.Entities;
+using SybeNiaWcfServiceLibrary;
 using Xunit;
 
 namespace Installer.Tests
@@ -46,6 +53,26 @@ namespace Installer.Tests
         {
             // No Baf service answers here, so the security cookie is never set: the documented exit code is LoginFailed (1).
             Assert.Equal(1, RunProgram("someuser", "TorronixTechToolServiceController", "1", "eAo=", "http://127.0.0.1/", "StaticPassword"));
+        }
+
+        [Fact]
+        public void UserStoreIsSynchronizedThroughTheSybeNiaService()
+        {
+            var userAuthorization = new UserAuthorizationServiceDouble { Answer = BLStatusCode.NothingToSyncronize };
+            using (var directoryHost = new ServiceHost(new DirectoryServiceDouble()))
+            using (var userAuthorizationHost = new ServiceHost(userAuthorization))
+            {
+                directoryHost.AddServiceEndpoint(typeof(IDirectoryService), new BasicHttpBinding(), DirectoryServiceDouble.Address);
+                userAuthorizationHost.AddServiceEndpoint(typeof(IUserAuthorizationService), new BasicHttpBinding(), DirectoryServiceDouble.UserAuthorizationAddress);
+                directoryHost.Open();
+                userAuthorizationHost.Open();
+
+                SynchronizationStatusCode status = new Communication().SynchronizeWithWelvolio("someuser", new AuthorizationManager());
+
+                Assert.Equal(SynchronizationStatusCode.NoChanges, status);
+                Assert.Equal("someuser", userAuthorization.SynchronizedUser);
+                Assert.Equal("2.0", userAuthorization.SynchronizedVersion);
+            }
         }
     }
 }
