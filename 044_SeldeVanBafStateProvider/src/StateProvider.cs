@@ -122,7 +122,7 @@ namespace SeldeVan.Baf.StateProvider
         /// <summary>
         /// <see cref="IStatePublisher.Subscribe(IStateSubscriber,Dispatcher)"/>
         /// </summary>
-        public void Subscribe(IStateSubscriber subscriber, Dispatcher dispatcher)
+        public void Subscribe(IStateSubscriber subscriber, Dispatcher dispatcher = null)
         {
             Tracer.TraceVerboseEntered();
 
@@ -146,7 +146,7 @@ namespace SeldeVan.Baf.StateProvider
         /// <summary>
         /// <see cref="IStatePublisher.Subscribe{T}(IStateSubscriber,Dispatcher)"/>
         /// </summary>
-        public void Subscribe<T>(IStateSubscriber subscriber, Dispatcher dispatcher) where T : IState
+        public void Subscribe<T>(IStateSubscriber subscriber, Dispatcher dispatcher = null) where T : IState
         {
             Tracer.TraceVerboseEntered();
 

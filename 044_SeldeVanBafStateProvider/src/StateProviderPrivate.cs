@@ -87,7 +87,7 @@ namespace SeldeVan.Baf.StateProvider
             {
                 // Invoke is synchronous, so the reporting thread waits until the action has
                 // finished on the dispatcher's thread.
-                dispatcher.Invoke(action);
+                dispatcher.Invoke(DispatcherPriority.Send, action);
             }
             else
             {
@@ -104,7 +104,7 @@ namespace SeldeVan.Baf.StateProvider
         private void SetCurrentUICulture()
         {
             //Is culture changed?
-            if (Thread.CurrentThread.CurrentUICulture != CultureInfo.DefaultThreadCurrentUICulture)
+            if (CultureInfo.DefaultThreadCurrentUICulture != null && Thread.CurrentThread.CurrentUICulture != CultureInfo.DefaultThreadCurrentUICulture)
             {
                 //Syncronize UI culture with the applicaiton within the domain
                 Thread.CurrentThread.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture;
