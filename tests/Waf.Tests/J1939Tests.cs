@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SeldeVan.Waf.VehicleCom;
+using SeldeVan.Waf.VehicleCom.Common.Enums;
+using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939;
+using SeldeVan.Waf.VehicleCom.SaeJ1939;
+using SeldeVan.Waf.VehicleCom.SaeJ1939.Faults;
+using SeldeVan.Waf.VehicleCom.SaeJ1939.Requests;
+using Xunit;
+
+namespace Waf.Tests
+{
+    /// <summary>
+    /// A J1939 network behind an RP1210 client, for the tests: each ECU answers a PGN request sent to its address with
+    /// the data it holds for that PGN, an acknowledgement for a PGN it acknowledges, and a NACK for any other PGN.
+    /// Messages are read in the RP1210 layout (timestamp, PGN, priority, source, destination, data).
+    /// </summary>
+    internal class SimulatedJ1939Bus : IConnection
+    {
+        private const int PgnRequest = 0xEA00;
+        private const int PgnAcknowledge = 0xE800;
+
+        private readonly Queue<byte[]> received = new Queue<byte[]>();
+        private readonly Dictionary<byte, Dictionary<int, byte[]>> data = new Dictionary<byte, Dictionary<int, byte[]>>();
+        private readonly Dictionary<byte, HashSet<int>> acknowledged = new Dictionary<byte, HashSet<int>>();
+
+        public List<Tuple<byte, int>> Requests { get; } = new List<Tuple<byte, int>>();
+
+        public SimulatedJ1939Bus Ecu(byte address, int pgn, params byte[] pgnData)
+        {
+            Node(address)[pgn] = pgnData;
+            return this;
+        }
+
+        public SimulatedJ1939Bus Acknowledges(byte address, int pgn)
+        {
+            Node(address);
+            if (!acknowledged.ContainsKey(address))
+            {
+                acknowledged[address] = new HashSet<int>();
+            }
+
+            acknowledged[address].Add(pgn);
+            return this;
+        }
+
+        public bool Connected => true;
+        public bool Echo => false;
+        public int BlockTimeout => 100;
+        public Rp1210StandardType Rp1210B => Rp1210StandardType.RP1210B;
+        public Protocol Protocol => Protocol.SAEJ1939;
+
+        public bool Open() => true;
+        public bool Open(Protocol protocol) => true;
+        public void Close() { }
+        public byte[] GetHardwareStatus(short blockOnRequest) => new byte[16];
+        public short SendCommand(short commandNumber, byte[] clientCommand, short messageSize) => 0;
+        public bool SetBlockTimeout(int timeout) => true;
+        public string GetErrorMsg(short errorCode) => "error " + errorCode;
+
+        public void ReadDetailedVersion(out string apiVersionInfo, out string dllVersionInfo, out string fwVersionInfo)
+        {
+            apiVersionInfo = dllVersionInfo = fwVersionInfo = "simulated";
+        }
+
+        public byte[] ReadMessage(short blockOnRead)
+        {
+            lock (received)
+            {
+                return received.Count > 0 ? received.Dequeue() : null;
+            }
+        }
+
+        public short SendMessage(byte[] clientMessage, short messageSize, short blockOnSend)
+        {
+            var pgn = clientMessage[0] | (clientMessage[1] << 8) | (clientMessage[2] << 16);
+            if (pgn != PgnRequest)
+            {
+                return 0;
+            }
+
+            var tool = clientMessage[4];
+            var destination = clientMessage[5];
+            var requested = clientMessage[6] | (clientMessage[7] << 8) | (clientMessage[8] << 16);
+            foreach (var ecu in data.Where(e => destination == 0xFF || e.Key == destination))
+            {
+                Requests.Add(Tuple.Create(ecu.Key, requested));
+                if (ecu.Value.TryGetValue(requested, out var pgnData))
+                {
+                    Receive(requested, ecu.Key, tool, pgnData);
+                }
+                else
+                {
+                    var ack = acknowledged.TryGetValue(ecu.Key, out var pgns) && pgns.Contains(requested);
+                    Receive(PgnAcknowledge, ecu.Key, tool, new byte[] { (byte)(ack ? 0 : 1), 0xFF, 0xFF, 0xFF, tool, (byte)requested, (byte)(requested >> 8), (byte)(requested >> 16) });
+                }
+            }
+
+            return 0;
+        }
+
+        private Dictionary<int, byte[]> Node(byte address)
+        {
+            if (!data.ContainsKey(address))
+            {
+                data[address] = new Dictionary<int, byte[]>();
+            }
+
+            return data[address];
+        }
+
+        private void Receive(int pgn, byte source, byte destination, byte[] pgnData)
+        {
+            var message = new byte[10 + pgnData.Length];
+            message[4] = (byte)pgn;
+            message[5] = (byte)(pgn >> 8);
+            message[6] = (byte)(pgn >> 16);
+            message[7] = 6;
+            message[8] = source;
+            message[9] = destination;
+            Array.Copy(pgnData, 0, message, 10, pgnData.Length);
+            lock (received)
+            {
+                received.Enqueue(message);
+            }
+        }
+    }
+
+    public class J1939Tests
+    {
+        private const int Dm1 = 0xFECA;
+        private const int Dm3 = 0xFECC;
+        private const int Dm11 = 0xFED3;
+
+        [Fact]
+        public void ActiveFaultsOfANodeAreReadWithLampsAndUnsupportedCountsAreNotAskedAgain()
+        {
+            // DM1: MIL on, then SPN 100 (0x64) FMI 1 with occurrence count 3, and SPN 520192 (0x7F000) FMI 31.
+            var bus = new SimulatedJ1939Bus().Ecu(0x31, Dm1, 0x40, 0xFF, 0x64, 0x00, 0x01, 0x03, 0x00, 0xF0, 0xFF, 0x05);
+            Func<IFaultRequest> newRequest = () =>
+            {
+                var request = RequestFactory.CreateFaultRequest(bus);
+                request.Node = new J1939Node(0x31);
+                request.Properties = new J1939FaultRequestProperties(J1939FaultProperties.Active);
+                return request;
+            };
+
+            var faults = newRequest().Execute().Cast<J1939Fault>().OrderBy(f => f.SPN).ToList();
+            newRequest().Execute();
+
+            Assert.Equal(new[] { 100, 520192 }, faults.Select(f => f.SPN));
+            Assert.Equal(new byte[] { 1, 31 }, faults.Select(f => f.FMI));
+            Assert.Equal(3, faults[0].Counter);
+            Assert.True(faults.All(f => f.Active && f.DtcStatus == J1939Status.Active));
+            // The DM30-counts PGN (0x9E00) was NACKed once; the answer is cached per node.
+            Assert.Single(bus.Requests, r => r.Item1 == 0x31 && r.Item2 == 0x9E00);
+        }
+
+        [Fact]
+        public void FaultClearingListsOnlyTheNodesThatAcknowledge()
+        {
+            var bus = new SimulatedJ1939Bus().Acknowledges(0x21, Dm3).Acknowledges(0x21, Dm11).Acknowledges(0x22, 0);
+            var clearing = new J1939Factory().CreateFaultClearing(bus);
+            clearing.AddNodes(new List<IJ1939Node> { new J1939Node(0x21), new J1939Node(0x22) });
+
+            var cleared = clearing.Execute();
+
+            Assert.True(cleared.Contains(new J1939NodeId(0x21)));
+            Assert.False(cleared.Contains(new J1939NodeId(0x22)));
+        }
+    }
+}
