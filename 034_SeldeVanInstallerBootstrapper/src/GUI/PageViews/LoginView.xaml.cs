@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using SeldeVan.Installer.Bootstrapper.ViewModel;
 
 namespace SeldeVan.Installer.GUI.PageViews
 {
@@ -7,6 +9,15 @@ namespace SeldeVan.Installer.GUI.PageViews
         public LoginView()
         {
             InitializeComponent();
+        }
+
+        private void OnPasswordChanged(object sender, RoutedEventArgs e)
+        {
+            var viewModel = DataContext as LoginViewModel;
+            if (viewModel != null)
+            {
+                viewModel.Password = ((PasswordBox)sender).Password;
+            }
         }
     }
 }
