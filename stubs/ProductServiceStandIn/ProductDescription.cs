@@ -43,6 +43,7 @@ namespace ProductServiceStandIn
                         DeviceName = (string)d.Attribute("Name"),
                         Description = (string)d.Attribute("Description"),
                         PortNumber = (string)d.Attribute("Port"),
+                        MultiCanSupport = Enum<MultiChannelSupport>(d.Attribute("MultiCanSupport"), MultiChannelSupport.NotSupported),
                     }).ToList(),
                 },
                 Product = product == null ? null : ProductData.Parse(product),

@@ -936,6 +936,7 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum MultiChannelSupport
     {
+        [EnumMember] NotSupported,
         [EnumMember] Required
     }
 
@@ -985,6 +986,7 @@ namespace SeldeVan.Waf.ProductService.Services
     [DataContract]
     public enum DtcMappedStatusEnum
     {
+        [EnumMember] Inactive,
         [EnumMember] Active
     }
 
