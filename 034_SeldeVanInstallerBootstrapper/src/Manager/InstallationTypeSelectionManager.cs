@@ -39,10 +39,6 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         {
             UserType = userTypeDescription;
             InstallationTypes = installationPackages ?? new List<IInstallationType>();
-            if (InstallationTypes.Count == 1)
-            {
-                InstallationTypes[0].Install = true;
-            }
 
             RaisePropertyChanged("UserType");
             RaisePropertyChanged("InstallationTypes");
