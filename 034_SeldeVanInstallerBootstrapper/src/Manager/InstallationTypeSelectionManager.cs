@@ -41,7 +41,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             InstallationTypes = installationPackages ?? new List<IInstallationType>();
 
             RaisePropertyChanged("UserType");
-            RaisePropertyChanged("InstallationTypes");
+            RaisePropertyChanged("Packages");
             RaisePropertyChanged("TotalDiskSpace");
         }
     }
