@@ -121,7 +121,10 @@ namespace SeldeVan.Waf.VehicleCom.Adapter
             return Check(sendMessage(clientId, clientMessage, messageSize, notifyStatusOnTx, blockOnSend));
         }
 
-        /// <summary>Reads one message; an empty array when none arrived within the block timeout.</summary>
+        /// <summary>
+        /// Reads one message. When none is there, a polling read (blockOnRead 0) gives an empty array and a blocking
+        /// read that timed out gives null, which is how the J1939 engine tells "poll again" from "no data".
+        /// </summary>
         public byte[] ReadMessage(short blockOnRead)
         {
             EnsureConnected();
@@ -132,7 +135,12 @@ namespace SeldeVan.Waf.VehicleCom.Adapter
                 Check((short)-length);
             }
 
-            var message = new byte[Math.Max((int)length, 0)];
+            if (length <= 0)
+            {
+                return blockOnRead != 0 ? null : new byte[0];
+            }
+
+            var message = new byte[length];
             Array.Copy(buffer, message, message.Length);
             return message;
         }
