@@ -13,6 +13,9 @@ namespace SybeNia.Common.Entities
         private string TAG_PARTNER_NAME = null;
         private string TAG_PARTNER_NAME_END = null;
 
+        private string TAG_PARTNER_STATUS = null;
+        private string TAG_PARTNER_STATUS_END = null;
+
         private string TAG_COUNTRY_CODE = null;
         private string TAG_COUNTRY_CODE_END = null;
 
@@ -76,8 +79,8 @@ namespace SybeNia.Common.Entities
             TAG_PARTNER_NAME = TagUtils.Start(PARTNER_NAME);
             TAG_PARTNER_NAME_END = TagUtils.End(PARTNER_NAME);
 
-            TagUtils.Start(PARTNER_STATUS);
-            TagUtils.End(PARTNER_STATUS);
+            TAG_PARTNER_STATUS = TagUtils.Start(PARTNER_STATUS);
+            TAG_PARTNER_STATUS_END = TagUtils.End(PARTNER_STATUS);
 
             TAG_COUNTRY_CODE = TagUtils.Start(COUNTRY_CODE);
             TAG_COUNTRY_CODE_END = TagUtils.End(COUNTRY_CODE);
@@ -153,6 +156,10 @@ namespace SybeNia.Common.Entities
             sb.Append(TAG_PARTNER_NAME);
             sb.Append(XmlUtils.XMLValueEncode(this.PartnerName));
             sb.Append(TAG_PARTNER_NAME_END);
+
+            sb.Append(TAG_PARTNER_STATUS);
+            sb.Append(this.PartnerStatus);
+            sb.Append(TAG_PARTNER_STATUS_END);
 
             sb.Append(TAG_COUNTRY_CODE);
             sb.Append(this.CountryCode);

@@ -117,7 +117,9 @@ namespace SybeNia.Tests
             ApplicationProfile appProfile = SybeNiaFixture.Channel<IUserApplicationDataService>("UserApplicationDataService")
                 .GetApplicationProfile(new ApplicationProfileRequest { UserID = "USER1", ApplicationID = "DIAG" });
             Assert.Equal("ADVANCED", appProfile.AppSettings[0].ID);
-            Assert.Equal(2, SybeNiaFixture.Channel<IPartnerDataService>("PartnerDataService").GetBusinessAreas(new PartnerRequest()).Count);
+            var partner = SybeNiaFixture.Channel<IPartnerDataService>("PartnerDataService");
+            Assert.Equal(2, partner.GetBusinessAreas(new PartnerRequest()).Count);
+            Assert.Equal("Active", partner.GetPartnerProfile(new PartnerRequest()).PartnerStatus);
         }
 
         [Fact]
