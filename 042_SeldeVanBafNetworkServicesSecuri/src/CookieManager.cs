@@ -14,9 +14,7 @@ using System.Threading;
 using System.Collections.Generic;
 
 using SeldeVan.Baf.Utility;
-using SeldeVan.Baf.Utility.Cryptography;
 using SeldeVan.Baf.Utility.Configuration;
-using SeldeVan.Baf.Utility.Diagnostics;
 using SeldeVan.Baf.NetworkServices.SecurityService.DomainRepository;
 using SeldeVan.Baf.Utility.ExceptionManagement;
 using SeldeVan.Baf.Utility.Tracing;
