@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Volvo.ApciPlus.Architecture.Commands;
+using Torronix.ApciPlus.Architecture.Commands;
 
 namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
 {
@@ -25,14 +25,14 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
     {
         public ITea2PlusDataSource GetDataSource(string path)
         {
-            var dataSource = Volvo.ApciPlusData.Tea2PlusData.GetDataSource(path);
+            var dataSource = Torronix.ApciPlusData.Tea2PlusData.GetDataSource(path);
             return new ApciPlusDataSource(dataSource);
         }
     }
 
     internal class ApciPlusDataSource : ITea2PlusDataSource
     {
-        public ApciPlusDataSource(Volvo.ApciPlusData.Tea2PlusData dataSource)
+        public ApciPlusDataSource(Torronix.ApciPlusData.Tea2PlusData dataSource)
         {
             this.dataSource = dataSource;
             disposed = false;
@@ -50,7 +50,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
                 throw new InvalidOperationException("No ApciPlusDataSource.");
             }
 
-            return new Volvo.ApciPlusData.DataSourceUpdate { DataSource = dataSource };
+            return new Torronix.ApciPlusData.DataSourceUpdate { DataSource = dataSource };
         }
 
         public DateTime? GetLastUpdateTime()
@@ -122,7 +122,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
             disposed = true;
         }
 
-        private Volvo.ApciPlusData.Tea2PlusData dataSource;
+        private Torronix.ApciPlusData.Tea2PlusData dataSource;
         private bool disposed = false;
     }
 }

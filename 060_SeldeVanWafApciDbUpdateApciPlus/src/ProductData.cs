@@ -1,6 +1,5 @@
-using Volvo.ApciPlus;
-using Volvo.ApciPlus.DataUpdatePackage;
-using Volvo.ApciPlus.Tools;
+using Torronix.ApciPlus;
+using Torronix.ApciPlus.DataUpdatePackage;
 using SeldeVan.Baf.Utility.Tracing;
 using System;
 using System.Threading;
@@ -88,7 +87,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
             Tracer.TraceVerboseEntered();
 
             // Create the patch
-            Volvo.ApciPlus.DataUpdatePackage.IDataUpdatePackage dataPatch;
+            Torronix.ApciPlus.DataUpdatePackage.IDataUpdatePackage dataPatch;
 
             try
             {
@@ -106,7 +105,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
             using (var dataSource = dataSourceRepository.GetDataSource(Path))
             {
                 var dataSourceUpdate = dataSource.GetDataSourceUpdateCommand();
-                dataSourceUpdate.DataPatch = (Volvo.ApciPlus.Architecture.Commands.DataSourceUpdate.IDataPatch)dataPatch;
+                dataSourceUpdate.DataPatch = (Torronix.ApciPlus.Architecture.Commands.DataSourceUpdate.IDataPatch)dataPatch;
                 dataSourceUpdate.ProgressChanged += OnProgressChanged;
                 dataSourceUpdate.AsyncOpCompleted += OnAsyncOpCompleted;
 
@@ -119,7 +118,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
                     };
 
                     dataSourceUpdateAsyncCompletedArgs = null;
-                    Volvo.ApciPlus.Utilities.Async.CallingContext = null;
+                    Torronix.ApciPlus.Utilities.Async.CallingContext = null;
                     dataSourceUpdate.ExecuteAsync(callback);
 
                     int index = WaitHandle.WaitAny(handles);
@@ -152,43 +151,43 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(cancelled ? ResultCode.DataUpdateCanceled : ResultCode.Success);
                 }
-                catch (Volvo.ApciPlus.Error.LoggedOutException exception)
+                catch (Torronix.ApciPlus.Error.LoggedOutException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.LoggedOutException, exception.Message);
                 }
-                catch (Volvo.ApciPlus.Error.LoggedInException exception)
+                catch (Torronix.ApciPlus.Error.LoggedInException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.LoggedInException, exception.Message);
                 }
-                catch (Volvo.ApciPlus.Error.DataUpdatePackageException exception)
+                catch (Torronix.ApciPlus.Error.DataUpdatePackageException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.DataUpdatePackageException, exception.Message);
                 }
-                catch (Volvo.ApciPlus.Error.DecryptionException exception)
+                catch (Torronix.ApciPlus.Error.DecryptionException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.DecryptionException, exception.Message);
                 }
-                catch (Volvo.ApciPlus.Error.SignedMessageVerificationException exception)
+                catch (Torronix.ApciPlus.Error.SignedMessageVerificationException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.SignedMessageVerificationException, exception.Message);
                 }
-                catch (Volvo.ApciPlusData.Error.DataSourceUpdateException exception)
+                catch (Torronix.ApciPlusData.Error.DataSourceUpdateException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
                     return new ResultDetail(ResultCode.DataSourceUpdateException, exception.Message);
                 }
-                catch (Volvo.ApciPlus.Error.DecompressException exception)
+                catch (Torronix.ApciPlus.Error.DecompressException exception)
                 {
                     Tracer.TraceException(exception);
                     Tracer.TraceVerboseLeaving();
