@@ -131,6 +131,7 @@ namespace SeldeVan.Waf.ProductHistory.Services
     public class TaskData
     {
         [DataMember] public Guid Id { get; set; }
+        [DataMember] public Guid SessionId { get; set; }
         [DataMember] public Guid TaskId { get; set; }
         [DataMember] public TaskTypes TaskType { get; set; }
         [DataMember] public DateTime ExecutionDate { get; set; }
@@ -416,6 +417,8 @@ namespace SeldeVan.Waf.ProductHistory.Services
     [DataContract(Namespace = Constants.Namespace)]
     public class StoredParameterItemRecord
     {
+        [DataMember] public string DoId { get; set; }
+        [DataMember] public string Name { get; set; }
         [DataMember] public ValueRecord Value { get; set; }
     }
 
@@ -428,10 +431,41 @@ namespace SeldeVan.Waf.ProductHistory.Services
     [KnownType(typeof(StringRecord))]
     public class ValueRecord { }
 
-    [DataContract(Namespace = Constants.Namespace)] public class BooleanRecord : ValueRecord { }
-    [DataContract(Namespace = Constants.Namespace)] public class EnumRecord : ValueRecord { }
-    [DataContract(Namespace = Constants.Namespace)] public class NullRecord : ValueRecord { }
-    [DataContract(Namespace = Constants.Namespace)] public class RawXmlRecord : ValueRecord { }
-    [DataContract(Namespace = Constants.Namespace)] public class ScalarRecord : ValueRecord { }
-    [DataContract(Namespace = Constants.Namespace)] public class StringRecord : ValueRecord { }
+    // The members carry the names of the client's own value records (SeldeVan.Waf.Common.ValueRecord), which
+    // 082 maps these onto by name.
+    [DataContract(Namespace = Constants.Namespace)]
+    public class BooleanRecord : ValueRecord
+    {
+        [DataMember] public bool Value { get; set; }
+    }
+
+    [DataContract(Namespace = Constants.Namespace)]
+    public class EnumRecord : ValueRecord
+    {
+        [DataMember] public long Value { get; set; }
+        [DataMember] public string Identifier { get; set; }
+        [DataMember] public string Caption { get; set; }
+    }
+
+    [DataContract(Namespace = Constants.Namespace)]
+    public class NullRecord : ValueRecord { }
+
+    [DataContract(Namespace = Constants.Namespace)]
+    public class RawXmlRecord : ValueRecord
+    {
+        [DataMember] public string RawXml { get; set; }
+    }
+
+    [DataContract(Namespace = Constants.Namespace)]
+    public class ScalarRecord : ValueRecord
+    {
+        [DataMember] public decimal Value { get; set; }
+        [DataMember] public string Unit { get; set; }
+    }
+
+    [DataContract(Namespace = Constants.Namespace)]
+    public class StringRecord : ValueRecord
+    {
+        [DataMember] public string Value { get; set; }
+    }
 }
