@@ -1,26 +1,23 @@
 using System;
 using System.Reflection;
 using System.ServiceModel;
+using SybeNia.Data;
+using SybeNiaWcfServiceLibrary;
+using SybeNiaWcfServiceLibrary.DataContracts;
 using Xunit;
 
 namespace ServiceHost.Tests
 {
-    [ServiceContract]
-    public interface IEcho { [OperationContract] string Echo(string text); }
-
-    public class EchoService : IEcho { public string Echo(string text) { return "echo " + text; } }
-
     public class WafServiceHostTests
     {
-        private const string Address = "http://127.0.0.1:18731/Echo";
-
         [Fact]
         public void Host_OpensConfiguredService_ServesCall_AndReopensAfterFault()
         {
+            var expected = new MachineInfo().ClientId;
             var host = new SeldeVan.TechTool2.WafServiceHost.WafServiceHost();
             try
             {
-                Assert.Equal("echo hi", Call());
+                Assert.Equal(expected, GetClientId());
 
                 var services = (System.Collections.ArrayList)typeof(SeldeVan.TechTool2.WafServiceHost.WafServiceHost)
                     .GetField("services", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host);
@@ -32,7 +29,7 @@ namespace ServiceHost.Tests
                     .Invoke(host, new object[] { faulted, EventArgs.Empty });
 
                 Assert.NotSame(faulted, hostProperty.GetValue(entry));
-                Assert.Equal("echo again", Call("again"));
+                Assert.Equal(expected, GetClientId());
             }
             finally
             {
@@ -40,10 +37,10 @@ namespace ServiceHost.Tests
             }
         }
 
-        private static string Call(string text = "hi")
+        private static string GetClientId()
         {
-            var factory = new ChannelFactory<IEcho>(new BasicHttpBinding(), Address);
-            try { return factory.CreateChannel().Echo(text); }
+            var factory = new ChannelFactory<IClientService>(new BasicHttpBinding(), "http://127.0.0.1:18731/SybeNia/ClientService");
+            try { return factory.CreateChannel().GetClient(new ClientInfoRequest()).Id; }
             finally { factory.Abort(); }
         }
     }
