@@ -1,0 +1,103 @@
+// Stand-in for the ESW management service's data: products, campaigns, jobs and parameter chargeability read
+// from the data file the stand-in is started with (see EswManagement.xml for the format).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+using SeldeVan.Waf.EswManagement.Services;
+using SeldeVan.Waf.Services.Common;
+
+namespace EswManagementStandIn
+{
+    public sealed class ProductEntry
+    {
+        public Product Product { get; set; }
+        public string RegistrationNumber { get; set; }
+        public string CountryOfOperation { get; set; }
+        public string ModelId { get; set; }
+        public bool Rmi { get; set; }
+        public List<CampaignUpdate> Campaigns { get; set; }
+        public List<Job> CachedJobs { get; set; }
+        public List<Job> JobsToReport { get; set; }
+    }
+
+    public sealed class ChargeabilityEntry
+    {
+        public string CompanyCode { get; set; }
+        public string ParameterCode { get; set; }
+        public string CommercialPartNumber { get; set; }
+        public bool Chargeable { get; set; }
+    }
+
+    public sealed class EswData
+    {
+        public List<ProductEntry> Products { get; private set; }
+        public List<ChargeabilityEntry> Chargeability { get; private set; }
+
+        public static EswData Load(string path)
+        {
+            return Parse(XDocument.Load(path).Root);
+        }
+
+        public static EswData Parse(XElement root)
+        {
+            return new EswData
+            {
+                Products = root.Elements("Product").Select(ParseProduct).ToList(),
+                Chargeability = root.Elements("Chargeability").Select(c => new ChargeabilityEntry
+                {
+                    CompanyCode = (string)c.Attribute("CompanyCode"),
+                    ParameterCode = (string)c.Attribute("ParameterCode"),
+                    CommercialPartNumber = (string)c.Attribute("CommercialPartNumber"),
+                    Chargeable = (bool?)c.Attribute("Chargeable") ?? false
+                }).ToList()
+            };
+        }
+
+        private static ProductEntry ParseProduct(XElement p)
+        {
+            var product = new Product
+            {
+                ChassisId = new ChassisId { ChassisSeries = (string)p.Attribute("ChassisSeries"), ChassisNumber = (string)p.Attribute("ChassisNumber") },
+                VIN = (string)p.Attribute("VIN")
+            };
+            var jobs = p.Elements("Job").Select(j => new
+            {
+                Cached = (bool?)j.Attribute("Cached") ?? true,
+                Job = new Job
+                {
+                    JobId = (string)j.Attribute("JobId"),
+                    Product = product,
+                    Description = (string)j.Attribute("Description"),
+                    Operation = (Operation)Enum.Parse(typeof(Operation), (string)j.Attribute("Operation") ?? "Update", true),
+                    OperationIdentifier = (string)j.Attribute("OperationIdentifier"),
+                    DateOrdered = j.Attribute("DateOrdered") == null ? DateTime.Now : DateTime.Parse((string)j.Attribute("DateOrdered"), CultureInfo.InvariantCulture),
+                    StoredNodes = new List<StoredNode>()
+                }
+            }).ToList();
+
+            return new ProductEntry
+            {
+                Product = product,
+                RegistrationNumber = (string)p.Attribute("RegistrationNumber"),
+                CountryOfOperation = (string)p.Attribute("CountryOfOperation"),
+                ModelId = (string)p.Attribute("ModelId"),
+                Rmi = (bool?)p.Attribute("Rmi") ?? false,
+                Campaigns = p.Elements("Campaign").Select(c => new CampaignUpdate
+                {
+                    SCCNo = (string)c.Attribute("SCCNo"),
+                    Description = (string)c.Attribute("Description"),
+                    KitNumber = (string)c.Attribute("KitNumber"),
+                    Operations = c.Elements("Operation").Select(o => new CampaignOperation
+                    {
+                        OperationNumber = (string)o.Attribute("OperationNumber"),
+                        OperationDescription = (string)o.Attribute("OperationDescription")
+                    }).ToList()
+                }).ToList(),
+                CachedJobs = jobs.Where(j => j.Cached).Select(j => j.Job).ToList(),
+                JobsToReport = jobs.Where(j => !j.Cached).Select(j => j.Job).ToList()
+            };
+        }
+    }
+}
