@@ -1,8 +1,8 @@
 /*
  * Builds a list of settings plug-ins for one configured group, or for every group when no group
  * name is set, and applies or cancels their changes. The list is built on the first read of
- * SettingPluginsCollection. Each module's Path names an assembly file and a type, which is
- * instantiated from that file and must be a WPF Control implementing ISettingsModule; a module
+ * SettingPluginsCollection. Each module's Path names an assembly file, a type and its view model type, which are
+ * instantiated from that file; the module must be a WPF Control implementing ISettingsModule; a module
  * that fails any check is traced and left out. Changing AnonymousUser or ContainerName after the
  * list exists rebuilds it with new instances. Any plug-in whose change event reports a needed
  * restart sets RequiresRestart, and nothing in this class clears it.
@@ -15,6 +15,7 @@ namespace SeldeVan.Baf.Settings.Ui
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
+    using System.Reflection;
     using System.Runtime.Remoting;
     using System.Windows.Controls;
 
@@ -212,8 +213,8 @@ namespace SeldeVan.Baf.Settings.Ui
         /// </summary>
         public void Cancel()
         {
-            // The foreach casts each wrapper to ISettingsModule. There is no try block here, so an
-            // exception from one plug-in's Cancel ends the loop and reaches the caller.
+            // Each wrapper is itself an ISettingsModule that passes Cancel on to its module. There is
+            // no try block here, so an exception from one plug-in's Cancel ends the loop and reaches the caller.
             foreach (ISettingsModule settingPlugin in this.SettingPluginsCollection)
             {
                 settingPlugin.Cancel();
@@ -283,14 +284,18 @@ namespace SeldeVan.Baf.Settings.Ui
                         throw new InvalidOperationException(string.Format("Module path \"{0}\" is invalid.", module.Path));
                     }
 
-                    // Text after '?' is never used. Without a '?', element 0 is the whole type
-                    // segment.
+                    // Text after '?' names the module's view model type, in the same file. Without
+                    // a '?', element 0 is the whole type segment.
                     var className = moduleInfo[1].Split('?');
 
-                    // This loads the assembly from the file path and calls the type's public
-                    // parameterless constructor. A missing file or type raises an exception that
-                    // the catch below traces.
-                    ObjectHandle handle = Activator.CreateInstanceFrom(moduleInfo[0], className[0]);
+                    // This loads the assembly from the file path. With a view model type, the view
+                    // model is created and handed to the module's constructor; without one, the
+                    // module's public parameterless constructor is called. A missing file or type
+                    // raises an exception that the catch below traces.
+                    ObjectHandle handle = className.Length > 1
+                        ? Activator.CreateInstanceFrom(moduleInfo[0], className[0], false, BindingFlags.Public | BindingFlags.Instance, null,
+                                                       new[] { Activator.CreateInstanceFrom(moduleInfo[0], className[1]).Unwrap() }, null, null)
+                        : Activator.CreateInstanceFrom(moduleInfo[0], className[0]);
                     if (handle == null)
                     {
                         throw new InvalidOperationException(string.Format("Invalid typename \"{0}\" in module \"{1}\".", className[0], moduleInfo[0]));
