@@ -115,7 +115,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies
             // The service information is resolved before compiling, so a failed lookup throws
             // before any compile work. The expression itself is kept only for the trace
             // description, while the compiled delegate is what the gateway runs.
-            ServiceInformation serviceInformation = GetServiceInformation(expression);
+            ServiceInformation serviceInformation = GetServiceInformation<T>(expression);
             Action<T> action = expression.Compile();
 
             ExecuteGateway
@@ -135,7 +135,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies
 
         protected virtual TResult Execute<TResult>(Expression<Func<T, TResult>> expression, object callback)
         {
-            ServiceInformation serviceInformation = GetServiceInformation(expression);
+            ServiceInformation serviceInformation = GetServiceInformation<T>(expression);
             // Same steps as the void overload; the gateway's return value comes back through the
             // generic ExecuteGateway.
             Func<T, TResult> func = expression.Compile();

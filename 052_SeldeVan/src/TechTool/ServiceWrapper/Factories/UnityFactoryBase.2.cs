@@ -85,12 +85,12 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 			var configurationSection = (UnityConfigurationSection)config.GetSection("unity");
 
 			var containerLookup = new Dictionary<string, ServiceWrapperUnityContainer>();
-			foreach (UnityContainerElement element in configurationSection.Containers)
+			foreach (ContainerElement element in configurationSection.Containers)
 			{
 				try
 				{
 					var unityContainer = new ServiceWrapperUnityContainer();
-					element.Configure(unityContainer);
+					configurationSection.Configure(unityContainer, element.Name);
 					containerLookup.Add(element.Name, unityContainer);
 				}
 				catch (ResolutionFailedException ex)

@@ -8,6 +8,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 {
     using System;
 
+    using Microsoft.Practices.Unity;
     using SeldeVan.TechTool.ServiceWrapper.Factories.Exceptions;
 
     public abstract class UnityFactoryBase<T> : UnityFactoryBase, IFactory<T>, IDisposable

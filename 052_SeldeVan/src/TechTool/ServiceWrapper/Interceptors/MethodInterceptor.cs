@@ -1,4 +1,4 @@
-using Castle.Core.Interceptor;
+using Castle.DynamicProxy;
 using System.Reflection;
 
 namespace SeldeVan.TechTool.ServiceWrapper.Interceptors
@@ -6,7 +6,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Interceptors
 	/// <summary>
 	///   Intercepts method calls.
 	/// </summary>
-	public class MethodInterceptor : Castle.Core.Interceptor.IInterceptor
+	public class MethodInterceptor : Castle.DynamicProxy.IInterceptor
 	{
 		/// <summary>
 		/// Occurs when [method executing].

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Practices.Unity;
 using SeldeVan.TechTool.ServiceWrapper.Factories;
 
 namespace SeldeVan.TechTool.ServiceWrapper.SecurityStrategies

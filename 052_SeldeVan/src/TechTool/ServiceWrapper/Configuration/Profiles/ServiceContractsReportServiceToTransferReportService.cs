@@ -27,7 +27,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Configuration.Profiles
 				.ForMember(destination => destination.TransactionID, o => o.MapFrom(source => source.Id))
 				.ForMember(destination => destination.TechToolName, o => o.MapFrom(source => source.SystemName))
 				.ForMember(destination => destination.CreateDate, o => o.MapFrom(source => source.CreatedDate.ToString("yyyy-MM-ddTHH:mm:ss.fffffzzz", CultureInfo.InvariantCulture)))
-				.ForMember(destination => destination.Attachments, o => o.ResolveUsing((report, request, result, context) => new ReportAttachment[]
+				.ForMember(destination => destination.Attachments, o => o.MapFrom((report, request, result, context) => new ReportAttachment[]
 				{
 					context.Mapper.Map<TransferableAttachment, ReportAttachment>(report.Attachment)
 				}))
