@@ -4,6 +4,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
     {
         Success = 0,
         UnknownError = 1,
+        GeneralError = 2,
         LoggedOutException = 100,
         LoggedInException = 101,
         DataUpdatePackageException = 102,
@@ -26,6 +27,9 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciPlus
         DownloadFailed = 501,
         DownloadTimeout = 502,
         InvalidFile = 503,
+        DownloadRepositoryFailure = 504,
+        FileDownloadFailure = 505,
+        FileReadFailure = 506,
         ApciUnsupportedDb = 600,
         CommunicationError = 601,
         DataError = 602,

@@ -27,11 +27,11 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Authorization
 
             switch (databaseType)
             {
-                case ApciPlus.DatabaseType.ApciPlus:
-                    type = DatabaseType.ApciPlus;
+                case ApciPlus.DatabaseType.DtR:
+                    type = DatabaseType.aftermarket;
                     break;
-                case ApciPlus.DatabaseType.ApciDataUpdate:
-                    type = DatabaseType.ApciDataUpdate;
+                case ApciPlus.DatabaseType.OtD:
+                    type = DatabaseType.manufacturing;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("databaseType");

@@ -131,8 +131,8 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.CentralConfiguration
             {
                 case 0:
                     result.ReturnCode = response.ResponseResult.Severity == 0
-                        ? PatchResponseReturnCode.Success
-                        : PatchResponseReturnCode.SuccessWithWarning;
+                        ? PatchResponseReturnCode.Successful
+                        : PatchResponseReturnCode.PartiallySuccessful;
 
                     if (response.UpdatePatches != null)
                     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SeldeVan.Waf.DownloadService.DataContract;
 
 namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
 {

@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration
         /// <value>
         /// The last update type.
         /// </value>
-        UpdateResultType LastUpdateResult { get; }
+        UpdateResult LastUpdateResult { get; }
 
         /// <summary>
         /// Gets the current progress.

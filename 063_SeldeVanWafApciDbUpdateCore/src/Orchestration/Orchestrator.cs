@@ -139,7 +139,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration
                     Tracer.TraceException(e, "{0} - state machine stopped unexpectedly.", databaseGeneration);
                     try
                     {
-                        currentEventArgs = new UpdateStatusEventArgs(ProcessStep.Idle, new UpdateResult(UpdateResultType.Failed, DateTime.Now, new UpdateError(0, e.Message, null), currentUpdateIsForced ?? false), null);
+                        currentEventArgs = new UpdateStatusEventArgs(ProcessStep.Idle, new UpdateResult(UpdateResultType.Failure, DateTime.Now, new UpdateError(0, e.Message, null), currentUpdateIsForced ?? false), null);
                         LogAndRaiseUpdateStatusEvent();
                     }
                     catch (Exception exception)
@@ -183,7 +183,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration
 
             lock (eventLockObject)
             {
-                UpdateResultType updateResultType = patchesDownloadProgressEventArgs.Result.HasValue ? UpdateResultTypeConverter.ConvertFromResult(patchesDownloadProgressEventArgs.Result.Value) : UpdateResultType.Failed;
+                UpdateResultType updateResultType = patchesDownloadProgressEventArgs.Result.HasValue ? UpdateResultTypeConverter.ConvertFromResult(patchesDownloadProgressEventArgs.Result.Value) : UpdateResultType.Failure;
                 UpdateError updateError = UpdateErrorConverter.ConvertFromDownloadError(patchesDownloadProgressEventArgs.Error);
                 var isForcedUpdate = currentUpdateIsForced.HasValue && currentUpdateIsForced.Value;
                 currentUpdateResult = new UpdateResult(updateResultType, DateTime.Now, updateError, isForcedUpdate);
@@ -215,7 +215,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration
 
             lock (eventLockObject)
             {
-                UpdateResultType updateResultType = patchesInstallProgressEventArgs.Result.HasValue ? UpdateResultTypeConverter.ConvertFromResult(patchesInstallProgressEventArgs.Result.Value) : UpdateResultType.Failed;
+                UpdateResultType updateResultType = patchesInstallProgressEventArgs.Result.HasValue ? UpdateResultTypeConverter.ConvertFromResult(patchesInstallProgressEventArgs.Result.Value) : UpdateResultType.Failure;
                 UpdateError updateError = currentUpdateResult != null ? currentUpdateResult.UpdateError : null;
                 var isForcedUpdate = currentUpdateIsForced.HasValue && currentUpdateIsForced.Value;
                 currentUpdateResult = new UpdateResult(updateResultType, DateTime.Now, updateError, isForcedUpdate);
@@ -291,7 +291,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration
 
         private ProcessStep GetProcessStep(InstallStep installStep)
         {
-            if (installStep == DatabaseUpdate.InstallStep.InstallationPackages || installStep == DatabaseUpdate.InstallStep.InstallFinished)
+            if (installStep == DatabaseUpdate.InstallStep.InstallInProgress || installStep == DatabaseUpdate.InstallStep.InstallFinished)
             {
                 return ProcessStep.InstallInProgress;
             }

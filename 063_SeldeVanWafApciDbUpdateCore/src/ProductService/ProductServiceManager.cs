@@ -119,7 +119,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
             throw new ProductServiceException(response != null ? response.Error : new Error());
         }
 
-        public Product GetCachedProductInformation()
+        public SeldeVan.Waf.ProductService.Services.Product GetCachedProductInformation()
         {
             var infoTask = new GetCachedProductInformationTask();
 

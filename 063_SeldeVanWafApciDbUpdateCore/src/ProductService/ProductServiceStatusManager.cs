@@ -109,7 +109,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
                 && this.lastProductStatusType != ProductStatusType.Serving)
             {
                 // Going to serving, reload schemas.
-                this.StatusChangedEventHandler.RaiseEvent(this, new StatusChangedEventArgs());
+                this.RaiseEvent(this.StatusChangedEventHandler, new StatusChangedEventArgs());
             }
 
             // Every status is stored, including non-Serving ones, so a later return to Serving
@@ -131,7 +131,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
             this.serviceManager.Service.Faulted -= this.FactoryFaulted;
             this.serviceManager.Service.Close();
 
-            ChannelFault.RaiseEvent(this);
+            this.RaiseEvent(ChannelFault);
 
             Tracer.TraceVerboseLeaving();
         }

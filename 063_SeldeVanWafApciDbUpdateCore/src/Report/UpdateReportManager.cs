@@ -77,7 +77,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
             }
 
             DatabaseTypeReport databaseType
-                = currentUserManager.GetCurrentUserDatabaseType() == Common.DatabaseType.TechTool ? DatabaseTypeReport.TechTool : DatabaseTypeReport.Generic;
+                = currentUserManager.GetCurrentUserDatabaseType() == Common.DatabaseType.Aftermarket ? DatabaseTypeReport.DtR : DatabaseTypeReport.OtD;
 
             var report = new UpdateReport(xmlSerializerWrapper)
                              {

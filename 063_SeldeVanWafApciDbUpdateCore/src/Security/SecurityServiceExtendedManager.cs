@@ -16,7 +16,7 @@ using SeldeVan.Baf.Utility.Tracing;
 
 using SeldeVan.Waf.Utility;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common;
-using SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure.Events;
+using ProgramEvents = SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure.Events;
 
 namespace SeldeVan.Waf.ApciDbUpdate.Core.Security
 {

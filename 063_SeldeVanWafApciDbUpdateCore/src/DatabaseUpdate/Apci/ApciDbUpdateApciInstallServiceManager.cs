@@ -5,6 +5,7 @@ using SeldeVan.Waf.ApciDbUpdate.Apci;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure;
 using SeldeVan.Waf.ApciDbUpdate.Services;
+using UpdateResult = SeldeVan.Waf.ApciDbUpdate.Apci.UpdateResult;
 
 namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
 {

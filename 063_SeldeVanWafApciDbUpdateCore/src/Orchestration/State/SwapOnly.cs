@@ -1,4 +1,3 @@
-using SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.CheckForUpdates;
 using SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.State.ReportSwap;
 
 namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.State

@@ -20,6 +20,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Download
     using System.Security;
     using System.IO;
     using Microsoft.Win32;
+    using DatabaseType = SeldeVan.Waf.ApciDbUpdate.ApciPlus.DatabaseType;
 
     internal class DataDownloader :IDataDownloader
     {
