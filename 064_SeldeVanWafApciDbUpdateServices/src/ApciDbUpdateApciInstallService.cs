@@ -40,7 +40,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
             Tracer.TraceVerboseEntered();
 
             if (updateThread != null) {
-                installProgress.ApciUpdateResult = ApciUpdateResult.Failure;
+                installProgress.ApciUpdateResult = ApciUpdateResult.UnknownError;
                 updateThread.Abort();
                 updateThread = null;
             }
@@ -60,11 +60,11 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
             }
             catch (ThreadAbortException) {
                 Tracer.TraceWarning("The Thread for Install pacthes for apci was aborted");
-                installProgress.ApciUpdateResult = ApciUpdateResult.Failure;
+                installProgress.ApciUpdateResult = ApciUpdateResult.UnknownError;
             }
             catch (Exception exception) {
                 Tracer.TraceException(exception);
-                installProgress.ApciUpdateResult = ApciUpdateResult.Failure;
+                installProgress.ApciUpdateResult = ApciUpdateResult.UnknownError;
             }
 
             Tracer.TraceVerboseLeaving(); 
@@ -78,9 +78,9 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
         private ApciUpdateResult? ConvertApciUpdateResult(Apci.UpdateResult updateResult) {
             switch (updateResult) {
                 case Apci.UpdateResult.Success: return ApciUpdateResult.Success;
-                case Apci.UpdateResult.SuccessWithErrors: return ApciUpdateResult.SuccessWithErrors;
-                case Apci.UpdateResult.UpdateNotNeeded: return ApciUpdateResult.UpdateNotNeeded;
-                case Apci.UpdateResult.Failure: return ApciUpdateResult.Failure;
+                case Apci.UpdateResult.PatchFailed: return ApciUpdateResult.PatchFailed;
+                case Apci.UpdateResult.NoDiskSpace: return ApciUpdateResult.NoDiskSpace;
+                case Apci.UpdateResult.UnknownError: return ApciUpdateResult.UnknownError;
                 default: throw new ArgumentOutOfRangeException("updateResult");
             }
         }

@@ -65,7 +65,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
                 GroupDownloadID = request.GroupDownloadID,
                 Progress = request.Progress,
                 Bandwidth = request.Bandwidth,
-                EstimatedTimeLeftToCompleteDownload = request.EstimatedTimeLeftToCompleteDownload,
+                EstimatedTimeLeftToCompleteDownload = (int)request.EstimatedTimeLeftToCompleteDownload,
                 DownloadedFileSize = request.DownloadedFileSize,
                 TotalFileSize = request.TotalFileSize
             });

@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using SeldeVan.Waf.ApciDbUpdate.Services.Converters;
+using SeldeVan.Waf.ApciDbUpdate.Core.Common;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure;
 using SeldeVan.Waf.ApciDbUpdate.Services.Subscription;
 using SeldeVan.Waf.ApciDbUpdate.Core.DatabaseFiles;
@@ -50,8 +51,8 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
         public GetApciDbPathResponse GetApciDbPath(GetApciDbPathRequest request) {
             Tracer.TraceVerboseEntered();
 
-            var databaseFilesManagerDtR = databaseFilesFacade.GetFilesManager(DatabaseGeneration.Apci, DatabaseType.CustomerDatabase);
-            var databaseFilesManagerOtD = databaseFilesFacade.GetFilesManager(DatabaseGeneration.Apci, DatabaseType.OtdDatabase);
+            var databaseFilesManagerDtR = databaseFilesFacade.GetFilesManager(DatabaseGeneration.Apci, DatabaseType.Aftermarket);
+            var databaseFilesManagerOtD = databaseFilesFacade.GetFilesManager(DatabaseGeneration.Apci, DatabaseType.Manufacture);
 
             var response = new GetApciDbPathResponse();
 

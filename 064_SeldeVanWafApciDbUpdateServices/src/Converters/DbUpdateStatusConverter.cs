@@ -43,7 +43,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services.Converters
             // LastApciUpdateResult
             dbUpdateStatus.LastApciUpdateResult = ConvertUpdateResult(apciUpdateStatus.LastUpdateResult);
 
-            if (dbUpdateStatus.ApciProcessStep == ProcessStep.Install)
+            if (dbUpdateStatus.ApciProcessStep == ProcessStep.InstallInProgress)
             {
                 // DownloadProgress should not be set since its for APCI+              
                 dbUpdateStatus.ApciInstallProgress = ConvertProcessProgress(apciUpdateStatus.CurrentProgress);
@@ -57,10 +57,10 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services.Converters
 
             switch (dbUpdateStatus.ApciPlusProcessStep)
             {
-                case ProcessStep.Download:
+                case ProcessStep.DownloadInProgress:
                     dbUpdateStatus.ApciPlusDownloadProgress = ConvertProcessProgress(apciPlusUpdateStatus.CurrentProgress);
                     break;
-                case ProcessStep.Install:
+                case ProcessStep.InstallInProgress:
                     // Convert install progress
                     dbUpdateStatus.ApciPlusInstallProgress = ConvertProcessProgress(apciPlusUpdateStatus.CurrentProgress);
                     break;
@@ -86,16 +86,16 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services.Converters
             {               
                 case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.Idle:
                     return ProcessStep.Idle;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.Checking:
-                    return ProcessStep.Checking;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.Download:
-                    return ProcessStep.Download;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.Install:
-                    return ProcessStep.Install;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.UpdateRequired:
-                    return ProcessStep.UpdateRequired;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.DownloadRequired:
-                    return ProcessStep.DownloadRequired;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.RequestInProgress:
+                    return ProcessStep.RequestInProgress;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.DownloadInProgress:
+                    return ProcessStep.DownloadInProgress;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.InstallInProgress:
+                    return ProcessStep.InstallInProgress;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.ReadyForSwap:
+                    return ProcessStep.ReadyForSwap;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep.SwapInProgress:
+                    return ProcessStep.SwapInProgress;
                 default:
                     throw new ArgumentOutOfRangeException("processStep");
             }
@@ -192,16 +192,16 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services.Converters
 
             switch (centralSystemFault.Value)
             {
-                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CentralSystemVersion712NotSupported:
-                    return CentralSystemFaults.CentralSystemVersion712NotSupported;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CentralSystemVersion740NotSupported:
-                    return CentralSystemFaults.CentralSystemVersion740NotSupported;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CentralSystemVersion760NotSupported:
-                    return CentralSystemFaults.CentralSystemVersion760NotSupported;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CentralSystemVersion762NotSupported:
-                    return CentralSystemFaults.CentralSystemVersion762NotSupported;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CentralSystemVersion765NotSupported:
-                    return CentralSystemFaults.CentralSystemVersion765NotSupported;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.ApciUnsupportedDb:
+                    return CentralSystemFaults.ApciUnsupportedDb;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.CommunicationError:
+                    return CentralSystemFaults.CommunicationError;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.DataError:
+                    return CentralSystemFaults.DataError;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.DefaultError:
+                    return CentralSystemFaults.DefaultError;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Common.CentralSystemFaults.UnsupportedCallerVersion:
+                    return CentralSystemFaults.UnsupportedCallerVersion;
                 default:
                     throw new ArgumentOutOfRangeException("centralSystemFault");
             }
@@ -220,14 +220,14 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services.Converters
         {
             switch (updateResultType)
             {
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.Succeeded:
-                    return UpdateResultType.Succeeded;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.Aborted:
-                    return UpdateResultType.Aborted;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.Failed:
-                    return UpdateResultType.Failed;
-                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.NavigationForced:
-                    return UpdateResultType.NavigationForced;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.UpdateSuccess:
+                    return UpdateResultType.UpdateSuccess;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.AlreadyUpToDate:
+                    return UpdateResultType.AlreadyUpToDate;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.PartlyUpdated:
+                    return UpdateResultType.PartlyUpdated;
+                case SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.UpdateResultType.Failure:
+                    return UpdateResultType.Failure;
                 default:
                     throw new ArgumentOutOfRangeException("updateResultType");
             }
