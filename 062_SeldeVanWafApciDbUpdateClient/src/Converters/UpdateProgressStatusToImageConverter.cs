@@ -22,7 +22,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.Converters
             switch (updateProgressStatus)
             {
                 case UpdateProgressStatus.Running:
-                    image = new WafAnimatedImage(WafAnimatedImage.ImgType.Running, false) { RunAnimation = true };
+                    image = new WafAnimatedImage(WafAnimatedImage.ImgType.Work_Small, false) { RunAnimation = true };
                     break;
                 case UpdateProgressStatus.Successful:
                     image = new Image

@@ -49,7 +49,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.ViewModels
         {
             this.dbUpdateEventPropagater = dbUpdateEventPropagater;
 
-            UpdateMode = dbUpdateEventPropagater.ForcedUpdate ? UpdateMode.Forced : UpdateMode.Unforced;
+            UpdateMode = dbUpdateEventPropagater.ForcedUpdate ? UpdateMode.Forced : UpdateMode.Pushed;
             IsApciUpdateAvailable = true;
             IsApciPlusUpdateAvailable = true;
             ApciPlusProgressIsIndeterminate = true;
