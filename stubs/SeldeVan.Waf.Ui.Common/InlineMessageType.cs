@@ -11,6 +11,9 @@ namespace SeldeVan.Waf.Ui.Common
         DataRead,
         Success,
         Warning,
-        Error
+        Error,
+
+        // Another name callers give the same message kind.
+        Info = Information
     }
 }

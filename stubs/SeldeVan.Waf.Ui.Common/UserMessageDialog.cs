@@ -86,6 +86,12 @@ namespace SeldeVan.Waf.Ui.Common
             return answer;
         }
 
+        /// <summary>Closes the dialog from any thread (the answer stays null).</summary>
+        public void CloseDialog()
+        {
+            Dispatcher.Invoke(Close);
+        }
+
         private static string TitleFor(UserMessageType messageType)
         {
             switch (messageType)
