@@ -65,9 +65,9 @@ namespace SeldeVan.Baf.Ui.Common
             }
 
             var member = propertyExpression.Body as MemberExpression;
-            if (member == null || !(member.Member is PropertyInfo))
+            if (member == null)
             {
-                throw new ArgumentException("The expression must name a property.", nameof(propertyExpression));
+                throw new ArgumentException("The expression must name a member.", nameof(propertyExpression));
             }
 
             RaisePropertyChanged(member.Member.Name);
