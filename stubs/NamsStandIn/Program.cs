@@ -1,4 +1,5 @@
-// Stand-in for the central NAMS services host: serves IESWService and IApciService over basicHttp on 127.0.0.1.
+// Stand-in for the central NAMS services host: serves IESWService and IApciService, and the HMG message gateway
+// (IWsMqServices) that carries the same NAMS requests in queue envelopes, over basicHttp on 127.0.0.1.
 //   NamsStandIn.exe [data file (default Nams.xml beside the exe)] [base address (default http://127.0.0.1:8900/)]
 using System;
 using System.IO;
@@ -36,6 +37,7 @@ namespace NamsStandIn
             var host = new ServiceHost(service, baseAddress);
             host.AddServiceEndpoint(typeof(IESWService), new BasicHttpBinding(), "EswService");
             host.AddServiceEndpoint(typeof(IApciService), new BasicHttpBinding(), "ApciService");
+            host.AddServiceEndpoint(typeof(SeldeVan.Baf.Hmg.Services.Interface.IWsMqServices), new BasicHttpBinding(), "WsMqServices");
             return host;
         }
     }

@@ -16,7 +16,7 @@ using Torronix.NAMS.MessageObjects.ExternalSC.V2.MessageContracts.Apci;
 namespace NamsStandIn
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
-    public sealed class StandInNamsService : IESWService, IApciService
+    public sealed partial class StandInNamsService : IESWService, IApciService
     {
         public const int Success = 0;
         public const int Failed = 1;
