@@ -8,7 +8,8 @@
 //
 //   <ApciPatch FromIdentifier="1040" ToIdentifier="1041"/>
 //
-// A patch applies to a database at FromIdentifier and moves it to ToIdentifier.
+// A patch applies to a database at FromIdentifier and moves it to ToIdentifier. A successful update consumes the
+// patch files it applied (they are deleted), so the folder holds only patches still to install.
 using System;
 using System.IO;
 using System.Linq;
@@ -115,6 +116,11 @@ namespace SeldeVan.Waf.ApciDbUpdate.Apci
                 {
                     handler(this, new InstallProgressEventArgs { CurrentPatchIndex = i + 1, ProgressPercentage = (i + 1) * 100 / patches.Length });
                 }
+            }
+
+            foreach (var patch in patches)
+            {
+                File.Delete(patch);
             }
 
             return UpdateResult.Success;
