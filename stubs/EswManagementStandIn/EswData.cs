@@ -20,6 +20,17 @@ namespace EswManagementStandIn
         public List<CampaignUpdate> Campaigns { get; set; }
         public List<Job> CachedJobs { get; set; }
         public List<Job> JobsToReport { get; set; }
+        public List<IswJobEntry> IswJobs { get; set; }
+    }
+
+    /// <summary>An in-service software job: files to transfer to a node.</summary>
+    public sealed class IswJobEntry
+    {
+        public IswJob Job { get; set; }
+        public List<string> Files { get; set; }
+        public bool Cached { get; set; }
+        public bool UpdateRequired { get; set; }
+        public TransferType TransferType { get; set; }
     }
 
     public sealed class ChargeabilityEntry
@@ -94,6 +105,14 @@ namespace EswManagementStandIn
                         OperationNumber = (string)o.Attribute("OperationNumber"),
                         OperationDescription = (string)o.Attribute("OperationDescription")
                     }).ToList()
+                }).ToList(),
+                IswJobs = p.Elements("IswJob").Select(j => new IswJobEntry
+                {
+                    Job = new IswJob { Id = (string)j.Attribute("Id"), NodeId = new Tea2NodeId { Mid = (string)j.Attribute("Mid") }, Product = product },
+                    Files = ((string)j.Attribute("Files") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
+                    Cached = (bool?)j.Attribute("Cached") ?? true,
+                    UpdateRequired = (bool?)j.Attribute("UpdateRequired") ?? true,
+                    TransferType = (TransferType)Enum.Parse(typeof(TransferType), (string)j.Attribute("TransferType") ?? "Ecu", true)
                 }).ToList(),
                 CachedJobs = jobs.Where(j => j.Cached).Select(j => j.Job).ToList(),
                 JobsToReport = jobs.Where(j => !j.Cached).Select(j => j.Job).ToList()

@@ -1,5 +1,6 @@
-// Stand-in for the ESW management service host: serves IESWManagement and IESWManagementExtended over basicHttp
-// on 127.0.0.1. (The duplex administration and product-update contracts need named pipes, which Mono lacks.)
+// Stand-in for the ESW management service host: serves IESWManagement, IESWManagementExtended and
+// IESWManagementProductUpdate over basicHttp on 127.0.0.1. (The duplex administration and product-update-with-
+// transfer contracts need named pipes, which Mono lacks.)
 //   EswManagementStandIn.exe [data file (default EswManagement.xml beside the exe)] [base address (default http://127.0.0.1:8898/)]
 using System;
 using System.IO;
@@ -36,6 +37,7 @@ namespace EswManagementStandIn
             var host = new ServiceHost(service, baseAddress);
             host.AddServiceEndpoint(typeof(IESWManagement), new BasicHttpBinding(), "ESWManagementService");
             host.AddServiceEndpoint(typeof(IESWManagementExtended), new BasicHttpBinding(), "ESWManagementExtendedService");
+            host.AddServiceEndpoint(typeof(IESWManagementProductUpdate), new BasicHttpBinding(), "ProductUpdateService");
             return host;
         }
     }

@@ -1,4 +1,5 @@
-// Stand-in for the ESW management service: answers IESWManagement and IESWManagementExtended from the data
+// Stand-in for the ESW management service: answers IESWManagement, IESWManagementExtended (and, in
+// ProductUpdate.cs, IESWManagementProductUpdate) from the data
 // file and keeps what it is told (reported parameters, recalled jobs, locked nodes) for the time it runs.
 using System;
 using System.Collections.Generic;
@@ -9,7 +10,7 @@ using SeldeVan.Waf.EswManagement.Services;
 namespace EswManagementStandIn
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
-    public sealed class StandInEswManagementService : IESWManagement, IESWManagementExtended
+    public sealed partial class StandInEswManagementService : IESWManagement, IESWManagementExtended
     {
         /// <summary>The error the clients read as "the product is not known to ESW".</summary>
         public const int ProductNotFoundCode = 4009;
@@ -22,7 +23,10 @@ namespace EswManagementStandIn
             this.data = data;
             ReportedParameters = new List<ReportParametersRequest>();
             LockedNodes = new List<SoftwareLockNodeInformation>();
+            ReportedProductUpdates = new List<ReportProductUpdateRequest>();
         }
+
+        public List<ReportProductUpdateRequest> ReportedProductUpdates { get; private set; }
 
         public List<ReportParametersRequest> ReportedParameters { get; private set; }
         public List<SoftwareLockNodeInformation> LockedNodes { get; private set; }
