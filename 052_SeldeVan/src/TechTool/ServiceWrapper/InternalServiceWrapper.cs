@@ -138,7 +138,7 @@ namespace SeldeVan.TechTool.ServiceWrapper
         private TResult ExecuteCommunication<TResult>(Func<ICommunicationStrategy<T>, TResult> func, LambdaExpression lambdaExpression)
         {
             var result = default(TResult);
-            this.ExecuteCommunication(concreteCommunicationStrategy => result = func(concreteCommunicationStrategy), lambdaExpression);
+            this.ExecuteCommunication(concreteCommunicationStrategy => { result = func(concreteCommunicationStrategy); }, lambdaExpression);
             return result;
         }
         #endregion

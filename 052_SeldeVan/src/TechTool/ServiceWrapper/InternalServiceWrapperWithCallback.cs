@@ -241,7 +241,7 @@ namespace SeldeVan.TechTool.ServiceWrapper
             // The closure captures the result; if the call throws, the exception propagates and
             // the default value is never returned.
             var result = default(TResult);
-            this.ExecuteCommunication(concreteCommunicationStrategy => result = func(concreteCommunicationStrategy), lambdaExpression);
+            this.ExecuteCommunication(concreteCommunicationStrategy => { result = func(concreteCommunicationStrategy); }, lambdaExpression);
             return result;
         }
         #endregion

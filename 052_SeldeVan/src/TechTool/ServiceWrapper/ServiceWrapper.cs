@@ -143,7 +143,7 @@ namespace SeldeVan.TechTool.ServiceWrapper
         {
             // The closure captures the result so the result-returning path reuses the void one.
             TResult result = default(TResult);
-            this.Execute(concreteServiceWrapper => result = func(concreteServiceWrapper));
+            this.Execute(concreteServiceWrapper => { result = func(concreteServiceWrapper); });
             return result;
         }
 

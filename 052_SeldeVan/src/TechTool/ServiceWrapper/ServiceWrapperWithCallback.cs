@@ -180,7 +180,7 @@ namespace SeldeVan.TechTool.ServiceWrapper
         {
             // The closure captures the result so the result-returning path reuses the void one.
             TResult result = default(TResult);
-            this.Execute(s => result = func(s));
+            this.Execute(s => { result = func(s); });
             return result;
         }
 

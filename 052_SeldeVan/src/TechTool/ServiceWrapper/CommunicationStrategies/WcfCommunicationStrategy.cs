@@ -228,7 +228,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies
 
             // The closure stores the gateway result in a local, so the value-returning path reuses
             // the disposal check, gateway creation and tracing of the void overload.
-            ExecuteGateway(wg => result = func(wg), lambdaExpression);
+            ExecuteGateway(wg => { result = func(wg); }, lambdaExpression);
 
             return result;
         }

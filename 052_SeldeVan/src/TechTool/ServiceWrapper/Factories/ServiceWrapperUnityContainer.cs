@@ -51,7 +51,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 		{
 			return queryableContainerExtension.Registrations
 			                                  .Where(r => sourceType.FullName.StartsWith(r.TypeFrom.FullName, StringComparison.InvariantCultureIgnoreCase) &&
-			                                              r.Name.StartsWith(mappingName, StringComparison.InvariantCultureIgnoreCase))
+			                                              (r.Name ?? string.Empty).StartsWith(mappingName, StringComparison.InvariantCultureIgnoreCase))
 			                                  .OrderBy(r => r.Name)
 			                                  .Select(r => r.TypeTo)
 			                                  .ToList();
@@ -67,7 +67,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 		{
 			return queryableContainerExtension.Registrations
 			                                  .Where(r => sourceType.FullName.StartsWith(r.TypeFrom.FullName, StringComparison.InvariantCultureIgnoreCase) &&
-			                                              r.Name.Equals(mappingName, StringComparison.InvariantCultureIgnoreCase))
+			                                              string.Equals(r.Name, mappingName, StringComparison.InvariantCultureIgnoreCase))
 			                                  .OrderBy(r => r.Name)
 			                                  .Select(r => r.TypeTo)
 			                                  .ToList();
