@@ -7,12 +7,12 @@ using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 
 namespace TechTool.Tests
 {
-    /// <summary>The local broker on 127.0.0.1 (the wrapper's DirectoryServiceEndpointAddress setting): one entry per
+    /// <summary>The local broker on 127.0.0.1 (the DirectoryServiceEndpointAddress setting of the tests' ServiceWrapper.dll.config): one entry per
     /// interface method of the services a test hosts.</summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
     public class DirectoryDouble : IDirectoryService
     {
-        public const string Address = "http://127.0.0.1:8891/DirectoryService";
+        public const string Address = "http://127.0.0.1:18843/DirectoryService";
 
         private readonly List<ServiceUrl> urls = new List<ServiceUrl>();
 
