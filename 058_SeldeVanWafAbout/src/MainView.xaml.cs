@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.About.Presenters;
-using SeldeVan.Waf.Utility.Styles;
 using SeldeVan.Waf.Utility.Ui;
 
 namespace SeldeVan.Waf.About
