@@ -18,12 +18,10 @@ using SeldeVan.Baf.Utility.Tracing;
 
 
 using SeldeVan.Waf.InformationLinkService.DataContracts;
-using SeldeVan.Waf.InformationLinkService.Entities;
 using SeldeVan.Waf.InformationLinkService.Services;
 using SeldeVan.Waf.Settings.PersonalSettings.Entities;
 using SeldeVan.Waf.Settings.PersonalSettings.Entities.InformationLink;
 using SeldeVan.Waf.Settings.PersonalSettings.Proxies;
-using SeldeVan.Waf.Utility.ServiceContracts.Extentions;
 
 
 namespace SeldeVan.Waf.Settings.PersonalSettings.Domains
