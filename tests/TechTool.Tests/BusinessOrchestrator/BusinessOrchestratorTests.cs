@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using SeldeVan.Baf.ReportingService.DataContracts;
+using SeldeVan.Baf.ReportingService.ServiceContracts;
+using SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies;
+using SeldeVan.TechTool2.WafServiceHost;
+using SeldeVan.Waf.ProductService.Services;
+using SeldeVan.Waf.ProductService.Services.DataTasks;
+using SeldeVan.Waf.ProductService.Services.SystemTasks;
+using SeldeVan.Waf.ServiceContract.BusinessOrchestrator;
+using SeldeVan.Waf.Services.Common;
+using Xunit;
+using Contract = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts;
+
+namespace TechTool.Tests
+{
+    /// <summary>A product service on 127.0.0.1 with one cached product (its nodes given by the test) whose FLD group
+    /// holds one parameter.</summary>
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class ProductServiceDouble : IProductService
+    {
+        public List<LogicalNode> Nodes = new List<LogicalNode>();
+        public Error Error;
+
+        public SystemResponse ExecuteSystemRequest(SystemRequest request)
+        {
+            if (Error != null)
+            {
+                return new SystemResponse { Id = request.Id, Error = Error };
+            }
+
+            var task = (GetCachedProductInformationTask)request.TaskList.Single();
+            var product = new Product
+            {
+                ProductIdentifierValues = new ProductIdentifierValues
+                {
+                    ProductId = task.ProductIdentifierValues.ProductId,
+                    ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" },
+                    VIN = "YV2A0000000123456"
+                },
+                LogicalNodes = Nodes
+            };
+            return new SystemResponse { Id = request.Id, TaskResponseList = new List<TaskResponse> { new GetCachedProductInformationResponse { Id = task.Id, Product = product } } };
+        }
+
+        public DataResponse ExecuteDataRequest(DataRequest request)
+        {
+            var task = (ReadProductParametersTask)request.TaskList.Single();
+            var parameters = ((GroupParameterFilter)task.ParameterFilter).Groups.Contains("FLD")
+                ? new List<Parameter> { new Parameter { Code = "FLDCOUNT", ValueAsXml = "<Value>17</Value>" } }
+                : new List<Parameter>();
+            return new DataResponse { Id = request.Id, TaskResponseList = new List<TaskResponse> { new ReadProductParametersResponse { Id = task.Id, Parameters = parameters } } };
+        }
+    }
+
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class ReportingServiceDouble : IReportingService
+    {
+        public List<SendReportRequest> Sent = new List<SendReportRequest>();
+
+        public SendReportResponse SendReport(SendReportRequest request)
+        {
+            Sent.Add(request);
+            return new SendReportResponse { Id = request.Id, Result = SendReportResult.Sent };
+        }
+
+        public SendReportResponse EnqueueReport(SendReportRequest request) { throw new System.NotSupportedException(); }
+        public void TrySendingQueuedReports() { throw new System.NotSupportedException(); }
+        public SeldeVan.Baf.ReportingService.DataContracts.ReportStatusResponse GetAllSentItemsStatus() { throw new System.NotSupportedException(); }
+        public SeldeVan.Baf.ReportingService.DataContracts.ReportStatusResponse GetAllPendingItemsStatus() { throw new System.NotSupportedException(); }
+    }
+
+    [Collection("Directory")]
+    public class BusinessOrchestratorTests
+    {
+        // The FldReadoutService endpoint of this project's App.config, opened by the service host.
+        private const string FldReadoutAddress = "http://127.0.0.1:18846/BusinessOrchestrator/FldReadoutService";
+
+        [Fact]
+        public void StartFldReadout_ThroughTheServiceHost_ReportsTheFldParametersOfAProductWithABbm()
+        {
+            var productService = new ProductServiceDouble();
+            productService.Nodes.Add(new LogicalNode { NodeId = new Tea2PlusNodeId { NodeName = new NodeName { Family = "26", Type = "BBM", Position = "1" } } });
+            var reporting = new ReportingServiceDouble();
+            var directory = new DirectoryDouble();
+            directory.Add(typeof(IProductService), "http://127.0.0.1:18844/ProductService");
+            directory.Add(typeof(IReportingService), "http://127.0.0.1:18845/ReportingService");
+            var hosts = new List<ServiceHost> { DirectoryDouble.Open(directory), new ServiceHost(productService), new ServiceHost(reporting) };
+            hosts[1].AddServiceEndpoint(typeof(IProductService), new BasicHttpBinding(), "http://127.0.0.1:18844/ProductService");
+            hosts[2].AddServiceEndpoint(typeof(IReportingService), new BasicHttpBinding(), "http://127.0.0.1:18845/ReportingService");
+            hosts[1].Open();
+            hosts[2].Open();
+            CommunicationStrategyBase.ClearServiceInformationList();
+            var serviceHost = new WafServiceHost();
+            var factory = new ChannelFactory<IFldReadoutService>(new BasicHttpBinding(), FldReadoutAddress);
+            try
+            {
+                var request = new Contract.StartFldReadoutRequest { Product = new Contract.Product { ProductId = "PRD-0001" } };
+
+                Contract.StartFldReadoutResponse response = factory.CreateChannel().StartFldReadout(request);
+
+                Assert.Null(response.Error);
+                SendReportRequest report = reporting.Sent.Single();
+                Assert.Equal("FLDReport", report.ReportType);
+                string xml = ((StringAttachment)report.Attachments.Single()).Content;
+                Assert.Contains("FLDCOUNT", xml);
+                Assert.Contains("YV2A0000000123456", xml);
+
+                // Without a TEA2+ BBM (family 26) nothing is read or reported.
+                productService.Nodes[0].NodeId = new Tea2PlusNodeId { NodeName = new NodeName { Family = "11", Type = "EMS", Position = "1" } };
+                Assert.Null(factory.CreateChannel().StartFldReadout(request).Error);
+                Assert.Single(reporting.Sent);
+
+                // An error the product service answers comes back in the response, not as a fault.
+                productService.Error = new Error { ErrorCode = 1234, Description = "Product not available" };
+                Contract.Error error = factory.CreateChannel().StartFldReadout(request).Error;
+                Assert.Equal(1234, error.ErrorCode);
+                Assert.Equal("Product not available", error.Description);
+            }
+            finally
+            {
+                factory.Abort();
+                serviceHost.Close();
+                hosts.ForEach(h => h.Close());
+                CommunicationStrategyBase.ClearServiceInformationList();
+            }
+        }
+    }
+}
