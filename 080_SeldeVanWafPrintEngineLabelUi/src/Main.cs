@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using Microsoft.Practices.EnterpriseLibrary.PolicyInjection;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
-using SeldeVan.Waf.PrintEngineLabel.Ui.Common.Resources.Exceptions;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.ProductHistory;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.UserData;

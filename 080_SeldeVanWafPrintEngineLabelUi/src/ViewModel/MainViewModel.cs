@@ -15,7 +15,6 @@ using SeldeVan.Baf.Utility.Interfaces.UserMessage;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Common.Resources;
-using SeldeVan.Waf.PrintEngineLabel.Ui.Common.Resources.Exceptions;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product.Exceptions;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.ProductHistory;

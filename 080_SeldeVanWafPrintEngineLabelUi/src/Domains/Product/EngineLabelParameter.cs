@@ -6,7 +6,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
     /// Domain model to EngineLabelParameter component.
     /// </summary>
     [Serializable]
-    public class EngineLabelParameter
+    public partial class EngineLabelParameter
     {
         #region Properties
 

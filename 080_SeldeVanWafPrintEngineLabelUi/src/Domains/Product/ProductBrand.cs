@@ -11,6 +11,8 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
         Renault,
         Eicher,
         UD,
-        SDLG
+        SDLG,
+        Ellazo,
+        Jalberex
     }
 }
