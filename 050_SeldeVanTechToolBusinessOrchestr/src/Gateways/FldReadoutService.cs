@@ -4,6 +4,7 @@ using SeldeVan.TechTool.BusinessOrchestrator.Configuration;
 using SeldeVan.TechTool.BusinessOrchestrator.Services;
 using SeldeVan.Waf.ServiceContract.BusinessOrchestrator;
 using SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts;
+using StartFldReadoutRequest = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.StartFldReadoutRequest;
 
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Gateways

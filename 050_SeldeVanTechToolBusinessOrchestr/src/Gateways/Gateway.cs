@@ -1,6 +1,5 @@
 using System;
 using AutoMapper;
-using SeldeVan.Baf.Utility.Logging;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.TechTool.BusinessOrchestrator.Configuration;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions;

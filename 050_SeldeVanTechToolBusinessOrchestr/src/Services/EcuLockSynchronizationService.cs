@@ -10,10 +10,7 @@ using JetBrains.Annotations;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using SeldeVan.Baf.Utility.Exceptions;
-using SeldeVan.Baf.Utility.Resilience;
 using SeldeVan.Baf.Utility.Tracing;
-using SeldeVan.TechTool.BusinessOrchestrator.Exceptions;
 using SeldeVan.TechTool.BusinessOrchestrator.Model;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
 using SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm;
@@ -82,6 +79,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Services
 
       //Subscribe to State Provider Subscriptions
       stateProviderWatcherProxy.CentralDataUpdated += StateProviderWatcherProxyOnCentralDataUpdated;
+      productServiceProxy.ProductUpdated += ProductServiceProxyOnProductUpdated;
       // The handler is attached before reading starts, so the first update already finds it. A
       // second call attaches the handler again, and each update then pushes the lock twice.
       stateProviderWatcherProxy.SubscribeToCentralDataReading();

@@ -2,7 +2,8 @@
  * Wraps an error that an external service's proxy reported into a TechToolException with code
  * 43002, the proxy's name as Source and the original proxy exception. The one- and two-argument
  * constructors both chain to the three-argument one. They build a default message naming the
- * proxy, and the one-argument form passes a null proxy exception.
+ * proxy, and the one-argument form passes a null proxy exception. The form taking a proxy name and a
+ * message keeps that message, with no proxy exception.
  */
 namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions
 {
@@ -28,7 +29,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions
         /// </summary>
         /// <param name="proxyName">The source of error</param>
         public ProxyResponseWithErrorException(string proxyName)
-            : this(proxyName, null)
+            : this(proxyName, (TechToolException)null)
         {
         }
 
@@ -39,6 +40,11 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions
         /// <param name="proxyException">The proxy exception</param>
         public ProxyResponseWithErrorException(string proxyName, TechToolException proxyException)
             : this(proxyName, string.Format("Error on receive message from external service from {0}", proxyName), proxyException)
+        {
+        }
+
+        public ProxyResponseWithErrorException(string proxyName, string message)
+            : this(proxyName, message, null)
         {
         }
 
@@ -57,7 +63,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions
             this.Source = proxyName;
             // This is the same object passed to the base as the inner exception, kept here typed
             // as TechToolException so callers can read it without casting InnerException; it is
-            // null when the single-argument constructor was used.
+            // null when the single-argument or the (proxy name, message) constructor was used.
             this.ProxyException = proxyException;
         }
     }

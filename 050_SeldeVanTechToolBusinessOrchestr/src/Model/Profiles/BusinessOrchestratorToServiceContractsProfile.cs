@@ -1,13 +1,14 @@
 using AutoMapper;
-using Baf = SeldeVan.Baf.ReportingService.DataContracts;
-using SeldeVan.TechTool.BusinessOrchestrator.Model.BusinessOrchestrator.Contract;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions;
 using SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts;
 using Error = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.Error;
+using ResultDetails = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.ResultDetails;
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Profiles
 {
+    using Baf = SeldeVan.Baf.ReportingService.DataContracts;
+
     public class BusinessOrchestratorToServiceContractsProfile : Profile
     {
         public BusinessOrchestratorToServiceContractsProfile()

@@ -10,6 +10,10 @@ using Error = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.Er
 using Product = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.Product;
 using ProductUpdateOperation = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.ProductUpdateOperation;
 using ResultDetails = SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts.ResultDetails;
+using FileTransferStatus = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.FileTransferStatus;
+using FileTransferStatusResponse = SeldeVan.Waf.EswManagement.Services.FileTransferStatusResponse;
+using ProductUpdatesResponse = SeldeVan.Waf.EswManagement.Services.ProductUpdatesResponse;
+using StoredProductUpdatesResponse = SeldeVan.Waf.EswManagement.Services.StoredProductUpdatesResponse;
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Profiles
 {

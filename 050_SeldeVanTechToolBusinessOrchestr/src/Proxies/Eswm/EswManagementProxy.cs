@@ -7,10 +7,11 @@ using SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Factories;
 using SeldeVan.TechTool.ServiceWrapper;
 using SeldeVan.Waf.EswManagement.Services;
-using Model = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
 {
+    using Model = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
+
     public class EswManagementProxy : ProxyBase, IEswManagementProxy
     {
         internal const string ProxyName = "ESW Management Proxy";
@@ -45,7 +46,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
 
         internal UpdateLockedNodesInformationRequest CreateUpdateProductEcuLockRequest(Model.Product product)
         {
-            IList<SoftwareLockNodeInformation> lockedNodeInformation = null;
+            List<SoftwareLockNodeInformation> lockedNodeInformation = null;
             if (product.LogicalNodes != null && product.LogicalNodes.Any())
             {
                 lockedNodeInformation =
@@ -71,7 +72,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
                             into ln
                             select
                             eswManagementFactory.CreateSoftwareLockNodeInformation(
-                                nodes: ln.nodes,
+                                logicalNodes: ln.nodes,
                                 lockStatus: ln.LockStatus,
                                 date: ln.Date,
                                 clientId: ln.ClientId)).ToList();

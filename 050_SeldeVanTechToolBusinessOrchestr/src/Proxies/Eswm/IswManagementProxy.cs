@@ -13,6 +13,8 @@ using NodeId = SeldeVan.Waf.Services.Common.NodeId;
 using Product = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.Product;
 using ProductUpdateOperation = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.ProductUpdateOperation;
 using ResultDetails = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.ResultDetails;
+using TransferType = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.TransferType;
+using FileTransferStatus = SeldeVan.Waf.EswManagement.Services.FileTransferStatus;
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
 {
@@ -195,7 +197,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
 
             var eswmCallback = new EswmCallback(eswmId, OnTransferFilesProgress(transferType, actionToCallWhenProgress));
 
-            var asyncRequest = ExecuteRequestWithCallBack(service => service.TransferFiles(request), eswmCallback, eswmId);
+            var asyncRequest = ExecuteRequestWithCallBack<IESWManagementProductUpdateExtended, IESWManagementProductUpdateCallback, TransferFilesResponse>(service => service.TransferFiles(request), eswmCallback, eswmId);
 
             // Now validate open response
             ValidateResponse(asyncRequest.Response, asyncRequest.ServiceWrapper);

@@ -3,9 +3,9 @@
  * parameter-group reads, each become a single-task request sent through a short-lived service
  * wrapper. The reply is checked for envelope and task errors, then mapped into workshop model
  * entities. File transfers instead use a callback wrapper that stays open in a static dictionary
- * keyed by eswmId until completion or cancel removes and disposes it. Status callbacks reporting a
- * Modified product are re-raised as the ProductUpdated event, and disposal tears down the status
- * callback channel.
+ * keyed by eswmId until completion or cancel removes and disposes it. The status callback is
+ * registered when ProductUpdated gets its first handler; status callbacks reporting a Modified
+ * product are re-raised as that event, and disposal tears down the status callback channel.
  */
 using System;
 using System.Collections.Concurrent;
@@ -19,6 +19,8 @@ using SeldeVan.TechTool.ServiceWrapper;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.ProductService.Services.DataTasks;
 using SeldeVan.Waf.ProductService.Services.SystemTasks;
+using Error = SeldeVan.Waf.ProductService.Services.Error;
+using Product = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.Product;
 
 namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
 {
@@ -168,7 +170,31 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
             return ExtractProductFromGetCachedProductInformationResponse(getCachedProductInformationResponse);
         }
 
-        public event ProductUpdateEventHandler ProductUpdated;
+        private ProductUpdateEventHandler productUpdated;
+
+        public event ProductUpdateEventHandler ProductUpdated
+        {
+            add
+            {
+                lock (lockThis)
+                {
+                    // The product service reports status changes only to a registered callback.
+                    if (serviceWrapperWithCallback == null)
+                    {
+                        RegisterForStatusCallback();
+                    }
+
+                    productUpdated += value;
+                }
+            }
+            remove
+            {
+                lock (lockThis)
+                {
+                    productUpdated -= value;
+                }
+            }
+        }
 
         /// <summary>
         /// Cancels a running transfer by sending a CancelTask that names the cached request's
@@ -493,7 +519,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
         /// </summary>
         protected virtual void RaiseProductUpdated(string productId)
         {
-            ProductUpdateEventHandler handler = ProductUpdated;
+            ProductUpdateEventHandler handler = productUpdated;
             if (handler != null) handler(this, new ProductUpdateEventArgs(productId));
         }
 
@@ -605,7 +631,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
                 OnAsynchrnousRequestComplete(actionToCallWhenComplete));
 
             AsynchronousRequest<IProductServiceExtended, IProductServiceClient, DataResponse> asynchronousRequest =
-                ExecuteRequestWithCallBack((IProductServiceExtended service) => service.ExecuteDataRequest(dataRequest), productServiceCallback, eswmId);
+                ExecuteRequestWithCallBack<IProductServiceExtended, IProductServiceClient, DataResponse>((IProductServiceExtended service) => service.ExecuteDataRequest(dataRequest), productServiceCallback, eswmId);
 
             // Validates the immediate reply; on failure the callback wrapper is disposed and the
             // exception propagates before anything is cached.

@@ -5,7 +5,6 @@ using SeldeVan.Baf.ReportingService.ServiceContracts;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Exceptions;
-using SeldeVan.TechTool.BusinessOrchestrator.Services.Logging.Interfaces;
 using SeldeVan.TechTool.ServiceWrapper;
 using AutoMapper;
 using ReportAttachment = SeldeVan.TechTool.BusinessOrchestrator.Model.Entities.ReportAttachment;
