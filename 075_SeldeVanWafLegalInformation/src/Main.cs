@@ -51,7 +51,7 @@ namespace SeldeVan.Waf.LegalInformation
                     WarningType warningType = viewPresenter.ApplicableWarningType;
                     switch (warningType)
                     {
-                        case WarningType.NA:
+                        case WarningType.NAWarning:
                             viewList.Add(new NAWarningView());
                             break;
                         default:

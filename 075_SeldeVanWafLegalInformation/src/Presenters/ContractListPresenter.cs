@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SeldeVan.Waf.LegalInformation.Common;
 using SeldeVan.Waf.LegalInformation.Domains.Contracts;
-using SeldeVan.Waf.LegalInformation.Model;
 using SeldeVan.Waf.LegalInformation.Properties;
 using SeldeVan.Waf.LegalInformation.Resources;
 

@@ -1,7 +1,6 @@
 using SeldeVan.Waf.LegalInformation.Common;
 using SeldeVan.Waf.LegalInformation.Domains.Contracts;
 using SeldeVan.Waf.LegalInformation.Domains.User;
-using SeldeVan.Waf.LegalInformation.Model;
 
 namespace SeldeVan.Waf.LegalInformation.Presenters
 {

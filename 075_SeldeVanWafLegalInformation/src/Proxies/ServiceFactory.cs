@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using SeldeVan.Baf.NetworkServices.SecurityService.ProxyClasses;
 using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.LegalInformation.Properties;
