@@ -5,7 +5,6 @@ using SeldeVan.Waf.BComService.Proxies;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 
 using SeldeVan.Waf.ProductService.Services;
-using SeldeVan.Waf.Utility.Shared.Proxies.Impact;
 using System.Collections.Generic;
 using SeldeVan.Waf.Services.Common;
 using SeldeVan.Waf.ProductProfileService.Services;
@@ -187,7 +186,7 @@ namespace SeldeVan.Waf.BComService
             systemRequest.DealerId = GetDealerId();
             systemRequest.ClientId = GetClientId();
             systemRequest.UserId = userId;
-            systemRequest.Id = Guid.NewGuid().ToString();
+            systemRequest.Id = Guid.NewGuid();
             List<Task> taskList = new List<Task>();
 
             SeldeVan.Waf.ProductService.Services.SystemTasks.GetCachedProductInformationTask getCachedProductInformation = new SeldeVan.Waf.ProductService.Services.SystemTasks.GetCachedProductInformationTask();
