@@ -79,10 +79,12 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Services
 
       //Subscribe to State Provider Subscriptions
       stateProviderWatcherProxy.CentralDataUpdated += StateProviderWatcherProxyOnCentralDataUpdated;
-      productServiceProxy.ProductUpdated += ProductServiceProxyOnProductUpdated;
       // The handler is attached before reading starts, so the first update already finds it. A
       // second call attaches the handler again, and each update then pushes the lock twice.
       stateProviderWatcherProxy.SubscribeToCentralDataReading();
+      // Subscribing registers the product service's status callback; the central data reading
+      // above already runs if that registration fails.
+      productServiceProxy.ProductUpdated += ProductServiceProxyOnProductUpdated;
       Tracer.TraceInformation("Subscribed to StateProvider callbacks.");
     }
 
