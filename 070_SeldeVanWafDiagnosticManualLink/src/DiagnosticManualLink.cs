@@ -33,7 +33,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
-                linkForFaultCode.IsSuccess = false;
+                linkForFaultCode = new GetFaultCodeInfoResponse { IsSuccess = false };
             }
             Tracer.TraceVerboseLeaving();
             return linkForFaultCode;

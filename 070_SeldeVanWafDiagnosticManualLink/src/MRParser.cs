@@ -119,7 +119,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 root.Attributes.Append(attribute);
                 //ChassisId
                 newNode = xd.CreateNode(XmlNodeType.Element, "chassis_id", "");
-                newNode.InnerText = node.ChassisId.ToString();
+                newNode.InnerText = new SeldeVan.Waf.Common.ChassisId(node.ChassisId.ChassisSeries, node.ChassisId.ChassisNumber).ToString();
                 root.InsertAfter(newNode, root.LastChild);
 
                 newNode = xd.CreateNode(XmlNodeType.Element, "mid", "");

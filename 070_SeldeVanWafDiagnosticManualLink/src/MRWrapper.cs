@@ -30,7 +30,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
 
             // Description ChassisId
             const string traceChassisId = "J17TD000057";
-            var chassisId = new Common.ChassisId(traceChassisId);
+            var chassisId = new SeldeVan.Waf.Common.ChassisId(traceChassisId);
 
             // Request data
             GetFaultCodeInfoRequest request = new GetFaultCodeInfoRequest();
