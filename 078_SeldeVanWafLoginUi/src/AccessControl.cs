@@ -15,11 +15,10 @@ using SeldeVan.Waf.Login.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.Login.Ui.Domains.UserDomain;
 using SeldeVan.Waf.Login.Ui.Proxies;
 using SeldeVan.Waf.Login.Ui.Views;
-using SeldeVan.Waf.Utility.Interfaces.HostSettings;
-using SeldeVan.Waf.Utility.Shared.Constants;
 using SeldeVan.Waf.Utility.Shared.ServiceHelpers;
 using SeldeVan.Waf.Utility.Ui;
 using SeldeVan.Waf.Utility.VersionProvider;
+using ApplicationVersion = SeldeVan.Waf.Login.Ui.Domains.UserDomain.ApplicationVersion;
 
 namespace SeldeVan.Waf.Login.Ui
 {

@@ -10,7 +10,6 @@ using SeldeVan.Waf.Utility.Shared;
 using Microsoft.Practices.Unity;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.AntivirusCheck;
-using SeldeVan.Waf.AntivirusCheck.EventArgsClasses;
 
 namespace SeldeVan.Waf.Login.Ui.Proxies
 {

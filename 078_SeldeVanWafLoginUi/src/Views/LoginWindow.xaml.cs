@@ -503,7 +503,7 @@ namespace SeldeVan.Waf.Login.Ui.Views
             source.AddHook(WindowProc);
 
             Tracer.TraceVerboseLeaving();
-            Tracer.TraceExternalRequestStart(ExternalDependency.Authentication, "Login");
+            Tracer.TraceExternalRequestStart(ExternalDependency.Welvolio, "Login");
         }
 
         public static string GetProcessPath(IntPtr hwnd)

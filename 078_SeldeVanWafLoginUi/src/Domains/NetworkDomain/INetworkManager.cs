@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.Login.Ui.Domains.NetworkDomain
+{
+    public interface INetworkManager
+    {
+        bool IsLoggedInToSecurityService();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.Login.Ui.Domains.PartnerDomain
+{
+    public interface IPartnerManager
+    {
+        ILoginPolicy GetLoginPolicy();
+    }
+}

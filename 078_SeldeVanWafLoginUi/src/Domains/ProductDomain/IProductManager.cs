@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.Login.Ui.Domains.ProductDomain
+{
+    public interface IProductManager
+    {
+        bool IsDatabaseLoginValid();
+    }
+}
