@@ -30,3 +30,4 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyFileVersion("2.7.50.5")]
 
 [assembly: InternalsVisibleTo("SeldeVan.Waf.ReportingService.UI.Test")]
+[assembly: InternalsVisibleTo("Reporting.Tests")]

@@ -1,5 +1,3 @@
-using SybeNia.Common.Entities.Customer;
-
 // ReSharper disable once CheckNamespace
 namespace SeldeVan.Waf.ReportingService.UI.Domains.ReportingServiceDomain
 {
