@@ -1,4 +1,4 @@
-using SeldeVan.Waf.Common;
+using SeldeVan.Waf.Services.Common;
 
 namespace SeldeVan.Waf.BusinessRules
 {

@@ -22,7 +22,7 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Node
         /// </returns>
         protected override bool IsSatisfiedByNonNullCandidate(LogicalNode candidate)
         {
-            var possibleNode = candidate.PhysicalNode ?? candidate.CentralNode;
+            var possibleNode = (Node)candidate.PhysicalNode ?? candidate.CentralNode;
 
             return possibleNode != null &&
                    possibleNode.ElectricalArchitecture == ArchitectureType.CEM16 &&

@@ -10,9 +10,9 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Node.Mismatch
         private readonly ISpecification<LogicalNode> specification =
             new NodeMismatchPreconditionSpecification()
            .And(
-                    new NodeSoftwareEqual(new SoftwareComponent()).Not()
+                    new NodeSoftwareEqual(new Components.SoftwareComponent()).Not()
                     .Or(new NodeSubSoftwareEqual(new SubSoftwareComponent()).Not())
-                    .Or(new NodeDataEqual(new DataComponent()).Not()));
+                    .Or(new NodeDataEqual(new Components.DataComponent()).Not()));
 
         protected override bool IsSatisfiedByNonNullCandidate(LogicalNode candidate)
         {
