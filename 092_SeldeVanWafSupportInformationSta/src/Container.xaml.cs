@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using SeldeVan.Waf.SupportInformation.UI;
+using SeldeVan.Waf.SupportInformation;
 
 namespace SeldeVan.Waf.SupportInformation.Standalone
 {
