@@ -1,4 +1,4 @@
-// Stand-in for the data contracts of SeldeVan.Waf.ServiceContract.BusinessOrchestrator (requests, responses and the
+// The suite's own data contracts of SeldeVan.Waf.ServiceContract.BusinessOrchestrator (requests, responses and the
 // entities they carry), with the members 050's gateways and mappings and 083's FLD readout client use.
 using System.Collections.Generic;
 using System.Runtime.Serialization;

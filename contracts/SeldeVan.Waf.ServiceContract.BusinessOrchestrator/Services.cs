@@ -1,4 +1,4 @@
-// Stand-in for the outside assembly SeldeVan.Waf.ServiceContract.BusinessOrchestrator: the WCF contracts of the
+// The suite's own contract assembly SeldeVan.Waf.ServiceContract.BusinessOrchestrator, declared by no part: the WCF contracts of the
 // business orchestrator services (ISW software download, ECU lock wake-up, FLD readout), as 050 serves them and
 // 083 calls them.
 using System.ServiceModel;

@@ -44,7 +44,7 @@ namespace ProductServiceStandIn
             return new Error { ErrorCode = UnknownRequestCode, Description = string.Format("Request {0} is not known.", requestId), Source = "ProductService" };
         }
 
-        public static Error RequestCompleted(Guid requestId)
+        public static Error RequestCompleted(string requestId)
         {
             return new Error { ErrorCode = RequestCompletedCode, Description = string.Format("Request {0} has already completed.", requestId), Source = "ProductService" };
         }

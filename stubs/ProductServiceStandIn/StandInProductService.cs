@@ -19,7 +19,7 @@ namespace ProductServiceStandIn
     {
         private readonly ProductDescription description;
         private readonly Dictionary<Type, Func<Request, Task, TaskResponse>> handlers = new Dictionary<Type, Func<Request, Task, TaskResponse>>();
-        private readonly Dictionary<Guid, List<ExecutionStateChange>> requestHistory = new Dictionary<Guid, List<ExecutionStateChange>>();
+        private readonly Dictionary<string, List<ExecutionStateChange>> requestHistory = new Dictionary<string, List<ExecutionStateChange>>();
         private string apciLockOwner;
 
         public StandInProductService(ProductDescription description)
@@ -118,7 +118,7 @@ namespace ProductServiceStandIn
             response.Id = request.Id;
             response.TaskResponseList = new List<TaskResponse>();
             var history = new List<ExecutionStateChange> { new ExecutionStateChange { State = ExecutionState.InProgress, StartTime = DateTime.Now } };
-            if (request.Id != Guid.Empty)
+            if (!string.IsNullOrEmpty(request.Id))
             {
                 requestHistory[request.Id] = history;
             }
@@ -146,7 +146,7 @@ namespace ProductServiceStandIn
                         taskResponse = new TaskResponse { Error = new Error { ErrorCode = Errors.TaskFailedCode, Description = e.Message, Source = task.GetType().Name } };
                     }
                 }
-                taskResponse.Id = task == null ? Guid.Empty : task.Id;
+                taskResponse.Id = task == null ? null : task.Id;
                 response.TaskResponseList.Add(taskResponse);
             }
 
@@ -323,9 +323,8 @@ namespace ProductServiceStandIn
 
         private TaskResponse GetStatus(GetStatusTask task)
         {
-            Guid id;
             List<ExecutionStateChange> history;
-            if (!Guid.TryParse(task.RequestId, out id) || !requestHistory.TryGetValue(id, out history))
+            if (task.RequestId == null || !requestHistory.TryGetValue(task.RequestId, out history))
             {
                 return new GetStatusResponse { IsProductConnected = ProductOnAdapter, Error = Errors.UnknownRequest(task.RequestId) };
             }
@@ -335,7 +334,7 @@ namespace ProductServiceStandIn
         private TaskResponse Cancel(CancelTask task)
         {
             // Requests run to completion one at a time, so a known request can no longer be cancelled.
-            return new CancelResponse { Error = requestHistory.ContainsKey(task.RequestId) ? Errors.RequestCompleted(task.RequestId) : Errors.UnknownRequest(task.RequestId.ToString()) };
+            return new CancelResponse { Error = requestHistory.ContainsKey(task.RequestId) ? Errors.RequestCompleted(task.RequestId) : Errors.UnknownRequest(task.RequestId) };
         }
 
         private TaskResponse ApciInformation(ApciInformationTask task)

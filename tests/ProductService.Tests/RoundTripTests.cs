@@ -49,7 +49,7 @@ namespace ProductService.Tests
         {
             var response = factory.CreateChannel().ExecuteSystemRequest(new SystemRequest
             {
-                Id = Guid.NewGuid(),
+                Id = Guid.NewGuid().ToString(),
                 TaskList = new List<Task>
                 {
                     new GetCachedProductInformationTask
@@ -76,7 +76,7 @@ namespace ProductService.Tests
         {
             var response = factory.CreateChannel().ExecuteDataRequest(new DataRequest
             {
-                Id = Guid.NewGuid(),
+                Id = Guid.NewGuid().ToString(),
                 ProductId = "PRD-1",
                 TaskList = new List<Task>
                 {

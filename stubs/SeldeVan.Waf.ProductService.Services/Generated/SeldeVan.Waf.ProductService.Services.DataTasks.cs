@@ -146,7 +146,7 @@ namespace SeldeVan.Waf.ProductService.Services.DataTasks
         [DataMember]
         public NodeId Node { get; set; }
         [DataMember]
-        public List<string> Files { get; set; }
+        public IEnumerable<string> Files { get; set; }
         [DataMember]
         public string TargetPath { get; set; }
     }

@@ -48,7 +48,7 @@ namespace SeldeVan.Waf.ProductService.Services.SystemTasks
     public class CancelTask : SystemTask
     {
         [DataMember]
-        public Guid RequestId { get; set; }
+        public string RequestId { get; set; }
         [DataMember]
         public string TaskId { get; set; }
     }

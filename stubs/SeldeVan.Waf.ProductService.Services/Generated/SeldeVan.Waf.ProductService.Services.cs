@@ -14,7 +14,7 @@ namespace SeldeVan.Waf.ProductService.Services
     public class Request
     {
         [DataMember]
-        public Guid Id { get; set; }
+        public string Id { get; set; }
         [DataMember]
         public string ServiceId { get; set; }
         [DataMember]
@@ -62,7 +62,7 @@ namespace SeldeVan.Waf.ProductService.Services
     public class Response
     {
         [DataMember]
-        public Guid Id { get; set; }
+        public string Id { get; set; }
         [DataMember]
         public Error Error { get; set; }
         [DataMember]
@@ -93,7 +93,7 @@ namespace SeldeVan.Waf.ProductService.Services
     public class Task
     {
         [DataMember]
-        public Guid Id { get; set; }
+        public string Id { get; set; }
         private static IEnumerable<Type> KnownTypes()
         {
             return typeof(Task).Assembly.GetTypes().Where(t => t != typeof(Task) && typeof(Task).IsAssignableFrom(t) && !t.IsGenericTypeDefinition);
@@ -117,7 +117,7 @@ namespace SeldeVan.Waf.ProductService.Services
     public class TaskResponse
     {
         [DataMember]
-        public Guid Id { get; set; }
+        public string Id { get; set; }
         [DataMember]
         public Error Error { get; set; }
         [DataMember]
