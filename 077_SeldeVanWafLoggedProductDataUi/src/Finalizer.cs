@@ -124,7 +124,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
                 bool readoutWithPriorityOneAlreadyCanceled = false;
                 bool lowerPriorityReadoutAlreadyChecked = false;
 
-                // A status of None counts as not closable, so it enters the waiting branch just
+                // A status of Pending counts as not closable, so it enters the waiting branch just
                 // like a running readout.
                 if (CanClose(CurrentStatus))
                 {
@@ -134,7 +134,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
                 {
                     Tracer.TraceInformation("Readout is running");
                     // Every CanClose call sleeps 121 ms, so each iteration waits at least that
-                    // long; while Running_1 persists after its warning, the loop only keeps
+                    // long; while HiPrioritizedRunning persists after its warning, the loop only keeps
                     // polling, because nothing here cancels a priority-one readout.
                     while (!CanClose(CurrentStatus))
                     {
@@ -216,24 +216,27 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
             // This delay throttles the polling in Close and also runs inside the
             // ReadoutStatusChanged handler below.
             Thread.Sleep(121);
-            // Idle, finished, file, compression, upload and error states allow closing; None,
-            // Canceled, Timeout and both running states block it, and any other value also blocks.
+            // Idle (Unknown), ended, completed, aborted, cancelled, stopped and paused states allow
+            // closing; Pending, Cancelling, Closing and both running states block it, and any
+            // other value also blocks.
             switch (readoutStatus)
             {
-                case ReadoutStatus.None:
-                case ReadoutStatus.Canceled:
-                case ReadoutStatus.Timeout:
-                case ReadoutStatus.Running_1:
-                case ReadoutStatus.Running_2:
+                case ReadoutStatus.Pending:
+                case ReadoutStatus.Cancelling:
+                case ReadoutStatus.Closing:
+                case ReadoutStatus.HiPrioritizedRunning:
+                case ReadoutStatus.LowPrioritizedRunning:
                     return false;
-                case ReadoutStatus.Idle:
-                case ReadoutStatus.FileCreated:
-                case ReadoutStatus.Compressed:
-                case ReadoutStatus.Uploaded:
-                case ReadoutStatus.ErrorCompression:
-                case ReadoutStatus.ErrorFileCreation:
-                case ReadoutStatus.ErrorUpload:
-                case ReadoutStatus.Finished:
+                case ReadoutStatus.Unknown:
+                case ReadoutStatus.HiPrioritizedEnded:
+                case ReadoutStatus.Completed:
+                case ReadoutStatus.AllReadoutsCompleted:
+                case ReadoutStatus.Aborted:
+                case ReadoutStatus.AbortedKeyOff:
+                case ReadoutStatus.AbortedEngineRunning:
+                case ReadoutStatus.Cancelled:
+                case ReadoutStatus.Stopped:
+                case ReadoutStatus.Paused:
                     return true;
                 default:
                     return false;
@@ -244,12 +247,12 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
         {
             // Makes its own status query, separate from the loop condition, so it can see a newer
             // state than the one CanClose just checked.
-            return this.CurrentStatus == ReadoutStatus.Running_1;
+            return this.CurrentStatus == ReadoutStatus.HiPrioritizedRunning;
         }
 
         private bool IsLowerPriorityReadoutRunning()
         {
-            return this.CurrentStatus == ReadoutStatus.Running_2;
+            return this.CurrentStatus == ReadoutStatus.LowPrioritizedRunning;
         }
 
         private void ShowPriorityOneWarningMessage()

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Forms;
 using SeldeVan.Baf.Utility.Interfaces.ErrorHandling;
 using SeldeVan.Baf.Utility.Interfaces.UserMessage;
-using SeldeVan.Baf.Utility.ServiceContracts.Contract;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.LoggedProductData.Services;
 using SeldeVan.Waf.LoggedProductData.Ui.Common.Exceptions;
@@ -16,16 +15,13 @@ using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain.Exceptions;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductProfileDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain;
-using SeldeVan.Waf.LoggedProductData.Ui.IO.Xml;
 using SeldeVan.Waf.LoggedProductData.Ui.Properties;
 using SeldeVan.Waf.LoggedProductData.Ui.Views;
-using SeldeVan.Waf.ProductService.ServiceContracts.Contract;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.Services.Common;
 using SeldeVan.Waf.Ui.Common;
 using SeldeVan.Waf.Ui.Common.Entities.UserMessage;
 using SeldeVan.Waf.Utility;
-using SeldeVan.Waf.Utility.Entities;
 
 namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
 {
@@ -233,7 +229,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
                 {
                     CurrentState = LoggedProductDataManager.GetReadoutStatus();
 
-                    while (CurrentState == ReadoutStatus.CancelingByUser)
+                    while (CurrentState == ReadoutStatus.Cancelling)
                     {
                         Thread.Sleep(57); // WAF doesn't handle this quickly enough
                     }
@@ -251,7 +247,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
 
                     userMessageDialog.ShowDialog(UserMessageType.Information, hdrString, textString, ButtonDefinition.Close);
                 }
-                else if (CurrentState == ReadoutStatus.LostConnectionToProductKeyOff)
+                else if (CurrentState == ReadoutStatus.AbortedKeyOff)
                 {
                     Tracer.TraceBusinessTask("Finished reading logged product data - NOK");
 
@@ -259,7 +255,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
 
                     ErrorHandler.HandleException(exception, Texts.hdrCommunicationFailed, Texts.msgNoConnectionToProductKeyOff, ButtonDefinition.Close, UserMessageType.Error);
                 }
-                else if (CurrentState == ReadoutStatus.AbortEngineRunning)
+                else if (CurrentState == ReadoutStatus.AbortedEngineRunning)
                 {
                     Tracer.TraceBusinessTask("Finished reading logged product data - NOK");
 
@@ -426,17 +422,18 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
             switch (readoutStatus)
             {
                 case ReadoutStatus.Completed:
-                case ReadoutStatus.CanceledByUser:
+                case ReadoutStatus.Cancelled:
                 case ReadoutStatus.LostConnectionToProductIgnitionOff:
-                case ReadoutStatus.LostConnectionToProductKeyOff:
-                case ReadoutStatus.AbortEngineRunning:
+                case ReadoutStatus.AbortedKeyOff:
+                case ReadoutStatus.AbortedEngineRunning:
                 case ReadoutStatus.Unknown:
                 case ReadoutStatus.NotStarted:
                 case ReadoutStatus.CompletedButEmpty:
                 case ReadoutStatus.LostConnectionToDisplayUnit:
                     return true;
-                case ReadoutStatus.InProgress:
-                case ReadoutStatus.CancelingByUser:
+                case ReadoutStatus.HiPrioritizedRunning:
+                case ReadoutStatus.LowPrioritizedRunning:
+                case ReadoutStatus.Cancelling:
                     return false;
                 default:
                     return false;

@@ -7,6 +7,13 @@ using SeldeVan.Waf.LoggedProductData.Ui.Views;
 
 namespace SeldeVan.Waf.LoggedProductData.Ui.Views
 {
+    /// <summary>
+    /// The plug-in's main screen (MainView), as Main holds it.
+    /// </summary>
+    public interface IMainView
+    {
+    }
+
     public interface IParentView
     {
         #region Methods

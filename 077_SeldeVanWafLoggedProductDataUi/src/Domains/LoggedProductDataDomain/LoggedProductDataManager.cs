@@ -143,7 +143,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.LoggedProductDataDomain
         var request = new DataReadoutRequest()
         {
           ChassisId = ProductManager.SelectedProductIdentifier.ChassisId,
-          TypeOfReadout = ReadoutType.FullReadout
+          TypeOfReadout = ReadoutType.Full
         };
         LoggedProductDataService.Proxy.StartDataReadOut(request);
       }
@@ -173,7 +173,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.LoggedProductDataDomain
         {
           ChassisId = ProductManager.SelectedProductIdentifier.ChassisId,
           NodeList = new List<NodeId>(nodeIds),
-          TypeOfReadout = ReadoutType.SelectedNodes
+          TypeOfReadout = ReadoutType.Selected
         };
         LoggedProductDataService.Proxy.StartDataReadOut(request);
       }

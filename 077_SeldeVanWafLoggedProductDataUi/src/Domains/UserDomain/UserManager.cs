@@ -8,6 +8,7 @@ using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.LoggedProductData.Ui.Common.Exceptions;
 using SeldeVan.Waf.LoggedProductData.Ui.Properties;
 using SeldeVan.Waf.LoggedProductData.Ui.Proxies;
+using SeldeVan.Waf.Utility.ExceptionManagement;
 
 namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain
 {
