@@ -1,4 +1,3 @@
-using SeldeVan.Baf.Common.Interfaces;
 using SeldeVan.Waf.LoggedProductData.Common;
 using SeldeVan.Waf.LoggedProductData.Services;
 
@@ -39,6 +38,6 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
         /// Parameter callback is responsible to set SubscribableStatus to NOTONGOING.
         /// </summary>
         /// <param name="request">the readout request</param>
-        StartDataReadoutResponse BeginReadout(DataReadoutRequest request);
+        StartDataReadoutResponse BeginReadout(Services.DataReadoutRequest request);
     }
 }

@@ -36,6 +36,7 @@ using SeldeVan.Waf.LoggedProductData.Services;
 using SeldeVan.Waf.Common.ExtensionMethods;
 using SeldeVan.Waf.Utility;
 using SeldeVan.Waf.LoggedProductData.Proxies;
+using ReadoutType = SeldeVan.Waf.LoggedProductData.Common.ReadoutType;
 
 namespace SeldeVan.Waf.LoggedProductData.Controllers
 {
@@ -298,7 +299,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 		/// thread and report their real outcome. Automatic readouts are queued to the thread pool
 		/// and reported Approved here, and a later refusal is published as Aborted.
 		/// </summary>
-		public StartDataReadoutResponse BeginReadout(DataReadoutRequest request)
+		public StartDataReadoutResponse BeginReadout(Services.DataReadoutRequest request)
 		{
 		    lock (readoutLock)
 		    {
@@ -320,7 +321,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 
 					// Everything below works on the result of ReflectionCopy rather than on the
 					// caller's request object.
-					var dataRquestCopy = request.ReflectionCopy();
+					var dataRquestCopy = request.ReflectionCopy<DataReadoutRequest>();
 				
 					if (CurrentOperation != OperationType.Idle)
 					{
@@ -744,7 +745,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 				return StartReadoutStatus.NotAuthorized;
 			}
 
-			if (request.TypeOfReadout.ToAuthorizationTaskType() == Tasks.ReadoutAutomaticPriorityData && !sessionManager.ReadyForAutomaticReadout(chassisSeries, chassisNumber))
+			if (request.TypeOfReadout.ToAuthorizationTaskType() == Tasks.ReadoutAutomaticData && !sessionManager.ReadyForAutomaticReadout(chassisSeries, chassisNumber))
 			{
 				Tracer.TraceInformation("Not Ready for automatic readout ChassisID: {0} {1}", chassisSeries, chassisNumber);
 				Tracer.TraceVerboseLeaving();
@@ -764,7 +765,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 			Tracer.TraceVerboseEntered();
 			try
 			{
-				if (request.TypeOfReadout.ToAuthorizationTaskType() != Tasks.ReadoutAutomaticPriorityData)
+				if (request.TypeOfReadout.ToAuthorizationTaskType() != Tasks.ReadoutAutomaticData)
 				{
 					return false;
 				}
@@ -860,7 +861,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 
 				// Automatic priority readouts may resume a saved session; every other readout type
 				// starts a fresh manual readout.
-				if (request.TypeOfReadout.ToAuthorizationTaskType() == Tasks.ReadoutAutomaticPriorityData)
+				if (request.TypeOfReadout.ToAuthorizationTaskType() == Tasks.ReadoutAutomaticData)
 				{
 					InitAutomaticReadout(productTime, productData.EngineHours);
 				}

@@ -10,7 +10,6 @@ using SeldeVan.Waf.Common;
 using SeldeVan.Waf.ProductHistory.Services;
 using SeldeVan.Waf.ProductProfileService.Services;
 using SeldeVan.Waf.ProductService.Services;
-using SeldeVan.Waf.ServiceContract.Services;
 using SeldeVan.Waf.Utility.ServiceHelpers;
 using IClientService = SeldeVan.Baf.Utility.ServiceContracts.Helpers.IService<SybeNiaWcfServiceLibrary.IClientService>;
 using IPartnerDataService = SeldeVan.Baf.Utility.ServiceContracts.Helpers.IService<SybeNiaWcfServiceLibrary.IPartnerDataService>;

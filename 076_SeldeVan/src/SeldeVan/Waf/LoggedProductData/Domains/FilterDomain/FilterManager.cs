@@ -348,7 +348,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
                         break;
                 }
 
-                this.path = Utility.GetFolderFromEnumString("$" + Environment.SpecialFolder.CommonApplicationData)
+                this.path = SeldeVan.Baf.Utility.Helpers.PathHelper.GetFolderFromEnumString("$" + Environment.SpecialFolder.CommonApplicationData)
                     + @"\"
                     + Settings.Default.RelativeContentPath
                     + @"\FilterXML" + fileVersion + ".xml";

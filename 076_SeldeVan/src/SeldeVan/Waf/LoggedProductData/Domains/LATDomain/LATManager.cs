@@ -49,7 +49,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
         public LATManager(ILatFileSerializer fileSerializer)
         {
             this.fileSerializer = fileSerializer;
-            this.tempFilePath = SeldeVan.Waf.Common.Utility.GetFolderFromEnumString("$CommonApplicationData") + @"\" + Properties.Settings.Default.RelativeContentPath + @"\" + "LATXML.xml";
+            this.tempFilePath = SeldeVan.Baf.Utility.Helpers.PathHelper.GetFolderFromEnumString("$CommonApplicationData") + @"\" + Properties.Settings.Default.RelativeContentPath + @"\" + "LATXML.xml";
             this.root = Create();
             this.mandatoryRoot = Create();
         }
@@ -92,7 +92,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
         /// <returns>The export file path where the LAT will be exported. </returns>
         public string GenerateExportFilePath()
         {
-            var allUsersApplicationDataPath = SeldeVan.Waf.Common.Utility.GetFolderFromEnumString("$CommonApplicationData");
+            var allUsersApplicationDataPath = SeldeVan.Baf.Utility.Helpers.PathHelper.GetFolderFromEnumString("$CommonApplicationData");
             return allUsersApplicationDataPath + @"\" + Properties.Settings.Default.RelativeContentPath + @"\" + Properties.Settings.Default.LPDReadoutFolderName + @"\" + Guid.NewGuid() + ".xml";
         }
 

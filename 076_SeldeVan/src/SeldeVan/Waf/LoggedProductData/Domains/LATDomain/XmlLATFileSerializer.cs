@@ -42,7 +42,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
             var cleanedElement = content.CleanElement();
             using (var fileStream = CreateFileStream(filePath))
             {
-                ((System.Xml.Linq.XElement)cleanedElement).Save(fileStream, option);
+                cleanedElement.Untyped.Save(fileStream, option);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SeldeVan.Waf.LoggedProductData.Domains.LATDomain.Common;
 using SeldeVan.Waf.LoggedProductData.Domains.ProductDomain.Common;
 using SeldeVan.Waf.ProductService.Services;
+using RequestPriorityType = SeldeVan.Waf.LoggedProductData.Domains.ProductDomain.Common.RequestPriorityType;
 
 namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 {

@@ -6,7 +6,6 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
     using System.ServiceModel;
     using System.Threading;
 
-    using SeldeVan.Baf.Utility.Exceptions;
     using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
     using SeldeVan.Baf.Utility.Tracing;
     using SeldeVan.Waf.LoggedProductData.Common;
@@ -363,7 +362,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                     if (version == ReadoutVersion.v2)
                     {
                         var parameterTea2PPlus =
-                            Volvo.ApciPlus.Tea2Plus.Entities.Tea2PlusParameter.CreateFromXmlDefinition(
+                            Torronix.ApciPlus.Tea2Plus.Entities.Tea2PlusParameter.CreateFromXmlDefinition(
                                 parameter.MetadataAsXml,
                                 parameter.GlobalDataAsXml);
 
@@ -373,7 +372,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                         {
                             switch (parameterTea2PPlus.Value.RecordType)
                             {
-                                case Volvo.ApciPlus.Architecture.ValueRecord.RecordType.PrimitiveRecord:
+                                case Torronix.ApciPlus.Architecture.ValueRecord.RecordType.PrimitiveRecord:
                                     {
                                         value = GetPrimitiveValue(parameterTea2PPlus.Value);
                                     }
@@ -390,7 +389,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                     else if (version == ReadoutVersion.v1)
                     {
                         var parameterTea2 =
-                            Volvo.ApciPlus.Tea2.Tea2Parameter.CreateFromXmlDefinition(
+                            Torronix.ApciPlus.Tea2.Tea2Parameter.CreateFromXmlDefinition(
                                 parameter.MetadataAsXml,
                                 parameter.GlobalDataAsXml);
                         parameterTea2.ImportValueFromXml(parameter.ValueAsXml);
@@ -399,15 +398,15 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                         {
                             switch (parameterTea2.Value.RecordType)
                             {
-                                case Volvo.ApciPlus.Architecture.ValueRecord.RecordType.PrimitiveRecord:
+                                case Torronix.ApciPlus.Architecture.ValueRecord.RecordType.PrimitiveRecord:
                                     {
                                         value = GetPrimitiveValue(parameterTea2.Value);
                                     }
                                     break;
 
-                                case Volvo.ApciPlus.Architecture.ValueRecord.RecordType.ArrayRecord:
+                                case Torronix.ApciPlus.Architecture.ValueRecord.RecordType.ArrayRecord:
                                     {
-                                        value = GetArrayValues((Volvo.ApciPlus.Architecture.ValueRecord.IArrayRecord)parameterTea2.Value, ":");
+                                        value = GetArrayValues((Torronix.ApciPlus.Architecture.ValueRecord.IArrayRecord)parameterTea2.Value, ":");
                                     }
                                     break;
 
@@ -560,7 +559,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             }
         }
 
-        private string GetArrayValues(Volvo.ApciPlus.Architecture.ValueRecord.IArrayRecord arrayRecord, string delimiter)
+        private string GetArrayValues(Torronix.ApciPlus.Architecture.ValueRecord.IArrayRecord arrayRecord, string delimiter)
         {
             Tracer.TraceVerboseEntered();
 
@@ -603,29 +602,29 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             Tracer.TraceVerboseLeaving();
         }
 
-        private string GetPrimitiveValue(Volvo.ApciPlus.Architecture.ValueRecord.IValueRecord valueRecord)
+        private string GetPrimitiveValue(Torronix.ApciPlus.Architecture.ValueRecord.IValueRecord valueRecord)
         {
             try
             {
-                var scalar = valueRecord as Volvo.ApciPlus.Architecture.ValueRecord.IScalarRecord;
+                var scalar = valueRecord as Torronix.ApciPlus.Architecture.ValueRecord.IScalarRecord;
                 if (scalar != null)
                 {
                     return scalar.Value.Value.ToString();
                 }
 
-                var str = valueRecord as Volvo.ApciPlus.Architecture.ValueRecord.IStringRecord;
+                var str = valueRecord as Torronix.ApciPlus.Architecture.ValueRecord.IStringRecord;
                 if (str != null)
                 {
                     return str.Value.Value.ToString();
                 }
 
-                var enumRecord = valueRecord as Volvo.ApciPlus.Architecture.ValueRecord.IEnumRecord;
+                var enumRecord = valueRecord as Torronix.ApciPlus.Architecture.ValueRecord.IEnumRecord;
                 if (enumRecord != null)
                 {
                     return enumRecord.Caption;
                 }
 
-                var boolRecord = valueRecord as Volvo.ApciPlus.Architecture.ValueRecord.IBoolRecord;
+                var boolRecord = valueRecord as Torronix.ApciPlus.Architecture.ValueRecord.IBoolRecord;
                 if (boolRecord != null)
                 {
                     return boolRecord.Value.ToString();
@@ -1310,7 +1309,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             }
             else
             {
-                resultStatus = isConnected ? SubscribableStatus.Connected : SubscribableStatus.Disconnected;
+                resultStatus = isConnected ? SubscribableStatus.Completed : SubscribableStatus.Paused;
             }
 
             Tracer.TraceVerboseLeaving(resultStatus);
@@ -1411,7 +1410,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
                         if (readParameterTaskResponse != null)
                         {
-                            timespan += taskResponse.ApciPlusExecution;
+                            timespan += Convert.ToInt64(taskResponse.ApciPlusExecution);
                             parameters.AddRange(readParameterTaskResponse.Parameters
                                                                          .ToParameterList(true));
                             errorParameters.AddRange(readParameterTaskResponse.Parameters
@@ -1432,7 +1431,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
                     if (readProductParameterTaskResponse != null)
                     {
-                        timespan += readProductParameterTaskResponse.ApciPlusExecution;
+                        timespan += Convert.ToInt64(readProductParameterTaskResponse.ApciPlusExecution);
                         parameters.AddRange(
                             readProductParameterTaskResponse.Parameters.ToProductParameterList(
                                 true));

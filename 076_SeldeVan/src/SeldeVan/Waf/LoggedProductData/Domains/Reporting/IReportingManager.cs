@@ -1,5 +1,4 @@
 using System;
-using SeldeVan.Baf.Common.Base;
 
 namespace SeldeVan.Waf.LoggedProductData.Domains.Reporting
 {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace telnolix.torronix.com.dtcvalue.Item1_2 {
+namespace esw.torronix.com.dtcvalue.Item1_2 {
     
     
     /// <summary>
@@ -16,20 +16,20 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         ///Underlying xml element is not rooted.
         ///</summary>
         public static explicit operator DTCValue( System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DTCValue, DTCValueType>(xe, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DTCValue, DTCValueType>(xe, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
-        ///Creates an instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue).
+        ///Creates an instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue).
         ///</summary>
         public DTCValue() {
             SetInnerType(new DTCValueType());
         }
 
         /// <summary>
-        ///Creates an instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue).
+        ///Creates an instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue).
         ///</summary>
-        ///<param name="content">of type global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType</param>
+        ///<param name="content">of type global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType</param>
         public DTCValue(DTCValueType content) {
             SetInnerType(content);
         }
@@ -67,13 +67,13 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Gets/Sets instance of <see cref="global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcDisplayValueLocalType"/> 
+        ///Gets/Sets instance of <see cref="global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcDisplayValueLocalType"/> 
         ///class which represents the underlying xml element DtcDisplayValue.
         ///</summary>
         /// <remarks>
         ///Anonymous type from type DTCValueType's xml schema definition.
         ///</remarks>
-        public global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcDisplayValueLocalType DtcDisplayValue {
+        public global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcDisplayValueLocalType DtcDisplayValue {
             get {
                 return this.ContentField.DtcDisplayValue;
             }
@@ -96,13 +96,13 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Gets/Sets instance of <see cref="global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.FailureTypeNameLocalType"/> 
+        ///Gets/Sets instance of <see cref="global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.FailureTypeNameLocalType"/> 
         ///class which represents the underlying xml element FailureTypeName.
         ///</summary>
         /// <remarks>
         ///Anonymous type from type DTCValueType's xml schema definition.
         ///</remarks>
-        public global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.FailureTypeNameLocalType FailureTypeName {
+        public global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.FailureTypeNameLocalType FailureTypeName {
             get {
                 return this.ContentField.FailureTypeName;
             }
@@ -112,13 +112,13 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Gets/Sets instance of <see cref="global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcStatusLocalType"/> 
+        ///Gets/Sets instance of <see cref="global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcStatusLocalType"/> 
         ///class which represents the underlying xml element DtcStatus.
         ///</summary>
         /// <remarks>
         ///Anonymous type from type DTCValueType's xml schema definition.
         ///</remarks>
-        public global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcStatusLocalType DtcStatus {
+        public global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.DtcStatusLocalType DtcStatus {
             get {
                 return this.ContentField.DtcStatus;
             }
@@ -141,13 +141,13 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Gets/Sets instance of <see cref="global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.ExtendedDataLocalType"/> 
+        ///Gets/Sets instance of <see cref="global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.ExtendedDataLocalType"/> 
         ///class which represents the underlying xml element ExtendedData.
         ///</summary>
         /// <remarks>
         ///Anonymous type from type DTCValueType's xml schema definition.
         ///</remarks>
-        public global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.ExtendedDataLocalType ExtendedData {
+        public global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.ExtendedDataLocalType ExtendedData {
             get {
                 return this.ContentField.ExtendedData;
             }
@@ -157,13 +157,13 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Gets/Sets instance of <see cref="global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.SnapshotLocalType"/> 
+        ///Gets/Sets instance of <see cref="global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.SnapshotLocalType"/> 
         ///class which represents the underlying xml element Snapshot.
         ///</summary>
         /// <remarks>
         ///Anonymous type from type DTCValueType's xml schema definition.
         ///</remarks>
-        public global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType.SnapshotLocalType Snapshot {
+        public global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType.SnapshotLocalType Snapshot {
             get {
                 return this.ContentField.Snapshot;
             }
@@ -192,7 +192,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
-                return System.Xml.Linq.XName.Get("DTCValue", "http://telnolix.torronix.com/dtcvalue/1_2");
+                return System.Xml.Linq.XName.Get("DTCValue", "http://esw.torronix.com/dtcvalue/1_2");
             }
         }
 
@@ -206,7 +206,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
+                return global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -241,41 +241,41 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         }
 
         /// <summary>
-        ///Deserializes an instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue) from file.
-        ///Use for xml documents whose root element corresponds to global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue.
+        ///Deserializes an instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue) from file.
+        ///Use for xml documents whose root element corresponds to global::esw.torronix.com.dtcvalue.Item1_2.DTCValue.
         ///</summary>
         ///<param name="xmlFile">Full path to file to be loaded.</param>
         ///<returns>
-        ///Deserialized instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue).
+        ///Deserialized instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue).
         ///</returns>
         public static DTCValue Load(string xmlFile) {
-            return Xml.Schema.Linq.XTypedServices.Load<DTCValue, global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType>(xmlFile, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.Load<DTCValue, global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType>(xmlFile, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
-        ///Deserializes an instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue) from
+        ///Deserializes an instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue) from
         ///<see cref="System.IO.TextReader"/>.
-        ///Use for xml documents whose root element corresponds to global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue.
+        ///Use for xml documents whose root element corresponds to global::esw.torronix.com.dtcvalue.Item1_2.DTCValue.
         ///</summary>
         ///<param name="xmlFile">A <see cref="System.IO.TextReader"/> object to read from.
         ///</param>
         ///<returns>
-        ///Deserialized instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue).
+        ///Deserialized instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue).
         ///</returns>
         public static DTCValue Load(System.IO.TextReader xmlFile) {
-            return Xml.Schema.Linq.XTypedServices.Load<DTCValue, global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType>(xmlFile, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.Load<DTCValue, global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType>(xmlFile, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
-        ///Deserializes an instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue) from xml string.
-        ///Use for xml documents whose root element corresponds to global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue.
+        ///Deserializes an instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue) from xml string.
+        ///Use for xml documents whose root element corresponds to global::esw.torronix.com.dtcvalue.Item1_2.DTCValue.
         ///</summary>
         ///<param name="xml">String cotaining the xml.</param>
         ///<returns>
-        ///Deserialized instance of the class (global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValue).
+        ///Deserialized instance of the class (global::esw.torronix.com.dtcvalue.Item1_2.DTCValue).
         ///</returns>
         public static DTCValue Parse(string xml) {
-            return Xml.Schema.Linq.XTypedServices.Parse<DTCValue, global::telnolix.torronix.com.dtcvalue.Item1_2.DTCValueType>(xml, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.Parse<DTCValue, global::esw.torronix.com.dtcvalue.Item1_2.DTCValueType>(xml, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         public override Xml.Schema.Linq.XTypedElement Clone() {
@@ -345,7 +345,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Load(string xmlFile) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Load(xmlFile);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -367,7 +367,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Load(string xmlFile, System.Xml.Linq.LoadOptions options) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Load(xmlFile, options);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -386,7 +386,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Load(System.IO.TextReader textReader) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Load(textReader);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -408,7 +408,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Load(System.IO.TextReader textReader, System.Xml.Linq.LoadOptions options) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Load(textReader, options);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -427,7 +427,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Load(System.Xml.XmlReader xmlReader) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Load(xmlReader);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -446,7 +446,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Parse(string text) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Parse(text);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }
@@ -468,7 +468,7 @@ namespace telnolix.torronix.com.dtcvalue.Item1_2 {
         public static XRootNamespace Parse(string text, System.Xml.Linq.LoadOptions options) {
             XRootNamespace root = new XRootNamespace();
             root.doc = System.Xml.Linq.XDocument.Parse(text, options);
-            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            Xml.Schema.Linq.XTypedElement tempObject = Xml.Schema.Linq.XTypedServices.ToXTypedElement(root.doc.Root, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
             if ((tempObject == null)) {
                 throw new global::Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
             }

@@ -1,5 +1,6 @@
 using esw.torronix.com.value.Item1_0;
 using esw.torronix.com.commontypes.Item1_2;
+using SSCPartNumberType = esw.torronix.com.commontypes.Item1_2.SSCPartNumberType;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Linq;
 
 namespace esw.torronix.com.loggedproductinfo.Item1_4

@@ -1,7 +1,4 @@
 namespace esw.torronix.com.loggedproductinfo.Item1_4 {
-    using gmfheader.esw.torronix.com;
-    using valuetype.esw.torronix.com;
-    using loggeddiagnosticresult.esw.torronix.com.item1_4;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
@@ -9,7 +6,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
     using System.Xml;
     using System.Xml.Linq;
     using System.Xml.Schema;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     
     
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -93,7 +90,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("BABUID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "BABUID", valuetype.esw.torronix.com.BABUIDType.TypeDefinition);
+                SetElementWithValidation(XName.Get("BABUID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "BABUID", global::esw.torronix.com.loggedproductinfo.Item1_4.BABUIDType.TypeDefinition);
             }
         }
         
@@ -106,7 +103,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.DateTime).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedProductTime", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductTime", valuetype.esw.torronix.com.TimeStampType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedProductTime", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductTime", global::esw.torronix.com.loggedproductinfo.Item1_4.TimeStampType.TypeDefinition);
             }
         }
         
@@ -122,7 +119,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return new Nullable<System.DateTime>(XTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.DateTime).Datatype));
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedClientTime", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedClientTime", valuetype.esw.torronix.com.TimeStampType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedClientTime", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedClientTime", global::esw.torronix.com.loggedproductinfo.Item1_4.TimeStampType.TypeDefinition);
             }
         }
         
@@ -142,7 +139,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return new Nullable<decimal>(XTypedServices.ParseValue<decimal>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Integer).Datatype));
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedProductReadoutTimeSpan", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductReadoutTimeSpan", valuetype.esw.torronix.com.LoggedProductReadoutTimeSpanType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedProductReadoutTimeSpan", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductReadoutTimeSpan", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductReadoutTimeSpanType.TypeDefinition);
             }
         }
         
@@ -157,7 +154,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedProductReadoutTimeSpanUOM", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductReadoutTimeSpanUOM", valuetype.esw.torronix.com.LoggedProductReadoutUnitOfMeasureIDType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedProductReadoutTimeSpanUOM", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductReadoutTimeSpanUOM", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductReadoutUnitOfMeasureIDType.TypeDefinition);
             }
         }
 
@@ -187,7 +184,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedProductDumpType", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductDumpType", valuetype.esw.torronix.com.LoggedProductDumpTypeType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedProductDumpType", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedProductDumpType", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductDumpTypeType.TypeDefinition);
             }
         }
         
@@ -213,7 +210,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedEnvironmentFactor", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedEnvironmentFactor", valuetype.esw.torronix.com.LoggedEnvironmentFactorType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedEnvironmentFactor", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedEnvironmentFactor", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedEnvironmentFactorType.TypeDefinition);
             }
         }
         
@@ -226,7 +223,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedClientID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedClientID", valuetype.esw.torronix.com.LoggedClientIDType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedClientID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedClientID", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedClientIDType.TypeDefinition);
             }
         }
         
@@ -239,7 +236,7 @@ namespace esw.torronix.com.loggedproductinfo.Item1_4 {
                 return XTypedServices.ParseValue<string>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
             }
             set {
-                SetElementWithValidation(XName.Get("LoggedPatternID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedPatternID", valuetype.esw.torronix.com.LoggedPatternIDType.TypeDefinition);
+                SetElementWithValidation(XName.Get("LoggedPatternID", "http://esw.torronix.com/loggedproductinfo/1_4"), value, "LoggedPatternID", global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedPatternIDType.TypeDefinition);
             }
         }
         

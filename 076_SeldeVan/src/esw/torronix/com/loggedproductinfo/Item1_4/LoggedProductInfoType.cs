@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
+namespace esw.torronix.com.loggedproductinfo.Item1_4 {
     
     
     [System.Diagnostics.DebuggerNonUserCode()]
@@ -19,19 +19,19 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         ///Underlying xml element is not rooted.
         ///</summary>
         public static explicit operator LoggedProductInfoType( System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<LoggedProductInfoType>(xe, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<LoggedProductInfoType>(xe, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         static LoggedProductInfoType() {
             localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             BuildElementDictionary();
             contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4")),
-                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"))});
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://esw.torronix.com/loggedproductinfo/1_4")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://esw.torronix.com/loggedproductinfo/1_4"))});
         }
 
         /// <summary>
-        ///Creates an instance of the class (global::telnolix.torronix.com.loggedproductinfo.Item1_4.LoggedProductInfoType).
+        ///Creates an instance of the class (global::esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductInfoType).
         ///</summary>
         public LoggedProductInfoType() {
         }
@@ -42,11 +42,11 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         ///</summary>
         public LoggedParameterInfoType LoggedParameterInfo {
             get {
-                System.Xml.Linq.XElement xe = base.GetElement(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"));
+                System.Xml.Linq.XElement xe = base.GetElement(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://esw.torronix.com/loggedproductinfo/1_4"));
                 return ((LoggedParameterInfoType)(xe));
             }
             set {
-                base.SetElement(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"), value);
+                base.SetElement(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://esw.torronix.com/loggedproductinfo/1_4"), value);
             }
         }
         
@@ -56,11 +56,11 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         ///</summary>
         public LoggedDTCInfoType LoggedDTCInfo {
             get {
-                System.Xml.Linq.XElement xe = base.GetElement(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"));
+                System.Xml.Linq.XElement xe = base.GetElement(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://esw.torronix.com/loggedproductinfo/1_4"));
                 return ((LoggedDTCInfoType)(xe));
             }
             set {
-                base.SetElement(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"), value);
+                base.SetElement(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://esw.torronix.com/loggedproductinfo/1_4"), value);
             }
         }
         
@@ -93,7 +93,7 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
-                return System.Xml.Linq.XName.Get("LoggedProductInfoType", "http://telnolix.torronix.com/loggedproductinfo/1_4");
+                return System.Xml.Linq.XName.Get("LoggedProductInfoType", "http://esw.torronix.com/loggedproductinfo/1_4");
             }
         }
 
@@ -107,7 +107,7 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
+                return global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -116,8 +116,8 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         }
 
         private static void BuildElementDictionary() {
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"), typeof(LoggedParameterInfoType));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://telnolix.torronix.com/loggedproductinfo/1_4"), typeof(LoggedDTCInfoType));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("LoggedParameterInfo", "http://esw.torronix.com/loggedproductinfo/1_4"), typeof(LoggedParameterInfoType));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("LoggedDTCInfo", "http://esw.torronix.com/loggedproductinfo/1_4"), typeof(LoggedDTCInfoType));
         }
 
         global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {

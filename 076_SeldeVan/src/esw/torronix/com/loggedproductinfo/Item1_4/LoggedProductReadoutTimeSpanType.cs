@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
+namespace esw.torronix.com.loggedproductinfo.Item1_4 {
     
     
     /// <summary>

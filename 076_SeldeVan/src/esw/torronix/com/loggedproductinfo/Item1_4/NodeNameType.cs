@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
+namespace esw.torronix.com.loggedproductinfo.Item1_4 {
     
     
     /// <summary>
@@ -16,11 +16,11 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         ///Underlying xml element is not rooted.
         ///</summary>
         public static explicit operator NodeNameType( System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<NodeNameType>(xe, global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<NodeNameType>(xe, global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
-        ///Creates an instance of the class (global::telnolix.torronix.com.loggedproductinfo.Item1_4.NodeNameType).
+        ///Creates an instance of the class (global::esw.torronix.com.loggedproductinfo.Item1_4.NodeNameType).
         ///</summary>
         public NodeNameType() {
         }
@@ -71,7 +71,7 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
-                return System.Xml.Linq.XName.Get("NodeNameType", "http://telnolix.torronix.com/loggedproductinfo/1_4");
+                return System.Xml.Linq.XName.Get("NodeNameType", "http://esw.torronix.com/loggedproductinfo/1_4");
             }
         }
 
@@ -85,7 +85,7 @@ namespace telnolix.torronix.com.loggedproductinfo.Item1_4 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::telnolix.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
+                return global::esw.torronix.com.value.Item1_0.LinqToXsdTypeManager.Instance;
             }
         }
 

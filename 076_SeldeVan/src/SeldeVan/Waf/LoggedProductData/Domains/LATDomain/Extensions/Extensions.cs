@@ -59,7 +59,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain.Extensions
         /// <returns>XElement with out any comments</returns>
         public static LoggedProductInfo CleanElement(this LoggedProductInfo lpi)
         {
-            return (LoggedProductInfo)CleanElement((XElement)(XTypedElement)lpi);
+            return (LoggedProductInfo)CleanElement(lpi.Untyped);
         }
 
         private static XElement CleanElement(XElement element)
