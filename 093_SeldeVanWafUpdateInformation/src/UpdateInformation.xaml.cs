@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
-using SeldeVan.Baf.Ui.Common.Controls;
 using SeldeVan.Baf.Utility.Interfaces.Printing;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.Printing;

@@ -8,6 +8,7 @@ using System.Resources;
 using System.Xml;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.UpdateInformation.Common.Helpers;
+using SeldeVan.Waf.Settings.Common.Helpers;
 using SeldeVan.Waf.UpdateInformation.Domains;
 using SeldeVan.Waf.UpdateInformation.Entities;
 using SeldeVan.Waf.UpdateInformation.Helpers;
