@@ -79,7 +79,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
                 // values are read from the result.
                 GetCachedProductInformationTask getProductTask = new GetCachedProductInformationTask()
                 {
-                    Id = Guid.NewGuid(),
+                    Id = Guid.NewGuid().ToString(),
                     RetrieveCentralNodeInformation = false,
                     RetrievePhysicalNodeInformation = false
                 };
@@ -203,7 +203,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
 
             return new ReadProductParametersTask
             {
-                Id = Guid.NewGuid(),
+                Id = Guid.NewGuid().ToString(),
                 ParameterFilter = new CodeParameterFilter { Codes = parameterCodes },
                 RetrieveMetadata = true,
                 RetrieveValue = true
@@ -219,7 +219,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
             var user = _userDataAdapter.CurrentUser;
 
             DataRequest request = new DataRequest();
-            request.Id = Guid.NewGuid();
+            request.Id = Guid.NewGuid().ToString();
             request.Language = user.Language;
             request.DealerId = user.DealerId;
             request.ClientId = user.ClientId;
@@ -232,7 +232,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
             var user = _userDataAdapter.CurrentUser;
 
             SystemRequest request = new SystemRequest();
-            request.Id = Guid.NewGuid();
+            request.Id = Guid.NewGuid().ToString();
             request.Language = user.Language;
             request.DealerId = user.DealerId;
             request.ClientId = user.ClientId;
