@@ -21,7 +21,10 @@ namespace SeldeVan.Waf.Common.Configuration
 
         private Assembly settingsAssembly;
 
-        /// <summary>The assembly whose settings are read next; each Settings constructor sets it.</summary>
+        /// <summary>
+        /// The assembly whose settings are read next; each Settings constructor sets it. A provider takes it on its
+        /// first read: Mono initializes providers before the Settings constructor body runs.
+        /// </summary>
         public static Assembly Assembly { get; set; }
 
         public override string ApplicationName
@@ -38,12 +41,11 @@ namespace SeldeVan.Waf.Common.Configuration
         public override void Initialize(string name, NameValueCollection config)
         {
             base.Initialize(string.IsNullOrEmpty(name) ? Name : name, config);
-            settingsAssembly = Assembly;
         }
 
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection)
         {
-            var assembly = settingsAssembly ?? Assembly;
+            var assembly = settingsAssembly ?? (settingsAssembly = Assembly);
             var group = context["GroupName"] as string;
             var stored = ReadConfigFile(assembly, group);
 
@@ -71,7 +73,7 @@ namespace SeldeVan.Waf.Common.Configuration
 
         public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
         {
-            var assembly = settingsAssembly ?? Assembly;
+            var assembly = settingsAssembly ?? (settingsAssembly = Assembly);
             var group = context["GroupName"] as string;
             foreach (SettingsPropertyValue value in collection)
             {
