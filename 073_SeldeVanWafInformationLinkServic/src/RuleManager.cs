@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.Common;
+using SeldeVan.Waf.Common.ExtensionMethods;
 using SeldeVan.Waf.InformationLinkService.BusinesRules;
 using SeldeVan.Waf.InformationLinkService.Entities;
 using SeldeVan.Waf.ProductService.Services;

@@ -4,7 +4,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Microsoft.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 
 namespace SeldeVan.Waf.InformationLinkService.Entities
 {

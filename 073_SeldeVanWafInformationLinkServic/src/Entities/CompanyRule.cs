@@ -2,33 +2,33 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 {
     using System.Xml.Serialization;
 
-    public class CompanyRule : Microsoft.Xml.Schema.Linq.XTypedElement, Microsoft.Xml.Schema.Linq.IXMetaData
+    public class CompanyRule : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static Xml.Schema.Linq.ContentModelEntity contentModel;
 
         static CompanyRule()
         {
             BuildElementDictionary();
-            contentModel = new Microsoft.Xml.Schema.Linq.SequenceContentModelEntity(
-                new Microsoft.Xml.Schema.Linq.ContentModelEntity[]
+            contentModel = new Xml.Schema.Linq.SequenceContentModelEntity(
+                new Xml.Schema.Linq.ContentModelEntity[]
                 {
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Id", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Name", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("CompanyId", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalTrueOnline", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalFalseOnline", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalTrueOffline", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalFalseOffline", @""))
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Id", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Name", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("CompanyId", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalTrueOnline", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalFalseOnline", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalTrueOffline", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("EvalFalseOffline", @""))
                 });
         }
 
         public static explicit operator CompanyRule(System.Xml.Linq.XElement xe)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<CompanyRule>(xe, LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<CompanyRule>(xe, LinqToXsdTypeManager.Instance);
         }
         
         public CompanyRule()
@@ -40,7 +40,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("Id", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -53,7 +53,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("Name", @""));
-                return ((string)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<string>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype)));
+                return ((string)(Xml.Schema.Linq.XTypedServices.ParseValue<string>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype)));
             }
 			set
 			{
@@ -66,7 +66,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("CompanyId", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -79,7 +79,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("EvalTrueOnline", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -92,7 +92,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("EvalFalseOnline", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -105,7 +105,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("EvalFalseOffline", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -118,7 +118,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("EvalTrueOffline", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -127,7 +127,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Microsoft.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -136,7 +136,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName Microsoft.Xml.Schema.Linq.IXMetaData.SchemaName
+        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -145,16 +145,16 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Microsoft.Xml.Schema.Linq.SchemaOrigin Microsoft.Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return global::Microsoft.Xml.Schema.Linq.SchemaOrigin.Element;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -164,32 +164,32 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 
         public void Save(string xmlFile)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
 
         public void Save(System.IO.TextWriter tw)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
 
         public void Save(System.Xml.XmlWriter xmlWriter)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
 
         public static CompanyRule Load(string xmlFile)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Load<CompanyRule>(xmlFile);
+            return Xml.Schema.Linq.XTypedServices.Load<CompanyRule>(xmlFile);
         }
 
         public static CompanyRule Parse(string xml)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Parse<CompanyRule>(xml);
+            return Xml.Schema.Linq.XTypedServices.Parse<CompanyRule>(xml);
         }
 
-        public override Microsoft.Xml.Schema.Linq.XTypedElement Clone()
+        public override Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CompanyRule>(this);
+            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CompanyRule>(this);
         }
 
         static void BuildElementDictionary()
@@ -203,7 +203,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             localElementDictionary.Add(System.Xml.Linq.XName.Get("EvalFalseOnline", @""), typeof(int));
         }
 
-        Microsoft.Xml.Schema.Linq.ContentModelEntity Microsoft.Xml.Schema.Linq.IXMetaData.GetContentModel()
+        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel; 
         }

@@ -1,11 +1,11 @@
 namespace SeldeVan.Waf.InformationLinkService.Entities {
-    public class Company_BALinkApplication : Microsoft.Xml.Schema.Linq.XTypedElement, Microsoft.Xml.Schema.Linq.IXMetaData {
+    public class Company_BALinkApplication : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static Xml.Schema.Linq.ContentModelEntity contentModel;
         
         public Company_BALinkApplication() {
         }
@@ -13,7 +13,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities {
         public int CompanyId {
             get {
                 System.Xml.Linq.XElement temp = this.GetElement(System.Xml.Linq.XName.Get("CompanyId", ""));
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(temp, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
+                return Xml.Schema.Linq.XTypedServices.ParseValue<int>(temp, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
             }
             set {
                 this.SetElement(System.Xml.Linq.XName.Get("CompanyId", ""), value, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
@@ -23,7 +23,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities {
         public int BALinkApplicationId {
             get {
                 System.Xml.Linq.XElement temp = this.GetElement(System.Xml.Linq.XName.Get("BALinkApplicationId", ""));
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(temp, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
+                return Xml.Schema.Linq.XTypedServices.ParseValue<int>(temp, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
             }
             set {
                 this.SetElement(System.Xml.Linq.XName.Get("BALinkApplicationId", ""), value, System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype);
@@ -31,67 +31,67 @@ namespace SeldeVan.Waf.InformationLinkService.Entities {
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Microsoft.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Microsoft.Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return System.Xml.Linq.XName.Get("Company_BALinkApplication", "");
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Microsoft.Xml.Schema.Linq.SchemaOrigin Microsoft.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Microsoft.Xml.Schema.Linq.SchemaOrigin.Element;
+                return Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
+        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
         }
         
         public void Save(string xmlFile) {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         public void Save(System.IO.TextWriter tw) {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         public void Save(System.Xml.XmlWriter xmlWriter) {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         public static Company_BALinkApplication Load(string xmlFile) {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Load<Company_BALinkApplication>(xmlFile);
+            return Xml.Schema.Linq.XTypedServices.Load<Company_BALinkApplication>(xmlFile);
         }
         
         public static Company_BALinkApplication Parse(string xml) {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Parse<Company_BALinkApplication>(xml);
+            return Xml.Schema.Linq.XTypedServices.Parse<Company_BALinkApplication>(xml);
         }
         
         public static explicit operator Company_BALinkApplication(System.Xml.Linq.XElement xe) {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<Company_BALinkApplication>(xe, LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Company_BALinkApplication>(xe, LinqToXsdTypeManager.Instance);
         }
         
-        public override Microsoft.Xml.Schema.Linq.XTypedElement Clone() {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Company_BALinkApplication>(this);
+        public override Xml.Schema.Linq.XTypedElement Clone() {
+            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Company_BALinkApplication>(this);
         }
         
         static Company_BALinkApplication() {
             localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             BuildElementDictionary();
-            contentModel = new Microsoft.Xml.Schema.Linq.SequenceContentModelEntity(new Microsoft.Xml.Schema.Linq.ContentModelEntity[] {
-                        new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("CompanyId", "")),
-                        new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("BALinkApplicationId", ""))});
+            contentModel = new Xml.Schema.Linq.SequenceContentModelEntity(new Xml.Schema.Linq.ContentModelEntity[] {
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("CompanyId", "")),
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("BALinkApplicationId", ""))});
         }
         
         private static void BuildElementDictionary() {
@@ -99,7 +99,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities {
             localElementDictionary.Add(System.Xml.Linq.XName.Get("BALinkApplicationId", ""), typeof(int));
         }
         
-        Microsoft.Xml.Schema.Linq.ContentModelEntity Microsoft.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }

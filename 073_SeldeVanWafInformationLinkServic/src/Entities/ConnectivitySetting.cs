@@ -2,28 +2,28 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 {
     using System.Xml.Serialization;
 
-    public class ConnectivitySetting : Microsoft.Xml.Schema.Linq.XTypedElement, Microsoft.Xml.Schema.Linq.IXMetaData
+    public class ConnectivitySetting : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static Xml.Schema.Linq.ContentModelEntity contentModel;
 
         static ConnectivitySetting()
         {
             BuildElementDictionary();
-            contentModel = new Microsoft.Xml.Schema.Linq.SequenceContentModelEntity(
-                new Microsoft.Xml.Schema.Linq.ContentModelEntity[]
+            contentModel = new Xml.Schema.Linq.SequenceContentModelEntity(
+                new Xml.Schema.Linq.ContentModelEntity[]
                 {
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Id", @"")),
-                    new Microsoft.Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Connectivity", @""))
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Id", @"")),
+                    new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Connectivity", @""))
                 });
         }
 
         public static explicit operator ConnectivitySetting(System.Xml.Linq.XElement xe)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ConnectivitySetting>(xe, LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ConnectivitySetting>(xe, LinqToXsdTypeManager.Instance);
         }
         
         public ConnectivitySetting()
@@ -35,7 +35,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("Id", @""));
-                return ((int)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
+                return ((int)(Xml.Schema.Linq.XTypedServices.ParseValue<int>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype)));
             }
 			set
 			{
@@ -48,7 +48,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             get
             {
                 System.Xml.Linq.XElement item = GetElement(System.Xml.Linq.XName.Get("Connectivity", @""));
-                return ((string)(Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<string>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype)));
+                return ((string)(Xml.Schema.Linq.XTypedServices.ParseValue<string>(item, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype)));
             }
 			set
 			{
@@ -57,7 +57,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Microsoft.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -66,7 +66,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName Microsoft.Xml.Schema.Linq.IXMetaData.SchemaName
+        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -75,16 +75,16 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Microsoft.Xml.Schema.Linq.SchemaOrigin Microsoft.Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return global::Microsoft.Xml.Schema.Linq.SchemaOrigin.Element;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -94,32 +94,32 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 
         public void Save(string xmlFile)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
 
         public void Save(System.IO.TextWriter tw)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
 
         public void Save(System.Xml.XmlWriter xmlWriter)
         {
-            Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
 
         public static ConnectivitySetting Load(string xmlFile)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Load<ConnectivitySetting>(xmlFile);
+            return Xml.Schema.Linq.XTypedServices.Load<ConnectivitySetting>(xmlFile);
         }
 
         public static ConnectivitySetting Parse(string xml)
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.Parse<ConnectivitySetting>(xml);
+            return Xml.Schema.Linq.XTypedServices.Parse<ConnectivitySetting>(xml);
         }
 
-        public override Microsoft.Xml.Schema.Linq.XTypedElement Clone()
+        public override Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ConnectivitySetting>(this);
+            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ConnectivitySetting>(this);
         }
 
         static void BuildElementDictionary()
@@ -128,7 +128,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
             localElementDictionary.Add(System.Xml.Linq.XName.Get("Connectivity", @""), typeof(string));
         }
 
-        Microsoft.Xml.Schema.Linq.ContentModelEntity Microsoft.Xml.Schema.Linq.IXMetaData.GetContentModel()
+        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel; 
         }

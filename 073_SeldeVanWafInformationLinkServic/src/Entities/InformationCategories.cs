@@ -16,23 +16,23 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 	/// <summary>
 	/// There are no comments for SeldeVan.Waf.InformationLinkService.Entities.InformationCategories.InformationCategories in the schema.
 	/// </summary>
-	public class InformationCategories : global::Microsoft.Xml.Schema.Linq.XTypedElement, global::Microsoft.Xml.Schema.Linq.IXMetaData
+	public class InformationCategories : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 	{
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		private global::Microsoft.Xml.Schema.Linq.XTypedList<InformationCategory> InformationCategoryField;
+		private global::Xml.Schema.Linq.XTypedList<InformationCategory> InformationCategoryField;
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 		private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		private static global::Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
+		private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 		
 		#region Conversion Operators
 		
 		public static explicit operator InformationCategories(global::System.Xml.Linq.XElement xe)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<InformationCategories>(xe, LinqToXsdTypeManager.Instance);
+			return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<InformationCategories>(xe, LinqToXsdTypeManager.Instance);
 		}
 		
 		#endregion Conversion Operators
@@ -41,9 +41,9 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		{
 			localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
 			BuildElementDictionary();
-			contentModel = new global::Microsoft.Xml.Schema.Linq.SequenceContentModelEntity(
-						new global::Microsoft.Xml.Schema.Linq.ContentModelEntity[]{
-									new global::Microsoft.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("InformationCategory", ""))});
+			contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(
+						new global::Xml.Schema.Linq.ContentModelEntity[]{
+									new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("InformationCategory", ""))});
 		}
 		
 		#region Constructors
@@ -60,7 +60,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 			{
 				if ((InformationCategoryField == null))
 				{
-					InformationCategoryField = new global::Microsoft.Xml.Schema.Linq.XTypedList<InformationCategory>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("InformationCategory", ""));
+					InformationCategoryField = new global::Xml.Schema.Linq.XTypedList<InformationCategory>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("InformationCategory", ""));
 				}
 				return InformationCategoryField;
 			}
@@ -74,11 +74,11 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 				{
 					if ((InformationCategoryField == null))
 					{
-						InformationCategoryField = global::Microsoft.Xml.Schema.Linq.XTypedList<InformationCategory>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("InformationCategory", ""));
+						InformationCategoryField = global::Xml.Schema.Linq.XTypedList<InformationCategory>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("InformationCategory", ""));
 					}
 					else
 					{
-						global::Microsoft.Xml.Schema.Linq.XTypedServices.SetList(InformationCategoryField, value);
+						global::Xml.Schema.Linq.XTypedServices.SetList(InformationCategoryField, value);
 					}
 				}
 			}
@@ -87,7 +87,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		#region IXMetaData Members
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Microsoft.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+		global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 		{
 			get
 			{
@@ -96,7 +96,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::System.Xml.Linq.XName global::Microsoft.Xml.Schema.Linq.IXMetaData.SchemaName
+		global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 		{
 			get
 			{
@@ -105,16 +105,16 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::Microsoft.Xml.Schema.Linq.SchemaOrigin global::Microsoft.Xml.Schema.Linq.IXMetaData.TypeOrigin
+		global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 		{
 			get
 			{
-				return global::Microsoft.Xml.Schema.Linq.SchemaOrigin.Element;
+				return global::Xml.Schema.Linq.SchemaOrigin.Element;
 			}
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager global::Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager
+		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 		{
 			get
 			{
@@ -134,34 +134,34 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		/// </overloads>
 		public void Save(string xmlFile)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
 		}
 		
 		public void Save(global::System.IO.TextWriter tw)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
 		}
 		
 		public void Save(global::System.Xml.XmlWriter xmlWriter)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
 		}
 		
 		public static new InformationCategories Load(string xmlFile)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.Load<InformationCategories>(xmlFile);
+			return global::Xml.Schema.Linq.XTypedServices.Load<InformationCategories>(xmlFile);
 		}
 		
 		public static new InformationCategories Parse(string xml)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.Parse<InformationCategories>(xml);
+			return global::Xml.Schema.Linq.XTypedServices.Parse<InformationCategories>(xml);
 		}
 		#endregion Serialization/Deserialization
 		#region Clone Method
 		
-		public override global::Microsoft.Xml.Schema.Linq.XTypedElement Clone()
+		public override global::Xml.Schema.Linq.XTypedElement Clone()
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InformationCategories>(this);
+			return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InformationCategories>(this);
 		}
 		#endregion Clone Method
 		
@@ -170,7 +170,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("InformationCategory", ""), typeof(InformationCategory));
 		}
 		
-		global::Microsoft.Xml.Schema.Linq.ContentModelEntity global::Microsoft.Xml.Schema.Linq.IXMetaData.GetContentModel()
+		global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 		{
 			return contentModel;
 		}

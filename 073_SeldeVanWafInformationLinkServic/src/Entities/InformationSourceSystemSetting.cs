@@ -16,20 +16,20 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 	/// <summary>
 	/// There are no comments for SeldeVan.Waf.InformationLinkService.Entities.InformationSourceSystemsSettings.InformationSourceSystemSetting in the schema.
 	/// </summary>
-	public class InformationSourceSystemSetting : global::Microsoft.Xml.Schema.Linq.XTypedElement, global::Microsoft.Xml.Schema.Linq.IXMetaData
+	public class InformationSourceSystemSetting : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 	{
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 		private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		private static global::Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
+		private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 		
 		#region Conversion Operators
 		
 		public static explicit operator InformationSourceSystemSetting(global::System.Xml.Linq.XElement xe)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<InformationSourceSystemSetting>(xe, LinqToXsdTypeManager.Instance);
+			return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<InformationSourceSystemSetting>(xe, LinqToXsdTypeManager.Instance);
 		}
 		
 		#endregion Conversion Operators
@@ -38,10 +38,10 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		{
 			localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
 			BuildElementDictionary();
-			contentModel = new global::Microsoft.Xml.Schema.Linq.SequenceContentModelEntity(
-						new global::Microsoft.Xml.Schema.Linq.ContentModelEntity[]{
-									new global::Microsoft.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Id", "")),
-									new global::Microsoft.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("InformationSourceSystemName", ""))});
+			contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(
+						new global::Xml.Schema.Linq.ContentModelEntity[]{
+									new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Id", "")),
+									new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("InformationSourceSystemName", ""))});
 		}
 		
 		#region Constructors
@@ -58,7 +58,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 			{
 				global::System.Xml.Linq.XElement c;
 				c = base.GetElement(global::System.Xml.Linq.XName.Get("Id", ""));
-				return global::Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<int>(
+				return global::Xml.Schema.Linq.XTypedServices.ParseValue<int>(
 							c, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Int).Datatype);
 			}
 			set
@@ -73,7 +73,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 			{
 				global::System.Xml.Linq.XElement c;
 				c = base.GetElement(global::System.Xml.Linq.XName.Get("InformationSourceSystemName", ""));
-				return global::Microsoft.Xml.Schema.Linq.XTypedServices.ParseValue<string>(
+				return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(
 							c, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
 			}
 			set
@@ -85,7 +85,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		#region IXMetaData Members
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Microsoft.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+		global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 		{
 			get
 			{
@@ -94,7 +94,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::System.Xml.Linq.XName global::Microsoft.Xml.Schema.Linq.IXMetaData.SchemaName
+		global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 		{
 			get
 			{
@@ -103,16 +103,16 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::Microsoft.Xml.Schema.Linq.SchemaOrigin global::Microsoft.Xml.Schema.Linq.IXMetaData.TypeOrigin
+		global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 		{
 			get
 			{
-				return global::Microsoft.Xml.Schema.Linq.SchemaOrigin.Element;
+				return global::Xml.Schema.Linq.SchemaOrigin.Element;
 			}
 		}
 		
 		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-		global::Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager global::Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager
+		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 		{
 			get
 			{
@@ -132,34 +132,34 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 		/// </overloads>
 		public void Save(string xmlFile)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
 		}
 		
 		public void Save(global::System.IO.TextWriter tw)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
 		}
 		
 		public void Save(global::System.Xml.XmlWriter xmlWriter)
 		{
-			global::Microsoft.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+			global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
 		}
 		
 		public static new InformationSourceSystemSetting Load(string xmlFile)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.Load<InformationSourceSystemSetting>(xmlFile);
+			return global::Xml.Schema.Linq.XTypedServices.Load<InformationSourceSystemSetting>(xmlFile);
 		}
 		
 		public static new InformationSourceSystemSetting Parse(string xml)
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.Parse<InformationSourceSystemSetting>(xml);
+			return global::Xml.Schema.Linq.XTypedServices.Parse<InformationSourceSystemSetting>(xml);
 		}
 		#endregion Serialization/Deserialization
 		#region Clone Method
 		
-		public override global::Microsoft.Xml.Schema.Linq.XTypedElement Clone()
+		public override global::Xml.Schema.Linq.XTypedElement Clone()
 		{
-			return global::Microsoft.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InformationSourceSystemSetting>(this);
+			return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InformationSourceSystemSetting>(this);
 		}
 		#endregion Clone Method
 		
@@ -169,7 +169,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
 			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("InformationSourceSystemName", ""), typeof(string));
 		}
 		
-		global::Microsoft.Xml.Schema.Linq.ContentModelEntity global::Microsoft.Xml.Schema.Linq.IXMetaData.GetContentModel()
+		global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 		{
 			return contentModel;
 		}

@@ -7,7 +7,7 @@ namespace SeldeVan.Waf.InformationLinkService.Entities
     using System.Xml;
     using System.IO;
     using System.Collections.Generic;
-    using Microsoft.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
 
 
     public class UserConnectivitySetting : XTypedElement, IXMetaData

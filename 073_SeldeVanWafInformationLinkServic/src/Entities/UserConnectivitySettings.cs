@@ -1,6 +1,6 @@
 namespace SeldeVan.Waf.InformationLinkService.Entities
 {
-    using Microsoft.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
 
 
     public class UserConnectivitySettings : XTypedElement, IXMetaData
