@@ -28,7 +28,6 @@ namespace SeldeVan.Waf.About.Domains.User
         public static UserManager Instance
         {
             get { return instance ?? (instance = new UserManager(new ServiceFactory())); }
-            internal set { instance = value; }
         }
 
         public string CurrentUserId
