@@ -50,7 +50,7 @@ namespace SeldeVan.Waf.UpdateInformation.Presenters
       {
         if (this.resourceManager == null)
         {
-          this.resourceManager = new ResourceManager("SeldeVan.Waf.UpdateInformation.Resources.UpdateInfoTexts", typeof(UpdateInformation).Assembly);
+          this.resourceManager = new ResourceManager("SeldeVan.Waf.UpdateInformation.Resources.UpdateInfoTexts", typeof(UpdateInformationPresenter).Assembly);
         }
         return this.resourceManager;
       }
