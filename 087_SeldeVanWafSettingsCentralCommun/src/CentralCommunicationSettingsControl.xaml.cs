@@ -21,6 +21,7 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings
         public CentralCommunicationSettingsControl()
         {
             InitializeComponent();
+            this.ProxySettings.DataContext = new SeldeVan.Waf.Settings.ProxySettings.ViewModels.ProxySettingsViewModel();
             this.ErrorIcon.Source = SeldeVan.Waf.Utility.Ui.Images.GetImageSource(SeldeVan.Waf.Utility.Ui.Images.ImageTypeMedium.WarningMedium);
             Baf.Utility.Tracing.Tracer.TraceBusinessTask("Configuring central communication settings");
         }

@@ -144,7 +144,7 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.ViewModels
             // separate program that needs a UAC prompt.
             if (IsAdmin == true)
             {
-                ShowWindow<DownloadPhonebook>();
+                ShowWindow(new DownloadPhonebook(new DownloadPhonebookViewModel()));
             }
             else
             {
@@ -201,11 +201,9 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.ViewModels
             }
         }
 
-        private void ShowWindow<T>() where T : Window
+        private void ShowWindow(Window window)
         {
-            // T must have a public parameterless constructor. ShowDialog is modal and returns only
-            // when the window closes.
-            Window window = Activator.CreateInstance<T>();
+            // ShowDialog is modal and returns only when the window closes.
             window.ShowDialog();
         }
 
