@@ -3,6 +3,7 @@ namespace SeldeVan.Waf.Initializers.ConfigurationSections
     using System;
     using System.Configuration;
     using System.Reflection;
+    using Baf.Utility.Tracing;
     using Exceptions;
 
     /// <summary>
@@ -141,6 +142,7 @@ namespace SeldeVan.Waf.Initializers.ConfigurationSections
 
             try {
                 assembly = Assembly.LoadFrom(AssemblyFile);
+                Tracer.TraceInformation(GetTracerMessage(String.Format("Successfully loaded {0}", assembly)));
             }
             catch (Exception exception) {
                 throw new InvalidAssemblyException(string.Format("Cannot retrieve {0}", AssemblyFile), exception);
@@ -148,6 +150,7 @@ namespace SeldeVan.Waf.Initializers.ConfigurationSections
 
             try {
                 type = assembly.GetType(TypeName, true);
+                Tracer.TraceInformation(GetTracerMessage(String.Format("Successfully retrived type {0}", type)));
             }
             catch (Exception exception) {
                 throw new InvalidTypeException(string.Format("Cannot retrieve {0}", TypeName), exception);
@@ -158,7 +161,7 @@ namespace SeldeVan.Waf.Initializers.ConfigurationSections
 
         protected string GetTracerMessage(string message)
         {
-            return string.Format("{0} {1}", TracerHeader, message);
+            return String.Format("{0}.[{1}] {2}", TracerHeader, DateTime.Now.ToString("o"), message);
         }
 
         #endregion
