@@ -1,5 +1,4 @@
 using SeldeVan.Waf.ProductHistory.Ui.Domain;
-using SeldeVan.Baf.Utility.i18n;
 
 namespace SeldeVan.Waf.ProductHistory.Ui.Common
 {

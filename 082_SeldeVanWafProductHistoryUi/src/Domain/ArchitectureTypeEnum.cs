@@ -28,6 +28,11 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Domain
         /// <summary>
         /// TEA2 Prototpye or Production vehicles
         /// </summary>
-        Tea2Plus
+        Tea2Plus,
+
+        /// <summary>
+        /// A TEA2+ (third generation) parameter, as StoredParameterMetadata tells it from a TEA2 one.
+        /// </summary>
+        Tea3
     }
 }

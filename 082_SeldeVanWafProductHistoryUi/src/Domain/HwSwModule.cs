@@ -1,5 +1,4 @@
 using SeldeVan.Waf.Services.Common;
-using SeldeVan.Waf.ProductHistory.Ui.Common.Extensions;
 
 namespace SeldeVan.Waf.ProductHistory.Ui.Domain
 {

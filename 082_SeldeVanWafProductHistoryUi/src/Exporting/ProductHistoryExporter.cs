@@ -1,4 +1,5 @@
 using SeldeVan.Baf.Utility;
+using Tracing = SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ProductHistory.Ui.Common.Util;
 using SeldeVan.Waf.ProductHistory.Ui.Domain;
 using SeldeVan.Waf.ProductHistory.Ui.Repositories;

@@ -1,4 +1,5 @@
 using SeldeVan.Baf.Utility;
+using Tracing = SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ProductHistory.Ui.Exporting;
 using SeldeVan.Waf.Utility.Common;
 using SeldeVan.Waf.Utility.Threading;

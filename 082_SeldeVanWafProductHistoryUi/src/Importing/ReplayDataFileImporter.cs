@@ -1,4 +1,5 @@
 using SeldeVan.Baf.Utility;
+using Tracing = SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.Utility.Common;
 using System;
 using System.Collections;

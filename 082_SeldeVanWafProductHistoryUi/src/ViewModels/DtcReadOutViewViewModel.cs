@@ -24,10 +24,12 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
     using Utility;
     using Domain;
     using Properties;
-    using Repositories.Entities;
     using Services;
     using Views;
     using Node = Services.Node;
+    using Product = Services.Product;
+    using ChassisId = global::SeldeVan.Waf.Common.ChassisId;
+    using ScalarRecord = global::SeldeVan.Waf.Common.ValueRecord.ScalarRecord;
 
     internal class DtcReadOutViewViewModel : TaskBaseViewModel
     {

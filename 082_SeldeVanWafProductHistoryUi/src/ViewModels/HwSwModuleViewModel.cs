@@ -10,7 +10,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels {
             EcuName = ecuName;
             Modules = modules.OrderBy(module => GetTypeRank(module.Type)).ToList();
             if (!string.IsNullOrEmpty(nodeTemplateId)) {
-                Modules.Add(new HwSwModule { Type = "NTP", Description = Ui.UiTexts.strNodeTemplate, PartNumber = nodeTemplateId });
+                Modules.Add(new HwSwModule { Type = "NTP", Description = Common.Resources.UiTexts.strNodeTemplate, PartNumber = nodeTemplateId });
             }
         }
 

@@ -19,6 +19,8 @@ using SeldeVan.Waf.ProductHistory.Ui.Views;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.ProductService.Services.SystemTasks;
 using SeldeVan.Waf.Services.Common;
+using ChassisId = SeldeVan.Waf.Services.Common.ChassisId;
+using OperationTypeEnum = SeldeVan.Waf.ProductHistory.Ui.Domain.OperationTypeEnum;
 
 namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
 {

@@ -12,6 +12,7 @@ using SeldeVan.Waf.ProductHistory.Ui.ViewModels;
 using SeldeVan.Waf.ProductService.Services.SystemTasks;
 using SeldeVan.Waf.ProductHistory.Ui.Common.Util.ParametersMetadatas;
 using SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters;
+using StoredParameterItem = SeldeVan.Waf.ProductHistory.Ui.Domain.StoredParameterItem;
 
 namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
 {

@@ -7,7 +7,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Infrastructure
     using SeldeVan.Baf.Utility.Tracing;
     using SeldeVan.Waf.ProductHistory.Services;
     using SeldeVan.Waf.ProductHistory.Ui.Common.Resources;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     internal static class OperationStatusConverterData
     {

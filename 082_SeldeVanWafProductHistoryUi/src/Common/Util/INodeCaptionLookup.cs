@@ -7,6 +7,8 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util
     using SeldeVan.Waf.Common;
     using SeldeVan.Waf.Services.Common;
 
+    using ChassisId = SeldeVan.Waf.Common.ChassisId;
+
     #endregion
 
     /// <summary>

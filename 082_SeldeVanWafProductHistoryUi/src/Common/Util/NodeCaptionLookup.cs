@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SeldeVan.Waf.Common;
-using SeldeVan.Baf.Utility.i18n;
 using SeldeVan.Waf.ProductHistory.Ui.Proxies;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.ProductService.Services.SystemTasks;

@@ -19,6 +19,10 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util
     using SeldeVan.Waf.Utility.Common;
 
     using ChassisId = SeldeVan.Waf.Services.Common.ChassisId;
+    using Operation = SeldeVan.Waf.EswManagement.Services.Operation;
+    using Node = SeldeVan.Waf.ProductHistory.Services.Node;
+    using HwSwModule = SeldeVan.Waf.ProductHistory.Services.HwSwModule;
+    using OperationTypeEnum = SeldeVan.Waf.ProductHistory.Ui.Domain.OperationTypeEnum;
 
     using ProjectResources = SeldeVan.Waf.ProductHistory.Ui.Common.Resources;
 

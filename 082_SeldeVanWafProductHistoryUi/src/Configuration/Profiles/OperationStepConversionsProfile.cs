@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using AutoMapper;
-using SeldeVan.Waf.ProductHistory.Common.DataModel;
 using SeldeVan.Waf.ProductHistory.Services;
 using SeldeVan.Waf.ProductHistory.Ui.Common.Util;
 using SeldeVan.Waf.ProductHistory.Ui.Domain;
@@ -24,7 +23,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Configuration.Profiles
                 .Include<UserInput, UserInputOperationStepInformation>()
                 .Include<Ovt, OvtOperationStepInformation>()
                 .Include<RootcauseLogging, RootcauseLoggingOperationStepInformation>()
-                .ConvertUsing(step =>
+                .ConvertUsing((step, destination) =>
                                   {
                                       var convertedStep = OperationStepConversions.MapStepHavingSeveralPossibleDestinations(step);
                                       if (convertedStep != null)
