@@ -186,7 +186,7 @@ namespace SeldeVan.Waf.BComService
             systemRequest.DealerId = GetDealerId();
             systemRequest.ClientId = GetClientId();
             systemRequest.UserId = userId;
-            systemRequest.Id = Guid.NewGuid();
+            systemRequest.Id = Guid.NewGuid().ToString();
             List<Task> taskList = new List<Task>();
 
             SeldeVan.Waf.ProductService.Services.SystemTasks.GetCachedProductInformationTask getCachedProductInformation = new SeldeVan.Waf.ProductService.Services.SystemTasks.GetCachedProductInformationTask();
