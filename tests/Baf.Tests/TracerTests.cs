@@ -5,6 +5,9 @@ using System.Xml;
 using SeldeVan.Baf.Utility.Tracing;
 using Xunit;
 
+// Tracer configures log4net for the whole process: the tests of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Baf.Tests
 {
     public class TracerTests

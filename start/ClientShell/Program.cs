@@ -1,0 +1,47 @@
+using System;
+using SeldeVan.Baf.Core.Ui.Configuration;
+using SeldeVan.Waf.Initializers;
+
+namespace SeldeVan.Baf.Core.Ui
+{
+    /// <summary>
+    /// Starts the client: runs the initializers of the &lt;initializerManager&gt; config, asks each plugin's action
+    /// controller whether its link is visible and enabled or its application must close, and on exit disposes the
+    /// initializers (which runs the shutdown initializers).
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            using (var initializer = new Initializer())
+            {
+                if (initializer.InitializeManager == null)
+                {
+                    Console.WriteLine("No valid <initializerManager> configuration: no initializers run.");
+                }
+                else
+                {
+                    foreach (var module in initializer.InitializeManager.Initializers)
+                    {
+                        Console.WriteLine("Initializer {0} ({1}): {2}, {3}", module.Alias, module.InitializeMode, module.TypeName, module.AssemblyFile);
+                    }
+                }
+
+                foreach (var plugin in PluginConfigurationSettings.Current.Plugins)
+                {
+                    try
+                    {
+                        var response = Shell.Invoke(plugin);
+                        Console.WriteLine("{0,-28} {1,-6} {2,-8} {3}", plugin.Id, response.BsAction, response.LinkStatus, response.LinkVisibility);
+                    }
+                    catch (Exception exception)
+                    {
+                        Console.WriteLine("{0,-28} controller failed: {1}", plugin.Id, exception.GetBaseException().Message);
+                    }
+                }
+            }
+
+            return 0;
+        }
+    }
+}
