@@ -1,6 +1,7 @@
 // Stand-in for the MR system program: serves its control port on 127.0.0.1 and registers itself where the MR
-// system's installer does (control port, PARK database and installation folder under HKEY_LOCAL_MACHINE\<RegistryKey>),
-// so 070 DiagnosticManualLink finds it. "quit" or end of input stops it.
+// system's installer does (control port and PARK database under HKEY_LOCAL_MACHINE\<RegistryKey>), so 070
+// DiagnosticManualLink finds it. There is no control program to register, so 070's start/stop of the MR system fails
+// into its own catch. "quit" or end of input stops it.
 using System;
 using System.Configuration;
 using System.IO;
@@ -21,7 +22,6 @@ namespace MrStandIn
                 {
                     key.SetValue("ControlTcpPort", server.Port.ToString());
                     key.SetValue("ParkDb", parkDb);
-                    key.SetValue("ExePath", AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
                 }
                 Console.WriteLine("MR system stand-in on 127.0.0.1:{0}; type quit to stop.", server.Port);
 
