@@ -18,7 +18,6 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
     using SeldeVan.Waf.AdministrateSoftware.Ui.Domains;
     using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
     using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Exceptions.ESW;
-    using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.StatusEswHardware;
     using SeldeVan.Waf.AdministrateSoftware.Ui.Proxies;
     using SeldeVan.Waf.Common.ExtensionMethods;
     using SeldeVan.Waf.EswManagement.Services;

@@ -29,6 +29,8 @@ using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Excepti
 
 namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 {
+	using Common = SeldeVan.Waf.Common;
+
 	public static class Extensions
 	{
 		private static readonly string Namespace = typeof(IEswmAdapter).Namespace;
@@ -446,7 +448,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 
 		public static NodeLock GetNodeLock(this LockStatus lockStatus, ChassisId chassisId, string description)
 		{
-			if (lockStatus == null || lockStatus.LockState == NodeLockStatusEnum.NotLocked)
+			if (lockStatus == null || lockStatus.LockState == ProductService.Services.LockType.Unlocked)
 				return null;
 
 			return new NodeLock
@@ -458,7 +460,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 					PartnerId = lockStatus.PartnerId,
 					PartnerName = lockStatus.PartnerName,
 					UserId = lockStatus.UserId,
-					LockState = lockStatus.LockState,
+					LockState = FromServiceEnum(lockStatus.LockState),
 					OperationType = FromServiceEnum(lockStatus.OperationType),
 					Caller = lockStatus.Caller,
 					OperationId = lockStatus.OperationId
@@ -764,7 +766,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 			product.AvailableLanguages = new ObservableCollection<Language>(availableLanguages);
 		}
 
-		public static void SetNodeCaptionsHwSubHw(List<Node> nodes, List<Package> unusedPackages, List<Package> usedPackages)
+		public static void SetNodeCaptionsHwSubHw(this List<Node> nodes, List<Package> unusedPackages, List<Package> usedPackages)
 		{
 			if (nodes != null && nodes.Any())
 			{
@@ -889,6 +891,21 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 		}
 
 		#region Private methods
+
+		internal static NodeLockStatusEnum FromServiceEnum(ProductService.Services.LockType lockType)
+		{
+			switch (lockType)
+			{
+				case ProductService.Services.LockType.Ordered:
+					return NodeLockStatusEnum.Ordered;
+				case ProductService.Services.LockType.Delivered:
+					return NodeLockStatusEnum.Delivered;
+				case ProductService.Services.LockType.Confirmed:
+					return NodeLockStatusEnum.Confirmed;
+				default:
+					return NodeLockStatusEnum.None;
+			}
+		}
 
 		internal static SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Operation? FromServiceEnum(
 			ProductService.Services.OperationTypeEnum? OperationType)

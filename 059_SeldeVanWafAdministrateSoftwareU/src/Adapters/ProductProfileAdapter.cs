@@ -6,7 +6,6 @@ using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
 using SeldeVan.Baf.Utility.Tracing;
 
 using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Diagnostics;
-using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Logging;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains;
 
 namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters

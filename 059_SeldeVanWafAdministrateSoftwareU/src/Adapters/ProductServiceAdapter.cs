@@ -18,6 +18,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
     using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
     using SeldeVan.Baf.Utility.Tracing;
     using ChassisId = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.ChassisId;
+    using Product = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Product;
+    using Node = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Node;
+    using ArchitectureType = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.ArchitectureType;
 
     /// <summary>
     /// Represents the product service adapter.
@@ -179,7 +182,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
             using (var se = new ServiceExecutor())
             {
                 var request = CreateSystemRequest();
-                if (vehicleDataSource == VehicleDataSource.Cache)
+                if (vehicleDataSource == VehicleDataSource.Cached)
                 {
                     request.TaskList.Add(CreateGetCachedProductInformationTask(chassisId, vin));
                 }

@@ -89,8 +89,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 
                 response.ValidateContent();
 
-                // Only Ecu maps to Ecu; every other service value becomes Usb.
-                var transferType = response.TransferType == EswManagement.Services.TransferType.Ecu ? Domains.ProductSoftwareDomain.TransferType.Ecu : Domains.ProductSoftwareDomain.TransferType.Usb;
+                // Only Ecu (transfer over Ethernet) maps to Ethernet; every other service value becomes Usb.
+                var transferType = response.TransferType == EswManagement.Services.TransferType.Ecu ? Domains.ProductSoftwareDomain.TransferType.Ethernet : Domains.ProductSoftwareDomain.TransferType.Usb;
 
                 return new Domains.ProductSoftwareDomain.ProductUpdatesResponse
                 {
@@ -219,7 +219,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                     {
                         // Each job is reported with Warning severity and the description "Unused",
                         // and with no software versions.
-                        response.Add(s.ReportProductUpdates(new ReportProductUpdateRequest {IswJobId = jobId, ResultDetails = new ResultDetails {ResultCode = 0, Result = ResultSeverity.Warning, Description = "Unused"}, SoftwareVersions = null}));
+                        response.Add(s.ReportProductUpdates(new ReportProductUpdateRequest {IswJobId = jobId, ResultDetails = new ResultDetails {ResultCode = 0, Result = "Warning", Description = "Unused"}, SoftwareVersions = null}));
                     });
                 });
 

@@ -14,7 +14,6 @@ using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Notify;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Resources;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Unity;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
-using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Extensions;
 using SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Views.Controls;
 using TabItem = System.Windows.Controls.TabItem;

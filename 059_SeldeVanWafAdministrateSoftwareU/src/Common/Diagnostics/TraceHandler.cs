@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using SeldeVan.Waf.Utility;
-using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Logging;
 using SeldeVan.Baf.Utility.Tracing;
 
 namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Diagnostics

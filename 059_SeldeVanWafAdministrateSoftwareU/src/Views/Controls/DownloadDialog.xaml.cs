@@ -13,7 +13,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Controls
 {
     public partial class DownloadDialog : Window, IDialogService
     {
-        private UserMessageDialog cancelDownloadingDialog;
+        private SeldeVan.Waf.Ui.Common.UserMessageDialog cancelDownloadingDialog;
         private bool isCancelling = true;
         private bool downloadFinished;
         private bool dialogReturnValue;
@@ -101,7 +101,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Controls
 
         private bool ShowCancelDownloadingDialog()
         {
-            cancelDownloadingDialog = new UserMessageDialog
+            cancelDownloadingDialog = new SeldeVan.Waf.Ui.Common.UserMessageDialog
             {
                 Owner = this
             };
@@ -115,7 +115,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Controls
 
         private bool ShowInsufficientSpaceDialog()
         {
-            var errorDialog = new UserMessageDialog
+            var errorDialog = new SeldeVan.Waf.Ui.Common.UserMessageDialog
             {
                 Owner = this
             };

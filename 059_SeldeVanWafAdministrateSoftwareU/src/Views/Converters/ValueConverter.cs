@@ -11,6 +11,7 @@ using System.Windows.Data;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Common.Resources;
 using SeldeVan.Waf.Utility.Ui;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains;
+using ProductSoftwareDomain = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
 using SeldeVan.Waf.ProductHistory.Services;
 using System.Collections.ObjectModel;
 
