@@ -247,10 +247,10 @@ namespace ProductHistoryStandIn
                     operation = new OperationRecord
                     {
                         Id = programming.OperationId,
-                        Operation = new Operation { Description = "Parameter programming", StartTime = now, PartNo = programming.CommercialPartNo, CommercialPartNo = programming.CommercialPartNo, OperationSteps = new List<OperationStep>() }
+                        Operation = new Operation { Description = new TwoLangText { TextEnglish = "Parameter programming" }, StartTime = now, PartNo = programming.CommercialPartNo, CommercialPartNo = programming.CommercialPartNo, OperationSteps = new List<OperationStep>() }
                     };
                     session.Operations.Add(operation);
-                    AddTask(session, TaskTypes.RepairAssist, now, t => t.OperationId = operation.Id, operation.Id);
+                    AddTask(session, TaskTypes.RepairAssist, now, t => { t.OperationId = operation.Id; t.Task.Description = operation.Operation.Description.TextEnglish; }, operation.Id);
                 }
                 operation.Operation.OperationSteps.Add(new ParameterProgramming
                 {
@@ -408,7 +408,7 @@ namespace ProductHistoryStandIn
         {
             var task = new TaskRecord
             {
-                Task = new TaskData { Id = Guid.NewGuid(), TaskId = taskId ?? Guid.NewGuid(), SessionId = session.Session.SessionId, TaskType = type, ExecutionDate = when }
+                Task = new TaskData { Id = Guid.NewGuid(), TaskId = taskId ?? Guid.NewGuid(), SessionId = session.Session.SessionId, TaskType = type, ExecutionDate = when, UserId = session.User == null ? null : session.User.UserId, WorkOrderNo = session.Session.WorkOrderNo }
             };
             fill(task);
             session.Tasks.Add(task);

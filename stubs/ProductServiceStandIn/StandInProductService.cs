@@ -434,15 +434,7 @@ namespace ProductServiceStandIn
         private static TaskResponse ConvertUnit(ConvertUnitTask task)
         {
             string target = string.IsNullOrEmpty(task.TargetUnit) ? UnitConverter.Counterpart(task.CurrentUnit, task.TargetMeasurementSystem) : task.TargetUnit;
-            var values = (task.Values ?? new string[0]).Select(v =>
-            {
-                double number;
-                if (!double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-                {
-                    return v;
-                }
-                return Math.Round(UnitConverter.Convert(number, task.CurrentUnit, target), task.NumberOfDecimals).ToString("F" + task.NumberOfDecimals, CultureInfo.InvariantCulture);
-            }).ToArray();
+            var values = (task.Values ?? new double[0]).Select(v => Math.Round(UnitConverter.Convert(v, task.CurrentUnit, target), task.NumberOfDecimals)).ToArray();
             return new ConvertUnitResponse { NewUnit = target, NewNumberOfDecimals = task.NumberOfDecimals, Values = values };
         }
 

@@ -47,7 +47,7 @@ namespace SeldeVan.Waf.ProductHistory.Services
         [DataMember] public Guid SessionId { get; set; }
         [DataMember] public string ProductSessionLogId { get; set; }
         [DataMember] public string WorkOrderNo { get; set; }
-        [DataMember] public DateTime? CreatedDate { get; set; }
+        [DataMember] public DateTime CreatedDate { get; set; }
         [DataMember] public DateTime? ChangedDate { get; set; }
         [DataMember] public string CommunicationUnit { get; set; }
         [DataMember] public string SessionSource { get; set; }
@@ -135,6 +135,9 @@ namespace SeldeVan.Waf.ProductHistory.Services
         [DataMember] public Guid TaskId { get; set; }
         [DataMember] public TaskTypes TaskType { get; set; }
         [DataMember] public DateTime ExecutionDate { get; set; }
+        [DataMember] public string Description { get; set; }
+        [DataMember] public string UserId { get; set; }
+        [DataMember] public string WorkOrderNo { get; set; }
     }
 
     [DataContract(Namespace = Constants.Namespace)]
@@ -176,7 +179,7 @@ namespace SeldeVan.Waf.ProductHistory.Services
     {
         [DataMember] public OperationTypes OperationType { get; set; }
         [DataMember] public string OperationNumber { get; set; }
-        [DataMember] public string Description { get; set; }
+        [DataMember] public TwoLangText Description { get; set; }
         [DataMember] public string OperationStatus { get; set; }
         [DataMember] public string PartNo { get; set; }
         [DataMember] public string CommercialPartNo { get; set; }
@@ -285,6 +288,7 @@ namespace SeldeVan.Waf.ProductHistory.Services
     public class Node
     {
         [DataMember] public NodeId NodeId { get; set; }
+        [DataMember] public string NodeTemplateId { get; set; }
         [DataMember] public List<HwSwModule> HwSwModules { get; set; }
     }
 
@@ -293,13 +297,14 @@ namespace SeldeVan.Waf.ProductHistory.Services
     {
         [DataMember] public string ModuleType { get; set; }
         [DataMember] public string PartNo { get; set; }
+        [DataMember] public string SerialNumber { get; set; }
     }
 
     [DataContract(Namespace = Constants.Namespace)]
     public class DtcReadOut
     {
         [DataMember] public string EngineHours { get; set; }
-        [DataMember] public string MachineTime { get; set; }
+        [DataMember] public DateTime MachineTime { get; set; }
         [DataMember] public DateTime ReadOutTime { get; set; }
         [DataMember] public List<Dtc> DtcList { get; set; }
         [DataMember] public Obd Obd { get; set; }
@@ -323,8 +328,8 @@ namespace SeldeVan.Waf.ProductHistory.Services
     {
         [DataMember] public int? ObdRemainingDays { get; set; }
         [DataMember] public string DiagnosticObjectType { get; set; }
-        [DataMember] public string FailureComponent { get; set; }
-        [DataMember] public string FailureType { get; set; }
+        [DataMember] public int? FailureComponent { get; set; }
+        [DataMember] public int? FailureType { get; set; }
         [DataMember] public string DiagnosticInfo { get; set; }
         [DataMember] public List<FreezeFrameDtc> FreezeFrames { get; set; }
     }
@@ -400,7 +405,7 @@ namespace SeldeVan.Waf.ProductHistory.Services
         [DataMember] public List<NodeId> AffectedNodes { get; set; }
         [DataMember] public DateTime CleanUpTime { get; set; }
         [DataMember] public string EngineHours { get; set; }
-        [DataMember] public string MachineTime { get; set; }
+        [DataMember] public DateTime MachineTime { get; set; }
     }
 
     /// <summary>A parameter value the suite stores (written).</summary>

@@ -203,7 +203,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
             string descriptionString = string.Empty;
             if (description != null)
             {
-                descriptionString = description.TextUserLanguage == userPreferredLanguageCode ? description.TextUserLanguage : description.TextEnglish;
+                descriptionString = description.UserLanguageCode == userPreferredLanguageCode ? description.TextUserLanguage : description.TextEnglish;
             }
             return descriptionString;
         }

@@ -304,7 +304,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
         /// <summary>
         /// Returns whether the selected product is older than Tea2
         /// </summary>
-        public bool IsProductOlderThenTea2 => IsProductSelected && product.Architecture > Services.Architecture.Tea2;
+        public bool IsProductOlderThenTea2 => IsProductSelected && (product.Architecture == Waf.Services.Common.ArchitectureType.TeaType || product.Architecture == Waf.Services.Common.ArchitectureType.OldType);
 
         /// <summary>
         /// The DependsOnProperty attribute ties this flag to Tasks, so a new Tasks notification

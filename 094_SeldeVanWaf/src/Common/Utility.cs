@@ -1,7 +1,8 @@
 /*
  * Host-program facts and file helpers shared by the plug-ins: the host application's id and version, keeping the
- * machine awake during a session, temporary folders and (password protected) zip archives. Archive failures are
- * raised as ArchiveException with the direction that failed.
+ * machine awake during a session, temporary folders and (password protected) zip archives (created, extracted, or one
+ * entry read); a value's text with a default for none. Archive failures are raised as ArchiveException with the
+ * direction that failed.
  */
 using System;
 using System.Collections.Generic;
@@ -178,6 +179,75 @@ namespace SeldeVan.Waf.Common
             }
 
             return extracted.ToArray();
+        }
+
+        /// <summary>The names of all entries of the archive (files and folders, '/' separated).</summary>
+        public static string[] GetArchiveEntryNames(string archiveFile)
+        {
+            try
+            {
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(archiveFile))
+                {
+                    var names = new List<string>();
+                    foreach (ZipEntry entry in zip)
+                    {
+                        names.Add(entry.Name);
+                    }
+
+                    return names.ToArray();
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new ArchiveException(ex, CompressionMode.Decompress);
+            }
+        }
+
+        /// <summary>
+        /// Opens one entry of the archive for reading (its content is read into memory, so the archive is closed when
+        /// this returns). An empty password means none.
+        /// </summary>
+        public static Stream OpenArchiveEntryInputStream(string archiveFile, string entryName, string password)
+        {
+            try
+            {
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(archiveFile))
+                {
+                    if (!string.IsNullOrEmpty(password))
+                    {
+                        zip.Password = password;
+                    }
+
+                    var entry = zip.GetEntry(entryName);
+                    if (entry == null || !entry.IsFile)
+                    {
+                        throw new ArchiveException(string.Format("The archive has no entry {0}.", entryName), CompressionMode.Decompress);
+                    }
+
+                    var content = new MemoryStream();
+                    using (var input = zip.GetInputStream(entry))
+                    {
+                        input.CopyTo(content);
+                    }
+
+                    content.Position = 0;
+                    return content;
+                }
+            }
+            catch (ArchiveException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new ArchiveException(ex, CompressionMode.Decompress);
+            }
+        }
+
+        /// <summary>The value's text, or defaultValue when there is no value.</summary>
+        public static string ToStringOrDefault(this object value, string defaultValue = "")
+        {
+            return value == null ? defaultValue : value.ToString();
         }
 
         private static void AddEntry(ZipOutputStream zip, string file, string parent, string password)

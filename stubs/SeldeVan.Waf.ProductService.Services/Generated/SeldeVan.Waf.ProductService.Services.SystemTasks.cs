@@ -258,7 +258,7 @@ namespace SeldeVan.Waf.ProductService.Services.SystemTasks
         [DataMember]
         public int NumberOfDecimals { get; set; }
         [DataMember]
-        public string[] Values { get; set; }
+        public double[] Values { get; set; }
     }
 
     [DataContract]
@@ -269,14 +269,14 @@ namespace SeldeVan.Waf.ProductService.Services.SystemTasks
         [DataMember]
         public int NewNumberOfDecimals { get; set; }
         [DataMember]
-        public string[] Values { get; set; }
+        public double[] Values { get; set; }
     }
 
     [DataContract]
     public class GetParameterCaptionsTask : SystemTask
     {
         [DataMember]
-        public List<string> CodeList { get; set; }
+        public IList<string> CodeList { get; set; }
     }
 
     [DataContract]
