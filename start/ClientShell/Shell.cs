@@ -47,7 +47,7 @@ namespace SeldeVan.Baf.Core.Ui
 
             lock (businessServices)
             {
-                var state = response.LinkStatus == LinkStatus.Inactive
+                var state = response.LinkStatus == LinkStatus.Disabled
                     ? BusinessService.State.Disabled
                     : OpenPlugin == plugin && response.BsAction != BsAction.Close ? BusinessService.State.Open : BusinessService.State.Closed;
                 if (response.BsAction == BsAction.Close && OpenPlugin == plugin)
