@@ -11,7 +11,7 @@ using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.ProductHistory.Services;
 using SeldeVan.Waf.ProductService.Services;
 using SybeNiaWcfServiceLibrary;
-using Volvo.VCADSPro.VCUIService.Contract;
+using Torronix.VCADSPro.VCUIService.Contract;
 
 namespace SeldeVan.Waf.ConcernReport.Ui.Infrastructure
 {

@@ -52,7 +52,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Services
 
             var vcadsProService = uiActionControl.GetBusinessServiceById(Settings.Default.VCadsServiceId);
 
-            return (vcadsProService != null && vcadsProService.CurrentState == Baf.Utility.Interfaces.UiAction.BusinessService.State.Started);
+            return (vcadsProService != null && vcadsProService.CurrentState == Baf.Utility.Interfaces.UiAction.BusinessService.State.Open);
         }
     }
 }

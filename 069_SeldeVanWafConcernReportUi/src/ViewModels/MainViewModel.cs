@@ -325,7 +325,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
             userService = new User(ServiceFactory.GetUserDataService().Proxy);
             partnerService = new Partner(ServiceFactory.GetPartnerService().Proxy, SecurityService);
             productService = new Product(ServiceFactory.GetProductService().Proxy);
-            clientService = new Client(ServiceFactory.GetClientService().Proxy);
+            clientService = new Services.Client(ServiceFactory.GetClientService().Proxy);
             productSessionService = new ProductSessionReader(ServiceFactory.GetProductHistoryReaderService().Proxy);
             appVersionService = new ApplicationVersion();
             vcadsSessionService = new VcadsSession(ServiceFactory.GetVcadsSessionService().Proxy);
@@ -715,7 +715,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
                         UiCaptions.hdrReportDelayed,
                         new List<string> { UiCaptions.fcnClose });
                 }
-                else if (sendReportResponse.Result == SendReportResult.Failure)
+                else if (sendReportResponse.Result == SendReportResult.Failed)
                 {
                     throw new WafCommonException("Sending Concern Report Failed");
                 }
