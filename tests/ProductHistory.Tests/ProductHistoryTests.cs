@@ -1,5 +1,5 @@
 // 082 product history: the AutoMapper profiles (operation steps and stored parameter records to the UI's domain) and
-// the import facade's rules.
+// the import facade's rules; a product history file is importable by its manifest's format version.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,6 +80,35 @@ namespace ProductHistory.Tests
             finally
             {
                 File.Delete(unknown);
+            }
+        }
+
+        [Fact]
+        public void ProductHistoryFileIsImportableByItsManifestsFormatVersion()
+        {
+            string folder = SeldeVan.Waf.Common.Utility.CreateTempFolder();
+            try
+            {
+                Func<string, string> archive = version =>
+                {
+                    string manifest = Path.Combine(folder, "Manifest.xml");
+                    using (var stream = File.Create(manifest))
+                    {
+                        new SeldeVan.Waf.ProductHistory.Ui.Exporting.ProductHistoryManifest { FileFormatVersion = version, ProductIdentification = new ProductIdentification { Vin = "VIN1" } }.Save(stream);
+                    }
+
+                    string file = Path.Combine(folder, version + ".zip");
+                    SeldeVan.Waf.Common.Utility.CreateArchive(file, new[] { manifest });
+                    return file;
+                };
+
+                var importer = new ProductHistoryImporter(null, null, null);
+                Assert.True(importer.CanImport(archive("1.3")));
+                Assert.False(importer.CanImport(archive("2.0")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
