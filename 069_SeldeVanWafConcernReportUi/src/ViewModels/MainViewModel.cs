@@ -34,6 +34,7 @@ using SeldeVan.Baf.Utility.ExceptionManagement;
 using SeldeVan.Baf.Utility.Interfaces.ErrorHandling;
 using SeldeVan.Waf.Common.Exceptions;
 using SeldeVan.Baf.Utility;
+using SeldeVan.Baf.Utility.Utilities;
 using Tracer = SeldeVan.Baf.Utility.Tracing.Tracer;
 
 namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
@@ -337,7 +338,8 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
 
         /// <summary>
         /// Takes every collaborator from the caller instead of building proxies, then runs the same
-        /// initialization.
+        /// initialization; the error package worker still asks a ServiceFactory for its reader and
+        /// writer proxies.
         /// </summary>
         public MainViewModel(
             IStateProviderFactory stateProviderFactory
@@ -356,6 +358,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
         {
             this.stateProviderFactory = stateProviderFactory;
             this.screenshotTaker = screenshotTaker;
+            this.serviceFactory = new ServiceFactory();
             securityService = security;
             connectivityService = connectivity;
             userService = user;
@@ -905,8 +908,16 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
                     (!ProblemTypeRequiresErrorPackage(ProblemType) || PackageCreated);
         }
 
+        /// <summary>
+        /// Closes the concern report's business service in the host without sending anything.
+        /// </summary>
         private void CancelExecute()
         {
+            var uiActionControl = new UiActionControl();
+            if (uiActionControl.IsAvailable)
+            {
+                uiActionControl.CloseBusinessService(uiActionControl.ApplicationId);
+            }
         }
 
         /// <summary>
