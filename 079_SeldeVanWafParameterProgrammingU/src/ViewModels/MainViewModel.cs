@@ -19,7 +19,6 @@ using SeldeVan.Baf.Utility.Interfaces.UserMessage;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Baf.Ui.Common;
 using SeldeVan.Waf.ParameterProgramming.Ui.Views.Manager;
-using SeldeVan.Waf.ParameterProgramming.Ui.Views.Parameter;
 using SeldeVan.Waf.Ui.Common.Entities.UserMessage;
 using SeldeVan.Waf.ParameterProgramming.Ui.Common.Resources;
 

@@ -11,6 +11,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template
     using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Value.Factories;
     using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter;
     using Authorization;
+    using MeasurementSystem = SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories.MeasurementSystem;
 
     internal class TemplateService : ITemplateService
     {

@@ -60,7 +60,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template
             this.repositoryFactory = repositoryFactory;
             this.templateFactory = templateFactory;
             this.valueFactory = valueFactory;
-            this.measurementSystem = (unitSystem == UnitSystem.US) ? Repositories.MeasurementSystem.Us : Repositories.MeasurementSystem.Si;
+            this.measurementSystem = (unitSystem == UnitSystem.US) ? Repositories.MeasurementSystem.US : Repositories.MeasurementSystem.Metric;
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using SeldeVan.Waf.EswManagement.Services;
-using SeldeVan.Waf.EswManagement.Services.DataTasks;
-using SeldeVan.Waf.EswManagement.Services.SystemTasks;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ESWMService
 {

@@ -350,6 +350,28 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService
             return CheckTaskResponse<T>(response, index, new int[0]);
         }
 
+        private static T CheckTaskResponse<T>(ProductServices.Response response, int index, int[] ignoredErrorCodes) where T : TaskResponse
+        {
+            if (response.TaskResponseList == null || response.TaskResponseList.Count <= index)
+            {
+                throw new ProductServiceProxyException(ProductServiceProxyExceptionReason.InvalidResponse);
+            }
+
+            var taskResponse = response.TaskResponseList[index];
+            if (taskResponse != null && taskResponse.Error != null && !ignoredErrorCodes.Contains(taskResponse.Error.ErrorCode))
+            {
+                throw GetException(taskResponse.Error);
+            }
+
+            var typedResponse = taskResponse as T;
+            if (typedResponse == null)
+            {
+                throw new ProductServiceProxyException(ProductServiceProxyExceptionReason.InvalidResponse);
+            }
+
+            return typedResponse;
+        }
+
         private static IEnumerable<T> CheckTaskResponses<T>(ProductServices.Response response, int expectedCount, int[] ignoredErrorCodes) where T : TaskResponse
         {
             if (response.TaskResponseList == null)

@@ -50,7 +50,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserAuthorization
         {
             List<GroupAuthorization> groups = new List<GroupAuthorization>();
 
-            string[] actionsWithValues = userAuthorizationService.QueryActionsWithValues(category, actionPrefix);
+            IList<string> actionsWithValues = userAuthorizationService.QueryActionsWithValues(category, actionPrefix);
             foreach (string actionId in actionsWithValues)
             {
                 string permission;

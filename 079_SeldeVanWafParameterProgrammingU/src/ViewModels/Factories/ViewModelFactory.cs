@@ -14,6 +14,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Factories
     using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Template;
     using SeldeVan.Waf.ParameterProgramming.Ui.Views.Manager;
     using SeldeVan.Waf.ParameterProgramming.Ui.Views.Services;
+    using ITemplate = SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Template.ITemplate;
 
     internal class ViewModelFactory : IViewModelFactory
     {

@@ -7,6 +7,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.Factories
     using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels;
     using SeldeVan.Waf.ParameterProgramming.Ui.Views.UserControls;
     using SeldeVan.Waf.Ui.Common;
+    using InlineMessage = SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.InlineMessage;
 
     /// <summary>
     /// Defines methods to create views for view models.

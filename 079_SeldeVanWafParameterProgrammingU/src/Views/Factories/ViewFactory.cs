@@ -7,8 +7,8 @@ using SeldeVan.Waf.ParameterProgramming.Ui.Common.Resources;
 using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels;
 using SeldeVan.Waf.ParameterProgramming.Ui.Views.UserControls;
 using SeldeVan.Waf.Ui.Common;
+using InlineMessage = SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.InlineMessage;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter;
-using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Product;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.Factories
 {

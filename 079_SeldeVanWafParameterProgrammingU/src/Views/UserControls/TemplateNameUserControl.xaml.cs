@@ -36,7 +36,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.UserControls
 
         protected void NameTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            if ((this.DataContext as ITemplate).NameValidationResult == DomainValidationResult.Okay)
+            if ((this.DataContext as ITemplate).NameValidationResult == TemplateNameValidationResult.Valid)
             {
                 this.ActivateTextBlock();
             }

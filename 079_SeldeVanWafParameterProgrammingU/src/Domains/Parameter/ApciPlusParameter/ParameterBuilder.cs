@@ -12,6 +12,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 {
     using Parameter = SeldeVan.Waf.ProductService.Services.Parameter;
     using ParameterContext = Torronix.ApciPlus.Architecture.Entities.ParameterContext;
+    using IParameter = Torronix.ApciPlus.Architecture.Entities.IParameter;
     using ParameterRelation = SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.ParameterRelation;
 
     internal class ParameterBuilder : IParameterBuilder

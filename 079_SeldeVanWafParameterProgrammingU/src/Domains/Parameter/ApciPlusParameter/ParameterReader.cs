@@ -11,6 +11,7 @@ using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.ProductService.Services.DataTasks;
 using SeldeVan.Waf.ProductService.Services.SystemTasks;
 using SeldeVan.Waf.Services.Common;
+using ParameterException = SeldeVan.Waf.ProductService.Services.ParameterException;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter
 {

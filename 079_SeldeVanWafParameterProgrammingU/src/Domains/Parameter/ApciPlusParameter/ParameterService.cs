@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SeldeVan.Baf.Utility.Validation.Extensions;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Factories;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;

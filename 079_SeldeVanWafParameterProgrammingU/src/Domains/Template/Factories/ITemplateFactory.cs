@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Authorization;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories;
-using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories.Default;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Factories
 {

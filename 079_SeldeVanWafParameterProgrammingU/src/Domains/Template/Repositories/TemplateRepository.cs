@@ -11,7 +11,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories
     using System.Xml.Serialization;
     using SeldeVan.Baf.Utility.Tracing;
     using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories.Exceptions;
-    using Factories;
+    using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Factories;
 
     /// <summary>
     /// A template repository.

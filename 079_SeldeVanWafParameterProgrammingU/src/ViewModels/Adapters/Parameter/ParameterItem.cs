@@ -198,7 +198,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter
             OriginalValue.MustBeRecreated -= OnOriginalValueMustBeRecreated;
             OriginalValue.PropertyChanged -= OnOriginalValueChanged;
 
-            OriginalValue = parameterValueFactory.CreateValue(Source, addInconsistentValueCode: true);
+            OriginalValue = parameterValueFactory.CreateValue(Source);
 
             OriginalValue.PropertyChanged += OnOriginalValueChanged;
             OriginalValue.MustBeRecreated += OnOriginalValueMustBeRecreated;

@@ -86,7 +86,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter
         {
             if (Value is InconsistentParameterValue)
             {
-                Value = parameterValueFactory.CreateValue(Source, addInconsistentValueCode: true);
+                Value = parameterValueFactory.CreateValue(Source);
             }
             else
             {

@@ -10,7 +10,6 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter;
-using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Selector;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value
 {

@@ -4,7 +4,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
     using System.Collections.Generic;
     using System.Linq;
     using Baf.Utility.Tracing;
-    using Volvo.ApciPlus.Architecture.Entities;
+    using Torronix.ApciPlus.Architecture.Entities;
 
     /// <summary> A parameter adapter. </summary>
     /// <seealso cref="T:SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.IInternalParameter" />
@@ -20,7 +20,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         private List<IParameterRelation> relations;
 
         /// <summary> The parameter. </summary>
-        private readonly Volvo.ApciPlus.Architecture.Entities.IParameter parameter;
+        private readonly Torronix.ApciPlus.Architecture.Entities.IParameter parameter;
 
         /// <summary> The parameter code (filename). </summary>
         private readonly string code;
@@ -37,7 +37,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         /// <param name="code">                     Name of the parameter file. </param>
         /// <param name="parameter">                The ApciPlusParameter. </param>
         /// <param name="electricalArchitecture">      Type of the ECT. </param>
-        public ParameterAdapter(string code, Volvo.ApciPlus.Architecture.Entities.IParameter parameter, ParameterElectricalArchitecture electricalArchitecture)
+        public ParameterAdapter(string code, Torronix.ApciPlus.Architecture.Entities.IParameter parameter, ParameterElectricalArchitecture electricalArchitecture)
         {
             if (string.IsNullOrWhiteSpace(code))
             {
@@ -49,7 +49,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                 throw new ArgumentNullException("parameter");
             }
 
-            if (electricalArchitecture == ParameterElectricalArchitecture.None)
+            if (electricalArchitecture == ParameterElectricalArchitecture.Unknown)
             {
                 throw new ArgumentOutOfRangeException("electricalArchitecture");
             }
@@ -320,7 +320,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 
         /// <summary> Gets the internal APCI plus parameter. </summary>
         /// <value> The internal APCI plus parameter. </value>
-        public Volvo.ApciPlus.Architecture.Entities.IParameter ApciParameter
+        public Torronix.ApciPlus.Architecture.Entities.IParameter ApciParameter
         {
             get { return this.parameter; }
         }

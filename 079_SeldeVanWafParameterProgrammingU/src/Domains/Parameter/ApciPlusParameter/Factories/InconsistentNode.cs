@@ -4,6 +4,6 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
   {
     public SeldeVan.Waf.Services.Common.NodeId Node { get; set; }
 
-    public Volvo.ApciPlus.Architecture.Entities.IParameter Parameter { get; set; }
+    public Torronix.ApciPlus.Architecture.Entities.IParameter Parameter { get; set; }
   }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Volvo.ApciPlus.Architecture.Entities;
-using Volvo.ApciPlus.Tea2;
-using Volvo.ApciPlus.Tea2Plus.Entities;
+using Torronix.ApciPlus.Architecture.Entities;
+using Torronix.ApciPlus.Tea2;
+using Torronix.ApciPlus.Tea2Plus.Entities;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters;
 using SeldeVan.Waf.ProductService.Services;
@@ -36,7 +36,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       this.tea2PlusValueFactory = tea2PlusValueFactory;
     }
 
-    public IParameterFactory WithContext(Volvo.ApciPlus.Architecture.Entities.ParameterContext newContext)
+    public IParameterFactory WithContext(Torronix.ApciPlus.Architecture.Entities.ParameterContext newContext)
     {
       return new ParameterFactory(tea2ValueFactory.WithContext(newContext), tea2PlusValueFactory.WithContext(newContext));
     }
@@ -47,7 +47,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       return Create(parameter, apciParameter, product, tea2ChassisSpecificParameterCodes, isWritable);
     }
 
-    public IInternalParameter Create(ProductService.Services.Parameter parameter, Volvo.ApciPlus.Architecture.Entities.IParameter apciPlusParameter, IProduct product, IEnumerable<string> tea2ChassisSpecificParameterCodes, bool isWritable)
+    public IInternalParameter Create(ProductService.Services.Parameter parameter, Torronix.ApciPlus.Architecture.Entities.IParameter apciPlusParameter, IProduct product, IEnumerable<string> tea2ChassisSpecificParameterCodes, bool isWritable)
     {
       var supportedElectricalArchitecture = GetElectricalArchitecture(apciPlusParameter);
       var parameterGroups = GetParameterGroups(parameter.Groups, apciPlusParameter);
@@ -66,12 +66,12 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       return voltaageParameter;
     }
 
-    public Volvo.ApciPlus.Architecture.Entities.IParameter CreateApciParameter(ProductService.Services.Parameter parameter)
+    public Torronix.ApciPlus.Architecture.Entities.IParameter CreateApciParameter(ProductService.Services.Parameter parameter)
     {
       if (parameter.Error != null)
       {
         Tracer.TraceError("Could not create an instance of '{0}' (Error {1}: {2}, InnerError: {3})",
-                          typeof(Volvo.ApciPlus.Architecture.Entities.IParameter).FullName, parameter.Error.ErrorCode,
+                          typeof(Torronix.ApciPlus.Architecture.Entities.IParameter).FullName, parameter.Error.ErrorCode,
                           parameter.Error.Description, parameter.Error.InnerError.Description);
         return null;
       }
@@ -113,7 +113,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
     {
       foreach (var container in exceptions.NodeParameterContainers)
       {
-        Volvo.ApciPlus.Architecture.Entities.IParameter parameter;
+        Torronix.ApciPlus.Architecture.Entities.IParameter parameter;
 
         if (IsTea2Parameter(string.Empty, string.Empty, container.ValueAsXml))
         {
@@ -208,7 +208,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       throw new InvalidOperationException();
     }
 
-    private ParameterElectricalArchitecture GetElectricalArchitecture(Volvo.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
+    private ParameterElectricalArchitecture GetElectricalArchitecture(Torronix.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
     {
       ParameterElectricalArchitecture supportedElectricalArchitecture;
       if (apciPlusParameter is Tea2Parameter)
@@ -226,7 +226,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       return supportedElectricalArchitecture;
     }
 
-    private IEnumerable<IParameterGroup> GetParameterGroups(IList<ProductService.Services.ParameterGroup> tea2Group, Volvo.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
+    private IEnumerable<IParameterGroup> GetParameterGroups(IList<ProductService.Services.ParameterGroup> tea2Group, Torronix.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
     {
       IEnumerable<IParameterGroup> groups = new List<IParameterGroup>();
 
@@ -249,7 +249,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       return groups;
     }
 
-    private bool IsParameterChassisSpecific(IEnumerable<string> tea2ChassisSpecificParameterCodes, Volvo.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
+    private bool IsParameterChassisSpecific(IEnumerable<string> tea2ChassisSpecificParameterCodes, Torronix.ApciPlus.Architecture.Entities.IParameter apciPlusParameter)
     {
       if (apciPlusParameter is Tea2Parameter)
       {
@@ -281,7 +281,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       throw new InvalidOperationException(string.Format("Unknown nodeId type '{0}'", nodeId.GetType().FullName));
     }
 
-    private IValue GetValue(Volvo.ApciPlus.Architecture.Entities.IParameter parameter, bool isWritable, bool isVisible, bool isPassword = false)
+    private IValue GetValue(Torronix.ApciPlus.Architecture.Entities.IParameter parameter, bool isWritable, bool isVisible, bool isPassword = false)
     {
       if (parameter is Tea2PlusParameter)
       {

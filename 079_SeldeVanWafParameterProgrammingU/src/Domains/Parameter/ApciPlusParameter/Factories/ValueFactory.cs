@@ -5,8 +5,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
     using Adapters;
     using Adapters.Values;
     using UnitConversion;
-    using Volvo.ApciPlus.Architecture.Entities;
-    using Volvo.ApciPlus.Architecture.ValueRecord;
+    using Torronix.ApciPlus.Architecture.Entities;
+    using Torronix.ApciPlus.Architecture.ValueRecord;
 
     /// <summary> A value factory. </summary>
     /// <seealso cref="T:SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Factories.IValueFactory" />
@@ -44,7 +44,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
             this.valueConverterFactory = valueConverterFactory;
             this.architecture = architecture;
             this.targetSystem = targetSystem;
-            this.sourceSystem = this.targetSystem == MeasurementSystem.Metric ? MeasurementSystem.English : MeasurementSystem.Metric;
+            this.sourceSystem = this.targetSystem == MeasurementSystem.Metric ? MeasurementSystem.US : MeasurementSystem.Metric;
         }
 
         /// <summary> Initializes a new instance of the <see cref="ValueFactory"/> class with a parameter context. </summary>

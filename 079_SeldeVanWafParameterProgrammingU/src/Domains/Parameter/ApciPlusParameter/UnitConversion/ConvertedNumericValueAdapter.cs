@@ -1,5 +1,4 @@
 using System;
-using SeldeVan.Baf.Utility.Validation.Extensions;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.UnitConversion

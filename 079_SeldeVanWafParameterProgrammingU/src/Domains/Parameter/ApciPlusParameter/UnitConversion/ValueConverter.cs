@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SeldeVan.Baf.Utility.Validation.Extensions;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;
 using SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService;
@@ -12,6 +11,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 {
     #region
 
+    using ParameterException = SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions.ParameterException;
     using ParameterData =
         Torronix.ApciPlus.Utility.ParameterData<
             Torronix.ApciPlus.Utility.BusinessServices.IMessageBroadcaster, int>;

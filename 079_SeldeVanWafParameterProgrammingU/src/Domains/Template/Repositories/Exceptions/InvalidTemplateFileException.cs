@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories.Exceptions {
     [Serializable]
-    public class InvalidTemplateFileException : Template.Exceptions.TemplateValidationFailBaseException {
+    public class InvalidTemplateFileException : Domains.Template.Exceptions.TemplateValidationFailBaseException {
         [ExcludeFromCodeCoverage]
         public InvalidTemplateFileException() : this(null) {
         }

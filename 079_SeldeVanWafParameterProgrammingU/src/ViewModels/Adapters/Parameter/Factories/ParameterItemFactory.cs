@@ -104,7 +104,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Fac
 
             Tracer.TraceVerboseEntered(source.Code);
 
-            var parameterValue = parameterValueFactory.CreateValue(source.Source, withoutReading: true);
+            var parameterValue = parameterValueFactory.CreateValue(source.Source);
             var item = CreateParameterListItem(source, parameterValue);
 
             Tracer.TraceVerboseLeaving();
@@ -127,7 +127,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Fac
 
             Tracer.TraceVerboseEntered(source.Code);
 
-            var value = parameterValueFactory.CreateValue(source.Source, withoutReading: true);
+            var value = parameterValueFactory.CreateValue(source.Source);
             var item = new ParameterInformation(source, value, nodeFactory, functionGroupFactory, parameterValueFactory
                 , this, parameterValueEqualityComparer);
 
@@ -167,7 +167,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Fac
                 throw new ArgumentNullException(nameof(nodeValue));
             }
 
-            var value = parameterValueFactory.CreateValue(nodeValue.Value, withoutReading: true);
+            var value = parameterValueFactory.CreateValue(nodeValue.Value);
 
             var item = new ParameterNodeListItem(
                 nodeFactory.CreateNode(nodeValue.Node),
@@ -187,7 +187,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Fac
 
             Tracer.TraceVerboseEntered(source.Code);
 
-            var value = parameterValueFactory.CreateValue(source.Source, withoutReading: true);
+            var value = parameterValueFactory.CreateValue(source.Source);
             var item = new ProgrammingReviewListItem(source, value, commercialPartNo, functionGroupFactory, parameterValueFactory
                 , parameterValueEqualityComparer);
 

@@ -77,7 +77,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         /// <value> true if this instance is locked, false if not. </value>
         public bool IsLocked
         {
-            get { return this.node.CentralNode != null && this.node.CentralNode.LockStatus != null && this.node.CentralNode.LockStatus.LockState != LockStates.Unlocked; }
+            get { return this.node.CentralNode != null && this.node.CentralNode.LockStatus != null && this.node.CentralNode.LockStatus.LockState != LockType.Unlocked; }
         }
 
         /// <summary> Gets the name. </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Torronix.ApciPlus.Architecture.Services.Common;
 using Torronix.ApciPlus.Architecture.ValueRecord;
 
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;

@@ -5,6 +5,8 @@ using SeldeVan.Waf.Utility.Common;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values
 {
+    using UnitConversion = SeldeVan.Waf.Utility.Common.UnitConversion;
+
     internal sealed class MeasurementUnit : IMeasurementUnit
     {
         private static readonly Dictionary<string, IMeasurementUnit> cachedMeasurementUnits = new Dictionary<string, IMeasurementUnit>();

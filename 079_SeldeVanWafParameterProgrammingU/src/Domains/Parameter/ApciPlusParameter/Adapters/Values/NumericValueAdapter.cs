@@ -5,9 +5,7 @@ using Torronix.ApciPlus.Architecture.Entities;
 using Torronix.ApciPlus.Architecture.ValueRecord;
 using SeldeVan.Waf.Common;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Factories;
-using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Values;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;
-using SeldeVan.Waf.ParameterProgramming.Ui.Services;
 
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values
 {

@@ -1,6 +1,6 @@
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values
 {
-    using Volvo.ApciPlus.Architecture.ValueRecord;
+    using Torronix.ApciPlus.Architecture.ValueRecord;
 
     /// <summary> A password value adapter. </summary>
     /// <seealso cref="T:SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values.StringValueAdapter" />

@@ -1,8 +1,8 @@
 namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values
 {
     using Baf.Utility.Tracing;
-    using Volvo.ApciPlus.Architecture.Entities;
-    using Volvo.ApciPlus.Architecture.ValueRecord;
+    using Torronix.ApciPlus.Architecture.Entities;
+    using Torronix.ApciPlus.Architecture.ValueRecord;
 
     /// <summary> A password value validator. </summary>
     /// <seealso cref="T:SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.Adapters.Values.StringValueValidator" />
