@@ -303,8 +303,8 @@ namespace SeldeVan.Waf.BsActionControllers.Common
         /// </returns>
         public static BsActionResponse GetBsActionFromConditions(bool toClose, bool toEnable, bool toMakeVisible)
         {
-            var bsAction = toClose ? BsAction.Close : BsAction.None;
-            var linkStatus = toEnable ? LinkStatus.Active : LinkStatus.Inactive;
+            var bsAction = toClose ? BsAction.Close : BsAction.NoAction;
+            var linkStatus = toEnable ? LinkStatus.Enabled : LinkStatus.Disabled;
             var linkVisibility = toMakeVisible ? LinkVisibility.Visible : LinkVisibility.Hidden;
 
             var response = new BsActionResponse(bsAction, linkStatus, linkVisibility);

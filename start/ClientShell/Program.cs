@@ -13,6 +13,8 @@ namespace SeldeVan.Baf.Core.Ui
     {
         public static int Main(string[] args)
         {
+            MonoHost.Install();
+
             using (var initializer = new Initializer())
             {
                 if (initializer.InitializeManager == null)

@@ -7,6 +7,7 @@
  */
 using System;
 using SeldeVan.Waf.ProductService.Services;
+using SystemTasks = SeldeVan.Waf.ProductService.Services.SystemTasks;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.BsActionControllers.Common.Proxies;

@@ -12,8 +12,8 @@ namespace SeldeVan.Waf.BsActionControllers.Common.Evaluators
     [Serializable]
     [GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.seldevan.example/Xsd/BsActionControllerBooleanLogic.xsd")]
-    [XmlRootAttribute(Namespace = "http://www.seldevan.example/Xsd/BsActionControllerBooleanLogic.xsd", IsNullable = false)]
+    [XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.seldevan.com/Xsd/BsActionControllerBooleanLogic.xsd")]
+    [XmlRootAttribute(Namespace = "http://www.seldevan.com/Xsd/BsActionControllerBooleanLogic.xsd", IsNullable = false)]
     public class And : IEvaluator
     {
         private List<object> itemsField;
