@@ -9,7 +9,7 @@ namespace Client.Tests
     {
         public ErrorHandlingTests()
         {
-            WpfSignatures.Provide();
+            SeldeVan.Baf.Core.Ui.MonoHost.Install();
         }
 
         [Fact]
