@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain;
-using SeldeVan.Waf.ProductIdentification.Ui.Interactions;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
 {

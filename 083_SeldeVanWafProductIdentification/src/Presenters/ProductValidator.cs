@@ -5,6 +5,7 @@ using SeldeVan.Waf.Common.ExtensionMethods;
 using SeldeVan.Waf.EswManagement.Services;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
+using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Views;
 

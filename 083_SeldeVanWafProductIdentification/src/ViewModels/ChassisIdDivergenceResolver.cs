@@ -11,6 +11,8 @@ using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Views;
+using Tea2NodeId = SeldeVan.Waf.Services.Common.Tea2NodeId;
+using J1587NodeId = SeldeVan.Waf.Services.Common.J1587NodeId;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 {

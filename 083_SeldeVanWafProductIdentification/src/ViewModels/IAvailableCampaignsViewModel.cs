@@ -1,9 +1,7 @@
 using System.Collections.ObjectModel;
 using SeldeVan.Waf.Common;
 using SeldeVan.Waf.ProductIdentification.Ui.Entities;
-using SeldeVan.Waf.Ui.Common.ViewModels;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-using SeldeVan.Waf.ProductIdentification.Ui.Exceptions;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels

@@ -1,6 +1,4 @@
-using SeldeVan.Waf.Ui.Common.Commands;
 using System.Windows.Input;
-using SeldeVan.Waf.Ui.Common.ViewModels;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.Ui.Common.Views;
 

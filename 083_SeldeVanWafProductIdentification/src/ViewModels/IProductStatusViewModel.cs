@@ -1,7 +1,5 @@
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using System.Collections.ObjectModel;
-using SeldeVan.Waf.Ui.Common.ViewModels;
-using SeldeVan.Waf.Ui.Common.Commands;
 using SeldeVan.Waf.Ui.Common.Views;
 using SeldeVan.Waf.ProductIdentification.Ui.Entities;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductHistoryDomain;

@@ -1,10 +1,8 @@
 using System;
-using SeldeVan.Waf.Ui.Common.ViewModels;
 using System.Collections.ObjectModel;
 using SybeNia.Common.Entities;
 using SeldeVan.Waf.ProductHistory.Services;
 using SeldeVan.Waf.Common;
-using SeldeVan.Waf.ProductIdentification.Ui.Views.UserControls;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 {

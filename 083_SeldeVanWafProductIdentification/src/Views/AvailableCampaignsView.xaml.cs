@@ -5,14 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using SeldeVan.Baf.Ui.Common;
-using SeldeVan.Waf.ProductIdentification.Ui.Common.Events;
 using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
-using SeldeVan.Waf.ProductIdentification.Ui.Presenters.WelvolioViews;
-using SeldeVan.Waf.ProductIdentification.Ui.Presenters.CarSelectionViews;
-using SeldeVan.Waf.ProductIdentification.Ui.Presenters.GhsViews;
-using SeldeVan.Waf.ProductIdentification.Ui.Presenters.VisViews;
 using SeldeVan.Waf.ProductIdentification.Ui.ViewModels;
 
 #endregion

@@ -22,6 +22,7 @@ using SeldeVan.Waf.Ui.Common;
 using SeldeVan.Waf.Ui.Common.Entities;
 using SeldeVan.Waf.Utility.Ui;
 using Images = SeldeVan.Waf.Utility.Ui.Images;
+using UserMessage = SeldeVan.Waf.Ui.Common.Entities.UserMessage;
 using UserMessageType = SeldeVan.Baf.Utility.Interfaces.UserMessage.UserMessageType;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Views

@@ -174,7 +174,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                 }
                 else
                 {
-                    this.viewModel.FilterCompanies(this.product.PossibleCompanies);
+                    this.viewModel.FilterCompanies(System.Linq.Enumerable.ToList(this.product.PossibleCompanies));
                 }
             }
 
@@ -231,7 +231,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                     }
                     else
                     {
-                        this.viewModel.FilterElectricalArchitectures(this.product.PossibleArchitectures);
+                        this.viewModel.FilterElectricalArchitectures(System.Linq.Enumerable.ToList(this.product.PossibleArchitectures));
                     }
                 }
                 else if (this.possibleProductModels.Count > 0)

@@ -291,7 +291,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                 }
             }
 
-            if (currentProduct.ElectricalArchitecture.Architecture <= ElectricalArchitectures.TEA2 
+            if (currentProduct.ElectricalArchitecture.Architecture <= Domains.ProductProfileDomain.ElectricalArchitecture.Type.Tea2
                 && this.currentUser.IsNormalUser)
             {
                 return string.Format(UiTexts.msgProductDataMismatch_DetailsConcaternateTEA2, "\n" + this.GetInlineOldCachedDataMessage() + inlineMessageText );

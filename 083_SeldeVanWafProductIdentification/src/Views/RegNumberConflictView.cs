@@ -11,6 +11,7 @@ using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.Utility.Ui;
+using ChassisId = SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.ChassisId;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Views
 {

@@ -203,7 +203,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 		{
 			var message = string.Format("Error. Message: {0}, ErrorCode: {1}, Fatal: {2} occured in {3}", error.Description, error.ErrorCode, error.Fatal, memberName);
 
-			return new EswManagement.EswManagementException(error, message);
+			return new EswManagement::EswManagementException(error, message);
 		}
 
 		private Es2Cu.Product ConvertProductIdentifiers(IEswpsProduct product)
@@ -214,7 +214,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 			try
 			{
 				var chassisId = new ForCommon.ChassisId(product.ChassisId.ChassisSeries, product.ChassisId.ChassisNumber);
-				ids.ChassisId = new Common.ChassisId { ChassisSeries = chassisId.ChassisSeries, ChassisNumber = chassisId.ChassisNumber };
+				ids.ChassisId = new Common::ChassisId { ChassisSeries = chassisId.ChassisSeries, ChassisNumber = chassisId.ChassisNumber };
 			}
 			catch (Exception ex)
 			{
@@ -260,18 +260,18 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 					if (operation.NodeId != null)
 					switch (operation.ElectricalArchitecure)
 					{
-						case Common.ArchitectureType.Tea2Plus:
+						case Common::ArchitectureType.Tea2Plus:
 						{
-							var nodeId = (Common.Tea2PlusNodeId)operation.NodeId;
+							var nodeId = (Common::Tea2PlusNodeId)operation.NodeId;
 
 							if (nodeId.NodeName != null)
 								op.AffectedControlUnit = string.Format("{0}, ", nodeId.NodeName);
 						}
 						break;
 
-						case Common.ArchitectureType.Tea2:
+						case Common::ArchitectureType.Tea2:
 						{
-							var nodeId = (Common.Tea2NodeId)operation.NodeId;
+							var nodeId = (Common::Tea2NodeId)operation.NodeId;
 
 							if (!string.IsNullOrEmpty(nodeId.Mid))
 								op.AffectedControlUnit = string.Format("{0}, ", nodeId.Mid);
@@ -287,14 +287,14 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 			return campaign;
 		}
 	
-		private Common.NodeId ConvertNode(INode node)
+		private Common::NodeId ConvertNode(INode node)
 		{
 			if (node == null) throw new ArgumentNullException("node");
 			if (node.NodeName == null) throw new ArgumentException("NodeName must NOT be null");
 			if (node.NodeName.IsTea2)
-				return new Common.Tea2NodeId { Mid = node.NodeName.Type };
+				return new Common::Tea2NodeId { Mid = node.NodeName.Type };
 			else
-				return new Common.Tea2PlusNodeId { NodeName = new SeldeVan.Waf.Services.Common.NodeName
+				return new Common::Tea2PlusNodeId { NodeName = new SeldeVan.Waf.Services.Common.NodeName
 																       	{
 																       		Family = node.NodeName.Family,
 																	Type = node.NodeName.Type,
@@ -302,7 +302,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 																} };
 		}
 
-		private IList<Common.NodeId> ConvertNodes(IList<INode> nodes)
+		private IList<Common::NodeId> ConvertNodes(IList<INode> nodes)
 		{
 			if (nodes == null) throw new ArgumentNullException("nodes");
 			if (!nodes.Any()) throw new ArgumentException("nodes must NOT be empty."); 

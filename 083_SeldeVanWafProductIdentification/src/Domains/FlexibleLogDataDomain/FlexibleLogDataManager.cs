@@ -5,6 +5,7 @@ using SeldeVan.Waf.ServiceContract.BusinessOrchestrator;
 using SeldeVan.Waf.ServiceContract.BusinessOrchestrator.DataContracts;
 using SeldeVan.Waf.Services.Common;
 using SeldeVan.Waf.ProductIdentification.Ui.Proxies;
+using ChassisId = SeldeVan.Waf.Services.Common.ChassisId;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.FlexibleLogDataDomain
 {

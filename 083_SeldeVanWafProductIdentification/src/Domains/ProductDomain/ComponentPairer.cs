@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
-using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.HardwareDomain;
-using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.SoftwareDomain;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 {

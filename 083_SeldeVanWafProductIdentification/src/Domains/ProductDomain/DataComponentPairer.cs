@@ -1,4 +1,3 @@
-using SeldeVan.Waf.Ui.Common.RegisterVehicle;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 {

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SeldeVan.Waf.BusinessRules;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductHistoryDomain;
-using SeldeVan.Waf.Utility.Ui.Images;
+using static SeldeVan.Waf.Utility.Ui.Images;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 {

@@ -7,7 +7,13 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
         Strong = 0,
 
         /// <summary>Weak reliability.</summary>
-        Weak = 1
+        Weak = 1,
+
+        /// <summary>All product information could be read (the product service's Full).</summary>
+        Full = Strong,
+
+        /// <summary>Only part of the product information could be read.</summary>
+        Partial = Weak
     }
 
     /// <summary>Lock status of a node.</summary>
@@ -51,7 +57,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
         Unknown = 0,
         NormalChassis = 1,
         DevelopmentChassis = 2,
-        DesignChassis = 3
+        DesignChassis = 3,
+        NotApplicable = 4
     }
 
     /// <summary>Communication protocol of a node.</summary>

@@ -16,12 +16,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
         {
             ClientId = lockStatus.ClientId;
             Date = lockStatus.Date;
-            Locked = lockStatus.LockState != NodeLockStatusEnum.Unlocked;
+            Locked = lockStatus.LockState != LockType.Unlocked;
             PartnerId = lockStatus.PartnerId;
             PartnerName = lockStatus.PartnerName;
             UserId = lockStatus.UserId;
-            LockState = lockStatus.LockState;
-            OperationType = lockStatus.OperationType;
+            LockState = (NodeLockStatusEnum)(int)lockStatus.LockState; // Unlocked, Ordered, Delivered, Confirmed: None, Ordered, Delivered, Confirmed
+            OperationType = Enum.TryParse(lockStatus.OperationType.ToString(), out OperationTypeEnum operationType) ? operationType : (OperationTypeEnum?)null;
             Caller = lockStatus.Caller;
             OperationId = lockStatus.OperationId;
             JobId = lockStatus.JobId;

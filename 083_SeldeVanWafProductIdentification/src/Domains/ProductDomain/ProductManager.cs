@@ -224,7 +224,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 
                     if (getSelectedAdapterResponse.Error == null)
                     {
-                        if (getSelectedAdapterResponse.Status != AdapterAvailability.Connected)
+                        if (getSelectedAdapterResponse.Status == AdapterAvailability.Connected)
                         {
                             Rp1210Support rp1210support = getSelectedAdapterResponse.Adapter;
                             if (rp1210support.IsProductConnected)
@@ -1285,7 +1285,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                     foreach (var node in product.LogicalNodes)
                     {
                         Node eswpsNode = new Node(node);
-                        if (!eswpsNode.IsVendorNode && node.Protocol != Protocol.FILE) // Ignore PC-Logs
+                        if (!eswpsNode.IsVendorNode && node.Protocol != ServiceContracts.Protocol.FILE) // Ignore PC-Logs
                         {
                             INodeMismatch nm = productMismatch.GetNodeMismatch(node);
                             eswpsNode.Mismatch = new NodeMismatch()

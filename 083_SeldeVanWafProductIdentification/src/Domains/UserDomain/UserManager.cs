@@ -8,7 +8,6 @@ using SybeNiaWcfServiceLibrary;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ProductIdentification.Ui.Common.Exceptions;
-using SeldeVan.Waf.ProductIdentification.Ui.Domains.SecureLogDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Proxies;
 using SeldeVan.Waf.Utility.ServiceHelpers;
 using SeldeVan.Waf.Utility.Shared.ServiceHelpers;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
 
@@ -66,6 +67,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
             ProductDataRetrievedAt = currentProduct?.PhysicalDataRetrievedAt;
             AdapterName = currentProduct?.AdapterName;
             AdapterConnectionMode = (Adapter.CommunicationMode)(adapter?.ConnectedMode.GetHashCode()??0);
+        }
+
+        /// <summary>The current state itself presents no items: the scenarios matching it do.</summary>
+        public IList<ConnectionStatusItem> GetConnectionStatusItems(IEswpsProduct connectedProduct, IEswpsProduct selectedProduct, Adapter adapter)
+        {
+            return new List<ConnectionStatusItem>();
         }
 
         #region method GetAdapterStatus

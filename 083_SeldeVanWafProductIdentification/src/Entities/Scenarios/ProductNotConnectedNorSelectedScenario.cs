@@ -13,7 +13,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
     using Domains.ProductDomain;
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The product not connected nor selected scenario.

@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
     using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The product selected another connected divergence scenario.
@@ -115,7 +115,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
                 if (selectedProduct.PhysicalDataRetrievedAt.HasValue && selectedProduct.PhysicalDataRetrievedAt.Value.Year != 1)
                 {
                     // The first entry carries the retrieved-data label, the timestamp as text and
-                    // isRetrieved: true. Nullable<DateTime>.ToString formats the held value with
+                    // isDateValid: true. Nullable<DateTime>.ToString formats the held value with
                     // the current culture. The second entry uses the unknown-selected text, which
                     // is built without the connected product's chassis id. No tooltip is passed to
                     // either entry on this path.
@@ -126,7 +126,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
                                             string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name),
                                             UiTexts.msgProductDataRetrieved,
                                             selectedProduct.PhysicalDataRetrievedAt.ToString(),
-                                            isRetrieved: true),
+                                            isDateValid: true),
                                         new ConnectionStatusItem(
                                             ImageTypeSmall.ProductConnected,
                                             UiTexts.msgConnectedProduct_UnknownSelected)

@@ -13,7 +13,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
     using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The product selected another connected scenario.
@@ -129,12 +129,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
                                             string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name),
                                             UiTexts.msgProductDataRetrieved,
                                             selectedProduct.PhysicalDataRetrievedAt.ToString(),
-                                            isRetrieved: true,
-                                            tip: UiTexts.imgProductConnected_NotSelected_Tip),
+                                            isDateValid: true,
+                                            tooltip: UiTexts.imgProductConnected_NotSelected_Tip),
                                         new ConnectionStatusItem(
                                             ImageTypeSmall.ProductConnected,
                                             string.Format(UiTexts.msgConnectedProduct_OtherSelected, connectedProduct.ChassisId),
-                                            tip: UiTexts.imgProductConnected_NotSelected_Tip)
+                                            tooltip: UiTexts.imgProductConnected_NotSelected_Tip)
                                     };
                 }
             }
@@ -145,8 +145,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
             // connectedProduct are all dereferenced here, so none of them may be null.
             return new List<ConnectionStatusItem>
                             {
-                                new ConnectionStatusItem(ImageTypeSmall.ProductDisconnected, string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name), tip: UiTexts.imgProductConnected_NotSelected_Tip),
-                                new ConnectionStatusItem(ImageTypeSmall.ProductConnected, string.Format(UiTexts.msgConnectedProduct_OtherSelected, connectedProduct.ChassisId), tip: UiTexts.imgProductConnected_NotSelected_Tip)
+                                new ConnectionStatusItem(ImageTypeSmall.ProductDisconnected, string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name), tooltip: UiTexts.imgProductConnected_NotSelected_Tip),
+                                new ConnectionStatusItem(ImageTypeSmall.ProductConnected, string.Format(UiTexts.msgConnectedProduct_OtherSelected, connectedProduct.ChassisId), tooltip: UiTexts.imgProductConnected_NotSelected_Tip)
                             };
         }
     }

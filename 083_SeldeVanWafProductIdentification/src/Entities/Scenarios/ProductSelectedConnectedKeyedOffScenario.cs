@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
     using Domains.ProductDomain;
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The product selected connected keyed off scenario.

@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
     using Domains.ProductDomain;
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The product selected not connected scenario.
@@ -115,7 +115,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
                     // This list holds a single entry, not two. It has the disconnected text with
                     // the selected chassis id and adapter name, the retrieved-data label, and the
                     // timestamp text from Nullable<DateTime>.ToString in the current culture. It
-                    // also sets isRetrieved: true and passes the disconnected tooltip by name.
+                    // also sets isDateValid: true and passes the disconnected tooltip by name.
                     return new List<ConnectionStatusItem>
                                     {
                                         new ReadingStatusConnectionStatusItem(
@@ -123,8 +123,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
                                             string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name),
                                             UiTexts.msgProductDataRetrieved,
                                             selectedProduct.PhysicalDataRetrievedAt.ToString(),
-                                            isRetrieved: true,
-                                            tip: UiTexts.imgProductDisconnected_Tip)
+                                            isDateValid: true,
+                                            tooltip: UiTexts.imgProductDisconnected_Tip)
                                     };
                 }
             }
@@ -133,7 +133,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
             // adapter.Name is read in both branches, so adapter must not be null on either path.
             var items = new List<ConnectionStatusItem>
                             {
-                                new ConnectionStatusItem(ImageTypeSmall.ProductDisconnected, string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name), tip: UiTexts.imgProductDisconnected_Tip)
+                                new ConnectionStatusItem(ImageTypeSmall.ProductDisconnected, string.Format(UiTexts.msgCurrentProduct_Selected_Disconnected, selectedProduct.ChassisId, adapter.Name), tooltip: UiTexts.imgProductDisconnected_Tip)
                             };
 
             // Both branches return a newly built list, so callers never share an instance between

@@ -11,7 +11,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
     using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The reading central data completed scenario.

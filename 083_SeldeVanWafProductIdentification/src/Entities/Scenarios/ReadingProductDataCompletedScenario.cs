@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 
     using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
     using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-    using SeldeVan.Waf.Utility.Ui.Images;
+    using static SeldeVan.Waf.Utility.Ui.Images;
 
     /// <summary>
     /// The reading product data completed scenario.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-using SeldeVan.Waf.Utility.Ui.Images;
+using static SeldeVan.Waf.Utility.Ui.Images;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 {
@@ -137,7 +137,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
             }
 
             // Add download status item
-            statusItems.Add(new ProgressConnectionStatusItem(ImageTypeSmall.SymbolDownload, UiTexts.msgProductData, 100, 0, isIndeterminate: false, id: "Product"));
+            statusItems.Add(new ProgressConnectionStatusItem(ImageTypeSmall.SymbolDownload, UiTexts.msgProductData, 100, 0, isIndeterminate: false, progressName: "Product"));
 
             return statusItems;
         }

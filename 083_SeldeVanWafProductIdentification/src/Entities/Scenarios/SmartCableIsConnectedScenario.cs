@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using SeldeVan.Waf.ProductIdentification.Ui.Common.Resources;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
-using SeldeVan.Waf.Utility.Ui.Images;
+using static SeldeVan.Waf.Utility.Ui.Images;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios
 {

@@ -1,4 +1,3 @@
-using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts.Roles;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
 using System.Collections.ObjectModel;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using SeldeVan.Waf.Services.Common.Product;
-using ProductCommon = SeldeVan.Waf.Services.Common.Product;
+using ProductCommon = SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 
 namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
 {
@@ -13,7 +12,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get PhysicalNode software components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.SoftwareComponent> PhysicalNodeSoftwareComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.SoftwareComponent> PhysicalNodeSoftwareComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
@@ -26,7 +25,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get PhysicalNode data components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.DataComponent> PhysicalNodeDataComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.DataComponent> PhysicalNodeDataComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
@@ -39,7 +38,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get PhysicalNode hardware components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.HardwareComponent> PhysicalNodeHardwareComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.HardwareComponent> PhysicalNodeHardwareComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
@@ -52,7 +51,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get CentralNode software components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.SoftwareComponent> CentralNodeSoftwareComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.SoftwareComponent> CentralNodeSoftwareComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
@@ -65,7 +64,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get CentralNode data components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.DataComponent> CentralNodeDataComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.DataComponent> CentralNodeDataComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
@@ -78,7 +77,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Extensions
         /// Extension to get CentralNode hardware components list.
         /// </summary>
         /// <param name="node">Node that is implementing physical and central node interface</param>
-        public static IList<ProductCommon.HardwareComponent> CentralNodeHardwareComponents(this SeldeVan.Waf.Services.Common.Product.INode node)
+        public static IList<ProductCommon.HardwareComponent> CentralNodeHardwareComponents(this ProductCommon.INode node)
         {
             if (node == null)
             {
