@@ -1,7 +1,7 @@
 //------------------------------------------------------------------------------
 // Settings of the concern report plug-in (the Designer file was missing): the report file's name and
 // its folder under CommonApplicationData, the business service id of VCADS Pro (its state tells
-// whether VCADS is open, for the VSS number) and the adapter vendor name shown as "Movimento".
+// whether VCADS is open, for the VSS number; "VcadsPro" as the client shell names it) and the adapter vendor name shown as "Movimento".
 //------------------------------------------------------------------------------
 
 namespace SeldeVan.Waf.ConcernReport.Ui.Properties {
@@ -38,7 +38,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Properties {
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("VCADSPro")]
+        [global::System.Configuration.DefaultSettingValueAttribute("VcadsPro")]
         public string VCadsServiceId {
             get {
                 return ((string)(this["VCadsServiceId"]));
