@@ -51,6 +51,10 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ESWMService
             {
                 throw new ESWMServiceProxyException(ESWMServiceProxyExceptionReason.ServiceNotAvailable, string.Empty, cex);
             }
+            catch (ESWMServiceProxyException)
+            {
+                throw;
+            }
             catch (Exception e)
             {
                 throw new ESWMServiceProxyException(e);

@@ -91,8 +91,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                 item.Value.DomainParameter.Relations = item.Value.Relations;
             }
 
-            var result = mainList.Where(t => t.Value.Permission > ParameterPermission.Read).Select(t => t.Value.DomainParameter).ToList();
-            result.AddRange(inconsistentList.Where(t => t.Value.Permission > ParameterPermission.Read).Select(t => t.Value.DomainParameter));
+            var result = mainList.Where(t => t.Value.Permission >= ParameterPermission.Read).Select(t => t.Value.DomainParameter).ToList();
+            result.AddRange(inconsistentList.Where(t => t.Value.Permission >= ParameterPermission.Read).Select(t => t.Value.DomainParameter));
 
             Tracer.TraceVerboseLeaving();
 

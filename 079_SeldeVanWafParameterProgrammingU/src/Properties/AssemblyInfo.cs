@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ParameterProgramming.Tests")]
+[assembly: InternalsVisibleTo("DynamicProxyGenAssembly2")]
