@@ -236,7 +236,13 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels
 
         private ITemplate Wrap(Domains.Template.ITemplate source)
         {
-            return new Template(source, this.templateService);
+            var template = new Template(source, this.templateService);
+            foreach (var item in source.Items)
+            {
+                template.Items.Add(this.parameterItemFactory.CreateTemplateParameterListItem(item, this.availableParameters.FirstOrDefault(p => p.Code == item.Code), item.Code));
+            }
+
+            return template;
         }
     }
 }
