@@ -13,6 +13,8 @@ using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Exceptions;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain;
+using SeldeVan.Waf.ProductIdentification.Ui.Entities;
+using SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters.Exceptions;
 using SeldeVan.Waf.ProductIdentification.Ui.Proxies;
@@ -83,6 +85,24 @@ namespace ProductIdentification.Tests
             var manager = ManagerOn("<ProductDescription>" + Product + "</ProductDescription>");
 
             Assert.Throws<AdapterNotConnectedException>(() => manager.GetConnectedProduct(false));
+        }
+
+        [Fact]
+        public void ConnectedProductNotYetSelectedWithKeyOffIsTheScenarioShown()
+        {
+            var manager = ManagerOn("<ProductDescription><Adapter Id='ADP-1' VendorName='Vendor' IsProductConnected='true'><Device Id='1' Name='USB' /></Adapter>" + Product + "</ProductDescription>");
+            IEswpsProduct connected = manager.GetConnectedProduct(false);
+            connected.IsKeyOffDetected = true;
+            var current = new EswpsProduct { Adapter = manager.GetSafeConnectedAdapter() };
+
+            var scenario = new ConnectivityScenario();
+            scenario.GetCurrentConnectivityScenario(connected, current, new CurrentActivities(), isCentralSystemOnline: true);
+
+            Assert.True(scenario.IsAdapterConnected);
+            Assert.True(scenario.IsProductConnected);
+            Assert.False(scenario.IsProductSelected);
+            Assert.False(scenario.IsConnectedSameAsSelected);
+            Assert.Equal(KeyStatus.Off, scenario.KeyStatus);
         }
 
         [Fact]

@@ -178,6 +178,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
             this.mainView = view;
             this.productValidator.MainView = view;
             this.productManager.RegisterStatusEvents();
+            this.currentProduct.Adapter = this.productManager.GetSafeConnectedAdapter();
             this.ProgressManager.Subscribe();
             this.ProgressManager.GetInitialStatus();
         }
@@ -556,6 +557,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
             this.connectedProduct.IsConnected = e.ProductConnected;
             this.connectedProduct.IsKeyOffDetected = e.KeyOffDetected;
             this.CurrentActivities.IsProductConnecting = e.ProductConnecting;
+            bool adapterWasConnected = this.currentProduct.Adapter != null && !this.currentProduct.Adapter.IsDisconnected;
+            if (adapterWasConnected != e.AdapterConnected)
+            {
+                // The connection status reads the adapter from the current product.
+                this.currentProduct.Adapter = this.productManager.GetSafeConnectedAdapter();
+            }
             if (this.currentProduct.IsCurrentlySelected && e.IsTheSelectedProduct)
             {
                 this.currentProduct.IsConnected = e.ProductConnected;

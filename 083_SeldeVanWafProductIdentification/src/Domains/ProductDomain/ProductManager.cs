@@ -115,7 +115,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                                 adapter = new Adapter(rp1210support.VendorName,
                                                       deviceInformation.DeviceName,
                                                       deviceInformation.DeviceId,
-                                                      isConnected,
+                                                      !isConnected,
                                                       rp1210support.IsSmartCablePresent,
                                                       deviceInformation.MultiCanSupport,
                                                       isIncompatibleFirmware,
