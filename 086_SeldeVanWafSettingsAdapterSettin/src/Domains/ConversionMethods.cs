@@ -22,6 +22,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Domains
     using SeldeVan.Waf.Settings.AdapterSettings.Entities.Rp1210Adapters;
     using SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters;
     using SeldeVan.Waf.Settings.AdapterSettings.Resources;
+    using ConnectionMode = SeldeVan.Waf.Settings.AdapterSettings.Entities.Enumerations.ConnectionMode;
+    using UpdateFirmwareStatus = SeldeVan.Waf.Settings.AdapterSettings.Entities.Enumerations.UpdateFirmwareStatus;
 
     #endregion
 

@@ -146,7 +146,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Domains
             // then expanded as environment variables.
             if (!string.IsNullOrEmpty(folder) && folder.StartsWith("$"))
             {
-                folder = SeldeVan.Waf.Common.Utility.GetFolderFromEnumString(folder);
+                folder = SeldeVan.Baf.Utility.Helpers.PathHelper.GetFolderFromEnumString(folder);
             }
 
             if (!string.IsNullOrEmpty(folder) && folder.StartsWith("%"))

@@ -45,7 +45,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities
                 throw new ArgumentException("key");
             }
 
-            if (string.IsNullOrEmpty("message"))
+            if (string.IsNullOrEmpty(message))
             {
                 throw new ArgumentException("message");
             }

@@ -28,7 +28,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
     public class CommunicationUnitConfigurationViewModel : NotifyPropertyChanged, ICommunicationUnitConfigurationViewModel, ISettingsViewModel
     {
         #region Private Fields
-        private DeviceConfiguration.AdapterConfigurationsAdapterConfiguration _config;
+        private AdapterConfigurationsAdapterConfiguration _config;
         private bool                                                          isSaving;
         private KeyValuePair<string, IAdapter>                                selectedRecommendedSetting;
         private UwaConnectionMode                                             uwaConnectionMode;
@@ -48,7 +48,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
         /// </summary>
         /// <param name="adapterDriver">Adapter driver</param>
         public CommunicationUnitConfigurationViewModel(IAdapterDriver adapterDriver)
-            : this(adapterDriver, AdapterManager.Instance)
+            : this(adapterDriver, Domains.Adapter.AdapterManager.Instance)
         {
         }
 
@@ -197,7 +197,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
         /// <summary>
         ///     Gets or sets the configurations
         /// </summary>
-        public DeviceConfiguration.AdapterConfigurationsAdapterConfiguration Configurations
+        public AdapterConfigurationsAdapterConfiguration Configurations
         {
             get
             {
@@ -513,8 +513,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                 UwaConnectionMode = UwaConnectionMode.Usb;
                 ErrorHandler.Instance.HandleException(
                         new AdapterNotConnectedException(),
-                        UwaAdapter.msgEmptyWlanList_Hdr,
-                        UwaAdapter.msgEmptyWlanList);
+                        Resources.UwaAdapter.msgEmptyWlanList_Hdr,
+                        Resources.UwaAdapter.msgEmptyWlanList);
             }
         }
 

@@ -95,7 +95,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                 }
             }
         }
-        private string progressMessage = UwaAdapter.msgUpdateProgressDescription;
+        private string progressMessage = Resources.UwaAdapter.msgUpdateProgressDescription;
         /// <summary>
         /// Gets or sets the progress description.
         /// </summary>

@@ -102,7 +102,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
         /// <param name="isMismatchResolution">
         /// Indicates if view is created for resolving adapter config mismatch.
         /// </param>
-        public UwaConfigurationViewModel(IUwaAdapter adapter, bool isMismatchResolution) : this(adapter, isMismatchResolution, AdapterManager.Instance)
+        public UwaConfigurationViewModel(IUwaAdapter adapter, bool isMismatchResolution) : this(adapter, isMismatchResolution, Domains.Adapter.AdapterManager.Instance)
         {
         }
 
@@ -647,8 +647,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && this.Adapter.UwaInformation.AccessPointSettings.SecurityMode == AccessPointSecurityMode.Radius
                     && !this.Adapter.UwaInformation.AccessPointSettings.IsValidWpaKey(this.RadiusPassword))
                 {
-                    string header = UwaAdapter.msgValidationErrorInvalidRadiusPassword_Hdr;
-                    string message = UwaAdapter.msgValidationErrorInvalidRadiusPassword;
+                    string header = Resources.UwaAdapter.msgValidationErrorInvalidRadiusPassword_Hdr;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidRadiusPassword;
                     this.Errors.Set(new ValidationError(102, "RadiusPassword", header, message));
                     return message;
                 }
@@ -662,8 +662,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && this.Adapter.UwaInformation.AccessPointSettings.SecurityMode == AccessPointSecurityMode.Radius
                     && this.RadiusPasswordConfirmation != this.RadiusPassword)
                 {
-                    string header = UwaAdapter.msgValidationErrorRadiusPasswordsUnmatched_Hdr;
-                    string message = UwaAdapter.msgValidationErrorRadiusPasswordsUnmatched;
+                    string header = Resources.UwaAdapter.msgValidationErrorRadiusPasswordsUnmatched_Hdr;
+                    string message = Resources.UwaAdapter.msgValidationErrorRadiusPasswordsUnmatched;
                     this.Errors.Set(new ValidationError(103, "RadiusPasswordConfirmation", header, message));
                     return message;
                 }
@@ -678,7 +678,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.InfraIpNumberView))
                 {
                     string header = null;
-                    string message = UwaAdapter.msgValidationErrorInvalidIpNumber;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidIpNumber;
                     this.Errors.Set(new ValidationError(90, "InfraIpNumberView", header, message));
                     return message;
                 }
@@ -691,7 +691,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.InfraNetmaskView))
                 {
                     string header = null;
-                    string message = UwaAdapter.msgValidationErrorInvalidNetmask;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidNetmask;
                     this.Errors.Set(new ValidationError(91, "InfraNetmaskView", header, message));
                     return message;
                 }
@@ -704,7 +704,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.InfraGatewayView))
                 {
                     string header = null;
-                    string message = UwaAdapter.msgValidationErrorInvalidGateway;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidGateway;
                     this.Errors.Set(new ValidationError(92, "InfraGatewayView", header, message));
                     return message;
                 }
@@ -719,7 +719,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.AdHocAdapterIpNumberView))
                 {
                     string header = null; 
-                    string message = UwaAdapter.msgValidationErrorInvalidIpNumber;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidIpNumber;
                     this.Errors.Set(new ValidationError(202, "AdHocAdapterIpNumberView", header, message));
                     return message;
                 }
@@ -732,7 +732,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.AdHocAdapterNetmaskView))
                 {
                     string header = null;
-                    string message = UwaAdapter.msgValidationErrorInvalidNetmask;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidNetmask;
                     this.Errors.Set(new ValidationError(203, "AdHocAdapterNetmaskView", header, message));
                     return message;
                 }
@@ -745,7 +745,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                     && !this.IsIpNumberValid(this.AdHocClientIpNumberView))
                 {
                     string header = null; 
-                    string message = UwaAdapter.msgValidationErrorInvalidIpNumber;
+                    string message = Resources.UwaAdapter.msgValidationErrorInvalidIpNumber;
                     this.Errors.Set(new ValidationError(204, "AdHocClientIpNumberView", header, message));
                     return message;
                 }
@@ -860,13 +860,13 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
                 });
 
                 error = orderedErrors.First();
-                header = UwaAdapter.hdrConfigurationFailed;
+                header = Resources.UwaAdapter.hdrConfigurationFailed;
                 description = message.ToString();
             }
             else
             {
                 error = errors.First();
-                header = error.Header ?? UwaAdapter.hdrConfigurationFailed;
+                header = error.Header ?? Resources.UwaAdapter.hdrConfigurationFailed;
                 description = error.Message;
             }
 

@@ -825,13 +825,13 @@ namespace SeldeVan.Waf.ProductService.Services
     public class AdHocWlanSetting
     {
         [DataMember]
-        public int Channel { get; set; }
+        public byte Channel { get; set; }
         [DataMember]
-        public string HostIpNumber { get; set; }
+        public System.Net.IPAddress HostIpNumber { get; set; }
         [DataMember]
-        public string IpNumber { get; set; }
+        public System.Net.IPAddress IpNumber { get; set; }
         [DataMember]
-        public string NetMask { get; set; }
+        public System.Net.IPAddress NetMask { get; set; }
         [DataMember]
         public string Ssid { get; set; }
     }
@@ -842,11 +842,11 @@ namespace SeldeVan.Waf.ProductService.Services
         [DataMember]
         public string Ssid { get; set; }
         [DataMember]
-        public string IpNumber { get; set; }
+        public System.Net.IPAddress IpNumber { get; set; }
         [DataMember]
-        public string NetMask { get; set; }
+        public System.Net.IPAddress NetMask { get; set; }
         [DataMember]
-        public string Gateway { get; set; }
+        public System.Net.IPAddress Gateway { get; set; }
         [DataMember]
         public WlanSecurityLevel AuthMode { get; set; }
         [DataMember]

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.Domains.Client
+{
+    public interface IClientManager : IDomainManager
+    {
+        string ClientId { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.Enumerations
+{
+    public enum UwaConnectionMode
+    {
+        Usb,
+        Wlan
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.Entities
+{
+    public interface IConnectable
+    {
+        bool IsConnected { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters
+{
+    public interface IUsbVocom2Adapter : IUsbUwaAdapter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.Proxies
+{
+    public enum ServiceBindingType
+    {
+        BasicHttp,
+        NetNamedPipe,
+        WsDualHttp
+    }
+}

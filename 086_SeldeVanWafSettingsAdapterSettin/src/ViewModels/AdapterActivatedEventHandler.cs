@@ -1,0 +1,4 @@
+namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
+{
+    public delegate void AdapterActivatedEventHandler(object sender, string adapterName);
+}
