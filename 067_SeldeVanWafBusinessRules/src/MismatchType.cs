@@ -18,6 +18,21 @@ namespace SeldeVan.Waf.BusinessRules
         /// <summary>
         /// Blocking mismatch was detected
         /// </summary>
-        Blocking = 2
+        Blocking = 2,
+
+        /// <summary>
+        /// A logical node without a physical node.
+        /// </summary>
+        LogicalNode = 3,
+
+        // The other names 083 reads these values by.
+        None = NoMismatch,
+        Match = NoMismatch,
+        OK = NoMismatch,
+        WARNING = NonBlocking,
+        CompareDerating = NonBlocking,
+        Mismatch = Blocking,
+        ERROR = Blocking,
+        ControlUnitMismatch = Blocking
     }
 }

@@ -393,7 +393,7 @@ namespace ProductServiceStandIn
             {
                 Code = p.Code,
                 Type = p.Type,
-                Groups = p.Groups,
+                Groups = p.Groups.Select(g => new ParameterGroup { Id = g }).ToList(),
                 GuiVisible = true,
                 SourceNodes = p.SourceNodes.Select(n => n.NodeId).ToList(),
                 ValueAsXml = value ? p.ValueAsXml : null,

@@ -142,7 +142,7 @@ namespace ParameterProgramming.Tests
                 IsConnected = Connected,
                 ProductIdentifierValues = new ProductIdentifierValues { ProductId = "PRD-1", VIN = "VIN1", ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } },
                 ModelIdentifierValues = new ModelIdentifierValues { ElectricalSystem = ArchitectureType.Tea2Plus, BusinessArea = "Truck", CompanyCode = "V", Model = "FH" },
-                ProductMismatch = new ProductMismatch(),
+                ProductMismatch = new ProductMismatchStatus(),
                 LogicalNodes = new List<LogicalNode>
                 {
                     new LogicalNode { NodeId = ems, PhysicalNode = new PhysicalNode { NodeId = ems, ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } } }

@@ -258,6 +258,8 @@ namespace SeldeVan.Waf.ProductService.Services
     public class Product
     {
         [DataMember]
+        public ProductMismatchStatus ProductMismatch { get; set; }
+        [DataMember]
         public bool IsConnected { get; set; }
         [DataMember]
         public DateTime CentralDataRetrievedAt { get; set; }
@@ -485,7 +487,7 @@ namespace SeldeVan.Waf.ProductService.Services
         [DataMember]
         public ParameterType Type { get; set; }
         [DataMember]
-        public List<string> Groups { get; set; }
+        public List<ParameterGroup> Groups { get; set; }
         [DataMember]
         public bool GuiVisible { get; set; }
         [DataMember]
@@ -611,7 +613,7 @@ namespace SeldeVan.Waf.ProductService.Services
         [DataMember]
         public string Code { get; set; }
         [DataMember]
-        public List<string> Groups { get; set; }
+        public List<ParameterGroup> Groups { get; set; }
         [DataMember]
         public string MetadataAsXml { get; set; }
         [DataMember]
@@ -691,6 +693,29 @@ namespace SeldeVan.Waf.ProductService.Services
         public string Code { get; set; }
         [DataMember]
         public string Caption { get; set; }
+    }
+
+    /// <summary>Request ids that name a request kind instead of one request.</summary>
+    public enum DedicatedRequestIdentifierType
+    {
+        RequestCacheableData
+    }
+
+    [DataContract]
+    public class ProductMismatchStatus
+    {
+        [DataMember]
+        public bool PhysicalChassisIdDivergence { get; set; }
+        [DataMember]
+        public bool SoftwareMismatch { get; set; }
+        [DataMember]
+        public bool PhysicalNodesMissing { get; set; }
+        [DataMember]
+        public bool CentralNodesMissing { get; set; }
+        [DataMember]
+        public bool HardwareMismatch { get; set; }
+        [DataMember]
+        public bool CentralNodesLocked { get; set; }
     }
 
     [DataContract]

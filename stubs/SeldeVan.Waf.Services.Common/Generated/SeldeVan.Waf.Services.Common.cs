@@ -14,6 +14,12 @@ namespace SeldeVan.Waf.Services.Common
         public string ChassisSeries { get; set; }
         [DataMember]
         public string ChassisNumber { get; set; }
+
+        /// <summary>"series number", the text SeldeVan.Waf.Common.ChassisId parses back.</summary>
+        public override string ToString()
+        {
+            return ChassisSeries + " " + ChassisNumber;
+        }
     }
 
     [DataContract]

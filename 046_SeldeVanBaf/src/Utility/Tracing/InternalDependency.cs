@@ -5,6 +5,7 @@ namespace SeldeVan.Baf.Utility.Tracing
         LvdReadout, /*E.g. DTC's and error codes*/
         ModuleAdjustments,
         Eswm,
-        Initalizers
+        Initalizers,
+        Mapping
     }
 }

@@ -7,6 +7,9 @@ namespace SeldeVan.Baf.Utility.Interfaces.UiAction
             Open,
             Closed,
             Disabled,
+            // The names 083 reads the running and the not running state by.
+            Busy = Open,
+            Idle = Closed,
         }
 
         public BusinessService(string id, State state, bool isLinkVisible, string title)
