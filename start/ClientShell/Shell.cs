@@ -62,24 +62,37 @@ namespace SeldeVan.Baf.Core.Ui
         }
 
         /// <summary>
-        /// Opens a business service whose link is active (no application window in this shell: it becomes the current one).
+        /// Opens a business service whose link is active: calls the start member of its application's start class
+        /// (methodToExecute picks another member; methodInputData is its argument) and makes it the current one.
+        /// A start that fails is reported and leaves the service closed.
         /// </summary>
-        public static bool Open(string applicationId)
+        public static bool Open(string applicationId, string methodToExecute = null, string methodInputData = null)
         {
             var plugin = PluginConfigurationSettings.Current.Plugins.FirstOrDefault(p => p.Id == applicationId);
             var service = GetBusinessService(applicationId);
-            if (plugin == null || service == null || service.CurrentState == BusinessService.State.Disabled)
+            if (plugin == null || service?.CurrentState == BusinessService.State.Disabled)
             {
+                return false;
+            }
+
+            var member = methodToExecute ?? plugin.StartMember;
+            try
+            {
+                var view = Start(plugin, member, methodInputData);
+                Console.WriteLine("Opened {0}: {1}.{2} gave {3}", plugin.Title, plugin.StartTypeName, member, view?.GetType().FullName ?? "nothing");
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Opening {0} failed: {1}.{2}: {3}", plugin.Title, plugin.StartTypeName, member, exception.GetBaseException().Message);
                 return false;
             }
 
             OpenPlugin = plugin;
             lock (businessServices)
             {
-                businessServices[plugin.Id] = new BusinessService(plugin.Id, BusinessService.State.Open, service.IsLinkVisible, plugin.Title);
+                businessServices[plugin.Id] = new BusinessService(plugin.Id, BusinessService.State.Open, service?.IsLinkVisible ?? true, plugin.Title);
             }
 
-            Console.WriteLine("Opened {0}", plugin.Title);
             return true;
         }
 
@@ -99,6 +112,19 @@ namespace SeldeVan.Baf.Core.Ui
 
             Console.WriteLine("Closed {0}", service.Title);
             return true;
+        }
+
+        private static object Start(Plugin plugin, string member, string input)
+        {
+            var type = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugin.StartAssemblyFile)).GetType(plugin.StartTypeName, true);
+            var arguments = input == null ? new object[0] : new object[] { input };
+            if (member == ".ctor")
+            {
+                return Activator.CreateInstance(type, arguments);
+            }
+
+            var method = type.GetMethods().First(m => m.Name == member && m.GetParameters().Length == arguments.Length);
+            return method.Invoke(method.IsStatic ? null : Activator.CreateInstance(type), arguments);
         }
 
         private static IBsActionController CreateController(Plugin plugin)

@@ -29,8 +29,9 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
     }
 
     /// <summary>
-    /// A business service of the shell: its id and title, and its action controller (type in an assembly file,
-    /// relative to the program's folder).
+    /// A business service of the shell: its id and title, its action controller (type in an assembly file,
+    /// relative to the program's folder), and the start class its application offers (type in an assembly file, and the
+    /// member the shell calls to open it: a method, or ".ctor" for a view it creates).
     /// </summary>
     public class Plugin
     {
@@ -41,6 +42,12 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
         public string ControllerAssemblyFile { get; set; }
 
         public string ControllerTypeName { get; set; }
+
+        public string StartAssemblyFile { get; set; }
+
+        public string StartTypeName { get; set; }
+
+        public string StartMember { get; set; }
     }
 
     /// <summary>
@@ -63,7 +70,8 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
     }
 
     /// <summary>
-    /// Reads &lt;pluginConfiguration&gt;: &lt;plugin id title controllerAssemblyFile controllerTypeName/&gt; and
+    /// Reads &lt;pluginConfiguration&gt;: &lt;plugin id title controllerAssemblyFile controllerTypeName startAssemblyFile
+    /// startTypeName startMember/&gt; and
     /// &lt;bsActionRule name path/&gt; elements.
     /// </summary>
     public class PluginConfigurationSectionHandler : IConfigurationSectionHandler
@@ -79,7 +87,10 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
                     Id = plugin.GetAttribute("id"),
                     Title = plugin.GetAttribute("title"),
                     ControllerAssemblyFile = plugin.GetAttribute("controllerAssemblyFile"),
-                    ControllerTypeName = plugin.GetAttribute("controllerTypeName")
+                    ControllerTypeName = plugin.GetAttribute("controllerTypeName"),
+                    StartAssemblyFile = plugin.GetAttribute("startAssemblyFile"),
+                    StartTypeName = plugin.GetAttribute("startTypeName"),
+                    StartMember = plugin.GetAttribute("startMember")
                 });
             }
 

@@ -62,7 +62,7 @@ namespace SeldeVan.Baf.Core.Ui.UiAction
 
         public bool OpenBusinessService(string applicationId, bool reload, string methodToExecute, string methodInputData = null)
         {
-            return Shell.Open(applicationId);
+            return Shell.Open(applicationId, methodToExecute, methodInputData);
         }
 
         public bool CloseBusinessService(string applicationId)
