@@ -1,7 +1,8 @@
 //------------------------------------------------------------------------------
 // Settings of the administrate software plug-in: the unity file (beside this assembly) whose container
 // "AdministrateSoftware" maps the adapters, and the named binding configuration of the secure named-pipe
-// services (product service status, ESW management) in the host's configuration.
+// services (product service status, ESW management) in the host's configuration; NamedPipeServicesBinding "NetTcp"
+// lets a run where named pipes are missing (Mono) reach the named-pipe services over netTcp on 127.0.0.1 instead.
 //------------------------------------------------------------------------------
 
 namespace SeldeVan.Waf.AdministrateSoftware.Ui.Properties {
@@ -35,6 +36,14 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Properties {
         public string NetNamedPipeBindingConfiguration {
             get {
                 return ((string)(this["NetNamedPipeBindingConfiguration"]));
+            }
+        }
+    
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("NetNamedPipe")]
+        public string NamedPipeServicesBinding {
+            get {
+                return ((string)(this["NamedPipeServicesBinding"]));
             }
         }
     }

@@ -1,7 +1,7 @@
 /*
  * One service channel for contract T (IExecutor): the binding comes from the BindingType, the address from
  * the directory broker (046 Service<T> / ClientEndpointHelper), and a non-null callback object makes it a
- * duplex channel. Execute runs an action on the channel and closes it afterwards unless the caller keeps it
+ * duplex channel (Settings.NamedPipeServicesBinding may move the named-pipe services to netTcp). Execute runs an action on the channel and closes it afterwards unless the caller keeps it
  * open (duplex subscriptions, downloads); a fault of the channel is passed on through Faulted.
  */
 using System;
@@ -26,7 +26,11 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
         /// <param name="sendTimeout">Send timeout of the channel; zero keeps the binding's own.</param>
         public Proxy(BindingType bindingType, object callback, TimeSpan sendTimeout)
         {
-            Binding binding = CreateBinding(bindingType);
+            // Where the setting moves the named-pipe services to netTcp (a run without named pipes), the channel is
+            // a netTcp one on the address the directory lists for netTcp, callbacks included.
+            bool overNetTcp = bindingType != BindingType.BasicHttp
+                              && string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase);
+            Binding binding = overNetTcp ? new NetTcpBinding(SecurityMode.None) : CreateBinding(bindingType);
             if (sendTimeout > TimeSpan.Zero)
             {
                 binding.SendTimeout = sendTimeout;

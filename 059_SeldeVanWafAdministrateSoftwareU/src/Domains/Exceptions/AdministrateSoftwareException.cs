@@ -124,8 +124,21 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.Exceptions
             this.ErrorDetails = InnerException != null ? InnerException.Source : string.Empty;
         }
 
+        /// <summary>
+        /// Set while PopulateUserData reads the user: an exception raised by that read (no user logged in gives
+        /// UserIdentificationException, itself one of these) must not read the user again.
+        /// </summary>
+        [ThreadStatic]
+        private static bool populatingUserData;
+
         private void PopulateUserData()
         {
+            if (populatingUserData)
+            {
+                return;
+            }
+
+            populatingUserData = true;
             try
             {
                 IUserAdapter userAdapter = AdapterFactory.Create<IUserAdapter>();
@@ -146,6 +159,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.Exceptions
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
+            }
+            finally
+            {
+                populatingUserData = false;
             }
 
         }

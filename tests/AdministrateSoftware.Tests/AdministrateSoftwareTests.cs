@@ -1,0 +1,124 @@
+// 059 administrate software: the non-WPF logic of its jobs. The ESW management stand-in and a directory broker are
+// hosted in-process on 127.0.0.1; the plug-in's settings file moves its named-pipe services to netTcp.
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using EswManagementStandIn;
+using SeldeVan.Baf.BrokerServices.DirectoryService.DataContracts;
+using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
+using SeldeVan.Waf.AdministrateSoftware.Ui.Adapters;
+using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
+using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Exceptions.ESW;
+using SeldeVan.Waf.EswManagement.Services;
+using Xunit;
+using ChassisId = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.ChassisId;
+using Product = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Product;
+using Node = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Node;
+using Error = SeldeVan.Waf.EswManagement.Services.Error;
+
+namespace AdministrateSoftware.Tests
+{
+    /// <summary>The local directory broker: lists the stand-in's ESW endpoint for the contracts 059 asks for.</summary>
+    public class TestDirectory : IDirectoryService
+    {
+        public ServicesUrlsResponse GetServicesUrls(ServicesUrlsRequest request)
+        {
+            return new ServicesUrlsResponse
+            {
+                ServicesUrls = new[]
+                {
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.EswAddress + "ESWManagementExtendedService" }
+                }
+            };
+        }
+
+        public ServiceUrlsResponse GetServiceUrls(ServiceUrlsRequest request)
+        {
+            throw new NotSupportedException();
+        }
+
+        public ServiceUrlResponse GetServiceUrl(ServiceUrlRequest request)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
+    public sealed class EswServices : IDisposable
+    {
+        public const string EswAddress = "net.tcp://127.0.0.1:18961/";
+
+        private readonly ServiceHost directory;
+        private readonly ServiceHost esw;
+
+        public EswServices()
+        {
+            directory = new ServiceHost(typeof(TestDirectory));
+            directory.AddServiceEndpoint(typeof(IDirectoryService), new BasicHttpBinding(), "http://127.0.0.1:18960/DirectoryService");
+            directory.Open();
+            // The stand-in's service, on netTcp (the binding the plug-in's settings give its named-pipe services here).
+            esw = new ServiceHost(new StandInEswManagementService(EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"))));
+            esw.AddServiceEndpoint(typeof(IESWManagementExtended), new NetTcpBinding(SecurityMode.None), EswAddress + "ESWManagementExtendedService");
+            esw.Open();
+        }
+
+        public void Dispose()
+        {
+            esw.Close();
+            directory.Close();
+        }
+    }
+
+    public class AdministrateSoftwareTests : IClassFixture<EswServices>
+    {
+        private static Product ProductWithOneNode(string series, string number)
+        {
+            return new Product
+            {
+                ChassisId = new ChassisId(series, number),
+                CentralNodes = new ObservableCollection<Node> { new Node { NodeId = new Tea2NodeId("128"), Description = "EMS" } }
+            };
+        }
+
+        [Fact]
+        public void SearchProduct_ReadsTheProductsCampaignsFromEswManagement()
+        {
+            var product = ProductWithOneNode("A", "123456");
+
+            using (var adapter = new EswmAdapter())
+            {
+                Product result = adapter.GetProductUpdates(product.ChassisId, null, product, false);
+
+                Assert.Same(product, result);
+                Campaign campaign = Assert.Single(result.Campaigns);
+                Assert.Equal("SCC-0001", campaign.Id);
+                Assert.Equal("KIT-01", campaign.KitNo);
+                Assert.False(result.HasCampaignError || result.HasHardwareReplacementsError || result.HasLanguagesError);
+            }
+        }
+
+        [Fact]
+        public void EswError_NotAuthorised_BecomesUnauthorisedException_UnknownCodeTheGenericEswException()
+        {
+            var notAuthorised = new UpdatesResponse { Error = new Error { ErrorCode = 3004, Description = "not authorised", Source = "ESW" } };
+            var unknown = new UpdatesResponse { Error = new Error { ErrorCode = 4999, Description = "?", Source = "ESW" } };
+
+            var unauthorised = Assert.Throws<UnauthorisedException>(() => notAuthorised.ValidateContent());
+            Assert.Equal("3004", unauthorised.ErrorCode);
+            Assert.Equal("not authorised", unauthorised.Message);
+            Assert.IsType<ESWException>(Assert.ThrowsAny<ESWException>(() => unknown.ValidateContent()));
+        }
+
+        [Fact]
+        public void DownloadStatus_AGenericEswErrorIsReportedAsADownloadFailure_AKnownOneStaysItself()
+        {
+            var generic = new DownloadSoftwareResponse { Error = new Error { ErrorCode = 4999, Description = "broken", Source = "ESW" } };
+            var kitMissing = new DownloadSoftwareResponse { Error = new Error { ErrorCode = 2014, Description = "no kit", Source = "ESW" } };
+
+            var failure = Assert.Throws<DownloadSoftwareException>(() => generic.ValidateContent<DownloadSoftwareException>());
+            Assert.IsType<ESWException>(failure.InnerException);
+            Assert.Throws<KitNotAvailableException>(() => kitMissing.ValidateContent<DownloadSoftwareException>());
+        }
+    }
+}
