@@ -40,10 +40,10 @@ namespace SeldeVan.Waf.LoggedProductData.Properties
             }
         }
 
-        /// <summary>Folder under CommonApplicationData holding the filter XML files and the LAT temp file.</summary>
+        /// <summary>Folder under the common application data folder of Tech Tool holding the filter XML files and the LAT temp file.</summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute(@"Tech Tool\Waf\LoggedProductData")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"LoggedProductData")]
         public string RelativeContentPath
         {
             get

@@ -10,7 +10,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
         NotDefined, 
         Configuration, 
         Customer,
-        Vehicle,
+        Product,
         Log
     }
 }

@@ -1,0 +1,101 @@
+using System.Linq;
+using System.ServiceModel;
+using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
+using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
+using SeldeVan.Waf.LoggedProductData.Services;
+using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain;
+using SeldeVan.Waf.ProductProfileService.Services;
+using SeldeVan.Waf.ProductService.Services;
+using SeldeVan.Waf.Services.Common;
+using SybeNiaWcfServiceLibrary;
+using Xunit;
+
+namespace LoggedProductData.Tests
+{
+    /// <summary>The plug-in's (077) product manager against the stand-in product service: what a selected readout offers.</summary>
+    [Collection("LPD service")]
+    public class PluginManagerTests
+    {
+        [Fact]
+        public void SelectedReadout_OffersThePhysicalNodesOfTheConnectedProduct()
+        {
+            using (var environment = new LpdEnvironment(18779, true))
+            {
+                var productManager = new ProductManager(new PluginServiceFactory(environment));
+
+                productManager.Refresh();
+                var nodes = productManager.GetPhysicalNodes();
+
+                Assert.Equal("FH4X2", productManager.SelectedProductIdentifier.ChassisId.ChassisSeries.Trim());
+                var node = Assert.IsType<Tea2PlusNodeId>(Assert.Single(nodes).NodeId);
+                Assert.Equal("1", node.NodeName.Family);
+            }
+        }
+
+        /// <summary>The plug-in's service factory over the test environment (no readout service is needed here).</summary>
+        private sealed class PluginServiceFactory : SeldeVan.Waf.LoggedProductData.Ui.Proxies.IServiceFactory
+        {
+            private readonly LpdEnvironment environment;
+
+            public PluginServiceFactory(LpdEnvironment environment)
+            {
+                this.environment = environment;
+            }
+
+            public IService<IProductService> GetProductService()
+            {
+                return environment.Factory.GetProductService();
+            }
+
+            public IService<ISecurityService> GetSecurityService()
+            {
+                return environment.Factory.GetSecurityService();
+            }
+
+            public IService<IUserAuthorizationService> GetUserAuthorizationService()
+            {
+                return environment.Factory.GetUserAuthorizationService();
+            }
+
+            public IService<IUserDataService> GetUserDataService()
+            {
+                return environment.Factory.GetUserDataService();
+            }
+
+            public IService<IPartnerDataService> GetPartnerDataService()
+            {
+                return environment.Factory.GetPartnerDataService();
+            }
+
+            public IService<IClientService> GetClientService()
+            {
+                return environment.Factory.GetClientService();
+            }
+
+            public IService<IProductProfileService> GetProductProfileService()
+            {
+                return environment.Factory.GetProductProfileService();
+            }
+
+            public IService<ILoggedProductData> GetLoggedProductDataService()
+            {
+                return null;
+            }
+
+            public IService<ILoggedProductDataSubscribeProgress> GetLoggedProductDataSubscribeProgressService(InstanceContext callbackInstance)
+            {
+                return null;
+            }
+
+            public IService<ILoggedProductDataSubscribeStatus> GetLoggedProductDataSubscribeStatusService(InstanceContext callbackInstance)
+            {
+                return null;
+            }
+
+            public bool CanCreateBinding()
+            {
+                return true;
+            }
+        }
+    }
+}
