@@ -26,9 +26,8 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ConcernedParametersDomain.Param
         /// <summary>The integer in the value XML's Value attribute (or its text), null if there is none.</summary>
         public Int32? ToInteger()
         {
-            var valueNode = ValueNode();
             int value;
-            if (valueNode != null && int.TryParse(valueNode.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+            if (!string.IsNullOrEmpty(ValueAsXml) && int.TryParse(ValueText(XElement.Parse(ValueAsXml)), NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
             {
                 return value;
             }
@@ -52,26 +51,10 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ConcernedParametersDomain.Param
             ValueAsXml = root.ToString(SaveOptions.DisableFormatting);
         }
 
-        private XObjectValue ValueNode()
+        private static string ValueText(XElement root)
         {
-            if (string.IsNullOrEmpty(ValueAsXml))
-            {
-                return null;
-            }
-
-            var root = XElement.Parse(ValueAsXml);
             var attribute = root.DescendantsAndSelf().Attributes().FirstOrDefault(a => a.Name.LocalName == "Value");
-            return attribute != null ? new XObjectValue(attribute.Value) : new XObjectValue(root.Value);
-        }
-
-        private class XObjectValue
-        {
-            public XObjectValue(string value)
-            {
-                Value = value;
-            }
-
-            public string Value { get; private set; }
+            return attribute != null ? attribute.Value : root.Value;
         }
     }
 }
