@@ -69,6 +69,9 @@ namespace SeldeVan.Waf.LoggedProductData.Services
     {
         [DataMember]
         public string Description { get; set; }
+
+        [DataMember]
+        public Error InnerError { get; set; }
     }
 
     [DataContract(Namespace = Constants.Namespace)]
