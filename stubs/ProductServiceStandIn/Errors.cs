@@ -15,6 +15,7 @@ namespace ProductServiceStandIn
         public const int UnknownRequestCode = 140;
         public const int RequestCompletedCode = 141;
         public const int UnknownParameterCode = 150;
+        public const int UnknownAdapterCode = 160;
         public const int TaskFailedCode = 198;
         public const int UnsupportedCode = 199;
 
@@ -52,6 +53,11 @@ namespace ProductServiceStandIn
         public static Error UnknownParameter(string code)
         {
             return new FailedToReadParameter { ErrorCode = UnknownParameterCode, Description = string.Format("The product has no parameter {0}.", code), Source = "ProductService" };
+        }
+
+        public static Error UnknownAdapter(string serialNumber, string taskName)
+        {
+            return new Error { ErrorCode = UnknownAdapterCode, Description = string.Format("No adapter with serial number {0} is known.", serialNumber), Source = taskName };
         }
 
         public static Error Unsupported(string taskName)

@@ -15,6 +15,7 @@ namespace ProductServiceStandIn
     public sealed class ProductDescription
     {
         public AdapterDescription Adapter { get; private set; }
+        public List<AdapterDescription> Adapters { get; private set; }
         public ProductData Product { get; private set; }
         public List<DatabaseDescription> Databases { get; private set; }
         public List<LibraryInformation> Libraries { get; private set; }
@@ -30,22 +31,8 @@ namespace ProductServiceStandIn
             var product = root.Element("Product");
             return new ProductDescription
             {
-                Adapter = adapter == null ? null : new AdapterDescription
-                {
-                    Id = (string)adapter.Attribute("Id"),
-                    VendorName = (string)adapter.Attribute("VendorName"),
-                    VendorDll = (string)adapter.Attribute("VendorDll"),
-                    IsProductConnected = (bool?)adapter.Attribute("IsProductConnected") ?? false,
-                    ConnectionMode = Enum<ConnectionMode>(adapter.Attribute("ConnectionMode"), ConnectionMode.Auto),
-                    Devices = adapter.Elements("Device").Select(d => new DeviceInformation
-                    {
-                        DeviceId = (short)(int)d.Attribute("Id"),
-                        DeviceName = (string)d.Attribute("Name"),
-                        Description = (string)d.Attribute("Description"),
-                        PortNumber = (string)d.Attribute("Port"),
-                        MultiCanSupport = Enum<MultiChannelSupport>(d.Attribute("MultiCanSupport"), MultiChannelSupport.NotSupported),
-                    }).ToList(),
-                },
+                Adapter = adapter == null ? null : AdapterDescription.Parse(adapter),
+                Adapters = root.Elements("Adapters").Elements("Adapter").Select(AdapterDescription.Parse).ToList(),
                 Product = product == null ? null : ProductData.Parse(product),
                 Databases = root.Elements("Database").Select(d => new DatabaseDescription
                 {
@@ -73,6 +60,96 @@ namespace ProductServiceStandIn
         public bool IsProductConnected { get; set; }
         public ConnectionMode ConnectionMode { get; set; }
         public List<DeviceInformation> Devices { get; set; }
+        public string FirmwareVersion { get; set; }
+        public List<UwaDescription> Uwas { get; set; }
+
+        internal static AdapterDescription Parse(XElement adapter)
+        {
+            return new AdapterDescription
+            {
+                Id = (string)adapter.Attribute("Id"),
+                VendorName = (string)adapter.Attribute("VendorName"),
+                VendorDll = (string)adapter.Attribute("VendorDll"),
+                IsProductConnected = (bool?)adapter.Attribute("IsProductConnected") ?? false,
+                ConnectionMode = ProductDescription.Enum<ConnectionMode>(adapter.Attribute("ConnectionMode"), ConnectionMode.Auto),
+                Devices = adapter.Elements("Device").Select(d => new DeviceInformation
+                {
+                    DeviceId = (short)(int)d.Attribute("Id"),
+                    DeviceName = (string)d.Attribute("Name"),
+                    Description = (string)d.Attribute("Description"),
+                    PortNumber = (string)d.Attribute("Port"),
+                    MultiCanSupport = ProductDescription.Enum<MultiChannelSupport>(d.Attribute("MultiCanSupport"), MultiChannelSupport.NotSupported),
+                    Protocols = ((string)d.Attribute("Protocols") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => (Protocol)System.Enum.Parse(typeof(Protocol), x, true)).ToList(),
+                }).ToList(),
+                FirmwareVersion = (string)adapter.Attribute("Firmware"),
+                Uwas = adapter.Elements("Uwa").Select(UwaDescription.Parse).ToList(),
+            };
+        }
+    }
+
+    /// <summary>A wireless adapter (UWA) behind a driver: its information, its stored WLAN setting and its faults.</summary>
+    public sealed class UwaDescription
+    {
+        public UwaInformation Information { get; set; }
+        public double SignalStrength { get; set; }
+        public UwaWlanSetting Setting { get; set; }
+        public List<AdapterFault> Faults { get; set; }
+
+        internal static UwaDescription Parse(XElement u)
+        {
+            var serialNumber = (string)u.Attribute("SerialNumber");
+            var adHoc = u.Element("AdHoc");
+            var infra = u.Element("Infra");
+            return new UwaDescription
+            {
+                Information = new UwaInformation
+                {
+                    SerialNumber = serialNumber,
+                    MacAddress = (string)u.Attribute("MacAddress"),
+                    SdMemorySpace = (string)u.Attribute("SdMemorySpace"),
+                    HardwareVersion = u.Attribute("HardwareVersion") == null ? null : new Version((string)u.Attribute("HardwareVersion")),
+                    SoftwareVersion = u.Attribute("SoftwareVersion") == null ? null : new Version((string)u.Attribute("SoftwareVersion")),
+                },
+                SignalStrength = (double?)u.Attribute("SignalStrength") ?? 0,
+                Setting = new UwaWlanSetting
+                {
+                    SerialNumber = serialNumber,
+                    NickName = (string)u.Attribute("NickName"),
+                    CommunicationMode = ProductDescription.Enum(u.Attribute("CommunicationMode"), WlanMode.UsbOnly),
+                    AdHocWlanSetting = adHoc == null ? null : new AdHocWlanSetting
+                    {
+                        Ssid = (string)adHoc.Attribute("Ssid"),
+                        Channel = (byte)((int?)adHoc.Attribute("Channel") ?? 0),
+                        IpNumber = Ip(adHoc.Attribute("IpNumber")),
+                        NetMask = Ip(adHoc.Attribute("NetMask")),
+                        HostIpNumber = Ip(adHoc.Attribute("HostIpNumber")),
+                    },
+                    InfraWlanSetting = infra == null ? null : new InfraWlanSetting
+                    {
+                        Ssid = (string)infra.Attribute("Ssid"),
+                        IpNumber = Ip(infra.Attribute("IpNumber")),
+                        NetMask = Ip(infra.Attribute("NetMask")),
+                        Gateway = Ip(infra.Attribute("Gateway")),
+                        AuthMode = ProductDescription.Enum(infra.Attribute("AuthMode"), WlanSecurityLevel.No),
+                        AuthUser = (string)infra.Attribute("AuthUser"),
+                        AuthPass = (string)infra.Attribute("AuthPass"),
+                        PreSharedKey = (string)infra.Attribute("PreSharedKey"),
+                        WepKey = new byte[0],
+                    },
+                },
+                Faults = u.Elements("Fault").Select(f => new AdapterFault
+                {
+                    FaultCodeId = (string)f.Attribute("Id"),
+                    State = ProductDescription.Enum(f.Attribute("State"), AdapterFaultState.Active),
+                    Description = (string)f.Attribute("Description"),
+                }).ToList(),
+            };
+        }
+
+        private static System.Net.IPAddress Ip(XAttribute attribute)
+        {
+            return attribute == null ? null : System.Net.IPAddress.Parse(attribute.Value);
+        }
     }
 
     public sealed class DatabaseDescription

@@ -21,10 +21,21 @@ namespace ProductServiceStandIn
         private readonly Dictionary<Type, Func<Request, Task, TaskResponse>> handlers = new Dictionary<Type, Func<Request, Task, TaskResponse>>();
         private readonly Dictionary<string, List<ExecutionStateChange>> requestHistory = new Dictionary<string, List<ExecutionStateChange>>();
         private string apciLockOwner;
+        private AdapterDescription selectedAdapter;
+        private string selectedSerialNumber;
+        private readonly Dictionary<string, UwaWlanSetting> uwaSettings = new Dictionary<string, UwaWlanSetting>();
+        private readonly Dictionary<string, List<AdapterFault>> adapterFaults = new Dictionary<string, List<AdapterFault>>();
+        private readonly Dictionary<string, GetAdapterFirmwareUpgradeStatusResponse> firmwareUpgrades = new Dictionary<string, GetAdapterFirmwareUpgradeStatusResponse>();
 
         public StandInProductService(ProductDescription description)
         {
             this.description = description;
+            selectedAdapter = description.Adapter == null ? null : (description.Adapters ?? new List<AdapterDescription>()).FirstOrDefault(a => a.Id == description.Adapter.Id) ?? description.Adapter;
+            foreach (var uwa in Uwas)
+            {
+                uwaSettings[uwa.Information.SerialNumber] = uwa.Setting;
+                adapterFaults[uwa.Information.SerialNumber] = uwa.Faults;
+            }
 
             // System tasks
             On<GetCachedProductInformationTask>((r, t) => GetCachedProductInformation(t));
@@ -44,6 +55,15 @@ namespace ProductServiceStandIn
             On<GetParametersMetadataTask>((r, t) => new GetParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, t.NodeId).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
             On<ApciInformationTask>((r, t) => ApciInformation(t));
             On<ValidateApciPlusDatabaseLoginTask>((r, t) => ValidateApciPlusDatabaseLogin());
+            On<GetAdaptersTask>((r, t) => new GetAdaptersResponse { Adapters = (description.Adapters ?? new List<AdapterDescription>()).Select(a => ToSupport(a, null)).ToList() });
+            On<SelectAdapterTask>((r, t) => SelectAdapter(t));
+            On<SetUwaWlanSettingTask>((r, t) => KnownUwa(t.Setting == null ? null : t.Setting.SerialNumber, "SetUwaWlanSettingTask", s => uwaSettings[s] = t.Setting));
+            On<DeleteUwaWlanSettingTask>((r, t) => KnownUwa(t.SerialNumber, "DeleteUwaWlanSettingTask", s => uwaSettings.Remove(s)));
+            On<GetAdapterSignalStrengthTask>((r, t) => KnownUwa(t.SerialNumber, "GetAdapterSignalStrengthTask", s => new GetAdapterSignalStrengthResponse { SignalStrength = FindUwa(s).SignalStrength }));
+            On<GetAdapterFaultsTask>((r, t) => KnownUwa(t.SerialNumber, "GetAdapterFaultsTask", s => new GetAdapterFaultsResponse { Faults = adapterFaults[s].ToList() }));
+            On<EraseAdapterFaultsTask>((r, t) => KnownUwa(t.SerialNumber, "EraseAdapterFaultsTask", s => adapterFaults[s].Clear()));
+            On<UpgradeAdapterFirmwareTask>((r, t) => UpgradeAdapterFirmware());
+            On<GetAdapterFirmwareUpgradeStatusTask>((r, t) => GetAdapterFirmwareUpgradeStatus());
 
             // Data tasks (they need the product on the adapter; see ExecuteDataRequest)
             On<ReadProductParametersTask>((r, t) => new ReadProductParametersResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, t.RetrieveValue, t.RetrieveMetadata)).ToList(), ParameterExceptions = new List<ParameterException>() });
@@ -78,7 +98,12 @@ namespace ProductServiceStandIn
 
         private bool ProductOnAdapter
         {
-            get { return description.Adapter != null && description.Adapter.IsProductConnected && Product != null; }
+            get { return selectedAdapter != null && selectedAdapter.IsProductConnected && Product != null; }
+        }
+
+        private IEnumerable<UwaDescription> Uwas
+        {
+            get { return (description.Adapters ?? new List<AdapterDescription>()).SelectMany(a => a.Uwas); }
         }
 
         public SystemResponse ExecuteSystemRequest(SystemRequest request)
@@ -91,7 +116,7 @@ namespace ProductServiceStandIn
         public DataResponse ExecuteDataRequest(DataRequest request)
         {
             var response = new DataResponse();
-            if (description.Adapter == null)
+            if (selectedAdapter == null)
             {
                 response.Id = request.Id;
                 response.Error = Errors.AdapterNotConnected();
@@ -267,7 +292,7 @@ namespace ProductServiceStandIn
 
         private TaskResponse GetSelectedAdapter()
         {
-            var adapter = description.Adapter;
+            var adapter = selectedAdapter;
             if (adapter == null)
             {
                 return new GetSelectedAdapterResponse { Error = Errors.AdapterNotConnected(), Status = AdapterAvailability.NotAvailable };
@@ -275,22 +300,94 @@ namespace ProductServiceStandIn
             return new GetSelectedAdapterResponse
             {
                 Status = adapter.IsProductConnected ? AdapterAvailability.Connected : AdapterAvailability.Available,
-                Adapter = new Rp1210Support
-                {
-                    AdapterId = adapter.Id,
-                    VendorName = adapter.VendorName,
-                    VendorDll = adapter.VendorDll,
-                    IsConnected = true,
-                    IsProductConnected = adapter.IsProductConnected,
-                    ConnectionMode = adapter.ConnectionMode,
-                    Devices = adapter.Devices,
-                },
+                Adapter = ToSupport(adapter, selectedSerialNumber),
             };
+        }
+
+        /// <summary>An adapter as the service reports it; for the selected adapter only the selected UWA (serialNumber).</summary>
+        private Rp1210Support ToSupport(AdapterDescription adapter, string serialNumber)
+        {
+            var uwas = (adapter.Uwas ?? new List<UwaDescription>()).Where(u => serialNumber == null || u.Information.SerialNumber == serialNumber).ToList();
+            return new Rp1210Support
+            {
+                AdapterId = adapter.Id,
+                VendorName = adapter.VendorName,
+                VendorDll = adapter.VendorDll,
+                IsConnected = adapter == selectedAdapter,
+                IsProductConnected = adapter == selectedAdapter && adapter.IsProductConnected,
+                ConnectionMode = adapter.ConnectionMode,
+                Devices = adapter.Devices,
+                AdapterInformations = uwas.Select(u => (AdapterInformation)u.Information).ToList(),
+                Settings = uwas.Where(u => uwaSettings.ContainsKey(u.Information.SerialNumber)).Select(u => uwaSettings[u.Information.SerialNumber]).ToList(),
+            };
+        }
+
+        private TaskResponse SelectAdapter(SelectAdapterTask task)
+        {
+            var adapter = (description.Adapters ?? new List<AdapterDescription>()).FirstOrDefault(a =>
+                string.Equals(System.IO.Path.GetFileNameWithoutExtension(a.VendorDll ?? string.Empty), task.DriverName, StringComparison.OrdinalIgnoreCase)
+                && a.Devices.Any(d => d.DeviceId == task.DeviceId)
+                && (string.IsNullOrEmpty(task.SerialNumber) || a.Uwas.Any(u => u.Information.SerialNumber == task.SerialNumber)));
+            if (adapter == null)
+            {
+                return new TaskResponse { Error = Errors.AdapterNotConnected() };
+            }
+            selectedAdapter = adapter;
+            selectedSerialNumber = string.IsNullOrEmpty(task.SerialNumber) ? null : task.SerialNumber;
+            return new TaskResponse();
+        }
+
+        private UwaDescription FindUwa(string serialNumber)
+        {
+            return Uwas.FirstOrDefault(u => u.Information.SerialNumber == serialNumber);
+        }
+
+        /// <summary>Runs the task on a UWA of the description; an unknown serial number is answered with an error.</summary>
+        private TaskResponse KnownUwa(string serialNumber, string taskName, Func<string, TaskResponse> action)
+        {
+            if (serialNumber == null || FindUwa(serialNumber) == null)
+            {
+                return new TaskResponse { Error = Errors.UnknownAdapter(serialNumber, taskName) };
+            }
+            return action(serialNumber);
+        }
+
+        private TaskResponse KnownUwa(string serialNumber, string taskName, Action<string> action)
+        {
+            return KnownUwa(serialNumber, taskName, s => { action(s); return new TaskResponse(); });
+        }
+
+        /// <summary>Puts the firmware the selected adapter's driver carries (Firmware) on the selected UWA.</summary>
+        private TaskResponse UpgradeAdapterFirmware()
+        {
+            var uwa = selectedSerialNumber == null ? null : FindUwa(selectedSerialNumber);
+            if (uwa == null)
+            {
+                return new TaskResponse { Error = Errors.AdapterNotConnected() };
+            }
+            var upgrade = new GetAdapterFirmwareUpgradeStatusResponse { Status = UpgradeFirmwareStatus.Error };
+            if (!string.IsNullOrEmpty(selectedAdapter.FirmwareVersion))
+            {
+                uwa.Information.SoftwareVersion = new Version(selectedAdapter.FirmwareVersion);
+                upgrade = new GetAdapterFirmwareUpgradeStatusResponse { Status = UpgradeFirmwareStatus.Succeed, Progress = 100 };
+            }
+            firmwareUpgrades[selectedSerialNumber] = upgrade;
+            return new TaskResponse();
+        }
+
+        private TaskResponse GetAdapterFirmwareUpgradeStatus()
+        {
+            GetAdapterFirmwareUpgradeStatusResponse upgrade;
+            if (selectedSerialNumber == null || !firmwareUpgrades.TryGetValue(selectedSerialNumber, out upgrade))
+            {
+                return new GetAdapterFirmwareUpgradeStatusResponse { Error = Errors.UnknownAdapter(selectedSerialNumber, "GetAdapterFirmwareUpgradeStatusTask") };
+            }
+            return new GetAdapterFirmwareUpgradeStatusResponse { Status = upgrade.Status, Progress = upgrade.Progress };
         }
 
         private TaskResponse GetProductId(GetProductIdTask task)
         {
-            if (description.Adapter == null || (!string.IsNullOrEmpty(task.AdapterId) && task.AdapterId != description.Adapter.Id))
+            if (selectedAdapter == null || (!string.IsNullOrEmpty(task.AdapterId) && task.AdapterId != selectedAdapter.Id))
             {
                 return new GetProductIdResponse { Error = Errors.AdapterNotConnected() };
             }
