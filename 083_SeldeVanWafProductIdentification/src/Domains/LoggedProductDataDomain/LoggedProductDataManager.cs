@@ -82,14 +82,14 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.LoggedProductDataDomain
                 request = new DataReadoutRequest();
                 request.ProductId = product.ProductIdentifier.ProductId;
                 request.ChassisId = CreateServiceChassisId(product.ChassisId);
-                request.TypeOfReadout = ReadoutType.PrioOne;
+                request.TypeOfReadout = ReadoutType.Priority;
 
                 Tracer.TraceInformation("Intializing LoggedProductData readout");
                 response = service.Proxy.StartDataReadOut(request);
 
                 if (response.Error == null)
                 {
-                    if (response.CurrentReadoutStatus == ReadoutStatus.PrioOneReadOutQueued || response.CurrentReadoutStatus == ReadoutStatus.Idle)
+                    if (response.CurrentReadoutStatus == ReadoutStatus.HiPrioritizedRunning || response.CurrentReadoutStatus == ReadoutStatus.Unknown)
                     {
                         requestQueued = response.requestQueued;
                     }
@@ -221,7 +221,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.LoggedProductDataDomain
                 this.OnReadoutFinished(new ReadoutFinishedEventArgs(true));
             }
 
-            if (response.CurrentStatus != ReadoutStatus.PrioOneReadOutQueued)
+            if (response.CurrentStatus != ReadoutStatus.HiPrioritizedRunning)
             {
                 UnRegisterStatusCallbacks();
                 this.OnReadoutFinished(new ReadoutFinishedEventArgs(true));
