@@ -11,6 +11,9 @@ using SybeNia.Common.Entities;
 using SybeNiaWcfServiceLibrary;
 using Xunit;
 
+// Mono's configuration system is not safe for concurrent first reads: the tests of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Installer.Tests
 {
     /// <summary>
