@@ -110,7 +110,6 @@ namespace Settings.Tests
                     return null;
                 }
                 var factory = new ChannelFactory<T>(new BasicHttpBinding(), new EndpointAddress(address));
-                StandInHost.DeclareUwaInformation(factory.Endpoint);
                 return new Channel<T>(factory);
             }
 

@@ -812,6 +812,7 @@ namespace SeldeVan.Waf.ProductService.Services
     }
 
     [DataContract]
+    [KnownType(typeof(UwaInformation))]
     public class AdapterInformation
     {
         [DataMember]
