@@ -287,15 +287,22 @@ namespace ProductServiceStandIn
         public string Status { get; set; }
     }
 
+    /// <summary>
+    /// A parameter as the file gives it: Kind (Scalar, the default, String or Bool; a parameter with Member children is a
+    /// struct of them, each given like a parameter), Unit/Min/Max/Decimals for scalars, Access (Hidden, ReadOnly, the
+    /// default, or ReadWrite) and Value. The service hands it out as the APCI+ library reads it: metadata, global data
+    /// and value XML of a TEA2+ parameter when its first node is a TEA2+ node, else of a TEA2 parameter.
+    /// </summary>
     public sealed class ParameterData
     {
         public string Code { get; set; }
         public List<string> Groups { get; set; }
         public string Caption { get; set; }
-        public string Unit { get; set; }
-        public string Value { get; set; }
+        public string Access { get; set; }
         public ParameterType Type { get; set; }
         public List<NodeData> SourceNodes { get; set; }
+        public XElement Definition { get; set; }
+        public XElement Value { get; set; }
 
         internal static ParameterData Parse(XElement e, List<NodeData> nodes)
         {
@@ -305,22 +312,90 @@ namespace ProductServiceStandIn
                 Code = (string)e.Attribute("Code"),
                 Groups = ((string)e.Attribute("Groups") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
                 Caption = (string)e.Attribute("Caption"),
-                Unit = (string)e.Attribute("Unit"),
-                Value = (string)e.Attribute("Value"),
+                Access = (string)e.Attribute("Access") ?? "ReadOnly",
                 Type = ProductDescription.Enum(e.Attribute("Type"), ParameterType.Product),
                 SourceNodes = nodes.Where(n => nodeKeys.Contains(n.Key)).ToList(),
+                Definition = DefinitionOf(e),
+                Value = ValueOf(e),
             };
         }
 
-        /// <summary>The parameter's value as the service hands it out: the file's value, with its unit.</summary>
+        private static XElement DefinitionOf(XElement e)
+        {
+            if (e.Elements("Member").Any())
+            {
+                return new XElement("Struct", e.Elements("Member").Select(m => new XElement("Member", m.Attribute("Identifier"), m.Attribute("Caption"), DefinitionOf(m))));
+            }
+            return new XElement((string)e.Attribute("Kind") ?? "Scalar", new[] { "Unit", "Min", "Max", "Decimals", "MaxBytes" }.Select(a => e.Attribute(a)).Where(a => a != null));
+        }
+
+        private static XElement ValueOf(XElement e)
+        {
+            if (e.Elements("Member").Any())
+            {
+                return new XElement("Struct", e.Elements("Member").Where(m => ValueOf(m) != null).Select(m => new XElement("Member", m.Attribute("Identifier"), ValueOf(m))));
+            }
+            return e.Attribute("Value") == null ? null : new XElement((string)e.Attribute("Kind") ?? "Scalar", (string)e.Attribute("Value"));
+        }
+
+        private string Architecture
+        {
+            get { return SourceNodes.Count > 0 && SourceNodes[0].NodeId is Tea2PlusNodeId ? "Tea2Plus" : "Tea2"; }
+        }
+
+        /// <summary>The parameter's value as the service hands it out (an empty value element when it has none).</summary>
         public string ValueAsXml
         {
-            get { return new XElement("Value", new XAttribute("unit", Unit ?? string.Empty), Value).ToString(SaveOptions.DisableFormatting); }
+            get { return new XElement(Architecture + "ParameterValue", Value).ToString(SaveOptions.DisableFormatting); }
+        }
+
+        public string GlobalDataAsXml
+        {
+            get { return new XElement(Architecture + "GlobalData").ToString(SaveOptions.DisableFormatting); }
         }
 
         public string MetadataAsXml
         {
-            get { return new XElement("Metadata", new XAttribute("code", Code), new XAttribute("caption", Caption ?? string.Empty), new XAttribute("unit", Unit ?? string.Empty), new XAttribute("groups", string.Join(",", Groups))).ToString(SaveOptions.DisableFormatting); }
+            get
+            {
+                var metadata = new XElement(Architecture + "ParameterMetadata", new XAttribute("Code", Code), new XAttribute("Caption", Caption ?? Code), new XAttribute("AccessMode", Access));
+                if (Architecture == "Tea2Plus")
+                {
+                    metadata.Add(new XAttribute("PresentationFlags", Access == "ReadWrite" ? "EcuView, ReadWrite" : Access == "ReadOnly" ? "EcuView" : "None"));
+                    metadata.Add(Groups.Select(g => new XElement("Group", new XAttribute("Id", g), new XAttribute("Type", "ParameterGroup"), new XAttribute("Caption", g))));
+                }
+                metadata.Add(Definition);
+                return metadata.ToString(SaveOptions.DisableFormatting);
+            }
+        }
+
+        /// <summary>
+        /// Takes a written value (value XML as the service hands it out, or a value element's plain text) if it fits the
+        /// parameter: writable, of its kind and, for a scalar, within its limits. Returns why not, or null.
+        /// </summary>
+        public string Write(string valueXml)
+        {
+            if (Access != "ReadWrite")
+            {
+                return string.Format("Parameter {0} is not writable.", Code);
+            }
+            var root = XElement.Parse(valueXml);
+            var value = root.Elements().FirstOrDefault() ?? new XElement(Definition.Name, root.Value);
+            if (value.Name != Definition.Name)
+            {
+                return string.Format("Parameter {0} takes a {1} value, not {2}.", Code, Definition.Name, value.Name);
+            }
+            if (value.Name == "Scalar")
+            {
+                double number;
+                if (!double.TryParse(value.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
+                    || number < ((double?)Definition.Attribute("Min") ?? double.MinValue) || number > ((double?)Definition.Attribute("Max") ?? double.MaxValue))
+                {
+                    return string.Format("The value {0} of parameter {1} is outside its limits.", value.Value, Code);
+                }
+            }
+            Value = value;
+            return null;
         }
     }
 }

@@ -71,6 +71,7 @@ namespace ProductServiceStandIn
             On<GetProductParametersMetadataTask>((r, t) => new GetProductParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
             On<WriteProductParametersTask>((r, t) => WriteProductParameters(t));
             On<WriteProductParameterTask>((r, t) => WriteProductParameter(t));
+            On<SetBroadcastStateTask>((r, t) => new SetBroadcastStateResponse()); // the stand-in's product sends no broadcasts to hold back
             On<GetVehicleTimeTask>((r, t) => new GetVehicleTimeResponse { VehicleTime = DateTime.Now.AddMinutes(Product.VehicleTimeOffsetMinutes), EngineHours = Product.EngineHours });
             On<ReadMileageTask>((r, t) => t.TargetUnit == DistanceUnit.US
                 ? new ReadMileageResponse { Value = Math.Round(UnitConverter.Convert(Product.MileageKm, "km", "mi"), 1), Unit = DistanceUnit.US }
@@ -495,6 +496,7 @@ namespace ProductServiceStandIn
                 SourceNodes = p.SourceNodes.Select(n => n.NodeId).ToList(),
                 ValueAsXml = value ? p.ValueAsXml : null,
                 MetadataAsXml = metadata ? p.MetadataAsXml : null,
+                GlobalDataAsXml = metadata ? p.GlobalDataAsXml : null,
             };
         }
 
@@ -509,8 +511,7 @@ namespace ProductServiceStandIn
                     results.Add(new ParameterResult { Code = container.Code, Error = Errors.UnknownParameter(container.Code) });
                     continue;
                 }
-                parameter.Value = container.Value;
-                results.Add(new ParameterResult { Code = container.Code });
+                results.Add(new ParameterResult { Code = container.Code, Error = WriteError(parameter, container.Value) });
             }
             return new WriteProductParametersResponse { Results = results };
         }
@@ -522,8 +523,14 @@ namespace ProductServiceStandIn
             {
                 return new WriteProductParameterResponse { Error = Errors.UnknownParameter(task.Code) };
             }
-            parameter.Value = XElement.Parse(task.ValueAsXml).Value;
-            return new WriteProductParameterResponse();
+            return new WriteProductParameterResponse { Error = WriteError(parameter, task.ValueAsXml) };
+        }
+
+        /// <summary>Writes the value to the parameter; a value the parameter refuses is answered as a failed write (108).</summary>
+        private static Error WriteError(ParameterData parameter, string valueXml)
+        {
+            var reason = parameter.Write(valueXml);
+            return reason == null ? null : new Error { ErrorCode = 108, Description = reason, Source = "WriteProductParametersTask" };
         }
 
         // ---------------------------------------------------------------- units and faults
