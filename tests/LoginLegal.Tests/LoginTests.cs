@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using IndependentOperatorStandIn;
 using Moq;
 using SeldeVan.Baf.Utility.Interfaces.Login;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
+using SeldeVan.IndependentOperator.Uservalidation;
 using SeldeVan.Waf.Login.Ui.Base;
 using SeldeVan.Waf.Login.Ui.Common.Resources;
 using SeldeVan.Waf.Login.Ui.Proxies;
@@ -106,6 +110,38 @@ namespace LoginLegal.Tests
 
             Assert.Empty(messages);
             Assert.Equal("WSS4711", viewModel.UserId);
+            Assert.True(DialogResult());
+        }
+
+        [Fact]
+        public void AnEmailTheUserStoreDoesNotKnowIsMappedByTheIndependentOperatorUserService()
+        {
+            // 048, registered in 078's unity config, asks the user service stand-in. Mono's settings provider reads no
+            // config file under the test host (it has no entry assembly), so 048's settings are set here.
+            var settings = (ApplicationSettingsBase)typeof(IndependentOperatorServiceManager).Assembly
+                .GetType("SeldeVan.IndependentOperator.Uservalidation.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["Url"] = "http://127.0.0.1:18862/IndependentOperator";
+            settings["Uid"] = "6f1c2a9e-4b7d-4e35-9c08-2d5e7a1b3c40";
+            string data = Path.GetTempFileName();
+            File.WriteAllText(data, "<IndependentOperatorUsers><Application RmiId='6f1c2a9e-4b7d-4e35-9c08-2d5e7a1b3c40' />"
+                + "<User Email='ole@garage.example' Id='WSS9001' /></IndependentOperatorUsers>");
+            welvolio.UserData.Setup(s => s.GetUserId(It.IsAny<BLUserIdRequest>())).Returns(new BLUserIdReponse());
+            loginManager.Setup(m => m.LoginOnline("WSS9001", "secret", It.IsAny<bool>()))
+                .Returns(new LoginResponse { IsAuthenticated = true, IsSychronized = true, IsFoundInUserStore = true });
+            LoginViewModel viewModel = PrepareToLogin();
+
+            using (var userService = new UserService("http://127.0.0.1:18862/IndependentOperator/", data))
+            {
+                userService.Start();
+                viewModel.CentralLoginRadioButtonIsChecked = true;
+                viewModel.VisibleUserId = "Ole@garage.example";
+                viewModel.Password = "secret";
+                viewModel.OkCommand.Execute(null);
+            }
+
+            File.Delete(data);
+            Assert.Empty(messages);
+            Assert.Equal("WSS9001", viewModel.UserId);
             Assert.True(DialogResult());
         }
 
