@@ -248,6 +248,7 @@ namespace ProductServiceStandIn
                 ProductIdentifierValues = Product.Identifier,
                 ModelIdentifierValues = Product.Model,
                 EmissionLevel = EmissionLevel,
+                ProductMismatch = Mismatch(),
                 PhysicalDataRetrievedAt = physical ? DateTime.Now : DateTime.MinValue,
                 CentralDataRetrievedAt = central ? DateTime.Now : DateTime.MinValue,
                 LogicalNodes = (physical || central) ? Product.Nodes.Select(n => new LogicalNode
@@ -258,6 +259,21 @@ namespace ProductServiceStandIn
                     PhysicalNode = physical && n.Present ? BuildNode<PhysicalNode>(n, n.Physical) : null,
                     CentralNode = central && n.Central != null ? BuildCentralNode(n) : null,
                 }).ToList() : new List<LogicalNode>(),
+            };
+        }
+
+        /// <summary>Physical against central data of the file's nodes (every node carries the product's chassis id).</summary>
+        private ProductMismatchStatus Mismatch()
+        {
+            Func<NodeData, string, bool> differs = (n, kind) => n.Present && n.Central != null
+                && !n.Physical.Elements(kind).Select(e => (string)e.Attribute("PartNumber")).OrderBy(x => x).SequenceEqual(n.Central.Elements(kind).Select(e => (string)e.Attribute("PartNumber")).OrderBy(x => x));
+            return new ProductMismatchStatus
+            {
+                PhysicalNodesMissing = Product.Nodes.Any(n => !n.Present && n.Central != null),
+                CentralNodesMissing = Product.Nodes.Any(n => n.Present && n.Central == null),
+                SoftwareMismatch = Product.Nodes.Any(n => differs(n, "Software")),
+                HardwareMismatch = Product.Nodes.Any(n => differs(n, "Hardware")),
+                CentralNodesLocked = Product.Nodes.Any(n => n.Central != null && ProductDescription.Enum(n.Central.Attribute("LockState"), LockType.Unlocked) != LockType.Unlocked),
             };
         }
 
