@@ -71,6 +71,7 @@ namespace ProductServiceStandIn
             On<GetProductParametersMetadataTask>((r, t) => new GetProductParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
             On<WriteProductParametersTask>((r, t) => WriteProductParameters(t));
             On<WriteProductParameterTask>((r, t) => WriteProductParameter(t));
+            On<SetBroadcastStateTask>((r, t) => new SetBroadcastStateResponse()); // the stand-in's product sends no broadcasts to hold back
             On<GetVehicleTimeTask>((r, t) => new GetVehicleTimeResponse { VehicleTime = DateTime.Now.AddMinutes(Product.VehicleTimeOffsetMinutes), EngineHours = Product.EngineHours });
             On<ReadMileageTask>((r, t) => t.TargetUnit == DistanceUnit.US
                 ? new ReadMileageResponse { Value = Math.Round(UnitConverter.Convert(Product.MileageKm, "km", "mi"), 1), Unit = DistanceUnit.US }
@@ -247,6 +248,7 @@ namespace ProductServiceStandIn
                 ProductIdentifierValues = Product.Identifier,
                 ModelIdentifierValues = Product.Model,
                 EmissionLevel = EmissionLevel,
+                ProductMismatch = Mismatch(),
                 PhysicalDataRetrievedAt = physical ? DateTime.Now : DateTime.MinValue,
                 CentralDataRetrievedAt = central ? DateTime.Now : DateTime.MinValue,
                 LogicalNodes = (physical || central) ? Product.Nodes.Select(n => new LogicalNode
@@ -257,6 +259,21 @@ namespace ProductServiceStandIn
                     PhysicalNode = physical && n.Present ? BuildNode<PhysicalNode>(n, n.Physical) : null,
                     CentralNode = central && n.Central != null ? BuildCentralNode(n) : null,
                 }).ToList() : new List<LogicalNode>(),
+            };
+        }
+
+        /// <summary>Physical against central data of the file's nodes (every node carries the product's chassis id).</summary>
+        private ProductMismatchStatus Mismatch()
+        {
+            Func<NodeData, string, bool> differs = (n, kind) => n.Present && n.Central != null
+                && !n.Physical.Elements(kind).Select(e => (string)e.Attribute("PartNumber")).OrderBy(x => x).SequenceEqual(n.Central.Elements(kind).Select(e => (string)e.Attribute("PartNumber")).OrderBy(x => x));
+            return new ProductMismatchStatus
+            {
+                PhysicalNodesMissing = Product.Nodes.Any(n => !n.Present && n.Central != null),
+                CentralNodesMissing = Product.Nodes.Any(n => n.Present && n.Central == null),
+                SoftwareMismatch = Product.Nodes.Any(n => differs(n, "Software")),
+                HardwareMismatch = Product.Nodes.Any(n => differs(n, "Hardware")),
+                CentralNodesLocked = Product.Nodes.Any(n => n.Central != null && ProductDescription.Enum(n.Central.Attribute("LockState"), LockType.Unlocked) != LockType.Unlocked),
             };
         }
 
@@ -495,6 +512,7 @@ namespace ProductServiceStandIn
                 SourceNodes = p.SourceNodes.Select(n => n.NodeId).ToList(),
                 ValueAsXml = value ? p.ValueAsXml : null,
                 MetadataAsXml = metadata ? p.MetadataAsXml : null,
+                GlobalDataAsXml = metadata ? p.GlobalDataAsXml : null,
             };
         }
 
@@ -509,8 +527,7 @@ namespace ProductServiceStandIn
                     results.Add(new ParameterResult { Code = container.Code, Error = Errors.UnknownParameter(container.Code) });
                     continue;
                 }
-                parameter.Value = container.Value;
-                results.Add(new ParameterResult { Code = container.Code });
+                results.Add(new ParameterResult { Code = container.Code, Error = WriteError(parameter, container.Value) });
             }
             return new WriteProductParametersResponse { Results = results };
         }
@@ -522,8 +539,14 @@ namespace ProductServiceStandIn
             {
                 return new WriteProductParameterResponse { Error = Errors.UnknownParameter(task.Code) };
             }
-            parameter.Value = XElement.Parse(task.ValueAsXml).Value;
-            return new WriteProductParameterResponse();
+            return new WriteProductParameterResponse { Error = WriteError(parameter, task.ValueAsXml) };
+        }
+
+        /// <summary>Writes the value to the parameter; a value the parameter refuses is answered as a failed write (108).</summary>
+        private static Error WriteError(ParameterData parameter, string valueXml)
+        {
+            var reason = parameter.Write(valueXml);
+            return reason == null ? null : new Error { ErrorCode = 108, Description = reason, Source = "WriteProductParametersTask" };
         }
 
         // ---------------------------------------------------------------- units and faults
