@@ -58,10 +58,13 @@ namespace Installer.Tests
             Assert.Equal(1, RunProgram("someuser", "TorronixTechToolServiceController", "1", "eAo=", "http://127.0.0.1/", "StaticPassword"));
         }
 
-        [Fact]
-        public void UserStoreIsSynchronizedThroughTheSybeNiaService()
+        [Theory]
+        [InlineData(BLStatusCode.Success, SynchronizationStatusCode.Synchronized)]
+        [InlineData(BLStatusCode.NotAuthorized, SynchronizationStatusCode.RequestNotPerformed)]
+        public void UserStoreIsSynchronizedThroughTheSybeNiaService(BLStatusCode answer, SynchronizationStatusCode expected)
         {
-            var userAuthorization = new UserAuthorizationServiceDouble { Answer = BLStatusCode.NothingToSyncronize };
+            // the project's own SybeNia service answers a good sync and an unknown user so
+            var userAuthorization = new UserAuthorizationServiceDouble { Answer = answer };
             using (var directoryHost = new ServiceHost(new DirectoryServiceDouble()))
             using (var userAuthorizationHost = new ServiceHost(userAuthorization))
             {
@@ -72,7 +75,7 @@ namespace Installer.Tests
 
                 SynchronizationStatusCode status = new Communication().SynchronizeWithWelvolio("someuser", new AuthorizationManager());
 
-                Assert.Equal(SynchronizationStatusCode.NoChanges, status);
+                Assert.Equal(expected, status);
                 Assert.Equal("someuser", userAuthorization.SynchronizedUser);
                 Assert.Equal("2.0", userAuthorization.SynchronizedVersion);
             }

@@ -40,16 +40,21 @@ namespace SeldeVan.Waf.Authorization
         }
 
         /// <summary>
-        /// The SybeNia status as a synchronization status: the five request results keep their names, the rest is Unknown.
+        /// The SybeNia status as a synchronization status: the five request results keep their names, the central
+        /// service's names for them (Success, Done, NotAuthorized, NotAssigned) join them, the rest is Unknown.
         /// </summary>
         internal static SynchronizationStatusCode ToSynchronizationStatusCode(BLStatusCode status)
         {
             switch (status)
             {
+                case BLStatusCode.Success:
                 case BLStatusCode.RequestPerformedSync: return SynchronizationStatusCode.RequestPerformedSync;
                 case BLStatusCode.RequestPerformedInit: return SynchronizationStatusCode.RequestPerformedInit;
+                case BLStatusCode.NotAuthorized:
                 case BLStatusCode.RequestNotPerformed: return SynchronizationStatusCode.RequestNotPerformed;
+                case BLStatusCode.Done:
                 case BLStatusCode.NothingToSyncronize: return SynchronizationStatusCode.NothingToSyncronize;
+                case BLStatusCode.NotAssigned:
                 case BLStatusCode.StopClient: return SynchronizationStatusCode.StopClient;
                 default: return SynchronizationStatusCode.Unknown;
             }
