@@ -2,16 +2,18 @@ using System;
 using System.Linq;
 using SeldeVan.Baf.Core.Ui.Configuration;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using SeldeVan.Baf.Utility.Utilities;
 using SeldeVan.Waf.Initializers;
 
 namespace SeldeVan.Baf.Core.Ui
 {
     /// <summary>
-    /// Starts the client: runs the initializers of the &lt;initializerManager&gt; config, asks each plugin's action
+    /// Starts the client: runs the initializers of the &lt;initializerManager&gt; config, signs the user in (the login
+    /// window, or "login &lt;userId&gt; [password]": online with a password, offline without), asks each plugin's action
     /// controller whether its link is visible and enabled or its application must close, opens the application given as
-    /// "open &lt;applicationId&gt; [method] [input]" through the UiActionFacade, and on exit disposes the initializers
-    /// (which runs the shutdown initializers).
+    /// "open &lt;applicationId&gt; [method] [input]" through the UiActionFacade, runs until Enter or "quit", lets the
+    /// started initializers finish and disposes them (which runs the shutdown initializers).
     /// </summary>
     public static class Program
     {
@@ -33,6 +35,17 @@ namespace SeldeVan.Baf.Core.Ui
                     }
                 }
 
+                if (args.Length > 1 && args[0] == "login")
+                {
+                    var password = args.Length > 2 && args[2] != "open" ? args[2] : null;
+                    Shell.Login(args[1], password);
+                    args = args.Skip(password == null ? 2 : 3).ToArray();
+                }
+                else
+                {
+                    Shell.ShowLoginWindow(true, false);
+                }
+
                 foreach (var plugin in PluginConfigurationSettings.Current.Plugins.Where(p => !string.IsNullOrEmpty(p.ControllerTypeName)))
                 {
                     try
@@ -50,9 +63,33 @@ namespace SeldeVan.Baf.Core.Ui
                 {
                     Open(args[1], args.Length > 2 ? args[2] : null, args.Length > 3 ? args[3] : null);
                 }
+
+                Console.WriteLine("Enter or 'quit' stops the shell.");
+                string line;
+                while ((line = Console.ReadLine()) != null && line.Length > 0 && line != "quit")
+                {
+                }
+
+                WaitForInitializers(TimeSpan.FromMinutes(2));
             }
 
             return 0;
+        }
+
+        /// <summary>
+        /// 074 runs the initializers on the thread pool: waits until its workers are idle (or the time is up).
+        /// </summary>
+        private static void WaitForInitializers(TimeSpan timeout)
+        {
+            int maximum, available, ports;
+            ThreadPool.GetMaxThreads(out maximum, out ports);
+            var end = DateTime.Now + timeout;
+            do
+            {
+                Thread.Sleep(200);
+                ThreadPool.GetAvailableThreads(out available, out ports);
+            }
+            while (available < maximum && DateTime.Now < end);
         }
 
         /// <summary>

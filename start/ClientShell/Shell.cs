@@ -3,15 +3,22 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using SeldeVan.Baf.Core.Ui.Configuration;
+using SeldeVan.Baf.Core.Ui.Login;
+using SeldeVan.Baf.Settings.Ui;
+using SeldeVan.Baf.Settings.Ui.Configuration;
 using SeldeVan.Baf.Utility.Interfaces.BsAction;
+using SeldeVan.Baf.Utility.Interfaces.Login;
 using SeldeVan.Baf.Utility.Interfaces.UiAction;
+using SeldeVan.Waf.Login.Ui.Views;
 
 namespace SeldeVan.Baf.Core.Ui
 {
     /// <summary>
     /// The shell's state: the business services of the plugin configuration with the link state their action
-    /// controllers give, the open one, and the login-finished notification UiActionFacade passes on.
+    /// controllers give, the open one, the host's login manager and the login window (078) and settings window (043) it
+    /// opens, and the login-finished notification UiActionFacade passes on.
     /// </summary>
     public static class Shell
     {
@@ -22,6 +29,8 @@ namespace SeldeVan.Baf.Core.Ui
         public static string Title => "ClientShell";
 
         public static Plugin OpenPlugin { get; private set; }
+
+        public static LoginManager LoginManager { get; } = new LoginManager();
 
         public static IList<BusinessService> BusinessServices
         {
@@ -70,9 +79,20 @@ namespace SeldeVan.Baf.Core.Ui
         {
             var plugin = PluginConfigurationSettings.Current.Plugins.FirstOrDefault(p => p.Id == applicationId);
             var service = GetBusinessService(applicationId);
-            if (plugin == null || service?.CurrentState == BusinessService.State.Disabled)
+            if (plugin == null)
+            {
+                Console.WriteLine("Unknown application {0}", applicationId);
+                return false;
+            }
+
+            if (service?.CurrentState == BusinessService.State.Disabled)
             {
                 return false;
+            }
+
+            if (plugin.SettingsModules.Count > 0)
+            {
+                return OpenSettingsWindow(plugin.SettingsModules, methodInputData);
             }
 
             var member = methodToExecute ?? plugin.StartMember;
@@ -112,6 +132,107 @@ namespace SeldeVan.Baf.Core.Ui
 
             Console.WriteLine("Closed {0}", service.Title);
             return true;
+        }
+
+        /// <summary>
+        /// Signs a user in: online with a password, offline without one; a successful sign-in finishes the login.
+        /// </summary>
+        public static bool Login(string userId, string password)
+        {
+            try
+            {
+                var response = password == null ? LoginManager.LoginOffline(userId) : LoginManager.LoginOnline(userId, password, false);
+                Console.WriteLine("Login of {0} {1}: {2}", userId, password == null ? "offline" : "online", response.IsAuthenticated ? "signed in" : "refused");
+                if (response.IsAuthenticated)
+                {
+                    FinishLogin(true);
+                }
+
+                return response.IsAuthenticated;
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Login of {0} failed: {1}", userId, exception.GetBaseException().Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Shows the login window (078) with the host's login manager: to sign in, or to connect the user signed in
+        /// offline; a successful sign-in finishes the login. A window that fails to load is reported.
+        /// </summary>
+        public static bool ShowLoginWindow(bool applicationIsStarting, bool topmost)
+        {
+            try
+            {
+                if (ShowLoginWindow(applicationIsStarting, topmost, LoginManager.CurrentUserId) != true)
+                {
+                    return false;
+                }
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Login window failed: {0}", exception.GetBaseException().Message);
+                return false;
+            }
+
+            FinishLogin(applicationIsStarting);
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the settings window (043) with the settings group that holds the given modules (every group when none
+        /// is given), the active module (else the first given) first; only modules for anonymous users when nobody is
+        /// signed in. A window that fails to load is reported.
+        /// </summary>
+        public static bool OpenSettingsWindow(IList<string> moduleIds, string activeModuleId)
+        {
+            try
+            {
+                var group = SettingsConfiguration.Instance.SettingsModules.FirstOrDefault(g => g.Value.Any(m => moduleIds.Contains(m.Id))).Key;
+                var active = activeModuleId ?? moduleIds.FirstOrDefault();
+                Console.WriteLine("Settings: group {0}, module {1}", group ?? "(all)", active ?? "(first)");
+                ShowSettingsWindow(string.IsNullOrEmpty(LoginManager.CurrentUserId), group, active);
+                return true;
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Settings window failed: {0}", exception.GetBaseException().Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Tells the security service and the listeners of LoginFinished (074's OnLoginFinished initializers) that
+        /// the login is finished.
+        /// </summary>
+        private static void FinishLogin(bool applicationStarting)
+        {
+            LoginManager.LoginFinished(LoginManager.LastResponse);
+            LoginFinished?.Invoke(applicationStarting);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool? ShowLoginWindow(bool applicationIsStarting, bool topmost, string userId)
+        {
+            ILoginWindow window = new LoginWindow();
+            if (userId.Length == 0)
+            {
+                window.PrepareToLogin(LoginManager, applicationIsStarting);
+            }
+            else
+            {
+                window.PrepareToConnectUser(LoginManager, userId);
+            }
+
+            window.Topmost = topmost;
+            return window.ShowDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ShowSettingsWindow(bool anonymousUser, string group, string activeModuleId)
+        {
+            new SettingsWindow(anonymousUser, group, activeModuleId).ShowDialog();
         }
 
         private static object Start(Plugin plugin, string member, string input)

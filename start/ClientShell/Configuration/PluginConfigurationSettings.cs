@@ -31,7 +31,8 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
     /// <summary>
     /// A business service of the shell: its id and title, its action controller (type in an assembly file,
     /// relative to the program's folder), and the start class its application offers (type in an assembly file, and the
-    /// member the shell calls to open it: a method, or ".ctor" for a view it creates).
+    /// member the shell calls to open it: a method, or ".ctor" for a view it creates); a settings link names the settings
+    /// modules it opens instead.
     /// </summary>
     public class Plugin
     {
@@ -48,6 +49,8 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
         public string StartTypeName { get; set; }
 
         public string StartMember { get; set; }
+
+        public IList<string> SettingsModules { get; set; } = new List<string>();
     }
 
     /// <summary>
@@ -71,7 +74,7 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
 
     /// <summary>
     /// Reads &lt;pluginConfiguration&gt;: &lt;plugin id title controllerAssemblyFile controllerTypeName startAssemblyFile
-    /// startTypeName startMember/&gt; and
+    /// startTypeName startMember settingsModules (ids separated by spaces)/&gt; and
     /// &lt;bsActionRule name path/&gt; elements.
     /// </summary>
     public class PluginConfigurationSectionHandler : IConfigurationSectionHandler
@@ -90,7 +93,8 @@ namespace SeldeVan.Baf.Core.Ui.Configuration
                     ControllerTypeName = plugin.GetAttribute("controllerTypeName"),
                     StartAssemblyFile = plugin.GetAttribute("startAssemblyFile"),
                     StartTypeName = plugin.GetAttribute("startTypeName"),
-                    StartMember = plugin.GetAttribute("startMember")
+                    StartMember = plugin.GetAttribute("startMember"),
+                    SettingsModules = plugin.GetAttribute("settingsModules").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
                 });
             }
 

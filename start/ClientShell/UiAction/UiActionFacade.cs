@@ -33,7 +33,7 @@ namespace SeldeVan.Baf.Core.Ui.UiAction
 
         public void ConnectCurrentUser(bool async, bool topmost)
         {
-            Console.WriteLine("Login: sign in through the security service; this shell has no login window.");
+            Shell.ShowLoginWindow(false, topmost);
         }
 
         public void DisconnectCurrentUser(bool async)
@@ -72,7 +72,7 @@ namespace SeldeVan.Baf.Core.Ui.UiAction
 
         public void OpenSettingsWindow(List<string> moduleIds, string activeModuleId)
         {
-            Console.WriteLine("Settings: {0}", activeModuleId);
+            Shell.OpenSettingsWindow(moduleIds ?? new List<string>(), activeModuleId);
         }
 
         public void ShowHelp(string helpShortcutId)
