@@ -1,17 +1,89 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using SeldeVan.Baf.Core.Ui;
 using SeldeVan.Baf.Core.Ui.Configuration;
 using SeldeVan.Baf.Core.Ui.UiAction;
+using SeldeVan.Baf.Utility.Interfaces.Login;
 using Xunit;
 
 namespace Client.Tests
 {
-    public class ShellTests
+    /// <summary>
+    /// The Baf services stand-in (directory, security, connectivity) in-process on this test's ports.
+    /// </summary>
+    public sealed class BafServices : IDisposable
     {
-        public ShellTests()
+        private readonly BafServicesStandIn.StandInHost host;
+
+        public BafServices()
         {
             MonoHost.Install();
+            // Mono's WCF finds a contract named in the config by scanning the loaded assemblies: the stand-in's answers first.
+            AppDomain.CurrentDomain.TypeResolve += (sender, args) => typeof(BafServicesStandIn.StandInHost).Assembly.GetType(args.Name) != null ? typeof(BafServicesStandIn.StandInHost).Assembly : null;
+            host = new BafServicesStandIn.StandInHost();
+            host.Open();
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+        }
+    }
+
+    public class ShellTests : IClassFixture<BafServices>
+    {
+        private static string Output(Action action)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            return output.ToString();
+        }
+
+        [Fact]
+        public void SigningInThroughTheSecurityServiceFinishesTheLogin()
+        {
+            var finished = new List<bool>();
+            new UiActionFacade().LoginFinished += finished.Add;
+
+            Assert.True(Shell.Login("workshop1", "workshop1"));
+
+            Assert.Equal(new[] { true }, finished);
+            Assert.Equal("workshop1", Shell.LoginManager.CurrentUserId);
+        }
+
+        [Fact]
+        public void AWrongPasswordIsRefusedAsAUserNamePasswordError()
+        {
+            Assert.Throws<UsernamePasswordException>(() => Shell.LoginManager.LoginOnline("workshop2", "wrong", false));
+        }
+
+        [Fact]
+        public void OpeningASettingsLinkCreatesTheSettingsWindowForTheGroupOfItsModules()
+        {
+            PluginConfigurationSettings.Current.Plugins.Add(new Plugin { Id = "Settings", Title = "Settings", SettingsModules = new[] { "ProxySettings" } });
+
+            var output = Output(() => new UiActionFacade().OpenBusinessService("Settings", false));
+
+            Assert.Contains("Settings: group Communication, module ProxySettings", output);
+            Assert.Contains("SettingsWindow", output);
+        }
+
+        [Fact]
+        public void AnUnknownApplicationIsNamed()
+        {
+            Assert.Equal("Unknown application NoSuchApp", Output(() => Assert.False(Shell.Open("NoSuchApp"))).Trim());
         }
 
         [Fact]
@@ -25,19 +97,9 @@ namespace Client.Tests
                 StartTypeName = "SeldeVan.Waf.ConcernReport.Ui.Main",
                 StartMember = "Start"
             });
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                Assert.False(new UiActionFacade().OpenBusinessService("ConcernReport", false));
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            var output = Output(() => Assert.False(new UiActionFacade().OpenBusinessService("ConcernReport", false)));
 
-            Assert.Contains("Opening ConcernReport failed: SeldeVan.Waf.ConcernReport.Ui.Main.Start", output.ToString());
+            Assert.Contains("Opening ConcernReport failed: SeldeVan.Waf.ConcernReport.Ui.Main.Start", output);
             Assert.Null(Shell.OpenPlugin);
         }
     }
