@@ -73,7 +73,8 @@ namespace SeldeVan.Baf.Core.Ui
         /// <summary>
         /// Opens a business service whose link is active: calls the start member of its application's start class
         /// (methodToExecute picks another member; methodInputData is its argument) and makes it the current one.
-        /// A start that fails is reported and leaves the service closed.
+        /// A start that fails is reported and leaves the service closed. A settings link opens the settings window on its
+        /// modules (methodToExecute: the module shown first).
         /// </summary>
         public static bool Open(string applicationId, string methodToExecute = null, string methodInputData = null)
         {
@@ -92,7 +93,7 @@ namespace SeldeVan.Baf.Core.Ui
 
             if (plugin.SettingsModules.Count > 0)
             {
-                return OpenSettingsWindow(plugin.SettingsModules, methodInputData);
+                return OpenSettingsWindow(plugin.SettingsModules, methodToExecute);
             }
 
             var member = methodToExecute ?? plugin.StartMember;
