@@ -6,27 +6,45 @@ using System.ServiceModel;
 using System.Threading;
 using System.Xml.Linq;
 using ProductServiceStandIn;
+using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.TechTool2.WafServiceHost;
+using SeldeVan.Waf.ApciDbUpdate.Client.Factories;
+using SeldeVan.Waf.ApciDbUpdate.Client.ViewModels;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure;
 using SeldeVan.Waf.ApciDbUpdate.Core.Orchestration;
+using SeldeVan.Waf.ApciDbUpdate.Core.Report;
+using SeldeVan.Waf.ApciDbUpdate.Core.Wrappers;
 using SeldeVan.Waf.ApciDbUpdate.Services;
 using Xunit;
+using ClientDomain = SeldeVan.Waf.ApciDbUpdate.Client.Domain;
 using CoreProcessStep = SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.ProcessStep;
+using DbUpdateStatus = SeldeVan.Waf.ApciDbUpdate.Services.DbUpdateStatus;
 using UpdateResultType = SeldeVan.Waf.ApciDbUpdate.Services.UpdateResultType;
 
 namespace ApciDbUpdate.Tests
 {
     /// <summary>
-    /// The service host with the directory stand-in and the update services (064), the product service stand-in, and
-    /// the engine's databases in a temporary folder (the engine's settings file points there).
+    /// The service host with the directory stand-in and the update services (064), the product service and reporting
+    /// stand-ins, and the engine's databases in a temporary folder (the engine's settings file points there).
     /// </summary>
     public sealed class UpdateHostFixture : IDisposable
     {
         private readonly StandInHost productService;
         private readonly WafServiceHost host;
+        private readonly ServiceHost reportingHost;
 
         public UpdateHostFixture()
         {
+            // Mono's WCF looks a configured contract up once in each loaded assembly; the first look into 062, whose
+            // views derive from WPF types Mono lacks, fails. Done here, it fails no call of the code under test.
+            try
+            {
+                new ChannelFactory<SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts.IDirectoryService>("DirectoryService").Abort();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException)
+            {
+            }
+
             Root = Path.Combine(Path.GetTempPath(), "ApciDbUpdate.Tests." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Root, "DtR"));
             Directory.CreateDirectory(Path.Combine(Root, "OtD"));
@@ -35,7 +53,12 @@ namespace ApciDbUpdate.Tests
             productService = new StandInHost(ProductDescription.Parse(XElement.Parse("<ProductDescription />")), 38895);
             productService.Open();
             host = new WafServiceHost();
+            Reporting = new BafServicesStandIn.ReportingService(Path.Combine(Root, "Reports"), new BafServicesStandIn.ConnectivityService(true));
+            reportingHost = new ServiceHost(Reporting);
+            reportingHost.Open();
         }
+
+        public BafServicesStandIn.ReportingService Reporting { get; private set; }
 
         public string Root { get; private set; }
 
@@ -50,6 +73,7 @@ namespace ApciDbUpdate.Tests
             DependencyInjection.Resolve<IOrchestratorFacade>().GetApciOrchestrator().Stop();
             DependencyInjection.Resolve<IOrchestratorFacade>().GetApciPlusOrchestrator().Stop();
             host.Close();
+            reportingHost.Close();
             productService.Dispose();
             Directory.Delete(Root, true);
         }
@@ -121,6 +145,67 @@ namespace ApciDbUpdate.Tests
             Assert.Equal(new[] { CoreProcessStep.Idle }, run.ApciSteps.ToArray());
             Assert.Equal(UpdateResultType.AlreadyUpToDate, run.Status.LastApciUpdateResult.UpdateResultType);
             Assert.Equal("1040", (string)XDocument.Load(fixture.ApciProduction).Root.Attribute("Identifier"));
+        }
+
+        [Fact]
+        public void ClientStart_FollowsTheUpdateItStartsToTheResultOfEachDatabase()
+        {
+            WriteFile(Path.Combine(fixture.ApciPatches, "0001.pat"), "<ApciPatch FromIdentifier=\"1040\" ToIdentifier=\"1041\" />");
+            // As 062's Main.Start joins them, with a factory of bindings Mono has in place of named pipes.
+            var propagater = new DbUpdateEventPropagater(new ClientDomain.ApciDbUpdateManager(new LocalServiceFactory()), true);
+            ClientDomain.ProcessProgress apciProgress = null;
+            bool apciPlusRequested = false;
+            ClientDomain.UpdateResult apciResult = null, apciPlusResult = null;
+            var done = new CountdownEvent(2);
+            propagater.apciDbUpdateProgress += (s, e) => apciProgress = e.DbUpdateStatus.ApciInstallProgress;
+            propagater.apciPlusDbDownloadProgress += (s, e) => apciPlusRequested = true;
+            // A finished event before this update's own progress carries the result of an earlier one.
+            propagater.apciDbUpdateFinished += (s, e) => { if (apciProgress != null && apciResult == null) { apciResult = e.DbUpdateStatus.LastApciUpdateResult; done.Signal(); } };
+            propagater.apciPlusDbUpdateFinished += (s, e) => { if (apciPlusRequested && apciPlusResult == null) { apciPlusResult = e.DbUpdateStatus.LastApciPlusUpdateResult; done.Signal(); } };
+
+            propagater.Start();
+
+            Assert.True(done.Wait(Timeout), "The update did not finish");
+            Assert.Equal(1, apciProgress.TotalPatches);
+            Assert.Equal(ClientDomain.UpdateResultType.UpdateSuccess, apciResult.UpdateResultType);
+            Assert.Equal(ClientDomain.UpdateResultType.Failure, apciPlusResult.UpdateResultType);
+            Assert.False(propagater.OngoingDbUpdateProcess());
+        }
+
+        [Fact]
+        public void UpdateReport_OnAMachineWithoutTheReportFolder_IsWrittenThereAndSent()
+        {
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Tech Tool", "Reports", "ApciDbUpdate");
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+
+            var report = new UpdateReport(DependencyInjection.Resolve<IXmlSerializerWrapper>()) { ClientID = "123456", UserID = "USER1", PartnerID = "P1" };
+            report.UpdatePatches.Add(new UpdatePatchReport("PATCH-1", 0, "ok"));
+            using (var reportServiceManager = DependencyInjection.Resolve<IReportServiceManager>())
+            {
+                reportServiceManager.SendApciDbUpdateReport(report);
+            }
+
+            var pending = fixture.Reporting.GetAllPendingItemsStatus().ReportingStatusItemList.Single(r => r.ReportType == "ApciDBUpdateReport");
+            var sentFile = Path.Combine(fixture.Root, "Reports", "Outbox", pending.ReportId.ToString(), "ApciDbUpdate.xml");
+            Assert.Contains("PATCH-1", File.ReadAllText(sentFile));
+            Assert.True(Directory.Exists(folder));
+            Assert.False(File.Exists(Path.Combine(folder, "ApciDbUpdate.xml")));
+        }
+
+        private sealed class LocalServiceFactory : IApciDbUpdateServiceFactory
+        {
+            public IService<IApciDbUpdateService> CreateService()
+            {
+                return new Service<IApciDbUpdateService>(new BasicHttpBinding());
+            }
+
+            public IService<IApciDbUpdateCallbackService> CreateService(IApciDbUpdateCallbackClient callbackImplementation)
+            {
+                return new Service<IApciDbUpdateCallbackService>(new NetTcpBinding(SecurityMode.None), new InstanceContext(callbackImplementation));
+            }
         }
 
         private sealed class Run

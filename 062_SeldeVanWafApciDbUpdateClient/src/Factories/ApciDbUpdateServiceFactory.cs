@@ -7,7 +7,7 @@ using SeldeVan.Waf.ApciDbUpdate.Services;
 
 namespace SeldeVan.Waf.ApciDbUpdate.Client.Factories
 {
-    internal sealed class ApciDbUpdateServiceFactory : IApciDbUpdateServiceFactory
+    public sealed class ApciDbUpdateServiceFactory : IApciDbUpdateServiceFactory
     {
         public IService<IApciDbUpdateService> CreateService()
         {

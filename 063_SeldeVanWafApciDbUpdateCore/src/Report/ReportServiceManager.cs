@@ -40,13 +40,13 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
 
                 var appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-                var folder = this.pathWrapper.GetDirectoryName(appFolder);
+                var reportFileName = Path.Combine(appFolder, Properties.Settings.Default.ApciDBUpdateReportFileName);
+
+                var folder = this.pathWrapper.GetDirectoryName(reportFileName);
                 if (folder != null && !this.directoryWrapper.Exists(folder))
                 {
                     this.directoryWrapper.CreateDirectory(folder);
                 }
-
-                var reportFileName = Path.Combine(appFolder, Properties.Settings.Default.ApciDBUpdateReportFileName);
 
                 using (IFileStreamWrapper fileWrapper = this.fileWrapper.Create(reportFileName))
                 {
@@ -84,13 +84,13 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
 
                 var appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-                var folder = this.pathWrapper.GetDirectoryName(appFolder);
+                var reportFileName = Path.Combine(appFolder, Properties.Settings.Default.ReportApciUpdateResultFileName);
+
+                var folder = this.pathWrapper.GetDirectoryName(reportFileName);
                 if (folder != null && !this.directoryWrapper.Exists(folder))
                 {
                     this.directoryWrapper.CreateDirectory(folder);
                 }
-
-                var reportFileName = Path.Combine(appFolder, Properties.Settings.Default.ReportApciUpdateResultFileName);
 
                 using (IFileStreamWrapper fileWrapper = this.fileWrapper.Create(reportFileName))
                 {
