@@ -1,8 +1,16 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.ServiceModel;
+using SeldeVan.Baf.Settings.Ui.Configuration;
+using SeldeVan.Waf.InformationLinkService.DataContracts;
 using SeldeVan.Waf.Settings.PersonalSettings.Domains;
 using SeldeVan.Waf.Settings.PersonalSettings.Entities;
 using SeldeVan.Waf.Settings.PersonalSettings.Entities.InformationLink;
 using SeldeVan.Waf.Settings.PersonalSettings.Entities.UserData;
+using SeldeVan.Waf.Settings.PersonalSettings.ViewModels;
+using UserProfile = SybeNia.Common.Entities.UserProfile;
+using SybeNiaWcfServiceLibrary;
 using Xunit;
 
 namespace InformationLinkTests
@@ -63,6 +71,33 @@ namespace InformationLinkTests
             }));
             Assert.Equal(ConnectivityPreference.Online, manager.GetConnectivityPreference(1));
             Assert.Equal(ConnectivityPreference.Online, manager.GetConnectivityPreference(2));
+        }
+
+        [Fact]
+        public void SettingsModule_LoadedFromItsConfigLine_ShowsTheUsersPreferences_AndSavesTheChangedOnes()
+        {
+            // As 043's settings window loads a module: the view model type after '?' in the path, from the module's file.
+            string[] path = SettingsConfiguration.Instance.SettingsModules.Values.SelectMany(m => m).Single(m => m.Id == "PersonalSettings").Path.Split('#');
+            var viewModel = (IPersonalSettingsViewModel)Activator.CreateInstanceFrom(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path[0]), path[1].Split('?')[1]).Unwrap();
+            var users = new ChannelFactory<IUserDataService>(new BasicHttpBinding(), ServiceFixture.Base + "SybeNia/UserDataService").CreateChannel();
+            UserProfile stored = users.GetUserProfile(new UserProfileRequest { UserID = "USER1" });
+            Assert.Equal(stored.PreferredLanguageCode, viewModel.PrimaryLanguage.Code);
+            Assert.Equal(stored.UnitSystem, viewModel.UnitSystem.Code);
+
+            viewModel.PrimaryLanguage = viewModel.LanguageCollection.First(l => l.Code != stored.PreferredLanguageCode);
+            viewModel.SecondaryLanguage = viewModel.LanguageCollection.First(l => l.Code == stored.PreferredLanguageCode);
+            viewModel.UnitSystem = viewModel.UnitSystemCollection.First(u => u.Code != stored.UnitSystem);
+            // The view's check box sets the application's offline choice.
+            ((Application)Assert.Single(viewModel.ApplicationCollection)).AlwaysUseOfflineVersion = true;
+            viewModel.ApplyChangesCommand.Execute(null);
+
+            Assert.True(viewModel.ApplyChangesSucceeded);
+            UserProfile saved = users.GetUserProfile(new UserProfileRequest { UserID = "USER1" });
+            Assert.Equal(new[] { viewModel.PrimaryLanguage.Code, stored.PreferredLanguageCode, viewModel.UnitSystem.Code },
+                         new[] { saved.PreferredLanguageCode, saved.PreferredLanguageCode2, saved.UnitSystem });
+            var choices = ServiceFixture.Client().GetUserConnectivitySettings(new GetUserConnectivitySettingsRequest { UserId = "USER1" }).UserConnectivitySettingsList;
+            Assert.Equal(new[] { 1, 2 }, choices.Where(c => c.UseOffline).Select(c => c.CompanyId).OrderBy(id => id));
         }
     }
 }
