@@ -128,9 +128,6 @@ namespace SeldeVan.Baf.StateProvider
             ChannelServices.RegisterChannel(new TcpChannel(properties, null, sinkProvider), false);
             Tracer.TraceVerbose("Channel registered: {0} {1}", ChannelName, PortNumber);
 
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(IStatePublisher),
-                                                               Url,
-                                                               WellKnownObjectMode.Singleton);
             RemotingConfiguration.ApplicationName = AppName;
             RemotingServices.Marshal(StateProvider.Instance, Url);
             Tracer.TraceVerbose("Remoting Services registered: {0} {1}", AppName, Url);

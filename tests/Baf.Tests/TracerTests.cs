@@ -28,6 +28,8 @@ namespace Baf.Tests
 
             string file = Tracer.StandardLogFileName;
             Assert.StartsWith(dir, file);
+            // Each program logs to a file of its own, named after it.
+            Assert.Equal(AppDomain.CurrentDomain.FriendlyName + ".log", Path.GetFileName(file));
             string text;
             using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
