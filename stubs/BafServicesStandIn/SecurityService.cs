@@ -1,43 +1,50 @@
-// Stand-in for the maker's local sign-in service (ISecurityService, ISecurityServiceExtended), whose SSO/cookie
-// servers can't be had: the signed-in user, login mode, authentication method and cookies are held in memory; users
-// and passwords come from the users file (UsersFile setting). Subscribed clients get the login, logout and
-// login-finished callbacks (netTcp; basicHttp carries no callbacks).
+// Stand-in for the maker's WCF class of the local sign-in service (ISecurityService, ISecurityServiceExtended), which
+// the repo doesn't hold: it hosts the project's own security service, 042's SecurityFacade, built with 042's own
+// factories (cookie managers signing in at the central login server of the cookie domains file, the connection
+// monitor, the password service, the Welvolio credentials strategy). Each operation calls the facade and gives its
+// answer, or the error its exception stands for, in the contract's terms. Subscribed clients get the login, logout,
+// login-finished, cookie refresh and cookie timeout callbacks (netTcp; basicHttp carries no callbacks).
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.ServiceModel;
-using System.Xml.Linq;
+using SeldeVan.Baf.NetworkServices.ConnectivityService.Monitor;
+using SeldeVan.Baf.NetworkServices.SecurityService;
 using SeldeVan.Baf.NetworkServices.SecurityService.DataContracts;
+using SeldeVan.Baf.NetworkServices.SecurityService.DomainRepository;
+using SeldeVan.Baf.NetworkServices.SecurityService.Exceptions;
+using SeldeVan.Baf.NetworkServices.SecurityService.PasswordService;
+using SeldeVan.Baf.NetworkServices.SecurityService.SecurityStrategies;
 using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
+using SeldeVan.Baf.Utility.ExceptionManagement;
 
 namespace BafServicesStandIn
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class SecurityService : ISecurityServiceExtended
     {
-        private readonly Dictionary<string, string> passwords;
-        private readonly ConnectivityService connectivity;
+        private readonly SecurityFacade facade;
         private readonly SubscriberList<ISecurityServiceCallback> subscribers = new SubscriberList<ISecurityServiceCallback>();
         private readonly object locker = new object();
-        private readonly Dictionary<string, Cookie> cookies = new Dictionary<string, Cookie>(StringComparer.OrdinalIgnoreCase);
 
-        private string userId;
-        private LoginMode loginMode = LoginMode.Unknown;
-        private AuthenticationMethod authenticationMethod = AuthenticationMethod.StaticPassword;
-
-        public SecurityService(string usersFile, ConnectivityService connectivity)
+        public SecurityService()
+            : this(new SecurityFacade(new PasswordServiceFactory(), new CookieManagerFactory(), new CookieDomainRepository(),
+                                      new ConnectionMonitorFactory(), new WelvolioUserAuthenticatedSecurityStrategy()))
         {
-            passwords = XDocument.Load(usersFile).Root.Elements("User")
-                .ToDictionary(u => (string)u.Attribute("Id"), u => (string)u.Attribute("Password"), StringComparer.OrdinalIgnoreCase);
-            this.connectivity = connectivity;
+        }
+
+        public SecurityService(SecurityFacade facade)
+        {
+            this.facade = facade;
+            facade.CookieRefresh += (domain, cookie) => subscribers.Trigger(s => s.OnCookieRefresh(
+                new CookieRefreshResponse { Domain = domain, NewCookieName = cookie.Name, NewCookieValue = cookie.Value }));
+            facade.CookieTimeout += () => subscribers.Trigger(s => s.OnCookieTimeout());
         }
 
         public UserIdResponse GetCurrentUserId(UserIdRequest request)
         {
             lock (locker)
             {
-                return new UserIdResponse { UserId = userId };
+                return new UserIdResponse { UserId = facade.GetCurrentUserId() };
             }
         }
 
@@ -45,7 +52,7 @@ namespace BafServicesStandIn
         {
             lock (locker)
             {
-                return new LoginModeResponse { LoginMode = loginMode };
+                return new LoginModeResponse { LoginMode = facade.GetCurrentLoginMode() };
             }
         }
 
@@ -53,71 +60,97 @@ namespace BafServicesStandIn
         {
             lock (locker)
             {
-                return new OnlineAndConnectedResponse
-                {
-                    IsOnlineAndConnected = loginMode == LoginMode.LoggedInOnline && connectivity != null && connectivity.HasConnectivity
-                };
+                return new OnlineAndConnectedResponse { IsOnlineAndConnected = facade.IsOnlineAndConnected() };
             }
         }
 
-        /// <summary>The cookie held for the domain (a cookie of a parent domain counts), while signed in online.</summary>
+        /// <summary>The cookie of the cookie domain while signed in online; an empty answer otherwise.</summary>
         public CookieResponse GetAuthenticationCookie(CookieRequest request)
         {
             lock (locker)
             {
-                Cookie cookie = loginMode != LoginMode.LoggedInOnline ? null
-                    : cookies.Values.FirstOrDefault(c => !c.Expired && DomainMatches(request.Domain, c.Domain));
-                return cookie == null
-                    ? new CookieResponse { AuthenticationMethod = authenticationMethod }
-                    : new CookieResponse { CookieName = cookie.Name, CookieValue = cookie.Value, AuthenticationMethod = authenticationMethod };
+                try
+                {
+                    Cookie cookie = facade.GetAuthenticationCookie(request.Domain);
+                    return new CookieResponse
+                    {
+                        CookieName = cookie == null ? null : cookie.Name,
+                        CookieValue = cookie == null ? null : cookie.Value,
+                        AuthenticationMethod = facade.GetGurrentAuthenticationMethod()
+                    };
+                }
+                catch (BafException ex)
+                {
+                    Console.WriteLine("GetAuthenticationCookie: {0}", ex.Message);
+                    return new CookieResponse();
+                }
             }
         }
 
-        /// <summary>Signs in a known user with a cookie another trusted program got (online).</summary>
+        /// <summary>Signs in with a cookie another trusted program got (online).</summary>
         public SetCookieResponse SetAuthenticationCookie(SetCookieRequest request)
         {
-            lock (locker)
+            try
             {
-                if (request.Cookie == null || request.Cookie.Expired || request.UserId == null || !passwords.ContainsKey(request.UserId))
+                lock (locker)
                 {
-                    return new SetCookieResponse { Success = false };
+                    facade.SetCookie(request.UserId, request.Cookie, request.AuthenticationMethod);
                 }
-
-                if (!string.Equals(userId, request.UserId, StringComparison.OrdinalIgnoreCase))
-                {
-                    cookies.Clear();
-                }
-                userId = request.UserId;
-                authenticationMethod = request.AuthenticationMethod;
-                cookies[request.Cookie.Domain ?? ""] = request.Cookie;
-                loginMode = LoginMode.LoggedInOnline;
+            }
+            catch (BafException ex)
+            {
+                Console.WriteLine("SetAuthenticationCookie: {0}", ex.Message);
+                return new SetCookieResponse { Success = false };
             }
             subscribers.Trigger(s => s.OnLogin(new LoginCallbackResponse { OnlineLogin = true }));
             return new SetCookieResponse { Success = true };
         }
 
+        /// <summary>Signs in at the central login server; a password expiring soon is told as that error, signed in.</summary>
         public LoginResponse LoginOnline(LoginRequest loginRequest)
         {
-            lock (locker)
+            bool expiringSoon;
+            int days;
+            LoginResponse response;
+            try
             {
-                string password;
-                if (loginRequest.UserID == null || !passwords.TryGetValue(loginRequest.UserID, out password) || password != loginRequest.Password)
+                lock (locker)
                 {
-                    return new LoginResponse { LoginMode = loginMode, Error = new Error(new InvalidCredentials()) };
+                    facade.LoginOnline(loginRequest.UserID, loginRequest.Password, loginRequest.AuthenticationMethod, out expiringSoon, out days);
+                    response = new LoginResponse { LoginMode = facade.GetCurrentLoginMode() };
                 }
-
-                userId = loginRequest.UserID;
-                authenticationMethod = loginRequest.AuthenticationMethod;
-                cookies.Clear();
-                loginMode = LoginMode.LoggedInOnline;
+            }
+            catch (BafException ex)
+            {
+                return new LoginResponse { LoginMode = GetCurrentLoginMode(null).LoginMode, Error = ToError(ex) };
+            }
+            if (expiringSoon)
+            {
+                response.Error = new Error(new PasswordSoonExpiring());
+                response.Error.Description += string.Format(": {0} day(s) left", days);
             }
             subscribers.Trigger(s => s.OnLogin(new LoginCallbackResponse { OnlineLogin = true }));
-            return new LoginResponse { LoginMode = LoginMode.LoggedInOnline };
+            return response;
         }
 
+        /// <summary>Signs in offline, on the user's previous session.</summary>
         public LoginResponse LoginOffline(LoginRequest loginRequest)
         {
-            throw new NotSupportedException("LoginOffline is not stood in.");
+            LoginResponse response;
+            try
+            {
+                lock (locker)
+                {
+                    facade.LoginOffline(loginRequest.UserID);
+                    response = new LoginResponse { LoginMode = facade.GetCurrentLoginMode() };
+                }
+            }
+            catch (BafException ex)
+            {
+                return new LoginResponse { LoginMode = GetCurrentLoginMode(null).LoginMode, Error = ToError(ex) };
+            }
+            subscribers.Trigger(s => s.OnLogin(new LoginCallbackResponse { OnlineLogin = false }));
+            return response;
         }
 
         /// <summary>The shell tells the service the login is done; the subscribers are told.</summary>
@@ -128,34 +161,73 @@ namespace BafServicesStandIn
 
         public LogOffResponse DoLogOff(LogOffRequest logOffRequest)
         {
-            lock (locker)
+            LogOffResponse response;
+            try
             {
-                userId = null;
-                cookies.Clear();
-                loginMode = LoginMode.LoggedOff;
+                lock (locker)
+                {
+                    facade.Logoff();
+                    response = new LogOffResponse { LoginMode = facade.GetCurrentLoginMode() };
+                }
+            }
+            catch (BafException ex)
+            {
+                return new LogOffResponse { LoginMode = GetCurrentLoginMode(null).LoginMode, Error = ToError(ex) };
             }
             subscribers.Trigger(s => s.OnLogout());
-            return new LogOffResponse { LoginMode = LoginMode.LoggedOff };
+            return response;
         }
 
         public PasswordChangeResponse ChangePassword(PasswordChangeRequest changePasswordRequest)
         {
-            throw new NotSupportedException("ChangePassword is not stood in.");
+            try
+            {
+                lock (locker)
+                {
+                    facade.ChangePassword(changePasswordRequest.UserID, changePasswordRequest.OldPassword, changePasswordRequest.NewPassword);
+                }
+                return new PasswordChangeResponse { PasswordChanged = true };
+            }
+            catch (BafException ex)
+            {
+                var error = new Error(new UnableToChangePassword());
+                error.InnerError = new Error((ex.InnerException ?? ex).Message, "SecurityService");
+                return new PasswordChangeResponse { PasswordChanged = false, Error = error };
+            }
         }
 
         public CookieDomainsResponse GetCookieDomains(CookieDomainsRequest cookieDomainsRequest)
         {
-            throw new NotSupportedException("GetCookieDomains is not stood in.");
+            lock (locker)
+            {
+                return new CookieDomainsResponse { CookieDomains = facade.GetCookieDomains() };
+            }
         }
 
+        /// <summary>The domain's address that needs no sign-in; none for a domain that is not a cookie domain.</summary>
         public UnprotectedUrlResponse GetUnprotectedUrl(UnprotectedUrlRequest unprotectedUrlRequest)
         {
-            throw new NotSupportedException("GetUnprotectedUrl is not stood in.");
+            try
+            {
+                lock (locker)
+                {
+                    return new UnprotectedUrlResponse { UnprotectedUrl = facade.GetUnprotectedUrl(unprotectedUrlRequest.Domain) };
+                }
+            }
+            catch (BafException ex)
+            {
+                Console.WriteLine("GetUnprotectedUrl {0}: {1}", unprotectedUrlRequest.Domain, ex.Message);
+                return new UnprotectedUrlResponse();
+            }
         }
 
+        /// <summary>The signed-in user's credentials, encrypted for the current user (none while nobody is signed in online).</summary>
         public SecureUserInformationResponse GetSecureUserInformation(SecureUserInformationRequest secureUserInformationRequest)
         {
-            throw new NotSupportedException("GetSecureUserInformation is not stood in.");
+            lock (locker)
+            {
+                return new SecureUserInformationResponse { HashedInformation = facade.GetSecureUserInformation() };
+            }
         }
 
         public bool Subscribe()
@@ -169,15 +241,24 @@ namespace BafServicesStandIn
             return subscribers.RemoveCurrent();
         }
 
-        private static bool DomainMatches(string domain, string cookieDomain)
+        /// <summary>The contract's error for what the facade threw.</summary>
+        private static Error ToError(BafException exception)
         {
-            if (string.IsNullOrEmpty(domain) || string.IsNullOrEmpty(cookieDomain))
+            Console.WriteLine("Security: {0}", exception.Message);
+            BaseErrorCode code = exception is PasswordExpiredException ? new PasswordExpired()
+                : exception is PasswordExpiringSoonException ? new PasswordSoonExpiring()
+                : exception is MustChangePasswordException ? new MustChangePassword()
+                : exception is UserLockedOutException ? new UserLockedOut()
+                : exception is UserAccountDisabledException ? new UserAccountDisabled()
+                : exception is ProxyAuthRequiredException ? new ProxyAuthenticationRequired()
+                : exception is LoginException ? new InvalidCredentials()
+                : (BaseErrorCode)new Unknown();
+            var error = new Error(code);
+            if (code is Unknown)
             {
-                return false;
+                error.InnerError = new Error((exception.InnerException ?? exception).Message, "SecurityService");
             }
-            string parent = cookieDomain.TrimStart('.');
-            return string.Equals(domain, parent, StringComparison.OrdinalIgnoreCase)
-                || domain.EndsWith("." + parent, StringComparison.OrdinalIgnoreCase);
+            return error;
         }
     }
 }

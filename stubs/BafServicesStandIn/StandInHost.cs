@@ -28,7 +28,7 @@ namespace BafServicesStandIn
             {
                 new DirectoryService(),
                 ServiceMonitor,
-                new SecurityService(FullPath(settings["UsersFile"]), Connectivity),
+                new SecurityService(),
                 Connectivity,
                 new UiActionService(),
                 new ReportingService(FullPath(settings["ReportFolder"]), Connectivity)

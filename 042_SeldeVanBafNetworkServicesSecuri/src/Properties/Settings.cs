@@ -37,5 +37,15 @@ namespace SeldeVan.Baf.NetworkServices.Properties
         {
             get { return ((int)(this["PasswordexpireWarningDaysBefore"])); }
         }
+
+        /// <summary>
+        /// The file listing the cookie domains and their login addresses (beside this assembly unless rooted).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("CookieDomains.xml")]
+        public string CookieDomainsFile
+        {
+            get { return ((string)(this["CookieDomainsFile"])); }
+        }
     }
 }
