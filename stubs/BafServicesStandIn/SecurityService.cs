@@ -82,7 +82,8 @@ namespace BafServicesStandIn
                 catch (BafException ex)
                 {
                     Console.WriteLine("GetAuthenticationCookie: {0}", ex.Message);
-                    return new CookieResponse();
+                    // The contract's method has no "none" (0 can't be sent).
+                    return new CookieResponse { AuthenticationMethod = AuthenticationMethod.StaticPassword };
                 }
             }
         }

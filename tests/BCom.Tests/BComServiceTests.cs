@@ -22,6 +22,7 @@ namespace BCom.Tests
     /// </summary>
     public sealed class BComHostFixture : IDisposable
     {
+        private readonly CentralLoginStandIn.LoginServer centralLogin;
         private readonly BafServicesStandIn.StandInHost baf;
         private readonly ProductServiceStandIn.StandInHost productService;
         private readonly ServiceHost productProfile;
@@ -41,6 +42,8 @@ namespace BCom.Tests
                 AppDomain.Unload(sync);
             }
 
+            centralLogin = new CentralLoginStandIn.LoginServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Users.xml"), CentralLoginStandIn.Program.DefaultPrefix);
+            centralLogin.Start();
             baf = new BafServicesStandIn.StandInHost();
             baf.Open();
             productService = new ProductServiceStandIn.StandInHost(ProductServiceStandIn.ProductDescription.Parse(XElement.Parse(
@@ -90,6 +93,7 @@ namespace BCom.Tests
             productProfile.Close();
             productService.Dispose();
             baf.Dispose();
+            centralLogin.Dispose();
         }
     }
 

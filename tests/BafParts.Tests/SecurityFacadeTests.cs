@@ -31,8 +31,7 @@ namespace BafParts.Tests
         public void OnlineLogin_DownloadsDomainCookie_WarnsOfExpiringPassword_AndLogoffDropsIt()
         {
             server.PasswordExpiresIn = TimeSpan.FromDays(3).Add(TimeSpan.FromHours(1));
-            var strategy = new RecordingStrategy();
-            var facade = NewFacade(strategy);
+            var facade = NewFacade();
 
             bool expiringSoon;
             int days;
@@ -42,23 +41,22 @@ namespace BafParts.Tests
             Assert.Equal("mechanic", facade.GetCurrentUserId());
             Assert.True(expiringSoon);
             Assert.Equal(3, days);
-            var cookie = facade.GetAuthenticationCookie("portal");
-            Assert.Equal("SMSESSION", cookie.Name);
-            Assert.Equal("session-1", cookie.Value);
+            // A cookie of its own for each domain.
+            Assert.Equal(new[] { "session-1", "session-2" }, new[] { "portal", "shop" }.Select(d => facade.GetAuthenticationCookie(d).Value).OrderBy(v => v));
             Assert.All(server.Paths, path => Assert.Equal("/static", path));
-            Assert.Equal("mechanic", strategy.UserId);
+            Assert.NotNull(facade.GetSecureUserInformation());
 
             facade.Logoff();
 
             Assert.Equal(LoginMode.NotLoggedIn, facade.GetCurrentLoginMode());
-            Assert.Null(strategy.UserId);
+            Assert.Null(facade.GetSecureUserInformation());
             Assert.Throws<BafException>(() => facade.GetAuthenticationCookie("portal"));
         }
 
         [Fact]
         public void OnlineLoginWithWrongPassword_ThrowsLoginException_AndStaysLoggedOut()
         {
-            var facade = NewFacade(new RecordingStrategy());
+            var facade = NewFacade();
 
             bool expiringSoon;
             int days;
@@ -94,9 +92,19 @@ namespace BafParts.Tests
             Assert.All(server.Paths, path => Assert.Equal("/digipass", path));
         }
 
-        private SecurityFacade NewFacade(IWelvolioUserAuthenticatedSecurityStrategy strategy)
+        [Fact]
+        public void OfflineLogin_OfAnEmptyUserId_IsRefused()
         {
-            return new SecurityFacade(null, new CookieManagerFactory(), new DomainRepository(Domains), new ConnectionMonitorFactory(), strategy);
+            var facade = NewFacade();
+
+            Assert.Throws<BafException>(() => facade.LoginOffline(""));
+            Assert.True(facade.LoginOffline("mechanic"));
+            Assert.Equal(LoginMode.OfflineBasedOnPreviousSession, facade.GetCurrentLoginMode());
+        }
+
+        private SecurityFacade NewFacade()
+        {
+            return new SecurityFacade(null, new CookieManagerFactory(), new DomainRepository(Domains), new ConnectionMonitorFactory(), new WelvolioUserAuthenticatedSecurityStrategy());
         }
 
         private IEnumerable<CookieDomain> Domains()
@@ -109,7 +117,8 @@ namespace BafParts.Tests
                     DownloadUrlStaticPassword = server.Prefix + "static",
                     DownloadUrlDigipass = server.Prefix + "digipass",
                     UnprotectedUrl = server.Prefix + "public"
-                }
+                },
+                new CookieDomain { Domain = "shop", DownloadUrlStaticPassword = server.Prefix + "static", DownloadUrlDigipass = server.Prefix + "digipass" }
             };
         }
 
@@ -125,26 +134,6 @@ namespace BafParts.Tests
             public IEnumerable<CookieDomain> GetCookieDomains()
             {
                 return domains();
-            }
-        }
-
-        private class RecordingStrategy : IWelvolioUserAuthenticatedSecurityStrategy
-        {
-            public string UserId;
-
-            public void SetPassword(string userId, string password, string domain)
-            {
-                UserId = userId;
-            }
-
-            public void ClearPassword()
-            {
-                UserId = null;
-            }
-
-            public byte[] GetEncryptedInformation()
-            {
-                return null;
             }
         }
 

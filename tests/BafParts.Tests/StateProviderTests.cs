@@ -1,12 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using SeldeVan.Baf.Common.States;
 using SeldeVan.Baf.StateProvider;
 using Xunit;
@@ -14,7 +10,7 @@ using Xunit;
 namespace BafParts.Tests
 {
     // 044: the state bus. Its factory needs the hosting WPF application (not on Mono), so the tests take the
-    // single instance the factory hands out there and reach it in-process and through a remoting proxy.
+    // single instance the factory hands out there and reach it in-process and through the factory's remoting channel.
     public class StateProviderTests
     {
         [Serializable]
@@ -76,22 +72,17 @@ namespace BafParts.Tests
         }
 
         [Fact]
-        public void StateReportedThroughRemotingProxy_ReachesHostSubscriber_AndIsRetrievedRemotely()
+        public void StateReportedThroughTheFactorysRemotingChannel_ReachesHostSubscriber_AndIsRetrievedRemotely()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            var channel = new TcpChannel(new Hashtable { { "name", "StateProviderTest" }, { "port", port }, { "bindTo", "127.0.0.1" } }, null, null);
-            ChannelServices.RegisterChannel(channel, false);
-            var objRef = RemotingServices.Marshal((StateProvider)Instance, "StateProviderTest");
+            // The factory's own channel registration (what it does in the hosting application) and its remote proxy.
+            var factory = new StateProviderFactory();
+            typeof(StateProviderFactory).GetMethod("RegisterServerChannel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             try
             {
                 var subscriber = new RecordingSubscriber();
                 Instance.Subscribe<RemoteReadingState>(subscriber);
 
-                var remote = (IStateProvider)Activator.GetObject(typeof(StateProvider), string.Format("tcp://127.0.0.1:{0}/StateProviderTest", port));
+                var remote = (IStateProvider)typeof(StateProviderFactory).GetMethod("GetRemoteInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(factory, null);
                 Assert.True(RemotingServices.IsTransparentProxy(remote));
                 remote.Report(new RemoteReadingState { Chassis = "A-1234" });
 
@@ -102,7 +93,7 @@ namespace BafParts.Tests
             finally
             {
                 RemotingServices.Disconnect((StateProvider)Instance);
-                ChannelServices.UnregisterChannel(channel);
+                ChannelServices.UnregisterChannel(ChannelServices.GetChannel("StateProviderChannel"));
             }
         }
     }

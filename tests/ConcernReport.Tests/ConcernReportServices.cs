@@ -26,6 +26,7 @@ namespace ConcernReport.Tests
     /// </summary>
     public sealed class ConcernReportFixture : IDisposable
     {
+        private readonly CentralLoginStandIn.LoginServer login;
         private readonly ProductServiceStandIn.StandInHost product;
         private readonly ServiceHost history;
         private readonly ServiceHost vcads;
@@ -42,6 +43,8 @@ namespace ConcernReport.Tests
             Directory.CreateDirectory(Folder);
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
+            login = new CentralLoginStandIn.LoginServer(Path.Combine(baseDirectory, "LoginUsers.xml"), CentralLoginStandIn.Program.DefaultPrefix);
+            login.Start();
             Host = new BafServicesStandIn.StandInHost();
             Host.Open();
             product = new ProductServiceStandIn.StandInHost(ProductDescription.Load(Path.Combine(baseDirectory, "SampleProduct.xml")), 28982);
@@ -71,6 +74,7 @@ namespace ConcernReport.Tests
             history.Close();
             product.Dispose();
             Host.Dispose();
+            login.Dispose();
             Directory.Delete(Folder, true);
         }
     }

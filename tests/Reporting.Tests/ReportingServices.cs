@@ -15,6 +15,7 @@ namespace Reporting.Tests
     public sealed class ReportingServicesFixture : IDisposable
     {
         private readonly ServiceHost partnerData;
+        private readonly CentralLoginStandIn.LoginServer login;
 
         public ReportingServicesFixture()
         {
@@ -22,6 +23,8 @@ namespace Reporting.Tests
             // the WPF parts (no PresentationFramework under Mono): the contracts' own assemblies answer first.
             AppDomain.CurrentDomain.TypeResolve += (sender, args) => new[] { typeof(StandInHost).Assembly, typeof(IPartnerDataService).Assembly, typeof(SeldeVan.Baf.Utility.ServiceContracts.Helpers.Service<>).Assembly }
                 .FirstOrDefault(assembly => assembly.GetType(args.Name) != null);
+            login = new CentralLoginStandIn.LoginServer(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoginUsers.xml"), CentralLoginStandIn.Program.DefaultPrefix);
+            login.Start();
             Host = new StandInHost();
             Host.Open();
             partnerData = new ServiceHost(new PartnerDataDouble());
@@ -34,6 +37,7 @@ namespace Reporting.Tests
         {
             partnerData.Close();
             Host.Dispose();
+            login.Dispose();
         }
     }
 
