@@ -7,7 +7,7 @@ namespace IndependentOperatorStandIn
 {
     public static class Program
     {
-        public const string DefaultPrefix = "http://127.0.0.1:8907/IndependentOperator/";
+        public const string DefaultPrefix = "http://127.0.0.1:8908/IndependentOperator/";
 
         public static void Main(string[] args)
         {

@@ -11,10 +11,12 @@ using Xunit;
 namespace Client.Tests
 {
     /// <summary>
-    /// The Baf services stand-in (directory, security, connectivity) in-process on this test's ports.
+    /// The Baf services stand-in (directory, security, connectivity) in-process on this test's ports, and the central
+    /// login stand-in its security service signs in at.
     /// </summary>
     public sealed class BafServices : IDisposable
     {
+        private readonly CentralLoginStandIn.LoginServer login;
         private readonly BafServicesStandIn.StandInHost host;
 
         public BafServices()
@@ -22,6 +24,8 @@ namespace Client.Tests
             MonoHost.Install();
             // Mono's WCF finds a contract named in the config by scanning the loaded assemblies: the stand-in's answers first.
             AppDomain.CurrentDomain.TypeResolve += (sender, args) => typeof(BafServicesStandIn.StandInHost).Assembly.GetType(args.Name) != null ? typeof(BafServicesStandIn.StandInHost).Assembly : null;
+            login = new CentralLoginStandIn.LoginServer(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoginUsers.xml"), CentralLoginStandIn.Program.DefaultPrefix);
+            login.Start();
             host = new BafServicesStandIn.StandInHost();
             host.Open();
         }
@@ -29,6 +33,7 @@ namespace Client.Tests
         public void Dispose()
         {
             host.Dispose();
+            login.Dispose();
         }
     }
 
