@@ -88,9 +88,10 @@ namespace SeldeVan.Waf.Services.Common
         [EnumMember] TEA,
         [EnumMember] TEA2,
         [EnumMember] TEA2Plus,
-        [EnumMember] Tea,
-        [EnumMember] Tea2,
-        [EnumMember] Tea2Plus,
+        // The same architectures as TEA/TEA2/TEA2Plus under the names other callers give them (sent under the names above).
+        Tea = TEA,
+        Tea2 = TEA2,
+        Tea2Plus = TEA2Plus,
         [EnumMember] Tea2Bus,
         [EnumMember] CEM,
         [EnumMember] CEM16,

@@ -76,15 +76,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain
                 case ServiceCommon.ArchitectureType.OldType:
                     return Type.Old;
                 case ServiceCommon.ArchitectureType.Tea:
-                case ServiceCommon.ArchitectureType.TEA:
                 case ServiceCommon.ArchitectureType.TeaType:
                     return Type.Tea;
                 case ServiceCommon.ArchitectureType.Tea2:
-                case ServiceCommon.ArchitectureType.TEA2:
                 case ServiceCommon.ArchitectureType.Tea2Type:
                     return Type.Tea2;
                 case ServiceCommon.ArchitectureType.Tea2Plus:
-                case ServiceCommon.ArchitectureType.TEA2Plus:
                     return Type.Tea2Plus;
                 case ServiceCommon.ArchitectureType.Tea2MixedElectricalSystemType:
                     return Type.Tea2PlusMixed;
