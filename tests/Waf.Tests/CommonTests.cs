@@ -52,7 +52,7 @@ namespace Waf.Tests
         {
             var id = new ChassisId("fh-1234");
 
-            Assert.Equal("FH    ", id.ChassisSeries);
+            Assert.Equal("FH", id.ChassisSeries);
             Assert.Equal("001234", id.ChassisNumber);
             Assert.Equal(1234, id.ChassisNumberUnpadded);
             Assert.Equal(id, new ChassisId("FH", "001234"));

@@ -1,7 +1,7 @@
 /*
- * A chassis id: a chassis series (letters and digits, at most 6) and a chassis number (at most 6 digits). The padded
- * forms (series left-aligned in 6 characters, number with leading zeros to 6 digits) are what ChassisSeries and
- * ChassisNumber give; the unpadded forms are the series as written and the number as an integer. A chassis id is
+ * A chassis id: a chassis series (letters and digits, at most 6) and a chassis number (at most 6 digits). ChassisSeries
+ * gives the series as written (upper case), as its callers compare it with rule values and product history records;
+ * ChassisNumber gives the number with leading zeros to 6 digits, ChassisNumberUnpadded the number as an integer. A chassis id is
  * written "<series> <number>" and read from that form, from "<series>-<number>", or from the series directly followed
  * by the number. Anything else raises InvalidChassisIdException.
  */
@@ -52,7 +52,7 @@ namespace SeldeVan.Waf.Common
 
         public string ChassisSeries
         {
-            get { return ChassisSeriesUnpadded.PadRight(SeriesLength); }
+            get { return ChassisSeriesUnpadded; }
         }
 
         public string ChassisNumber
