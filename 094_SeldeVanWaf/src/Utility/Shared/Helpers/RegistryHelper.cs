@@ -215,7 +215,7 @@ namespace SeldeVan.Waf.Utility.Shared.Helpers
         {
             try
             {
-                using (var registry = OpenKey(ClientIdKeyPath))
+                using (var registry = OpenKey(ClientIdKeyPath, true))
                 {
                     registry.SetValue(ClientIdValueName, clientId);
                 }
