@@ -1,9 +1,9 @@
 /*
  * A chassis id: a chassis series (letters and digits, at most 6) and a chassis number (at most 6 digits). ChassisSeries
  * gives the series as written (upper case), as its callers compare it with rule values and product history records;
- * ChassisNumber gives the number with leading zeros to 6 digits, ChassisNumberUnpadded the number as an integer. A chassis id is
- * written "<series> <number>" and read from that form, from "<series>-<number>", or from the series directly followed
- * by the number. Anything else raises InvalidChassisIdException.
+ * ChassisNumber gives the number with leading zeros to 6 digits, ChassisNumberUnpadded the number as an integer. A
+ * chassis id is written "<series> <number>" and read from that form, from "<series>-<number>", or from the series
+ * directly followed by the number. Anything else raises InvalidChassisIdException.
  */
 using System;
 using System.Globalization;
