@@ -1,5 +1,5 @@
-// Stand-in for the ESW management service's data: products, campaigns, jobs and parameter chargeability read
-// from the data file the stand-in is started with (see EswManagement.xml for the format).
+// Stand-in for the ESW management service's data: products, campaigns, jobs, orderable software, kits and parameter
+// chargeability read from the data file the stand-in is started with (see EswManagement.xml for the format).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,6 +21,21 @@ namespace EswManagementStandIn
         public List<Job> CachedJobs { get; set; }
         public List<Job> JobsToReport { get; set; }
         public List<IswJobEntry> IswJobs { get; set; }
+        public List<SoftwareEntry> Software { get; set; }
+        public List<KitInfoResponse> Kits { get; set; }
+    }
+
+    /// <summary>Software that an order (operation, with its campaign/kit number if given) for the node with the MID
+    /// gets: its size to download and its chargeability.</summary>
+    public sealed class SoftwareEntry
+    {
+        public Operation Operation { get; set; }
+        public string Parameter { get; set; }
+        public string Mid { get; set; }
+        public string Description { get; set; }
+        public long Size { get; set; }
+        public bool Chargeable { get; set; }
+        public string CommercialPartNumber { get; set; }
     }
 
     /// <summary>An in-service software job: files to transfer to a node.</summary>
@@ -113,6 +128,27 @@ namespace EswManagementStandIn
                     Cached = (bool?)j.Attribute("Cached") ?? true,
                     UpdateRequired = (bool?)j.Attribute("UpdateRequired") ?? true,
                     TransferType = (TransferType)Enum.Parse(typeof(TransferType), (string)j.Attribute("TransferType") ?? "Ecu", true)
+                }).ToList(),
+                Software = p.Elements("Software").Select(w => new SoftwareEntry
+                {
+                    Operation = (Operation)Enum.Parse(typeof(Operation), (string)w.Attribute("Operation"), true),
+                    Parameter = (string)w.Attribute("Parameter"),
+                    Mid = (string)w.Attribute("Mid"),
+                    Description = (string)w.Attribute("Description"),
+                    Size = (long?)w.Attribute("Size") ?? 0,
+                    Chargeable = (bool?)w.Attribute("Chargeable") ?? false,
+                    CommercialPartNumber = (string)w.Attribute("CommercialPartNumber")
+                }).ToList(),
+                Kits = p.Elements("Kit").Select(k => new KitInfoResponse
+                {
+                    KitNumber = (string)k.Attribute("KitNumber"),
+                    Nodes = k.Elements("Node").Select(n => new RequestedNode
+                    {
+                        NodeId = new Tea2NodeId { Mid = (string)n.Attribute("Mid") },
+                        HasToBeRemoved = (bool?)n.Attribute("HasToBeRemoved") ?? false,
+                        RequiresNewHardware = (bool?)n.Attribute("RequiresNewHardware") ?? false,
+                        RequiresSerialNumber = (bool?)n.Attribute("RequiresSerialNumber") ?? false
+                    }).ToList()
                 }).ToList(),
                 CachedJobs = jobs.Where(j => j.Cached).Select(j => j.Job).ToList(),
                 JobsToReport = jobs.Where(j => !j.Cached).Select(j => j.Job).ToList()

@@ -1,7 +1,9 @@
 // Stand-in for the ESW management service host: serves IESWManagement, IESWManagementExtended and
-// IESWManagementProductUpdate over basicHttp on 127.0.0.1. (The duplex administration and product-update-with-
-// transfer contracts need named pipes, which Mono lacks.)
+// IESWManagementProductUpdate over basicHttp on 127.0.0.1, and the duplex administration contract IESWManagementAdmin
+// over netTcp (the binding clients use where named pipes are missing, as under Mono). (The product-update-with-
+// transfer contract needs named pipes.)
 //   EswManagementStandIn.exe [data file (default EswManagement.xml beside the exe)] [base address (default http://127.0.0.1:8898/)]
+//     [admin address (default net.tcp://127.0.0.1:8902/ESWManagementAdminService)]
 using System;
 using System.IO;
 using System.ServiceModel;
@@ -12,13 +14,15 @@ namespace EswManagementStandIn
     public static class Program
     {
         public const string DefaultBaseAddress = "http://127.0.0.1:8898/";
+        public const string DefaultAdminAddress = "net.tcp://127.0.0.1:8902/ESWManagementAdminService";
 
         public static int Main(string[] args)
         {
             string dataFile = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml");
             string baseAddress = args.Length > 1 ? args[1] : DefaultBaseAddress;
+            string adminAddress = args.Length > 2 ? args[2] : DefaultAdminAddress;
 
-            using (ServiceHost host = CreateHost(new StandInEswManagementService(EswData.Load(dataFile)), new Uri(baseAddress)))
+            using (ServiceHost host = CreateHost(new StandInEswManagementService(EswData.Load(dataFile)), new Uri(baseAddress), adminAddress))
             {
                 host.Open();
                 foreach (var endpoint in host.Description.Endpoints)
@@ -32,12 +36,13 @@ namespace EswManagementStandIn
             return 0;
         }
 
-        public static ServiceHost CreateHost(StandInEswManagementService service, Uri baseAddress)
+        public static ServiceHost CreateHost(StandInEswManagementService service, Uri baseAddress, string adminAddress)
         {
             var host = new ServiceHost(service, baseAddress);
             host.AddServiceEndpoint(typeof(IESWManagement), new BasicHttpBinding(), "ESWManagementService");
             host.AddServiceEndpoint(typeof(IESWManagementExtended), new BasicHttpBinding(), "ESWManagementExtendedService");
             host.AddServiceEndpoint(typeof(IESWManagementProductUpdate), new BasicHttpBinding(), "ProductUpdateService");
+            host.AddServiceEndpoint(typeof(IESWManagementAdmin), new NetTcpBinding(SecurityMode.None), adminAddress);
             return host;
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the ESW management service: answers IESWManagement, IESWManagementExtended (and, in
-// ProductUpdate.cs, IESWManagementProductUpdate) from the data
+// ProductUpdate.cs, IESWManagementProductUpdate; in Admin.cs, IESWManagementAdmin) from the data
 // file and keeps what it is told (reported parameters, recalled jobs, locked nodes) for the time it runs.
 using System;
 using System.Collections.Generic;

@@ -17,6 +17,8 @@ using ChassisId = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDo
 using Product = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Product;
 using Node = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Node;
 using Error = SeldeVan.Waf.EswManagement.Services.Error;
+using Operation = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Operation;
+using SoftwareStatusResponse = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.SoftwareStatusResponse;
 
 namespace AdministrateSoftware.Tests
 {
@@ -29,7 +31,7 @@ namespace AdministrateSoftware.Tests
             {
                 ServicesUrls = new[]
                 {
-                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.EswAddress + "ESWManagementExtendedService" }
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.AdminAddress }
                 }
             };
         }
@@ -47,7 +49,7 @@ namespace AdministrateSoftware.Tests
 
     public sealed class EswServices : IDisposable
     {
-        public const string EswAddress = "net.tcp://127.0.0.1:18961/";
+        public const string AdminAddress = "net.tcp://127.0.0.1:18961/ESWManagementAdminService";
 
         private readonly ServiceHost directory;
         private readonly ServiceHost esw;
@@ -57,9 +59,10 @@ namespace AdministrateSoftware.Tests
             directory = new ServiceHost(typeof(TestDirectory));
             directory.AddServiceEndpoint(typeof(IDirectoryService), new BasicHttpBinding(), "http://127.0.0.1:18960/DirectoryService");
             directory.Open();
-            // The stand-in's service, on netTcp (the binding the plug-in's settings give its named-pipe services here).
-            esw = new ServiceHost(new StandInEswManagementService(EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"))));
-            esw.AddServiceEndpoint(typeof(IESWManagementExtended), new NetTcpBinding(SecurityMode.None), EswAddress + "ESWManagementExtendedService");
+            // The stand-in as its program hosts it: the admin contract on netTcp (the binding the plug-in's settings give
+            // its named-pipe services here).
+            esw = Program.CreateHost(new StandInEswManagementService(EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"))),
+                new Uri("http://127.0.0.1:18962/"), AdminAddress);
             esw.Open();
         }
 
@@ -95,6 +98,35 @@ namespace AdministrateSoftware.Tests
                 Assert.Equal("SCC-0001", campaign.Id);
                 Assert.Equal("KIT-01", campaign.KitNo);
                 Assert.False(result.HasCampaignError || result.HasHardwareReplacementsError || result.HasLanguagesError);
+            }
+        }
+
+        [Fact]
+        public void OrderSoftware_GetsAJobWhoseDownloadIsReportedThroughTheCallbackUntilComplete()
+        {
+            var product = ProductWithOneNode("A", "123456");
+            product.CentralNodes[0].IsChosen = true;
+            var order = new OrderSoftware { AvailableOperations = { Operation.Update }, AvailableNodes = product.CentralNodes };
+            order.Operation = Operation.Update;
+            var progress = new System.Collections.Generic.List<int>();
+
+            using (var adapter = new EswmAdapter())
+            {
+                SoftwareStatusResponse status = adapter.GetSoftwareStatus(order, product);
+                Assert.Equal(SoftwareStatus.RequiresDownload, status.SoftwareStatus);
+
+                using (var done = new System.Threading.ManualResetEventSlim())
+                {
+                    adapter.DownloadSoftware(status.JobId, error =>
+                    {
+                        Assert.Null(error);
+                        progress.Add(adapter.DownloadPercentage);
+                        if (adapter.DownloadPercentage == 100) done.Set();
+                    });
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+                }
+                Assert.Equal(new[] { 25, 50, 75, 100 }, progress);
+                Assert.Equal(2048000F, adapter.TotalFileSize);
             }
         }
 
