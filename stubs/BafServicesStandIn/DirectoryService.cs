@@ -1,6 +1,7 @@
 // Stand-in for the maker's local broker directory service (IDirectoryService), which every ClientEndpointHelper asks
-// for the other services' addresses: it answers the endpoints declared in this program's config and in the configs
-// its DirectoryConfigFiles setting names, read at each request.
+// for the other services' addresses, and the service wrapper (052) for each operation's: it answers the endpoints
+// declared in this program's config and in the configs its DirectoryConfigFiles setting names, read at each request,
+// one entry per operation of the endpoint's contract (one entry without an operation where the contract is not found).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -62,14 +63,17 @@ namespace BafServicesStandIn
             return from file in ServiceConfig.DirectoryConfigFiles(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile,
                                                                  ConfigurationManager.AppSettings["DirectoryConfigFiles"])
                    from entry in ServiceConfig.Read(file)
+                   from operation in entry.Operations.DefaultIfEmpty()
                    select new ServiceUrl
                    {
                        Identity = entry.ServiceName,
                        Interface = entry.Contract,
+                       InterfaceMethod = operation,
                        Url = entry.Address,
                        Endpoint = entry.EndpointKind,
                        BindingName = entry.BindingName,
-                       BindingConfigurationName = entry.BindingConfigurationName
+                       BindingConfigurationName = entry.BindingConfigurationName,
+                       Timeout = entry.Timeout
                    };
         }
 

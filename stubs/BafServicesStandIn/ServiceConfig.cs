@@ -1,10 +1,12 @@
 // Stand-in for the local broker's service registry: the service endpoints a program's config file declares in
 // system.serviceModel/services (this stand-in's own config and the configs it names, such as the project's service
-// host's), as the directory service answers them.
+// host's), as the directory service answers them: with the operations of each endpoint's contract, its binding
+// configuration (an endpoint that names none has the binding's own name, e.g. "BasicHttpBinding") and send timeout.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 
 namespace BafServicesStandIn
@@ -16,6 +18,9 @@ namespace BafServicesStandIn
         public string Address;
         public string BindingName;
         public string BindingConfigurationName;
+        public TimeSpan Timeout;
+        /// <summary>The operations of the contract; empty when its assembly is not found.</summary>
+        public List<string> Operations;
 
         /// <summary>The endpoint kind ClientEndpointHelper files the address under: basicHttpBinding gives basicHttpEndpoint.</summary>
         public string EndpointKind
@@ -36,7 +41,8 @@ namespace BafServicesStandIn
         public static List<ServiceEndpointEntry> Read(string configFile)
         {
             var entries = new List<ServiceEndpointEntry>();
-            XElement services = XDocument.Load(configFile).Root.Element("system.serviceModel")?.Element("services");
+            XElement serviceModel = XDocument.Load(configFile).Root.Element("system.serviceModel");
+            XElement services = serviceModel?.Element("services");
             if (services == null)
             {
                 return entries;
@@ -62,13 +68,19 @@ namespace BafServicesStandIn
                         uri = new Uri(new Uri(baseAddress.AbsoluteUri.TrimEnd('/') + "/"), address);
                     }
 
+                    string bindingConfiguration = (string)endpoint.Attribute("bindingConfiguration");
+                    string sendTimeout = (string)serviceModel.Elements("bindings").Elements(binding).Elements("binding")
+                        .Where(b => (string)b.Attribute("name") == bindingConfiguration).Attributes("sendTimeout").FirstOrDefault();
                     entries.Add(new ServiceEndpointEntry
                     {
                         ServiceName = (string)service.Attribute("name"),
                         Contract = (string)endpoint.Attribute("contract"),
                         Address = uri.AbsoluteUri,
                         BindingName = binding,
-                        BindingConfigurationName = (string)endpoint.Attribute("bindingConfiguration") ?? ""
+                        BindingConfigurationName = string.IsNullOrEmpty(bindingConfiguration) && binding.Length > 0
+                            ? char.ToUpperInvariant(binding[0]) + binding.Substring(1) : bindingConfiguration ?? "",
+                        Timeout = sendTimeout == null ? TimeSpan.FromMinutes(1) : TimeSpan.Parse(sendTimeout),
+                        Operations = Operations((string)endpoint.Attribute("contract"), Path.GetDirectoryName(Path.GetFullPath(configFile)))
                     });
                 }
             }
@@ -89,6 +101,24 @@ namespace BafServicesStandIn
                     yield return path;
                 }
             }
+        }
+
+        /// <summary>The operations of a contract (its own and inherited ones), from the loaded assemblies or from an
+        /// assembly named after its namespace (or a part of it) beside the config that lists it or beside this program.</summary>
+        public static List<string> Operations(string contract, string folder)
+        {
+            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(contract, false)).FirstOrDefault(t => t != null);
+            for (string name = contract ?? ""; type == null && name.Contains("."); )
+            {
+                name = name.Substring(0, name.LastIndexOf('.'));
+                foreach (string path in new[] { folder, AppDomain.CurrentDomain.BaseDirectory }.Select(d => Path.Combine(d, name + ".dll")))
+                {
+                    type = type ?? (File.Exists(path) ? Assembly.LoadFrom(path).GetType(contract, false) : null);
+                }
+            }
+            return type == null
+                ? new List<string>()
+                : new[] { type }.Concat(type.GetInterfaces()).SelectMany(i => i.GetMethods()).Select(m => m.Name).Distinct().ToList();
         }
 
         private static string SchemeOf(string binding)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Baf.ReportingService.DataContracts;
 using SeldeVan.Baf.ReportingService.ServiceContracts;
 using SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies;
@@ -83,14 +84,12 @@ namespace TechTool.Tests
             var productService = new ProductServiceDouble();
             productService.Nodes.Add(new LogicalNode { NodeId = new Tea2PlusNodeId { NodeName = new NodeName { Family = "26", Type = "BBM", Position = "1" } } });
             var reporting = new ReportingServiceDouble();
-            var directory = new DirectoryDouble();
-            directory.Add(typeof(IProductService), "http://127.0.0.1:18844/ProductService");
-            directory.Add(typeof(IReportingService), "http://127.0.0.1:18845/ReportingService");
-            var hosts = new List<ServiceHost> { DirectoryDouble.Open(directory), new ServiceHost(productService), new ServiceHost(reporting) };
-            hosts[1].AddServiceEndpoint(typeof(IProductService), new BasicHttpBinding(), "http://127.0.0.1:18844/ProductService");
-            hosts[2].AddServiceEndpoint(typeof(IReportingService), new BasicHttpBinding(), "http://127.0.0.1:18845/ReportingService");
-            hosts[1].Open();
-            hosts[2].Open();
+            // The directory stand-in answers the endpoints of this project's App.config, where the product service and
+            // reporting doubles are opened.
+            var directory = new ServiceHost(typeof(BafServicesStandIn.DirectoryService));
+            directory.AddServiceEndpoint(typeof(IDirectoryService), new BasicHttpBinding(), DirectoryDouble.Address);
+            var hosts = new List<ServiceHost> { directory, new ServiceHost(productService), new ServiceHost(reporting) };
+            hosts.ForEach(h => h.Open());
             CommunicationStrategyBase.ClearServiceInformationList();
             var serviceHost = new WafServiceHost();
             var factory = new ChannelFactory<IFldReadoutService>(new BasicHttpBinding(), FldReadoutAddress);
