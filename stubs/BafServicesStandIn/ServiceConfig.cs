@@ -104,7 +104,8 @@ namespace BafServicesStandIn
         }
 
         /// <summary>The operations of a contract (its own and inherited ones), from the loaded assemblies or from an
-        /// assembly named after its namespace (or a part of it) beside the config that lists it or beside this program.</summary>
+        /// assembly named after its namespace (or a part of it) beside the config that lists it or beside this program; none
+        /// (one entry without an operation) when it is not found there.</summary>
         public static List<string> Operations(string contract, string folder)
         {
             Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(contract, false)).FirstOrDefault(t => t != null);
@@ -113,7 +114,14 @@ namespace BafServicesStandIn
                 name = name.Substring(0, name.LastIndexOf('.'));
                 foreach (string path in new[] { folder, AppDomain.CurrentDomain.BaseDirectory }.Select(d => Path.Combine(d, name + ".dll")))
                 {
-                    type = type ?? (File.Exists(path) ? Assembly.LoadFrom(path).GetType(contract, false) : null);
+                    try
+                    {
+                        type = type ?? (File.Exists(path) ? Assembly.LoadFrom(path).GetType(contract, false) : null);
+                    }
+                    catch (Exception ex) when (ex is BadImageFormatException || ex is FileLoadException || ex is TypeLoadException)
+                    {
+                        // not a loadable assembly here: the endpoint is listed without operations
+                    }
                 }
             }
             return type == null
