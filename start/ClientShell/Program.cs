@@ -46,34 +46,46 @@ namespace SeldeVan.Baf.Core.Ui
                     Shell.ShowLoginWindow(true, false);
                 }
 
-                foreach (var plugin in PluginConfigurationSettings.Current.Plugins.Where(p => !string.IsNullOrEmpty(p.ControllerTypeName)))
-                {
-                    try
-                    {
-                        var response = Shell.Invoke(plugin);
-                        Console.WriteLine("{0,-28} {1,-6} {2,-8} {3}", plugin.Id, response.BsAction, response.LinkStatus, response.LinkVisibility);
-                    }
-                    catch (Exception exception)
-                    {
-                        Console.WriteLine("{0,-28} controller failed: {1}", plugin.Id, exception.GetBaseException().Message);
-                    }
-                }
+                PrintLinks();
 
                 if (args.Length > 1 && args[0] == "open")
                 {
                     Open(args[1], args.Length > 2 ? args[2] : null, args.Length > 3 ? args[3] : null);
                 }
 
-                Console.WriteLine("Enter or 'quit' stops the shell.");
+                Console.WriteLine("'links' asks the controllers again; Enter or 'quit' stops the shell.");
                 string line;
                 while ((line = Console.ReadLine()) != null && line.Length > 0 && line != "quit")
                 {
+                    if (line == "links")
+                    {
+                        PrintLinks();
+                    }
                 }
 
                 WaitForInitializers(TimeSpan.FromMinutes(2));
             }
 
             return 0;
+        }
+
+        /// <summary>
+        /// Asks each plugin's controller for its link and prints it.
+        /// </summary>
+        private static void PrintLinks()
+        {
+            foreach (var plugin in PluginConfigurationSettings.Current.Plugins.Where(p => !string.IsNullOrEmpty(p.ControllerTypeName)))
+            {
+                try
+                {
+                    var response = Shell.Invoke(plugin);
+                    Console.WriteLine("{0,-28} {1,-6} {2,-8} {3}", plugin.Id, response.BsAction, response.LinkStatus, response.LinkVisibility);
+                }
+                catch (Exception exception)
+                {
+                    Console.WriteLine("{0,-28} controller failed: {1}", plugin.Id, exception.GetBaseException().Message);
+                }
+            }
         }
 
         /// <summary>

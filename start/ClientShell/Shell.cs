@@ -23,6 +23,7 @@ namespace SeldeVan.Baf.Core.Ui
     public static class Shell
     {
         private static readonly Dictionary<string, BusinessService> businessServices = new Dictionary<string, BusinessService>();
+        private static readonly Dictionary<string, IBsActionController> controllers = new Dictionary<string, IBsActionController>();
 
         public static event LoginFinishedEventHandler LoginFinished;
 
@@ -249,10 +250,20 @@ namespace SeldeVan.Baf.Core.Ui
             return method.Invoke(method.IsStatic ? null : Activator.CreateInstance(type), arguments);
         }
 
+        /// <summary>One controller per plugin, kept for the shell's life: its rules compare with the product it saw last.</summary>
         private static IBsActionController CreateController(Plugin plugin)
         {
-            var assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugin.ControllerAssemblyFile));
-            return (IBsActionController)Activator.CreateInstance(assembly.GetType(plugin.ControllerTypeName, true));
+            lock (controllers)
+            {
+                IBsActionController controller;
+                if (!controllers.TryGetValue(plugin.Id, out controller))
+                {
+                    var assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugin.ControllerAssemblyFile));
+                    controllers[plugin.Id] = controller = (IBsActionController)Activator.CreateInstance(assembly.GetType(plugin.ControllerTypeName, true));
+                }
+
+                return controller;
+            }
         }
     }
 }

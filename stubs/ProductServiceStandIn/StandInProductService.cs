@@ -251,14 +251,14 @@ namespace ProductServiceStandIn
                 ProductMismatch = Mismatch(),
                 PhysicalDataRetrievedAt = physical ? DateTime.Now : DateTime.MinValue,
                 CentralDataRetrievedAt = central ? DateTime.Now : DateTime.MinValue,
-                LogicalNodes = (physical || central) ? Product.Nodes.Select(n => new LogicalNode
+                LogicalNodes = Product.Nodes.Select(n => new LogicalNode
                 {
                     NodeId = n.NodeId,
                     Protocol = n.Protocol,
                     PhysicalNodeHasBeenPresent = n.Present,
                     PhysicalNode = physical && n.Present ? BuildNode<PhysicalNode>(n, n.Physical) : null,
                     CentralNode = central && n.Central != null ? BuildCentralNode(n) : null,
-                }).ToList() : new List<LogicalNode>(),
+                }).ToList(),
             };
         }
 
