@@ -1,5 +1,6 @@
 // Stand-in for the product service (a server outside this repository that talks to the vehicle through an adapter).
-// A plain console host: it answers the product-service requests over basicHttp on 127.0.0.1, computing each answer
+// A plain console host: it answers the product-service requests over basicHttp on 127.0.0.1 (the duplex contracts over
+// netTcp on the next two ports), computing each answer
 // from the product description file it is started with. No vehicle, no adapter.
 using System;
 using System.Configuration;

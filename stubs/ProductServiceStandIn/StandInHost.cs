@@ -1,4 +1,6 @@
-// Stand-in for the product service host: one basicHttp endpoint for IProductService on 127.0.0.1.
+// Stand-in for the product service host: a basicHttp endpoint for IProductService on 127.0.0.1:{port}, and the duplex
+// contracts (named pipes on the real host) on netTcp, IProductServiceExtended on {port + 1}, IProductServiceStatus on
+// {port + 2} (Mono shares no ports).
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -12,16 +14,34 @@ namespace ProductServiceStandIn
     public sealed class StandInHost : IDisposable
     {
         private readonly ServiceHost host;
+        private readonly ServiceHost duplexHost;
 
         public StandInHost(ProductDescription description, int port)
         {
             Address = new Uri(string.Format("http://127.0.0.1:{0}/ProductService", port));
-            host = new ServiceHost(new StandInProductService(description));
+            var service = new StandInProductService(description);
+            host = new ServiceHost(service);
             var endpoint = host.AddServiceEndpoint(typeof(IProductService), new BasicHttpBinding { MaxReceivedMessageSize = 16 * 1024 * 1024 }, Address);
             DeclareUwaInformation(endpoint);
+
+            ExtendedAddress = new Uri(string.Format("net.tcp://127.0.0.1:{0}/ProductServiceExtended", port + 1));
+            StatusAddress = new Uri(string.Format("net.tcp://127.0.0.1:{0}/ProductServiceStatus", port + 2));
+            duplexHost = new ServiceHost(new DuplexProductService(service));
+            DeclareUwaInformation(duplexHost.AddServiceEndpoint(typeof(IProductServiceExtended), CreateNetTcpBinding(), ExtendedAddress));
+            duplexHost.AddServiceEndpoint(typeof(IProductServiceStatus), CreateNetTcpBinding(), StatusAddress);
         }
 
         public Uri Address { get; private set; }
+
+        public Uri ExtendedAddress { get; private set; }
+
+        public Uri StatusAddress { get; private set; }
+
+        /// <summary>The netTcp binding of the duplex contracts, as their callers make it (no security: Mono has none on netTcp).</summary>
+        public static NetTcpBinding CreateNetTcpBinding()
+        {
+            return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024 };
+        }
 
         /// <summary>
         /// The adapter list carries UWA information as AdapterInformation, which the contract does not declare known;
@@ -63,13 +83,17 @@ namespace ProductServiceStandIn
         public void Open()
         {
             host.Open();
+            duplexHost.Open();
         }
 
         public void Dispose()
         {
-            if (host.State == CommunicationState.Opened)
+            foreach (var opened in new[] { duplexHost, host })
             {
-                host.Close();
+                if (opened.State == CommunicationState.Opened)
+                {
+                    opened.Close();
+                }
             }
         }
     }

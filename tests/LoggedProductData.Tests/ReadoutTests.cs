@@ -48,7 +48,7 @@ namespace LoggedProductData.Tests
         [Fact]
         public void CancelWhileTheProductIsRead_EndsCancelled()
         {
-            using (var environment = new LpdEnvironment(18772, false))
+            using (var environment = new LpdEnvironment(18774, false))
             {
                 var facade = new LoggedProductDataFacade();
                 facade.StartDataReadOut(FullReadoutRequest());
@@ -67,7 +67,7 @@ namespace LoggedProductData.Tests
         [Fact]
         public void Cancel_WithNoReadoutRunning_IsRefused()
         {
-            using (new LpdEnvironment(18773, true))
+            using (new LpdEnvironment(18777, true))
             {
                 var cancel = new LoggedProductDataFacade().CancelDataReadOut(new CancelReadoutRequest());
 

@@ -66,7 +66,7 @@ namespace LoggedProductData.Tests
     }
 
     /// <summary>
-    /// The product service's duplex side as the readout uses it: a non-blocking data request is run by the
+    /// The product service's duplex side held back for a cancel: a non-blocking data request is run by the
     /// stand-in product service, and its completion is pushed to the caller's callback once the gate is open.
     /// </summary>
     internal sealed class ExtendedProductService : IProductServiceExtended
@@ -106,7 +106,7 @@ namespace LoggedProductData.Tests
     }
 
     /// <summary>
-    /// The service's world for a test: the stand-in product service on 127.0.0.1, the filter file of the
+    /// The service's world for a test: the stand-in product service on 127.0.0.1 (its duplex side on netTcp), the filter file of the
     /// business area, the central services (security, SybeNia, product profile, reporting, product history)
     /// as mocks, and the session controller wired to them.
     /// </summary>
@@ -175,6 +175,13 @@ namespace LoggedProductData.Tests
             return new ChannelFactory<IProductService>(new BasicHttpBinding(), new EndpointAddress(host.Address));
         }
 
+        /// <summary>A duplex channel to the stand-in's netTcp side (the real service's named-pipe side).</summary>
+        public DuplexChannelFactory<T> CreateDuplexFactory<T>(InstanceContext callback)
+        {
+            var address = typeof(T) == typeof(IProductServiceStatus) ? host.StatusAddress : host.ExtendedAddress;
+            return new DuplexChannelFactory<T>(callback, StandInHost.CreateNetTcpBinding(), new EndpointAddress(address));
+        }
+
         public void AddReport(string path)
         {
             lock (reports)
@@ -215,15 +222,16 @@ namespace LoggedProductData.Tests
 
         public IService<IProductServiceStatus> GetProductServiceStatus(InstanceContext instanceContext)
         {
-            var status = new Mock<IProductServiceStatus>();
-            status.Setup(s => s.RegisterStatusCallback(It.IsAny<RegisterStatusCallbackRequest>()))
-                  .Returns(new RegisterStatusCallbackResponse { StatusCallbackRequestId = Guid.NewGuid().ToString() });
-            status.Setup(s => s.CancelStatusCallback(It.IsAny<CancelStatusCallbackRequest>())).Returns(new CancelStatusCallbackResponse());
-            return new TestService<IProductServiceStatus>(status.Object);
+            return new TestService<IProductServiceStatus>(environment.CreateDuplexFactory<IProductServiceStatus>(instanceContext));
         }
 
         public IService<IProductServiceExtended> GetProductServiceExtended(InstanceContext callbackInstance)
         {
+            if (environment.CompletionGate.WaitOne(0))
+            {
+                return new TestService<IProductServiceExtended>(environment.CreateDuplexFactory<IProductServiceExtended>(callbackInstance));
+            }
+
             return new TestService<IProductServiceExtended>(new ExtendedProductService(
                 environment.CreateProductServiceFactory().CreateChannel(), (IProductServiceClient)callbackInstance.GetServiceInstance(), environment));
         }
