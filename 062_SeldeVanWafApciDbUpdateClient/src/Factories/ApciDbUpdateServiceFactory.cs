@@ -1,5 +1,7 @@
+using System;
 using System.Security.Principal;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.ApciDbUpdate.Client.Properties;
@@ -13,10 +15,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.Factories
         {
             Tracer.TraceVerboseEntered();
             // Instantiate binding
-            NetNamedPipeBinding binding = new NetNamedPipeBinding(Settings.Default.BindingConfigurationName)
-                                          {
-                                              ReceiveTimeout = Settings.Default.ChannelCloseTimeout
-                                          };
+            Binding binding = CreateBinding();
             Service<IApciDbUpdateService> returnValue = new Service<IApciDbUpdateService>(binding);
             if (returnValue.Factory.Credentials != null)
             {
@@ -31,10 +30,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.Factories
         {
             Tracer.TraceVerboseEntered();
             // Instantiate binding
-            NetNamedPipeBinding binding = new NetNamedPipeBinding(Settings.Default.BindingConfigurationName)
-                                          {
-                                              ReceiveTimeout = Settings.Default.ChannelCloseTimeout
-                                          };
+            Binding binding = CreateBinding();
             Service<IApciDbUpdateCallbackService> returnValue = new Service<IApciDbUpdateCallbackService>(binding, new InstanceContext(callbackImplementation));
             if (returnValue.Factory.Credentials != null)
             {
@@ -42,6 +38,20 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.Factories
             }
             Tracer.TraceVerboseLeaving();
             return returnValue;
+        }
+
+        // Named pipes, or netTcp where the setting moves the named-pipe services there
+        private static Binding CreateBinding()
+        {
+            if (string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None) { ReceiveTimeout = Settings.Default.ChannelCloseTimeout };
+            }
+
+            return new NetNamedPipeBinding(Settings.Default.BindingConfigurationName)
+                   {
+                       ReceiveTimeout = Settings.Default.ChannelCloseTimeout
+                   };
         }
     }
 }

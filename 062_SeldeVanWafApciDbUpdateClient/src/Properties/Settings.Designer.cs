@@ -59,6 +59,17 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.Properties
             }
         }
 
+        /// <summary>"NetTcp" moves the services this part asks for over named pipes to netTcp on 127.0.0.1 (runs without named pipes: Mono).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("NetNamedPipe")]
+        public string NamedPipeServicesBinding
+        {
+            get
+            {
+                return ((string)(this["NamedPipeServicesBinding"]));
+            }
+        }
+
         public Settings() {
             global::SeldeVan.Waf.Common.Configuration.WafSettingsProvider.Assembly = System.Reflection.Assembly.GetExecutingAssembly();
         }

@@ -51,6 +51,13 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Common
 
         private static Binding CreateBinding(BindingType bindingType)
         {
+            // Where the setting moves the named-pipe services to netTcp (a run without named pipes)
+            if ((bindingType == BindingType.NamedPipe || bindingType == BindingType.NamedPipeSecureHighTimeout)
+                && string.Equals(Properties.Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None) { SendTimeout = HighTimeout, ReceiveTimeout = HighTimeout };
+            }
+
             switch (bindingType)
             {
                 case BindingType.BasicHttp:

@@ -35,5 +35,14 @@ namespace SeldeVan.Waf.Initializers.Properties {
                 return ((string)(this["NetNamedPipeBindingConfiguration"]));
             }
         }
+        
+        /// <summary>"NetTcp" moves the services this part asks for over named pipes to netTcp on 127.0.0.1 (runs without named pipes: Mono).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("NetNamedPipe")]
+        public string NamedPipeServicesBinding {
+            get {
+                return ((string)(this["NamedPipeServicesBinding"]));
+            }
+        }
     }
 }

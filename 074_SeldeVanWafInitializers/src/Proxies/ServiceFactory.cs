@@ -131,6 +131,10 @@ namespace SeldeVan.Waf.Initializers.Proxies
                     }
                     return new BasicHttpBinding();
                 case ServiceBindingType.NetNamedPipe:
+                    if (string.Equals(Properties.Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+                    {
+                        return new NetTcpBinding(SecurityMode.None);
+                    }
                     if (!string.IsNullOrEmpty(configuration))
                     {
                         return new NetNamedPipeBinding(configuration);                        

@@ -93,6 +93,11 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Proxies
 
         private static Binding CreateNetNamedPipeBinding()
         {
+            if (string.Equals(Properties.Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+            }
+
             return new NetNamedPipeBinding();
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
@@ -141,6 +142,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Proxies
 
         #region Private methods
 
+        // Where the setting moves the named-pipe services to netTcp (a run without named pipes)
+        private static bool OverNetTcp
+        {
+            get { return string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase); }
+        }
+
         private static Binding CreateBasicHttpBinding()
         {
             return new BasicHttpBinding(Settings.Default.BasicHttpBindingConfiguration);  //Service communication over HTTP
@@ -148,11 +155,21 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Proxies
 
         private static Binding CreateNetNamedPipeBinding()
         {
+            if (OverNetTcp)
+            {
+                return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+            }
+
             return new NetNamedPipeBinding(Settings.Default.NetNamedPipeBindingConfiguration);  //Service communication within the same computer over named pipe.
         }
 
         private static Binding CreateNetNamedPipeSecureBinding()
         {
+            if (OverNetTcp)
+            {
+                return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+            }
+
             return new NetNamedPipeBinding(Settings.Default.NetNamedPipeBindingSecureConfiguration);  //Secure channel for Service communication within the same computer over name pipe.
         }
         #endregion

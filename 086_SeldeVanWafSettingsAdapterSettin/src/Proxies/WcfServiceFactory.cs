@@ -136,6 +136,10 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Proxies
                 case ServiceBindingType.BasicHttp:
                     return !string.IsNullOrEmpty(configuration) ? new BasicHttpBinding(configuration) : new BasicHttpBinding();
                 case ServiceBindingType.NetNamedPipe:
+                    if (string.Equals(Properties.Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+                    {
+                        return new NetTcpBinding(SecurityMode.None);
+                    }
                     return !string.IsNullOrEmpty(configuration) ? new NetNamedPipeBinding(configuration) : new NetNamedPipeBinding();
                 case ServiceBindingType.WsDualHttp:
                     return !string.IsNullOrEmpty(configuration) ? new WSDualHttpBinding(configuration) : new WSDualHttpBinding();

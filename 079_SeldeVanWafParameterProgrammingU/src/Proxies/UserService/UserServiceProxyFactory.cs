@@ -1,4 +1,6 @@
+using System;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.ParameterProgramming.Ui.Properties;
 
@@ -26,8 +28,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService
         /// <returns>The <see cref="IService{TContract}" /> for the user service.</returns>
         private IService<SybeNiaWcfServiceLibrary.IUserDataService> CreateUserDataService()
         {
-            NetNamedPipeBinding binding =
-                new NetNamedPipeBinding(Settings.Default.UserDataServiceBindingConfigurationName);
+            Binding binding = CreateBinding(Settings.Default.UserDataServiceBindingConfigurationName);
 
             return new Service<SybeNiaWcfServiceLibrary.IUserDataService>(binding);
         }
@@ -38,8 +39,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService
         /// <returns>The <see cref="IService{TContract}" /> for the partner service.</returns>
         private IService<SybeNiaWcfServiceLibrary.IPartnerDataService> CreatePartnerDataService()
         {
-            NetNamedPipeBinding binding =
-                new NetNamedPipeBinding(Settings.Default.PartnerDataServiceBindingConfigurationName);
+            Binding binding = CreateBinding(Settings.Default.PartnerDataServiceBindingConfigurationName);
 
             return new Service<SybeNiaWcfServiceLibrary.IPartnerDataService>(binding);
         }
@@ -50,10 +50,22 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService
         /// <returns>The <see cref="IService{TContract}" /> for the client service.</returns>
         private IService<SybeNiaWcfServiceLibrary.IClientService> CreateClientService()
         {
-            NetNamedPipeBinding binding =
-                new NetNamedPipeBinding(Settings.Default.ClientServiceBindingConfigurationName);
+            Binding binding = CreateBinding(Settings.Default.ClientServiceBindingConfigurationName);
 
             return new Service<SybeNiaWcfServiceLibrary.IClientService>(binding);
+        }
+
+        /// <summary>
+        ///     Named pipes with the named binding configuration, or netTcp where the setting moves the named-pipe services there.
+        /// </summary>
+        private static Binding CreateBinding(string configurationName)
+        {
+            if (string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None);
+            }
+
+            return new NetNamedPipeBinding(configurationName);
         }
 
         #endregion

@@ -349,6 +349,11 @@ namespace SeldeVan.Waf.Utility.ServiceHelpers
         /// </returns>
         private static Binding CreateBinding()
         {
+            if (string.Equals(Properties.Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 20000000, ReaderQuotas = { MaxStringContentLength = 20000000 } };
+            }
+
             try
             {
                 // Try to create Net Named Pipe binding for Welvolio.

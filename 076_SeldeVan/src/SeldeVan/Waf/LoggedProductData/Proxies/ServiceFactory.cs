@@ -220,6 +220,11 @@ namespace SeldeVan.Waf.LoggedProductData.Proxies
         /// <returns>Net named pipe binding.</returns>
         private static Binding CreateNetNamedPipeBinding()
         {
+            if (string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+            }
+
             return new NetNamedPipeBinding(Settings.Default.NetNamedPipeBindingConfiguration);
         }
     }
