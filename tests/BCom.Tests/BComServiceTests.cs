@@ -48,7 +48,7 @@ namespace BCom.Tests
             baf.Open();
             productService = new ProductServiceStandIn.StandInHost(ProductServiceStandIn.ProductDescription.Parse(XElement.Parse(
                 "<ProductDescription><Product ProductId='PRD-0042' ChassisSeries='A' ChassisNumber='654321' VIN='YV2A0000000654321' RegNumber='XYZ987'"
-                + " BusinessArea='TRUCKS' MachineType='Truck' Model='FH16' ElectricalSystem='Compact' /></ProductDescription>")), 18972);
+                + " BusinessArea='TRUCKS' MachineType='Truck' Model='FH16' ElectricalSystem='Compact' /></ProductDescription>")), 18977);
             productService.Open();
             productProfile = ProductProfileStandIn.Program.CreateHost(
                 ProductProfileStandIn.ProductProfileData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductProfile.xml")),

@@ -47,7 +47,7 @@ namespace ConcernReport.Tests
             login.Start();
             Host = new BafServicesStandIn.StandInHost();
             Host.Open();
-            product = new ProductServiceStandIn.StandInHost(ProductDescription.Load(Path.Combine(baseDirectory, "SampleProduct.xml")), 28982);
+            product = new ProductServiceStandIn.StandInHost(ProductDescription.Load(Path.Combine(baseDirectory, "SampleProduct.xml")), 28985);
             product.Open();
             var productHistory = new StandInProductHistoryService(Path.Combine(Folder, "SessionLog.xml"), Path.Combine(Folder, "Export"));
             productHistory.UpdateProductSession(new UpdateWorkOrderNoRequest
