@@ -204,7 +204,8 @@ namespace ProductServiceStandIn
             }
             if (wanted.ChassisId != null && !string.IsNullOrEmpty(wanted.ChassisId.ChassisNumber))
             {
-                return have.ChassisId != null && wanted.ChassisId.ChassisSeries == have.ChassisId.ChassisSeries && wanted.ChassisId.ChassisNumber == have.ChassisId.ChassisNumber;
+                // A series is the same padded (076 pads it to five characters) or not.
+                return have.ChassisId != null && (wanted.ChassisId.ChassisSeries ?? "").Trim() == (have.ChassisId.ChassisSeries ?? "").Trim() && wanted.ChassisId.ChassisNumber == have.ChassisId.ChassisNumber;
             }
             if (!string.IsNullOrEmpty(wanted.VIN))
             {
