@@ -44,8 +44,8 @@ namespace ProductServiceStandIn
         }
 
         /// <summary>
-        /// The adapter list carries UWA information as AdapterInformation, which the contract does not declare known;
-        /// both ends of a channel declare it (through the serializer behaviour, which Mono also consults).
+        /// The adapter list carries UWA information as AdapterInformation; besides the contract's KnownType, the host
+        /// declares it through the serializer behaviour, which Mono consults (BCom.Tests' host hangs under Mono without it).
         /// </summary>
         public static void DeclareUwaInformation(ServiceEndpoint endpoint)
         {

@@ -31,7 +31,7 @@ namespace SeldeVan.Baf.Core.Ui.Login
         {
             securityServiceFactory = () => new Service<ISecurityService>(new BasicHttpBinding());
             connectivityServiceFactory = () => new Service<IConnectivityService>(new BasicHttpBinding());
-            securityServiceExtendedFactory = () => new Service<ISecurityServiceExtended>(new NetNamedPipeBinding(), new InstanceContext(this));
+            securityServiceExtendedFactory = () => new SeldeVan.Waf.Initializers.Proxies.ServiceFactory().GetService<ISecurityServiceExtended>(SeldeVan.Waf.Initializers.Proxies.ServiceBindingType.NetNamedPipe, new InstanceContext(this));
         }
 
         public event ConnectionStateChangedEventHandler ConnectionStateChanged;
