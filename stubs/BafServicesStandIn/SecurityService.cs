@@ -1,9 +1,10 @@
 // Stand-in for the maker's WCF class of the local sign-in service (ISecurityService, ISecurityServiceExtended), which
 // the repo doesn't hold: it hosts the project's own security service, 042's SecurityFacade, built with 042's own
-// factories (cookie managers signing in at the central login server of the cookie domains file, the connection
-// monitor, the password service, the Welvolio credentials strategy). Each operation calls the facade and gives its
-// answer, or the error its exception stands for, in the contract's terms. Subscribed clients get the login, logout,
-// login-finished, cookie refresh and cookie timeout callbacks (netTcp; basicHttp carries no callbacks).
+// factories (cookie managers signing in at the central login server of the cookie domains file, the password service,
+// the Welvolio credentials strategy) and the connectivity stand-in as its connection monitor. Each operation calls the
+// facade and gives its answer, or the error its exception stands for, in the contract's terms. Subscribed clients get
+// the login, logout, login-finished, cookie refresh and cookie timeout callbacks (netTcp; basicHttp carries no
+// callbacks).
 using System;
 using System.Net;
 using System.ServiceModel;
@@ -26,9 +27,9 @@ namespace BafServicesStandIn
         private readonly SubscriberList<ISecurityServiceCallback> subscribers = new SubscriberList<ISecurityServiceCallback>();
         private readonly object locker = new object();
 
-        public SecurityService()
+        public SecurityService(IConnectionMonitorFactory connectionMonitorFactory)
             : this(new SecurityFacade(new PasswordServiceFactory(), new CookieManagerFactory(), new CookieDomainRepository(),
-                                      new ConnectionMonitorFactory(), new WelvolioUserAuthenticatedSecurityStrategy()))
+                                      connectionMonitorFactory, new WelvolioUserAuthenticatedSecurityStrategy()))
         {
         }
 

@@ -28,7 +28,7 @@ namespace BafServicesStandIn
             {
                 new DirectoryService(),
                 ServiceMonitor,
-                new SecurityService(),
+                new SecurityService(Connectivity),
                 Connectivity,
                 new UiActionService(),
                 new ReportingService(FullPath(settings["ReportFolder"]), Connectivity)

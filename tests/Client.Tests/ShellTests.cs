@@ -30,6 +30,11 @@ namespace Client.Tests
             host.Open();
         }
 
+        public BafServicesStandIn.StandInHost Host
+        {
+            get { return host; }
+        }
+
         public void Dispose()
         {
             host.Dispose();
