@@ -203,7 +203,8 @@ namespace ProductServiceStandIn
                 BatteryLevel = (string)p.Attribute("BatteryLevel"),
             };
             data.Nodes = p.Elements("Node").Select(NodeData.Parse).ToList();
-            data.Parameters = p.Elements("Parameter").Select(e => ParameterData.Parse(e, data.Nodes)).ToList();
+            var groupDescriptions = p.Elements("ParameterGroup").Where(g => g.Attribute("Description") != null).ToDictionary(g => (string)g.Attribute("Id"), g => (string)g.Attribute("Description"));
+            data.Parameters = p.Elements("Parameter").Select(e => ParameterData.Parse(e, data.Nodes, groupDescriptions)).ToList();
             return data;
         }
 
@@ -297,6 +298,8 @@ namespace ProductServiceStandIn
     {
         public string Code { get; set; }
         public List<string> Groups { get; set; }
+        /// <summary>Each of its groups' description: the one its ParameterGroup element gives, else the group's name.</summary>
+        public Dictionary<string, string> GroupDescriptions { get; set; }
         public string Caption { get; set; }
         public string Access { get; set; }
         public ParameterType Type { get; set; }
@@ -304,13 +307,15 @@ namespace ProductServiceStandIn
         public XElement Definition { get; set; }
         public XElement Value { get; set; }
 
-        internal static ParameterData Parse(XElement e, List<NodeData> nodes)
+        internal static ParameterData Parse(XElement e, List<NodeData> nodes, Dictionary<string, string> groupDescriptions)
         {
             var nodeKeys = ((string)e.Attribute("Nodes") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            var groups = ((string)e.Attribute("Groups") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             return new ParameterData
             {
                 Code = (string)e.Attribute("Code"),
-                Groups = ((string)e.Attribute("Groups") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
+                Groups = groups,
+                GroupDescriptions = groups.Distinct().ToDictionary(g => g, g => groupDescriptions.ContainsKey(g) ? groupDescriptions[g] : g),
                 Caption = (string)e.Attribute("Caption"),
                 Access = (string)e.Attribute("Access") ?? "ReadOnly",
                 Type = ProductDescription.Enum(e.Attribute("Type"), ParameterType.Product),
@@ -326,8 +331,17 @@ namespace ProductServiceStandIn
             {
                 return new XElement("Struct", e.Elements("Member").Select(m => new XElement("Member", m.Attribute("Identifier"), m.Attribute("Caption"), DefinitionOf(m))));
             }
-            return new XElement((string)e.Attribute("Kind") ?? "Scalar", new[] { "Unit", "Min", "Max", "Decimals", "MaxBytes" }.Select(a => e.Attribute(a)).Where(a => a != null));
+            var definition = new XElement((string)e.Attribute("Kind") ?? "Scalar", new[] { "Unit", "Min", "Max", "Decimals", "MaxBytes" }.Select(a => e.Attribute(a)).Where(a => a != null));
+            if (definition.Name == "Scalar" && string.IsNullOrEmpty((string)definition.Attribute("Unit")))
+            {
+                // a scalar without unit has the APCI+ "no unit" (unit 0 of dimension 0) of the global data
+                definition.SetAttributeValue("Unit", null);
+                definition.SetAttributeValue("UnitId", NoUnit.Attribute("Id").Value);
+            }
+            return definition;
         }
+
+        private static readonly XElement NoUnit = new XElement("Unit", new XAttribute("Id", "0"), new XAttribute("Caption", "-"), new XAttribute("Dimension", "0"));
 
         private static XElement ValueOf(XElement e)
         {
@@ -351,7 +365,7 @@ namespace ProductServiceStandIn
 
         public string GlobalDataAsXml
         {
-            get { return new XElement(Architecture + "GlobalData").ToString(SaveOptions.DisableFormatting); }
+            get { return new XElement(Architecture + "GlobalData", NoUnit).ToString(SaveOptions.DisableFormatting); }
         }
 
         public string MetadataAsXml
@@ -362,7 +376,7 @@ namespace ProductServiceStandIn
                 if (Architecture == "Tea2Plus")
                 {
                     metadata.Add(new XAttribute("PresentationFlags", Access == "ReadWrite" ? "EcuView, ReadWrite" : Access == "ReadOnly" ? "EcuView" : "None"));
-                    metadata.Add(Groups.Select(g => new XElement("Group", new XAttribute("Id", g), new XAttribute("Type", "ParameterGroup"), new XAttribute("Caption", g))));
+                    metadata.Add(Groups.Select(g => new XElement("Group", new XAttribute("Id", g), new XAttribute("Type", "ParameterGroup"), new XAttribute("Caption", GroupDescriptions[g]))));
                 }
                 metadata.Add(Definition);
                 return metadata.ToString(SaveOptions.DisableFormatting);

@@ -20,6 +20,7 @@ namespace ProductServiceStandIn
         private readonly ProductDescription description;
         private readonly Dictionary<Type, Func<Request, Task, TaskResponse>> handlers = new Dictionary<Type, Func<Request, Task, TaskResponse>>();
         private readonly Dictionary<string, List<ExecutionStateChange>> requestHistory = new Dictionary<string, List<ExecutionStateChange>>();
+        private readonly Dictionary<string, ReadProductParametersResponse> progressiveReads = new Dictionary<string, ReadProductParametersResponse>();
         private string apciLockOwner;
         private AdapterDescription selectedAdapter;
         private string selectedSerialNumber;
@@ -66,7 +67,8 @@ namespace ProductServiceStandIn
             On<GetAdapterFirmwareUpgradeStatusTask>((r, t) => GetAdapterFirmwareUpgradeStatus());
 
             // Data tasks (they need the product on the adapter; see ExecuteDataRequest)
-            On<ReadProductParametersTask>((r, t) => new ReadProductParametersResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, t.RetrieveValue, t.RetrieveMetadata)).ToList(), ParameterExceptions = new List<ParameterException>() });
+            On<ReadProductParametersTask>((r, t) => ReadProductParameters(r, t));
+            On<GetResultTask>((r, t) => GetResult(t));
             On<ReadParametersTask>((r, t) => new ReadParametersResponse { Parameters = SelectParameters(t.ParameterFilter, t.NodeId).Select(p => ToService(p, t.RetrieveValue, t.RetrieveMetadata)).ToList() });
             On<GetProductParametersMetadataTask>((r, t) => new GetProductParametersMetadataResponse { Parameters = SelectParameters(t.ParameterFilter, null).Select(p => ToService(p, false, t.RetrieveMetadata)).ToList() });
             On<WriteProductParametersTask>((r, t) => WriteProductParameters(t));
@@ -294,6 +296,7 @@ namespace ProductServiceStandIn
                 PhysicalAddress = n.PhysicalAddress,
                 ChassisId = Product.Identifier.ChassisId,
                 NodeCaption = new NodeCaption { Type = n.Caption },
+                NodeDescription = new NodeCaption { Type = n.Key },
                 HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), }).ToList(),
                 SoftwareComponents = components.Elements("Software").Select(e => new SoftwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
                 DataComponents = components.Elements("Data").Select(e => new DataComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
@@ -502,13 +505,38 @@ namespace ProductServiceStandIn
             return parameters;
         }
 
+        private TaskResponse ReadProductParameters(Request request, ReadProductParametersTask task)
+        {
+            var response = new ReadProductParametersResponse { Parameters = SelectParameters(task.ParameterFilter, null).Select(p => ToService(p, task.RetrieveValue, task.RetrieveMetadata)).ToList(), ParameterExceptions = new List<ParameterException>() };
+            if (task.ReportMode == ReadProductParametersReportMode.Progressive && !string.IsNullOrEmpty(request.Id))
+            {
+                progressiveReads[request.Id] = response;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// The parameters a progressive read (its request id) has read since it was last asked. The stand-in reads them
+        /// all before the read's call returns: they are handed out at the first ask, with the read ended.
+        /// </summary>
+        private TaskResponse GetResult(GetResultTask task)
+        {
+            ReadProductParametersResponse read;
+            if (task.RequestId == null || !progressiveReads.TryGetValue(task.RequestId, out read))
+            {
+                return new GetResultResponse { Error = Errors.UnknownRequest(task.RequestId) };
+            }
+            progressiveReads.Remove(task.RequestId);
+            return new GetResultResponse { CurrentState = ExecutionState.Ended, DataResponse = new DataResponse { Id = task.RequestId, TaskResponseList = new List<TaskResponse> { read } } };
+        }
+
         private static Parameter ToService(ParameterData p, bool value, bool metadata)
         {
             return new Parameter
             {
                 Code = p.Code,
                 Type = p.Type,
-                Groups = p.Groups.Select(g => new ParameterGroup { Id = g }).ToList(),
+                Groups = p.Groups.Select(g => new ParameterGroup { Id = g, Description = p.GroupDescriptions[g] }).ToList(),
                 GuiVisible = true,
                 SourceNodes = p.SourceNodes.Select(n => n.NodeId).ToList(),
                 ValueAsXml = value ? p.ValueAsXml : null,

@@ -1,5 +1,6 @@
 // 079 parameter domain against the product service stand-in (basicHttp on 127.0.0.1): the parameters it answers from
-// its description file, decoded through APCI+, with their limits and access.
+// its description file (read as the program reads them all: progressively), decoded through APCI+, with their groups,
+// limits and access.
 using System;
 using System.Linq;
 using System.ServiceModel;
@@ -26,8 +27,12 @@ namespace ParameterProgramming.Tests
     <Node Key='EMS' IdType='Tea2Plus' Family='ECU' Type='EMS' Position='1' Protocol='SaeJ1939' Architecture='Tea2Plus' PhysicalAddress='0'>
       <Central LockState='Unlocked' />
     </Node>
-    <Parameter Code='IDLE' Groups='PP' Caption='Idle speed' Unit='rpm' Min='500' Max='800' Access='ReadWrite' Value='600' Nodes='EMS' Type='Customer' />
-    <Parameter Code='ODO' Caption='Odometer' Unit='km' Value='152000' Nodes='EMS' />
+    <Node Key='VMCU' IdType='Tea2' Mid='144' Protocol='SaeJ1939' Architecture='Tea2' PhysicalAddress='188'>
+      <Central LockState='Unlocked' />
+    </Node>
+    <ParameterGroup Id='PP' Description='Parameter programming' />
+    <Parameter Code='IDLE' Groups='PP' Caption='Idle speed' Unit='rpm' Min='500' Max='800' Access='ReadWrite' Value='600' Nodes='VMCU' Type='Customer' />
+    <Parameter Code='DOORS' Groups='BODY' Caption='Number of doors' Value='3' Nodes='EMS' />
   </Product>
 </ProductDescription>";
 
@@ -58,12 +63,15 @@ namespace ParameterProgramming.Tests
         {
             var service = new ParameterServiceFactory(this, new UserProfile { UserId = "U1", PrimaryLanguage = "en-GB", ClientId = "C1", DealerId = "D1", UnitSystem = UnitSystem.Metric }).Create();
             var product = service.GetSelectedProduct();
-            var parameters = service.GetParameterReader(product).Read(new[] { "IDLE", "ODO" }).ToList();
+            var parameters = service.GetParameterReader(product).Read(false).ToList();
 
             var idle = parameters.Single(p => p.Code == "IDLE");
             Assert.Equal("Idle speed", idle.Caption);
+            Assert.Equal("Parameter programming", idle.Groups.Single().Description);
+            Assert.Equal("BODY", parameters.Single(p => p.Code == "DOORS").Groups.Single().Description);
             Assert.True(idle.IsWritable);
-            Assert.False(parameters.Single(p => p.Code == "ODO").IsWritable);
+            Assert.False(parameters.Single(p => p.Code == "DOORS").IsWritable);
+            Assert.Equal("EMS", parameters.Single(p => p.Code == "DOORS").NodeValues.Single().Node.ShortName);
             var value = (INumericValue)idle.Value;
             Assert.Equal(600, value.Value);
             Assert.Throws<ValueValidationFailedException>(() => value.Value = 900);
