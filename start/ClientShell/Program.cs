@@ -20,6 +20,7 @@ namespace SeldeVan.Baf.Core.Ui
         public static int Main(string[] args)
         {
             MonoHost.Install();
+            StartedInitializer.TrackConfigured();
 
             using (var initializer = new Initializer())
             {
@@ -89,19 +90,17 @@ namespace SeldeVan.Baf.Core.Ui
         }
 
         /// <summary>
-        /// 074 runs the initializers on the thread pool: waits until its workers are idle (or the time is up).
+        /// 074 runs the initializers on the thread pool: waits until none of those the shell started runs (or the time
+        /// is up). Other pool work, such as a duplex channel's receive loop, is not waited for.
         /// </summary>
         private static void WaitForInitializers(TimeSpan timeout)
         {
-            int maximum, available, ports;
-            ThreadPool.GetMaxThreads(out maximum, out ports);
             var end = DateTime.Now + timeout;
             do
             {
                 Thread.Sleep(200);
-                ThreadPool.GetAvailableThreads(out available, out ports);
             }
-            while (available < maximum && DateTime.Now < end);
+            while (StartedInitializer.AnyRunning && DateTime.Now < end);
         }
 
         /// <summary>

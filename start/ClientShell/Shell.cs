@@ -137,14 +137,16 @@ namespace SeldeVan.Baf.Core.Ui
         }
 
         /// <summary>
-        /// Signs a user in: online with a password, offline without one; a successful sign-in finishes the login.
+        /// Signs a user in: online with a password, offline without one (a user of the local user store); a successful
+        /// sign-in finishes the login.
         /// </summary>
         public static bool Login(string userId, string password)
         {
             try
             {
                 var response = password == null ? LoginManager.LoginOffline(userId) : LoginManager.LoginOnline(userId, password, false);
-                Console.WriteLine("Login of {0} {1}: {2}", userId, password == null ? "offline" : "online", response.IsAuthenticated ? "signed in" : "refused");
+                Console.WriteLine("Login of {0} {1}: {2}", userId, password == null ? "offline" : "online",
+                    response.IsAuthenticated ? "signed in" : response.IsFoundInUserStore ? "refused" : "refused, not in the local user store");
                 if (response.IsAuthenticated)
                 {
                     FinishLogin(true);

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using SeldeVan.Baf.Core.Ui;
 using SeldeVan.Baf.Core.Ui.Configuration;
 using SeldeVan.Baf.Core.Ui.UiAction;
+using SeldeVan.Baf.Settings.Ui.Configuration;
 using SeldeVan.Baf.Utility.Interfaces.Login;
 using Xunit;
 
@@ -39,6 +42,18 @@ namespace Client.Tests
 
     public class ShellTests : IClassFixture<BafServices>
     {
+        /// <summary>The startup initializer of App.config's &lt;initializerManager&gt;.</summary>
+        public class SlowInitializer
+        {
+            public static bool Finished;
+
+            public SlowInitializer()
+            {
+                Thread.Sleep(2000);
+                Finished = true;
+            }
+        }
+
         private static string Output(Action action)
         {
             var output = new StringWriter();
@@ -83,6 +98,30 @@ namespace Client.Tests
 
             Assert.Contains("Settings: group Communication, module ProxySettings", output);
             Assert.Contains("SettingsWindow", output);
+        }
+
+        [Fact]
+        public void QuitWaitsForTheStartedInitializersButNotForOtherPoolWork()
+        {
+            // Pool work that is no initializer, as a duplex channel's receive loop.
+            ThreadPool.QueueUserWorkItem(state => Thread.Sleep(TimeSpan.FromMinutes(3)));
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Console.SetIn(new StringReader("quit\n"));
+            var watch = Stopwatch.StartNew();
+
+            Output(() => Program.Main(new string[0]));
+
+            Assert.True(SlowInitializer.Finished);
+            Assert.InRange(watch.Elapsed.TotalSeconds, 2, 30);
+        }
+
+        [Fact]
+        public void EverySettingsModuleOf043IsInTheShellsFolder()
+        {
+            var folder = Path.GetDirectoryName(typeof(Shell).Assembly.Location);
+
+            Assert.All(SettingsConfiguration.Instance.SettingsModules.SelectMany(group => group.Value),
+                module => Assert.True(File.Exists(Path.Combine(folder, module.Path.Split('#')[0])), module.Path));
         }
 
         [Fact]

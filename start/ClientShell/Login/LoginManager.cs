@@ -5,8 +5,12 @@ using SeldeVan.Baf.NetworkServices.ConnectivityService.DataContracts;
 using SeldeVan.Baf.NetworkServices.ConnectivityService.ServiceContracts;
 using SeldeVan.Baf.NetworkServices.SecurityService.DataContracts;
 using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
+using SeldeVan.Baf.Utility.Interfaces.Authorization;
 using SeldeVan.Baf.Utility.Interfaces.Login;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
+using SeldeVan.Waf.Authorization;
+using SeldeVan.Waf.Login.Ui.Proxies;
+using SybeNiaWcfServiceLibrary;
 using LoginResponse = SeldeVan.Baf.Utility.Interfaces.Login.LoginResponse;
 using ServiceAuthenticationMethod = SeldeVan.Baf.NetworkServices.SecurityService.DataContracts.AuthenticationMethod;
 using AuthenticationMethod = SeldeVan.Baf.Utility.Interfaces.Login.AuthenticationMethod;
@@ -15,7 +19,8 @@ namespace SeldeVan.Baf.Core.Ui.Login
 {
     /// <summary>
     /// The host's login manager, handed to the login window (078): signs the user in through the local Baf security
-    /// service (online with a password, offline by user id), connects the signed-in user online, changes the password
+    /// service (online with a password, synchronizing the user's store on request; offline a user of the local user
+    /// store by user id), connects the signed-in user online, changes the password
     /// (extended contract), turns the service's error codes into the login exceptions the window tells apart, keeps
     /// whether the password expires soon, and reports the connection state from the connectivity service.
     /// </summary>
@@ -92,11 +97,14 @@ namespace SeldeVan.Baf.Core.Ui.Login
 
         private IService<ISecurityService> SecurityService => securityService ?? (securityService = securityServiceFactory());
 
+        /// <summary>
+        /// Signs in offline a user the local (SybeNia) user store knows; another is not found in the user store.
+        /// </summary>
         public LoginResponse LoginOffline(string userId)
         {
-            var response = SecurityService.Proxy.LoginOffline(new LoginRequest { UserID = userId });
-            var found = response.Error == null;
-            return LastResponse = new LoginResponse(found, false, found, true, false, false);
+            var found = IsInUserStore(userId);
+            var signedIn = found && SecurityService.Proxy.LoginOffline(new LoginRequest { UserID = userId, AuthenticationMethod = ServiceAuthenticationMethod.StaticPassword }).Error == null;
+            return LastResponse = new LoginResponse(signedIn, false, found, true, false, false);
         }
 
         public LoginResponse LoginOnline(string userId, string password, bool synchronizeCentralData)
@@ -105,7 +113,9 @@ namespace SeldeVan.Baf.Core.Ui.Login
         }
 
         /// <summary>
-        /// Signs in online. The host synchronizes no central data itself, so the response says not synchronized.
+        /// Signs in online; with synchronizeCentralData it then synchronizes the user's local store through the SybeNia
+        /// user authorization service (033's AuthorizationManager): synchronized when the store took the central data
+        /// (or had it already), the client stopped when the central system stops or doesn't know this client.
         /// </summary>
         public LoginResponse LoginOnline(string userId, string password, bool synchronizeCentralData, AuthenticationMethod authenticationMethod)
         {
@@ -121,7 +131,14 @@ namespace SeldeVan.Baf.Core.Ui.Login
                 throw LoginError(response.Error);
             }
 
-            return LastResponse = new LoginResponse(true, false, true, true, false, false);
+            if (!synchronizeCentralData)
+            {
+                return LastResponse = new LoginResponse(true, false, true, true, false, false);
+            }
+
+            var status = new AuthorizationManager().SynchronizeUserStore(userId);
+            var synchronized = status == SynchronizationStatusCode.Synchronized || status == SynchronizationStatusCode.NoChanges;
+            return LastResponse = new LoginResponse(true, synchronized, IsInUserStore(userId), true, status == SynchronizationStatusCode.StopClient, false);
         }
 
         public bool ConnectCurrentUser(string password)
@@ -197,6 +214,22 @@ namespace SeldeVan.Baf.Core.Ui.Login
                 IsClientStopped = response.IsClientStopped,
                 IsInstallationExpired = response.IsInstallationExpired
             });
+        }
+
+        /// <summary>
+        /// Whether the local user store (the SybeNia user data service, as 078 asks it) holds the user's profile.
+        /// </summary>
+        private static bool IsInUserStore(string userId)
+        {
+            var userData = new ServiceFactory().GetUserDataService();
+            try
+            {
+                return userData.Proxy.GetUserProfile(new UserProfileRequest { UserID = userId }) != null;
+            }
+            finally
+            {
+                userData.Close();
+            }
         }
 
         private static Exception LoginError(Error error)
