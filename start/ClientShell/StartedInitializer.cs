@@ -6,17 +6,26 @@ using SeldeVan.Waf.Initializers.ConfigurationSections;
 namespace SeldeVan.Baf.Core.Ui
 {
     /// <summary>
-    /// One of 074's configured initializers as the shell hands it to the InitializeManager: counts it while it runs on
-    /// the thread pool, so that the shell waits at its end for the initializers it started (and for no other pool work).
+    /// One of 074's configured initializers as the shell hands it to the InitializeManager: counts it while it is queued
+    /// (startup ones) or runs on the thread pool, so that the shell waits at its end for the initializers it started
+    /// (and for no other pool work).
     /// </summary>
     internal sealed class StartedInitializer : IInitializerModule
     {
         private static int running;
         private readonly IInitializerModule module;
 
+        private int expected;
+
         private StartedInitializer(IInitializerModule module)
         {
             this.module = module;
+            if (module.InitializeMode == InitializeMode.OnStartup)
+            {
+                // 074 queues the startup initializers as it loads: each counts from then, not from when a pool thread takes it.
+                expected = 1;
+                Interlocked.Increment(ref running);
+            }
         }
 
         public static bool AnyRunning => Volatile.Read(ref running) > 0;
@@ -55,7 +64,11 @@ namespace SeldeVan.Baf.Core.Ui
 
         public void Execute()
         {
-            Interlocked.Increment(ref running);
+            if (Interlocked.Exchange(ref expected, 0) == 0)
+            {
+                Interlocked.Increment(ref running);
+            }
+
             try
             {
                 module.Execute();

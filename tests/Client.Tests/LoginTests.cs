@@ -4,7 +4,6 @@ using System.IO;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using Microsoft.Win32;
-using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Baf.Core.Ui;
 using SeldeVan.Baf.Core.Ui.UiAction;
 using SeldeVan.Waf.Login.Ui.Base;
@@ -31,8 +30,6 @@ namespace Client.Tests
 
         public UserStoreServices()
         {
-            // Mono's WCF looks the directory's contract up by scanning the loaded assemblies; 078's types name WPF ones Mono lacks.
-            AppDomain.CurrentDomain.TypeResolve += (sender, args) => args.Name == typeof(IDirectoryService).FullName ? typeof(IDirectoryService).Assembly : null;
             domain.DoCallBack(Open);
         }
 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Baf.Core.Ui;
 using SeldeVan.Baf.Core.Ui.Configuration;
 using SeldeVan.Baf.Core.Ui.UiAction;
@@ -27,6 +28,8 @@ namespace Client.Tests
             MonoHost.Install();
             // Mono's WCF finds a contract named in the config by scanning the loaded assemblies: the stand-in's answers first.
             AppDomain.CurrentDomain.TypeResolve += (sender, args) => typeof(BafServicesStandIn.StandInHost).Assembly.GetType(args.Name) != null ? typeof(BafServicesStandIn.StandInHost).Assembly : null;
+            // The directory's contract likewise, before 078's types, which name WPF ones Mono lacks, are scanned.
+            AppDomain.CurrentDomain.TypeResolve += (sender, args) => args.Name == typeof(IDirectoryService).FullName ? typeof(IDirectoryService).Assembly : null;
             login = new CentralLoginStandIn.LoginServer(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoginUsers.xml"), CentralLoginStandIn.Program.DefaultPrefix);
             login.Start();
             host = new BafServicesStandIn.StandInHost();
