@@ -11,6 +11,10 @@ namespace SeldeVan.TechTool2.WafServiceHost
 	{
 		public static void Main()
 		{
+			// Mono's WCF keeps a pool thread waiting in each endpoint's listener and each open channel, and the pool grows
+			// slowly past its minimum: without room, a duplex channel's receive loop waited a minute for a thread.
+			ThreadPool.SetMinThreads(100, 100);
+
 			WafServiceHost host = new WafServiceHost();
 
 			foreach (ServiceDescription description in host.GetDescriptions())
