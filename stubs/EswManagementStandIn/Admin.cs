@@ -36,7 +36,7 @@ namespace EswManagementStandIn
             }
 
             var nodes = request.RequestedNodes ?? new List<RequestedNode>();
-            var mids = nodes.Select(n => n.NodeId).OfType<Tea2NodeId>().Select(n => n.Mid).ToList();
+            var mids = nodes.Select(n => NodeKey(n.NodeId)).ToList();
             var parameters = (request.OperationParameters ?? new List<OperationParameter>()).Select(p => p.Value).ToList();
             SoftwareEntry software = entry.Software.FirstOrDefault(s => s.Operation == request.Operation
                 && (s.Parameter == null || parameters.Contains(s.Parameter)) && mids.Contains(s.Mid));
@@ -176,6 +176,15 @@ namespace EswManagementStandIn
             }
             KitInfoResponse kit = entry.Kits.FirstOrDefault(k => string.Equals(k.KitNumber, request.KitNumber, StringComparison.OrdinalIgnoreCase));
             return kit ?? new KitInfoResponse { Error = new Error { ErrorCode = KitNotAvailableCode, Description = "Kit '" + request.KitNumber + "' is not available for the product.", Source = "EswManagement" } };
+        }
+
+        /// <summary>A TEA2 node by its MID, a TEA2+ node by its name (family-type-position).</summary>
+        private static string NodeKey(NodeId id)
+        {
+            var tea2Plus = id as Tea2PlusNodeId;
+            return tea2Plus != null && tea2Plus.NodeName != null
+                ? string.Join("-", tea2Plus.NodeName.Family, tea2Plus.NodeName.Type, tea2Plus.NodeName.Position)
+                : (id as Tea2NodeId)?.Mid;
         }
 
         private static Error JobMissing(string jobId)

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using SeldeVan.Waf.EswManagement.Services;
@@ -25,8 +26,8 @@ namespace EswManagementStandIn
         public List<KitInfoResponse> Kits { get; set; }
     }
 
-    /// <summary>Software that an order (operation, with its campaign/kit number if given) for the node with the MID
-    /// gets: its size to download and its chargeability.</summary>
+    /// <summary>Software that an order (operation, with its campaign/kit number if given) for the node with the MID (a
+    /// TEA2+ node: its family-type-position name) gets: its size to download and its chargeability.</summary>
     public sealed class SoftwareEntry
     {
         public Operation Operation { get; set; }
@@ -38,7 +39,7 @@ namespace EswManagementStandIn
         public string CommercialPartNumber { get; set; }
     }
 
-    /// <summary>An in-service software job: files to transfer to a node.</summary>
+    /// <summary>An in-service software job: files (in the data file's folder) to transfer to a node.</summary>
     public sealed class IswJobEntry
     {
         public IswJob Job { get; set; }
@@ -60,10 +61,14 @@ namespace EswManagementStandIn
     {
         public List<ProductEntry> Products { get; private set; }
         public List<ChargeabilityEntry> Chargeability { get; private set; }
+        /// <summary>Where the in-service software jobs' files are: the data file's folder.</summary>
+        public string FileFolder { get; private set; }
 
         public static EswData Load(string path)
         {
-            return Parse(XDocument.Load(path).Root);
+            EswData data = Parse(XDocument.Load(path).Root);
+            data.FileFolder = Path.GetDirectoryName(Path.GetFullPath(path));
+            return data;
         }
 
         public static EswData Parse(XElement root)
@@ -133,7 +138,7 @@ namespace EswManagementStandIn
                 {
                     Operation = (Operation)Enum.Parse(typeof(Operation), (string)w.Attribute("Operation"), true),
                     Parameter = (string)w.Attribute("Parameter"),
-                    Mid = (string)w.Attribute("Mid"),
+                    Mid = (string)w.Attribute("Mid") ?? (string)w.Attribute("Node"),
                     Description = (string)w.Attribute("Description"),
                     Size = (long?)w.Attribute("Size") ?? 0,
                     Chargeable = (bool?)w.Attribute("Chargeable") ?? false,

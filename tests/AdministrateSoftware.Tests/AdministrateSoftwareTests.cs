@@ -1,14 +1,20 @@
-// 059 administrate software: the non-WPF logic of its jobs. The ESW management stand-in and a directory broker are
-// hosted in-process on 127.0.0.1; the plug-in's settings file moves its named-pipe services to netTcp.
+// 059 administrate software: the non-WPF logic of its jobs. The ESW management stand-in, the Baf security and connectivity
+// stand-ins and a directory broker are hosted in-process on 127.0.0.1; the plug-in's settings file moves its named-pipe
+// services to netTcp.
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading;
 using EswManagementStandIn;
 using SeldeVan.Baf.BrokerServices.DirectoryService.DataContracts;
 using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
+using SeldeVan.Baf.NetworkServices.ConnectivityService.ServiceContracts;
+using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Adapters;
+using SeldeVan.Waf.AdministrateSoftware.Ui.Domains;
+using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.SecurityDomain;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Exceptions.ESW;
 using SeldeVan.Waf.EswManagement.Services;
@@ -22,7 +28,7 @@ using SoftwareStatusResponse = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.Prod
 
 namespace AdministrateSoftware.Tests
 {
-    /// <summary>The local directory broker: lists the stand-in's ESW endpoint for the contracts 059 asks for.</summary>
+    /// <summary>The local directory broker: lists the stand-ins' endpoints for the contracts 059 asks for.</summary>
     public class TestDirectory : IDirectoryService
     {
         public ServicesUrlsResponse GetServicesUrls(ServicesUrlsRequest request)
@@ -31,7 +37,9 @@ namespace AdministrateSoftware.Tests
             {
                 ServicesUrls = new[]
                 {
-                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.AdminAddress }
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.AdminAddress },
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(ISecurityServiceExtended).FullName, Url = "net.tcp://127.0.0.1:18964/SecurityService" },
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IConnectivityServiceExtended).FullName, Url = "net.tcp://127.0.0.1:18965/ConnectivityService" }
                 }
             };
         }
@@ -50,9 +58,13 @@ namespace AdministrateSoftware.Tests
     public sealed class EswServices : IDisposable
     {
         public const string AdminAddress = "net.tcp://127.0.0.1:18961/ESWManagementAdminService";
+        public const string ProductUpdateAddress = "net.tcp://127.0.0.1:18963/ProductUpdateExtendedService";
 
         private readonly ServiceHost directory;
         private readonly ServiceHost esw;
+
+        /// <summary>The Baf services stand-in's security and connectivity services of this project's App.config.</summary>
+        public BafServicesStandIn.StandInHost Baf { get; } = new BafServicesStandIn.StandInHost();
 
         public EswServices()
         {
@@ -62,12 +74,14 @@ namespace AdministrateSoftware.Tests
             // The stand-in as its program hosts it: the admin contract on netTcp (the binding the plug-in's settings give
             // its named-pipe services here).
             esw = Program.CreateHost(new StandInEswManagementService(EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"))),
-                new Uri("http://127.0.0.1:18962/"), AdminAddress);
+                new Uri("http://127.0.0.1:18962/"), AdminAddress, ProductUpdateAddress);
             esw.Open();
+            Baf.Open();
         }
 
         public void Dispose()
         {
+            Baf.Dispose();
             esw.Close();
             directory.Close();
         }
@@ -75,6 +89,13 @@ namespace AdministrateSoftware.Tests
 
     public class AdministrateSoftwareTests : IClassFixture<EswServices>
     {
+        private readonly EswServices services;
+
+        public AdministrateSoftwareTests(EswServices services)
+        {
+            this.services = services;
+        }
+
         private static Product ProductWithOneNode(string series, string number)
         {
             return new Product
@@ -128,6 +149,24 @@ namespace AdministrateSoftware.Tests
                 Assert.Equal(new[] { 25, 50, 75, 100 }, progress);
                 Assert.Equal(2048000F, adapter.TotalFileSize);
             }
+        }
+
+        /// <summary>The security adapter as 059's unity container builds it for the product service adapter: its callback
+        /// channels, asked for with an unbounded send timeout, open over netTcp, and a connectivity change comes through.</summary>
+        [Fact]
+        public void SecurityAdapter_SubscribesOverNetTcp_AndFollowsTheConnectivityCallback()
+        {
+            ISecurityAdapter adapter = AdapterFactory.Create<ISecurityAdapter>();
+            bool? connected = null;
+            using (var changed = new ManualResetEventSlim())
+            {
+                adapter.OnConnectionChanged += c => { connected = c; changed.Set(); };
+                services.Baf.Connectivity.SetConnectivity(false);
+
+                Assert.True(changed.Wait(TimeSpan.FromSeconds(20)));
+            }
+            Assert.False(connected);
+            Assert.False(adapter.IsConnected());
         }
 
         [Fact]

@@ -33,7 +33,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
             Binding binding = overNetTcp ? new NetTcpBinding(SecurityMode.None) : CreateBinding(bindingType);
             if (sendTimeout > TimeSpan.Zero)
             {
-                binding.SendTimeout = sendTimeout;
+                // Mono's netTcp socket takes its send timeout in int milliseconds: an unbounded one (TimeSpan.MaxValue)
+                // becomes the longest it takes.
+                binding.SendTimeout = overNetTcp && sendTimeout.TotalMilliseconds > int.MaxValue ? TimeSpan.FromMilliseconds(int.MaxValue) : sendTimeout;
             }
 
             this.service = new Service<T>(binding, callback == null ? null : new InstanceContext(callback));

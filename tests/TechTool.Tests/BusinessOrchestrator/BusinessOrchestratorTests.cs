@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading;
+using EswManagementStandIn;
 using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Baf.ReportingService.DataContracts;
 using SeldeVan.Baf.ReportingService.ServiceContracts;
@@ -123,6 +127,54 @@ namespace TechTool.Tests
                 serviceHost.Close();
                 hosts.ForEach(h => h.Close());
                 CommunicationStrategyBase.ClearServiceInformationList();
+            }
+        }
+
+        // The IswDownloadService endpoint of this project's App.config, opened by the service host.
+        private const string IswDownloadAddress = "http://127.0.0.1:18846/BusinessOrchestrator/IswDownloadService";
+
+        /// <summary>050's TransferFiles of a job the ESW management stand-in holds: the stand-in reads the job's files and
+        /// copies them to the USB target, its progress comes back through 050's callback; an unknown job gets its error.</summary>
+        [Fact]
+        public void TransferFiles_ThroughTheServiceHost_CopiesTheJobsFilesThroughTheEswCallback()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "IswTransfer" + Guid.NewGuid().ToString("N"));
+            string usb = Directory.CreateDirectory(Path.Combine(folder, "usb")).FullName;
+            File.WriteAllText(Path.Combine(folder, "Esw.xml"), "<EswManagement><Product ChassisSeries='A' ChassisNumber='123456'>"
+                + "<IswJob Id='ISW-1' Mid='128' Files='EMS_1.vbf' TransferType='Usb' /></Product></EswManagement>");
+            File.WriteAllBytes(Path.Combine(folder, "EMS_1.vbf"), new byte[] { 1, 2, 3, 4 });
+            // The directory stand-in lists the ESW stand-in's endpoints of this project's App.config, where it is opened.
+            var directory = new ServiceHost(typeof(BafServicesStandIn.DirectoryService));
+            directory.AddServiceEndpoint(typeof(IDirectoryService), new BasicHttpBinding(), DirectoryDouble.Address);
+            var hosts = new List<ServiceHost> { directory, new ServiceHost(new StandInEswManagementService(EswData.Load(Path.Combine(folder, "Esw.xml")))) };
+            hosts.ForEach(h => h.Open());
+            CommunicationStrategyBase.ClearServiceInformationList();
+            var serviceHost = new WafServiceHost();
+            var factory = new ChannelFactory<IIswDownloadService>(new BasicHttpBinding(), IswDownloadAddress);
+            try
+            {
+                IIswDownloadService service = factory.CreateChannel();
+                Assert.Null(service.TransferFiles(new Contract.TransferFilesRequest { Id = "ISW-1", TargetPath = usb, TransferType = Contract.TransferType.Usb }).Error);
+                Contract.FileTransferStatusResponse status = null;
+                for (int i = 0; i < 100 && (status == null || status.TransferStatus != Contract.FileTransferStatus.Completed); i++)
+                {
+                    Thread.Sleep(100);
+                    status = service.GetFileTransferStatus(new Contract.FileTransferStatusRequest { Id = "ISW-1" });
+                }
+
+                Assert.Equal(Contract.FileTransferStatus.Completed, status.DownloadStatus);
+                Assert.Equal(Contract.FileTransferStatus.Completed, status.TransferStatus);
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(Path.Combine(usb, "EMS_1.vbf")));
+                Contract.Error error = service.TransferFiles(new Contract.TransferFilesRequest { Id = "ISW-404", TargetPath = usb, TransferType = Contract.TransferType.Usb }).Error;
+                Assert.Equal(StandInEswManagementService.JobNotFoundCode, error.ErrorCode);
+            }
+            finally
+            {
+                factory.Abort();
+                serviceHost.Close();
+                hosts.ForEach(h => h.Abort());
+                CommunicationStrategyBase.ClearServiceInformationList();
+                Directory.Delete(folder, true);
             }
         }
     }

@@ -73,6 +73,11 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Profiles
                 .ForMember(destination => destination.LogicalNodes, option => option.Ignore())
                 .ForMember(destination => destination.ProductId, options => options.Ignore());
 
+            // The ESW service ends a transfer with Finish and tells a failed one Failed: the orchestrator's Completed and Error.
+            CreateMap<Waf.EswManagement.Services.FileTransferStatus, FileTransferStatus>().ConvertUsing(source =>
+                source == Waf.EswManagement.Services.FileTransferStatus.Finish ? FileTransferStatus.Completed
+                : source == Waf.EswManagement.Services.FileTransferStatus.Failed ? FileTransferStatus.Error
+                : (FileTransferStatus)System.Enum.Parse(typeof(FileTransferStatus), source.ToString()));
             CreateMap<FileTransferStatusResponse, IswFileTransferStatus>()
                 .ForMember(destination => destination.EswmId, options => options.MapFrom(source => source.Id))
                 .ForMember(destination => destination.PsRequestId, options => options.Ignore())
