@@ -1,5 +1,7 @@
-// Stand-in for the product profile service host: serves IProductProfileService over basicHttp on 127.0.0.1.
+// Stand-in for the product profile service host: serves IProductProfileService over basicHttp on 127.0.0.1, and over netTcp
+// (the binding clients use where named pipes are missing, as under Mono).
 //   ProductProfileStandIn.exe [data file (default ProductProfile.xml beside the exe)] [base address (default http://127.0.0.1:8896/)]
+//     [netTcp address (default net.tcp://127.0.0.1:8904/ProductProfileService)]
 using System;
 using System.IO;
 using System.ServiceModel;
@@ -15,9 +17,11 @@ namespace ProductProfileStandIn
         {
             string dataFile = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductProfile.xml");
             string baseAddress = args.Length > 1 ? args[1] : DefaultBaseAddress;
+            string netTcpAddress = args.Length > 2 ? args[2] : "net.tcp://127.0.0.1:8904/ProductProfileService";
 
             using (ServiceHost host = CreateHost(ProductProfileData.Load(dataFile), new Uri(baseAddress)))
             {
+                host.AddServiceEndpoint(typeof(IProductProfileService), new NetTcpBinding(SecurityMode.None), netTcpAddress);
                 host.Open();
                 foreach (var endpoint in host.Description.Endpoints)
                 {

@@ -166,6 +166,7 @@ namespace ProductServiceStandIn
     {
         public ProductIdentifierValues Identifier { get; set; }
         public ModelIdentifierValues Model { get; set; }
+        public ChassisType ChassisType { get; set; }
         public string EmissionLevelCode { get; set; }
         public string EmissionLevelCaption { get; set; }
         public double EngineHours { get; set; }
@@ -195,6 +196,7 @@ namespace ProductServiceStandIn
                     ElectricalSystem = ProductDescription.Enum(p.Attribute("ElectricalSystem"), ArchitectureType.Unknown),
                     MixedElectricalSystem = (bool?)p.Attribute("MixedElectricalSystem") ?? false,
                 },
+                ChassisType = ProductDescription.Enum(p.Attribute("ChassisType"), ChassisType.Unknown),
                 EmissionLevelCode = (string)p.Attribute("EmissionLevel"),
                 EmissionLevelCaption = (string)p.Attribute("EmissionLevelCaption"),
                 EngineHours = (double?)p.Attribute("EngineHours") ?? 0,

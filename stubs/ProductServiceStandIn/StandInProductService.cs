@@ -250,6 +250,7 @@ namespace ProductServiceStandIn
                 IsConnected = ProductOnAdapter,
                 ProductIdentifierValues = Product.Identifier,
                 ModelIdentifierValues = Product.Model,
+                ChassisType = Product.ChassisType,
                 EmissionLevel = EmissionLevel,
                 ProductMismatch = Mismatch(),
                 PhysicalDataRetrievedAt = physical ? DateTime.Now : DateTime.MinValue,
@@ -284,6 +285,7 @@ namespace ProductServiceStandIn
         {
             var node = BuildNode<CentralNode>(n, n.Central);
             node.LockStatus = new LockStatus { LockState = ProductDescription.Enum(n.Central.Attribute("LockState"), LockType.Unlocked) };
+            node.NodeTemplateId = (string)n.Central.Attribute("NodeTemplateId");
             return node;
         }
 
@@ -295,9 +297,9 @@ namespace ProductServiceStandIn
                 ElectricalArchitecture = n.Architecture,
                 PhysicalAddress = n.PhysicalAddress,
                 ChassisId = Product.Identifier.ChassisId,
-                NodeCaption = new NodeCaption { Type = n.Caption },
+                NodeCaption = new NodeCaption { Type = n.Caption, Family = n.NodeId is Tea2PlusNodeId ? null : n.Caption }, // callers read a MID node's caption from Family
                 NodeDescription = new NodeCaption { Type = n.Key },
-                HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), }).ToList(),
+                HardwareComponents = components.Elements("Hardware").Select(e => new HardwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), SerialNumber = (string)e.Attribute("SerialNumber"), Revision = (string)e.Attribute("Revision"), Caption = (string)e.Attribute("Caption") }).ToList(),
                 SoftwareComponents = components.Elements("Software").Select(e => new SoftwareComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
                 DataComponents = components.Elements("Data").Select(e => new DataComponent { Module = (string)e.Attribute("Module"), PartNumber = (string)e.Attribute("PartNumber"), Revision = (string)e.Attribute("Revision") }).ToList(),
             };
@@ -306,7 +308,7 @@ namespace ProductServiceStandIn
         private TaskResponse GetNodeCaptions(GetNodeCaptionsTask task)
         {
             var nodes = (task.NodeIds ?? new List<NodeId>()).Select(id => Product.FindNode(id)).Where(n => n != null);
-            return new GetNodeCaptionsResponse { CentralNodes = nodes.Select(n => new CentralNode { NodeId = n.NodeId, NodeCaption = new NodeCaption { Type = n.Caption } }).ToList() };
+            return new GetNodeCaptionsResponse { CentralNodes = nodes.Select(n => BuildNode<CentralNode>(n, n.Central ?? n.Physical)).ToList() };
         }
 
         // ---------------------------------------------------------------- adapter and locks

@@ -18,10 +18,15 @@ using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.SecurityDomain;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain;
 using SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Exceptions.ESW;
 using SeldeVan.Waf.EswManagement.Services;
+using SeldeVan.Waf.ProductService.Services;
+using SeldeVan.Waf.ProductService.Services.SystemTasks;
+using SeldeVan.Waf.Services.Common;
 using Xunit;
 using ChassisId = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.ChassisId;
 using Product = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Product;
 using Node = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Node;
+using ArchitectureType = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.ArchitectureType;
+using Tea2NodeId = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Tea2NodeId;
 using Error = SeldeVan.Waf.EswManagement.Services.Error;
 using Operation = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.Operation;
 using SoftwareStatusResponse = SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain.SoftwareStatusResponse;
@@ -167,6 +172,26 @@ namespace AdministrateSoftware.Tests
             }
             Assert.False(connected);
             Assert.False(adapter.IsConnected());
+        }
+
+        /// <summary>The product service's answers (its stand-in on its sample product) as 059 reads them for a search: the
+        /// central product of a TEA2+ truck with a TEA2 node, and the captions of a package's nodes.</summary>
+        [Fact]
+        public void ProductServiceAnswers_AreReadWithArchitectureTemplateAndHardware()
+        {
+            var service = new ProductServiceStandIn.StandInProductService(ProductServiceStandIn.ProductDescription.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleProduct.xml")));
+            Func<SeldeVan.Waf.ProductService.Services.Task, SystemResponse> ask = task =>
+                service.ExecuteSystemRequest(new SystemRequest { TaskList = new System.Collections.Generic.List<SeldeVan.Waf.ProductService.Services.Task> { task } });
+
+            Product product = Assert.Single(ask(new GetCentralProductInformationTask { ProductIdentifierValues = new ProductIdentifierValues { VIN = "YV2A0000000123456" } }).GetProducts());
+            Assert.Equal(ArchitectureType.Tea2Plus, product.ArchitectureType);
+            Node node = product.CentralNodes.Single(n => n.NodeId is Tea2NodeId);
+            Assert.Equal("VMCU-TEA2", node.NodeTemplateId);
+            Assert.Equal("Vehicle master control unit", node.Description);
+            Assert.Equal("21000001", node.HardwarePartNumber.OldValue);
+            Node caption = Assert.Single(ask(new GetNodeCaptionsTask { NodeIds = new System.Collections.Generic.List<SeldeVan.Waf.Services.Common.NodeId> { new SeldeVan.Waf.Services.Common.Tea2NodeId { Mid = "144" } } }).GetNodes());
+            Assert.Equal("Vehicle master control unit", caption.Description);
+            Assert.Equal("21000001", caption.HardwarePartNumber.OldValue);
         }
 
         [Fact]

@@ -316,7 +316,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 							BusinessArea = r.Product.ModelIdentifierValues.BusinessArea,
 							ModelId = r.Product.ModelIdentifierValues.Model,
 							ChassisType = (ChassisType)Enum.Parse(typeof(ChassisType), r.Product.ChassisType.ToString(), true),
-							ArchitectureType = (Domains.ProductSoftwareDomain.ArchitectureType)Enum.Parse(typeof(Domains.ProductSoftwareDomain.ArchitectureType), Enum.GetName(typeof(Services.Common.ArchitectureType), r.Product.ModelIdentifierValues.ElectricalSystem))
+							ArchitectureType = (Domains.ProductSoftwareDomain.ArchitectureType)Enum.Parse(typeof(Domains.ProductSoftwareDomain.ArchitectureType), Enum.GetName(typeof(Services.Common.ArchitectureType), r.Product.ModelIdentifierValues.ElectricalSystem), true)
 						};
 					product.CentralNodes.AddRange(r.Product.LogicalNodes.Where(ln => ln != null)
 						.Select(ln => GetNode(ln, chassisId)).Where(i => i != null).OrderBy(i => i.Description).ToList());

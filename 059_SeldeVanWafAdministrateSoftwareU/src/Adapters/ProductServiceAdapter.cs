@@ -416,7 +416,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 {
                     if (productService == null)
                     {
-                        productService = new Service<IProductServiceStatus>(new NetNamedPipeBinding(SeldeVan.Waf.AdministrateSoftware.Ui.Properties.Settings.Default.NetNamedPipeBindingConfiguration), instanceContext);
+                        // As Proxy does: NamedPipeServicesBinding "NetTcp" moves the named-pipe services to netTcp (a run without named pipes).
+                        var settings = SeldeVan.Waf.AdministrateSoftware.Ui.Properties.Settings.Default;
+                        productService = new Service<IProductServiceStatus>(string.Equals(settings.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase)
+                            ? (System.ServiceModel.Channels.Binding)new NetTcpBinding(SecurityMode.None) : new NetNamedPipeBinding(settings.NetNamedPipeBindingConfiguration), instanceContext);
                         try
                         {
                             registerStatusCallbackRequest.FilterOnSelectedAdapter = true;
