@@ -68,6 +68,9 @@ namespace AdministrateSoftware.Tests
         private readonly ServiceHost directory;
         private readonly ServiceHost esw;
 
+        /// <summary>The ESW management stand-in's data: the products' stored jobs.</summary>
+        public EswData Esw { get; } = EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"));
+
         /// <summary>The Baf services stand-in's security and connectivity services of this project's App.config.</summary>
         public BafServicesStandIn.StandInHost Baf { get; } = new BafServicesStandIn.StandInHost();
 
@@ -78,7 +81,7 @@ namespace AdministrateSoftware.Tests
             directory.Open();
             // The stand-in as its program hosts it: the admin contract on netTcp (the binding the plug-in's settings give
             // its named-pipe services here).
-            esw = Program.CreateHost(new StandInEswManagementService(EswData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EswManagement.xml"))),
+            esw = Program.CreateHost(new StandInEswManagementService(Esw),
                 new Uri("http://127.0.0.1:18962/"), AdminAddress, ProductUpdateAddress);
             esw.Open();
             Baf.Open();
@@ -128,7 +131,7 @@ namespace AdministrateSoftware.Tests
         }
 
         [Fact]
-        public void OrderSoftware_GetsAJobWhoseDownloadIsReportedThroughTheCallbackUntilComplete()
+        public void OrderSoftware_GetsAJobWhoseDownloadIsReportedThroughTheCallbackUntilComplete_CancelDropsTheJob()
         {
             var product = ProductWithOneNode("A", "123456");
             product.CentralNodes[0].IsChosen = true;
@@ -153,6 +156,11 @@ namespace AdministrateSoftware.Tests
                 }
                 Assert.Equal(new[] { 25, 50, 75, 100 }, progress);
                 Assert.Equal(2048000F, adapter.TotalFileSize);
+
+                // The download dialog's cancel (MainViewModel.Cancel): the downloaded job is gone from the ESW stand-in.
+                Assert.Contains(services.Esw.Products.SelectMany(p => p.CachedJobs), j => j.JobId == status.JobId);
+                adapter.Cancel(status.JobId);
+                Assert.DoesNotContain(services.Esw.Products.SelectMany(p => p.CachedJobs), j => j.JobId == status.JobId);
             }
         }
 

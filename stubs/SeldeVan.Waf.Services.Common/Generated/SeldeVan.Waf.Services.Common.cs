@@ -117,8 +117,12 @@ namespace SeldeVan.Waf.Services.Common
     public enum ChassisType
     {
         [EnumMember] Unknown,
-        [EnumMember] NormalChassis,
-        [EnumMember] DesignChassis,
-        [EnumMember] DevelopmentChassis
+        [EnumMember] Normal,
+        [EnumMember] Design,
+        [EnumMember] Development,
+        // The same chassis types under the names other callers give them (sent, and named by ToString, as above).
+        NormalChassis = Normal,
+        DesignChassis = Design,
+        DevelopmentChassis = Development
     }
 }
