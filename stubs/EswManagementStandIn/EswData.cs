@@ -138,7 +138,7 @@ namespace EswManagementStandIn
                 {
                     Operation = (Operation)Enum.Parse(typeof(Operation), (string)w.Attribute("Operation"), true),
                     Parameter = (string)w.Attribute("Parameter"),
-                    Mid = (string)w.Attribute("Mid") ?? (string)w.Attribute("Node"),
+                    Mid = (string)w.Attribute("Mid"),
                     Description = (string)w.Attribute("Description"),
                     Size = (long?)w.Attribute("Size") ?? 0,
                     Chargeable = (bool?)w.Attribute("Chargeable") ?? false,

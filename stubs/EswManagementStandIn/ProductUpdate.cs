@@ -44,11 +44,10 @@ namespace EswManagementStandIn
             var status = new FileTransferStatusResponse { Id = request.Id, DownloadStatus = FileTransferStatus.InProgress, TransferStatus = FileTransferStatus.NotStarted };
             try
             {
-                List<Tuple<string, byte[]>> files = null;
+                List<Tuple<string, byte[]>> files = job.Files.Select(f => Tuple.Create(f, File.ReadAllBytes(Path.Combine(data.FileFolder ?? string.Empty, f)))).ToList();
                 for (int step = 1; step <= Steps; step++)
                 {
                     Thread.Sleep(100);
-                    files = files ?? job.Files.Select(f => Tuple.Create(f, File.ReadAllBytes(Path.Combine(data.FileFolder ?? string.Empty, f)))).ToList();
                     status.DownloadProgress = 100 * step / Steps;
                     status.DownloadStatus = step == Steps ? FileTransferStatus.Completed : FileTransferStatus.InProgress;
                     if (!Report(status, callback))

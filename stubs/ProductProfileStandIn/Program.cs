@@ -12,12 +12,13 @@ namespace ProductProfileStandIn
     public static class Program
     {
         public const string DefaultBaseAddress = "http://127.0.0.1:8896/";
+        public const string DefaultNetTcpAddress = "net.tcp://127.0.0.1:8904/ProductProfileService";
 
         public static int Main(string[] args)
         {
             string dataFile = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductProfile.xml");
             string baseAddress = args.Length > 1 ? args[1] : DefaultBaseAddress;
-            string netTcpAddress = args.Length > 2 ? args[2] : "net.tcp://127.0.0.1:8904/ProductProfileService";
+            string netTcpAddress = args.Length > 2 ? args[2] : DefaultNetTcpAddress;
 
             using (ServiceHost host = CreateHost(ProductProfileData.Load(dataFile), new Uri(baseAddress)))
             {

@@ -416,10 +416,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 {
                     if (productService == null)
                     {
-                        // As Proxy does: NamedPipeServicesBinding "NetTcp" moves the named-pipe services to netTcp (a run without named pipes).
-                        var settings = SeldeVan.Waf.AdministrateSoftware.Ui.Properties.Settings.Default;
-                        productService = new Service<IProductServiceStatus>(string.Equals(settings.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase)
-                            ? (System.ServiceModel.Channels.Binding)new NetTcpBinding(SecurityMode.None) : new NetNamedPipeBinding(settings.NetNamedPipeBindingConfiguration), instanceContext);
+                        productService = new Service<IProductServiceStatus>(Proxy<IProductServiceStatus>.CreateBinding(BindingType.NetNamedPipeSecure), instanceContext);
                         try
                         {
                             registerStatusCallbackRequest.FilterOnSelectedAdapter = true;

@@ -26,16 +26,12 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
         /// <param name="sendTimeout">Send timeout of the channel; zero keeps the binding's own.</param>
         public Proxy(BindingType bindingType, object callback, TimeSpan sendTimeout)
         {
-            // Where the setting moves the named-pipe services to netTcp (a run without named pipes), the channel is
-            // a netTcp one on the address the directory lists for netTcp, callbacks included.
-            bool overNetTcp = bindingType != BindingType.BasicHttp
-                              && string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase);
-            Binding binding = overNetTcp ? new NetTcpBinding(SecurityMode.None) : CreateBinding(bindingType);
+            Binding binding = CreateBinding(bindingType);
             if (sendTimeout > TimeSpan.Zero)
             {
                 // Mono's netTcp socket takes its send timeout in int milliseconds: an unbounded one (TimeSpan.MaxValue)
                 // becomes the longest it takes.
-                binding.SendTimeout = overNetTcp && sendTimeout.TotalMilliseconds > int.MaxValue ? TimeSpan.FromMilliseconds(int.MaxValue) : sendTimeout;
+                binding.SendTimeout = binding is NetTcpBinding && sendTimeout.TotalMilliseconds > int.MaxValue ? TimeSpan.FromMilliseconds(int.MaxValue) : sendTimeout;
             }
 
             this.service = new Service<T>(binding, callback == null ? null : new InstanceContext(callback));
@@ -85,8 +81,16 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
             this.service.Close();
         }
 
-        private static Binding CreateBinding(BindingType bindingType)
+        internal static Binding CreateBinding(BindingType bindingType)
         {
+            // Where the setting moves the named-pipe services to netTcp (a run without named pipes), the channel is
+            // a netTcp one on the address the directory lists for netTcp, callbacks included.
+            if (bindingType != BindingType.BasicHttp
+                && string.Equals(Settings.Default.NamedPipeServicesBinding, "NetTcp", StringComparison.OrdinalIgnoreCase))
+            {
+                return new NetTcpBinding(SecurityMode.None);
+            }
+
             switch (bindingType)
             {
                 case BindingType.BasicHttp:
