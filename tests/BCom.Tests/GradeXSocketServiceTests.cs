@@ -81,26 +81,33 @@ namespace BCom.Tests
         [Fact]
         public void ADroppedConnection_IsReplaced_AndTheNextRequestGoesOverTheNewOne()
         {
+            // The first connection answers a request before it drops: the service then listens to it (a drop right
+            // after the handshake can come before the service has subscribed to the connection's events).
             var service = new GradeXSocketService(new GradeXSocketConnectionFactory("127.0.0.1", Port));
-            using (Accept("FIRST"))
+            using (var first = Accept("FIRST"))
             {
+                Assert.False(AskIsBusy(service, first, false));
             }
 
             using (var peer = Accept("SECOND"))
+            using (service)
             {
-                using (service)
-                {
-                    bool busy = false;
-                    var request = new Thread(() => busy = service.IsBusy);
-                    request.Start();
-
-                    Assert.IsType<IsBusyRequest>(peer.ReadLine().Deserialize().Message);
-                    peer.WriteLine(new Protocol(new IsBusyResponse { IsBusy = true, Result = new RequestResult { Success = true } }).Serialize());
-
-                    Assert.True(request.Join(TimeSpan.FromSeconds(10)));
-                    Assert.True(busy);
-                }
+                Assert.True(AskIsBusy(service, peer, true));
             }
+        }
+
+        /// <summary>The service asks whether the tool is busy; the peer answers.</summary>
+        private static bool AskIsBusy(GradeXSocketService service, Peer peer, bool answer)
+        {
+            bool busy = !answer;
+            var request = new Thread(() => busy = service.IsBusy);
+            request.Start();
+
+            Assert.IsType<IsBusyRequest>(peer.ReadLine().Deserialize().Message);
+            peer.WriteLine(new Protocol(new IsBusyResponse { IsBusy = answer, Result = new RequestResult { Success = true } }).Serialize());
+
+            Assert.True(request.Join(TimeSpan.FromSeconds(10)));
+            return busy;
         }
 
         private static Exception Record(Action action)
@@ -119,7 +126,9 @@ namespace BCom.Tests
         /// <summary>Takes the service's next connection, greets it and checks the greeting comes back.</summary>
         private Peer Accept(string greeting)
         {
-            var peer = new Peer(tool.AcceptTcpClient());
+            var accepted = tool.AcceptTcpClientAsync();
+            Assert.True(accepted.Wait(TimeSpan.FromSeconds(10)), "The service did not connect.");
+            var peer = new Peer(accepted.Result);
             peer.WriteLine(greeting);
             Assert.Equal(greeting, peer.ReadLine());
             return peer;
