@@ -1,5 +1,6 @@
 // Stand-in for the product service's error answers. The codes follow what the callers test for
-// (100-105: product not connected, 110: another product connected, 114: adapter not connected).
+// (100-105: product not connected, 110: another product connected, 114: adapter not connected, 188: product not found
+// in the central system).
 using System;
 using SeldeVan.Waf.ProductService.Services;
 
@@ -16,6 +17,7 @@ namespace ProductServiceStandIn
         public const int RequestCompletedCode = 141;
         public const int UnknownParameterCode = 150;
         public const int UnknownAdapterCode = 160;
+        public const int ProductNotFoundInCentralCode = 188;
         public const int TaskFailedCode = 198;
         public const int UnsupportedCode = 199;
 
@@ -36,8 +38,17 @@ namespace ProductServiceStandIn
 
         public static Error ProductNotAvailable(ProductIdentifierValues wanted)
         {
-            string name = wanted == null ? "(none)" : wanted.ProductId ?? (wanted.ChassisId != null ? wanted.ChassisId.ChassisSeries + "-" + wanted.ChassisId.ChassisNumber : wanted.VIN);
-            return new ProductNotAvailable { ErrorCode = ProductNotAvailableCode, Description = string.Format("No information is cached for product {0}.", name), Source = "ProductService" };
+            return new ProductNotAvailable { ErrorCode = ProductNotAvailableCode, Description = string.Format("No information is cached for product {0}.", Name(wanted)), Source = "ProductService" };
+        }
+
+        public static Error ProductNotFoundInCentral(ProductIdentifierValues wanted)
+        {
+            return new Error { ErrorCode = ProductNotFoundInCentralCode, Description = string.Format("Product {0} is not found in the central system.", Name(wanted)), Source = "ProductService" };
+        }
+
+        private static string Name(ProductIdentifierValues wanted)
+        {
+            return wanted == null ? "(none)" : wanted.ProductId ?? (wanted.ChassisId != null ? wanted.ChassisId.ChassisSeries + "-" + wanted.ChassisId.ChassisNumber : wanted.VIN);
         }
 
         public static Error UnknownRequest(string requestId)

@@ -229,7 +229,7 @@ namespace ProductServiceStandIn
         {
             if (!Matches(task.ProductIdentifierValues))
             {
-                return new GetCentralProductInformationResponse { Error = Errors.ProductNotAvailable(task.ProductIdentifierValues) };
+                return new GetCentralProductInformationResponse { Error = Errors.ProductNotFoundInCentral(task.ProductIdentifierValues) };
             }
             return new GetCentralProductInformationResponse { Product = BuildProduct(false, true) };
         }

@@ -113,6 +113,15 @@ namespace AdministrateSoftware.Tests
             };
         }
 
+        /// <summary>An order of an update of the product's node, chosen.</summary>
+        private static OrderSoftware UpdateOfTheNode(Product product)
+        {
+            product.CentralNodes[0].IsChosen = true;
+            var order = new OrderSoftware { AvailableOperations = { Operation.Update }, AvailableNodes = product.CentralNodes };
+            order.Operation = Operation.Update;
+            return order;
+        }
+
         [Fact]
         public void SearchProduct_ReadsTheProductsCampaignsFromEswManagement()
         {
@@ -134,9 +143,7 @@ namespace AdministrateSoftware.Tests
         public void OrderSoftware_GetsAJobWhoseDownloadIsReportedThroughTheCallbackUntilComplete_CancelDropsTheJob()
         {
             var product = ProductWithOneNode("A", "123456");
-            product.CentralNodes[0].IsChosen = true;
-            var order = new OrderSoftware { AvailableOperations = { Operation.Update }, AvailableNodes = product.CentralNodes };
-            order.Operation = Operation.Update;
+            var order = UpdateOfTheNode(product);
             var progress = new System.Collections.Generic.List<int>();
 
             using (var adapter = new EswmAdapter())
@@ -161,6 +168,25 @@ namespace AdministrateSoftware.Tests
                 Assert.Contains(services.Esw.Products.SelectMany(p => p.CachedJobs), j => j.JobId == status.JobId);
                 adapter.Cancel(status.JobId);
                 Assert.DoesNotContain(services.Esw.Products.SelectMany(p => p.CachedJobs), j => j.JobId == status.JobId);
+            }
+        }
+
+        /// <summary>The chargeable items of an order (the dialog of separately charged articles) are its nodes that ESW
+        /// management marks chargeable: the update of MID 128 in the stand-in's data; a free update (MID 144) has none.</summary>
+        [Fact]
+        public void SoftwareStatus_ChargeableItemsAreTheNodesEswMarksChargeable()
+        {
+            services.Esw.Products.Single(p => p.Product.ChassisId.ChassisNumber == "123456").Software.Add(
+                new SoftwareEntry { Operation = SeldeVan.Waf.EswManagement.Services.Operation.Update, Mid = "144", Description = "VMCU software update", Size = 1024, Chargeable = false });
+            var chargeable = ProductWithOneNode("A", "123456");
+            var free = new Product { ChassisId = new ChassisId("A", "123456"), CentralNodes = new ObservableCollection<Node> { new Node { NodeId = new Tea2NodeId("144"), Description = "VMCU" } } };
+
+            using (var adapter = new EswmAdapter())
+            {
+                ChargeabilityItem item = Assert.Single(adapter.GetSoftwareStatus(UpdateOfTheNode(chargeable), chargeable).ChargeabilityItems);
+                Assert.Equal("85002002", item.PartNo);
+                Assert.Equal("EMS", item.Ecu);
+                Assert.Empty(adapter.GetSoftwareStatus(UpdateOfTheNode(free), free).ChargeabilityItems);
             }
         }
 

@@ -34,7 +34,19 @@ namespace ParameterProgramming.Tests
 
             var written = world.Written.Single().Parameters.Single();
             Assert.Equal("RSL", written.Code);
+            Assert.True(speedLimit.IsWritingSuccessful);
             Assert.Equal(80, (double)((INumericValue)service.GetParameterReader(product).Read(new[] { "RSL" }).Single().Value).Value);
+        }
+
+        [Fact]
+        public void EachParameterOfATwoNodeTea2PlusProductIsReadFromItsOwnNode()
+        {
+            world.AddNode("TCM", "ODO");
+            var service = world.CreateParameterService();
+            var parameters = service.GetParameterReader(service.GetSelectedProduct()).Read(new[] { "RSL", "ODO" }).ToList();
+
+            Assert.Equal("ECU.EMS.1", parameters.Single(p => p.Code == "RSL").NodeValues.Single().Node.Id);
+            Assert.Equal("ECU.TCM.1", parameters.Single(p => p.Code == "ODO").NodeValues.Single().Node.Id);
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-// The product service as the parameter domain talks to it, for the tests: a TEA2+ product on an adapter, its
+// The product service as the parameter domain talks to it, for the tests: a TEA2+ product (one node, or more) on an adapter, its
 // parameters (APCI+ metadata and value XML, as the APCI+ library reads them) and the tasks the domain sends
 // (product information, product id, read/write product parameters, broadcast state). Errors are set per task type.
 using System;
@@ -23,10 +23,13 @@ namespace ParameterProgramming.Tests
         private readonly Mock<IProductService> service = new Mock<IProductService>();
         private readonly Dictionary<Type, ProductServiceProxyExceptionReason> errors = new Dictionary<Type, ProductServiceProxyExceptionReason>();
         private readonly Tea2PlusNodeId ems = new Tea2PlusNodeId { NodeName = new NodeName { Family = "ECU", Type = "EMS", Position = "1" } };
+        private readonly List<Tea2PlusNodeId> nodes = new List<Tea2PlusNodeId>();
+        private readonly Dictionary<string, Tea2PlusNodeId> sourceNodes = new Dictionary<string, Tea2PlusNodeId>();
 
         public ProductWorld()
         {
             Connected = true;
+            nodes.Add(ems);
             Parameters = new Dictionary<string, string[]>
             {
                 // code -> metadata, value
@@ -43,6 +46,17 @@ namespace ParameterProgramming.Tests
         public Dictionary<string, string[]> Parameters { get; private set; }
 
         public List<WriteProductParametersTask> Written { get; private set; }
+
+        /// <summary>Another TEA2+ node of the product (ECU, the type, position 1), which holds the parameters with the codes.</summary>
+        public void AddNode(string type, params string[] codes)
+        {
+            var node = new Tea2PlusNodeId { NodeName = new NodeName { Family = "ECU", Type = type, Position = "1" } };
+            nodes.Add(node);
+            foreach (var code in codes)
+            {
+                sourceNodes[code] = node;
+            }
+        }
 
         public void Fail<TTask>(ProductServiceProxyExceptionReason reason)
         {
@@ -113,7 +127,7 @@ namespace ParameterProgramming.Tests
                     Parameters = Parameters.Where(p => codes.Contains(p.Key)).Select(p => new PsParameter
                     {
                         Code = p.Key, MetadataAsXml = p.Value[0], ValueAsXml = p.Value[1], GuiVisible = true, Type = SeldeVan.Waf.ProductService.Services.ParameterType.Customer,
-                        SourceNodes = new List<NodeId> { ems }, Groups = new List<ParameterGroup>()
+                        SourceNodes = new List<NodeId> { sourceNodes.ContainsKey(p.Key) ? sourceNodes[p.Key] : ems }, Groups = new List<ParameterGroup>()
                     }).ToList(),
                     ParameterExceptions = new List<ParameterException>(),
                     ParameterContext = new ParameterContext { RelatedParameters = new List<PsParameter>(), Relations = new List<ParameterRelation>() }
@@ -143,10 +157,7 @@ namespace ParameterProgramming.Tests
                 ProductIdentifierValues = new ProductIdentifierValues { ProductId = "PRD-1", VIN = "VIN1", ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } },
                 ModelIdentifierValues = new ModelIdentifierValues { ElectricalSystem = ArchitectureType.Tea2Plus, BusinessArea = "Truck", CompanyCode = "V", Model = "FH" },
                 ProductMismatch = new ProductMismatchStatus(),
-                LogicalNodes = new List<LogicalNode>
-                {
-                    new LogicalNode { NodeId = ems, PhysicalNode = new PhysicalNode { NodeId = ems, ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } } }
-                }
+                LogicalNodes = nodes.Select(n => new LogicalNode { NodeId = n, PhysicalNode = new PhysicalNode { NodeId = n, ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } } }).ToList()
             };
         }
     }

@@ -188,7 +188,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 					JobId = response.JobId,
 					ChargeabilityItems =
 						new ObservableCollection<ChargeabilityItem>(
-						response.Nodes.Where(n => n.CommercialPartStatus == CommercialPartStatus.NotChargeable).Select(n => new ChargeabilityItem
+						response.Nodes.Where(n => n.CommercialPartStatus == CommercialPartStatus.Chargeable).Select(n => new ChargeabilityItem
 							{
 								ChassisId = product.ChassisId,
 								PartNo = n.CommercialPartNumber,

@@ -77,6 +77,11 @@ namespace SeldeVan.Waf.Services.Common
         public string Type { get; set; }
         [DataMember]
         public string Position { get; set; }
+
+        public override string ToString()
+        {
+            return Family + "." + Type + "." + Position;
+        }
     }
 
     [DataContract]

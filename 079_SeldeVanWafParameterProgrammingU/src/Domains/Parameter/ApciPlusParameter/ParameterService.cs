@@ -266,6 +266,11 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                            };
 
             WriteProductParametersResponse response = proxy.WriteParameters(task);
+            foreach (var parameter in parameters)
+            {
+                parameter.IsWritingSuccessful = true;
+            }
+
             if (response != null && response.Results != null)
             {
                 foreach (var parameterresult in response.Results.Where(x => x.Error != null).ToList())
