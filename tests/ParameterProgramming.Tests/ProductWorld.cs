@@ -23,13 +23,11 @@ namespace ParameterProgramming.Tests
         private readonly Mock<IProductService> service = new Mock<IProductService>();
         private readonly Dictionary<Type, ProductServiceProxyExceptionReason> errors = new Dictionary<Type, ProductServiceProxyExceptionReason>();
         private readonly Tea2PlusNodeId ems = new Tea2PlusNodeId { NodeName = new NodeName { Family = "ECU", Type = "EMS", Position = "1" } };
-        private readonly List<Tea2PlusNodeId> nodes = new List<Tea2PlusNodeId>();
         private readonly Dictionary<string, Tea2PlusNodeId> sourceNodes = new Dictionary<string, Tea2PlusNodeId>();
 
         public ProductWorld()
         {
             Connected = true;
-            nodes.Add(ems);
             Parameters = new Dictionary<string, string[]>
             {
                 // code -> metadata, value
@@ -51,7 +49,6 @@ namespace ParameterProgramming.Tests
         public void AddNode(string type, params string[] codes)
         {
             var node = new Tea2PlusNodeId { NodeName = new NodeName { Family = "ECU", Type = type, Position = "1" } };
-            nodes.Add(node);
             foreach (var code in codes)
             {
                 sourceNodes[code] = node;
@@ -157,7 +154,7 @@ namespace ParameterProgramming.Tests
                 ProductIdentifierValues = new ProductIdentifierValues { ProductId = "PRD-1", VIN = "VIN1", ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } },
                 ModelIdentifierValues = new ModelIdentifierValues { ElectricalSystem = ArchitectureType.Tea2Plus, BusinessArea = "Truck", CompanyCode = "V", Model = "FH" },
                 ProductMismatch = new ProductMismatchStatus(),
-                LogicalNodes = nodes.Select(n => new LogicalNode { NodeId = n, PhysicalNode = new PhysicalNode { NodeId = n, ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } } }).ToList()
+                LogicalNodes = new[] { ems }.Concat(sourceNodes.Values.Distinct()).Select(n => new LogicalNode { NodeId = n, PhysicalNode = new PhysicalNode { NodeId = n, ChassisId = new ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } } }).ToList()
             };
         }
     }
