@@ -115,11 +115,13 @@ namespace SybeNia.Business
             return BLStatusCode.PreSyncFailed;
 
           // beginning of a task to retrieve apciplus login keys
+          bool keysRetrieved = false;
           var worker = new Thread(() =>
           {
             try
             {
               SetEncryptedApciPlusLoginKey(databaseTypes, apciPlusDatabaseVersion, ref synchronizationSettings);
+              keysRetrieved = true;
             }
             catch (Exception ex)
             {
@@ -135,6 +137,9 @@ namespace SybeNia.Business
 
           if (statusCode == StatusCode.Success || statusCode == StatusCode.Done)
           {
+            if (!keysRetrieved)
+              return BLStatusCode.PreSyncFailed;
+
             SynchronizationDataAccess dal = new SynchronizationDataAccess();
             dal.Update(synchronizationSettings);
           }
