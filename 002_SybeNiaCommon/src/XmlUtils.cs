@@ -41,7 +41,7 @@ namespace SybeNia.Common
                 (int)'=', 
                 (int)'\''
 			};
-			for (int i = 0; i < Chars.Length; i++)
+			for (int i = Chars.Length - 1; i >= 0; i--)
 			{
 				sTmp = sTmp.Replace(
 					// Replace this
