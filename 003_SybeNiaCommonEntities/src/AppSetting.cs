@@ -97,11 +97,11 @@ namespace SybeNia.Common.Entities
 			sb.Append(RootTagStart);
 
 			sb.Append(TAG_ID);
-			sb.Append(ID);
+			sb.Append(XmlUtils.XMLValueEncode(ID ?? string.Empty));
 			sb.Append(TAG_ID_END);
 
 			sb.Append(TAG_VALUE);
-			sb.Append(XmlUtils.XMLValueEncode(Value));
+			sb.Append(XmlUtils.XMLValueEncode(Value ?? string.Empty));
 			sb.Append(TAG_VALUE_END);
 
 			if (!string.IsNullOrEmpty(Description))

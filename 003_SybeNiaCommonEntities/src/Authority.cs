@@ -81,11 +81,11 @@ namespace SybeNia.Common.Entities
 			sb.Append(RootTagStart);
 
 			sb.Append(TAG_ID);
-			sb.Append(ID);
+			sb.Append(XmlUtils.XMLValueEncode(ID ?? string.Empty));
 			sb.Append(TAG_ID_END);
 
 			sb.Append(TAG_DESCR);
-			sb.Append(XmlUtils.XMLValueEncode(Description));
+			sb.Append(XmlUtils.XMLValueEncode(Description ?? string.Empty));
 			sb.Append(TAG_DESCR_END);
 
 			sb.Append(RootTagEnd);

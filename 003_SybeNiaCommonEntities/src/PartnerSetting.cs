@@ -130,11 +130,11 @@ namespace SybeNia.Common.Entities
             sb.Append(RootTagStart);
 
             sb.Append(TAG_ID);
-            sb.Append(this.ID);
+            sb.Append(XmlUtils.XMLValueEncode(this.ID ?? string.Empty));
             sb.Append(TAG_ID_END);
 
             sb.Append(TAG_VALUE);
-            sb.Append(XmlUtils.XMLValueEncode(this.Value));
+            sb.Append(XmlUtils.XMLValueEncode(this.Value ?? string.Empty));
             sb.Append(TAG_VALUE_END);
 
 
