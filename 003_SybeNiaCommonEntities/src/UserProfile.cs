@@ -377,7 +377,8 @@ namespace SybeNia.Common.Entities
             doc.LoadXml(xml);
 
             XmlNodeList nodes = doc.GetElementsByTagName(RootElementName);
-
+            if (nodes.Count < 1)
+                throw new ArgumentException("Xml did not contain " + RootElementName + ".");
             nodes = nodes.Item(0).ChildNodes;
             bool foundUserId = false;
             foreach (XmlNode node in nodes)
