@@ -160,33 +160,38 @@ namespace SybeNia.Data
         private static object GetWmiValue(string wmiObject, string wmiValue)
         {
             string Query = "select * from " + wmiObject;
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(Query);
-            ManagementObjectCollection moc = mos.Get();
-            object result = null;
-            foreach(ManagementObject mo in moc)
+            using(ManagementObjectSearcher mos = new ManagementObjectSearcher(Query))
+            using(ManagementObjectCollection moc = mos.Get())
             {
-                if(result == null)
+                object result = null;
+                foreach(ManagementObject mo in moc)
                 {
-                    result = mo[wmiValue];
+                    if(result == null)
+                    {
+                        result = mo[wmiValue];
+                    }
+                    mo.Dispose();
                 }
+                return result;
             }
-            return result;
         }
 
         private static string GetClientId()
         {
             // There is no try/catch here, so an exception from opening the registry key reaches
             // the caller of ClientId.
-            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TORRONIX\SafeClient");
-            if(key != null)
+            using(RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TORRONIX\SafeClient"))
             {
-                object rawValue = key.GetValue("SAFE_CLIENT_ID");
-                string value = rawValue != null ? rawValue.ToString() : "";
-                // Whitespace-only values count as absent, but a value with surrounding spaces is
-                // returned without trimming.
-                if(value.Trim() != "")
+                if(key != null)
                 {
-                    return value;
+                    object rawValue = key.GetValue("SAFE_CLIENT_ID");
+                    string value = rawValue != null ? rawValue.ToString() : "";
+                    // Whitespace-only values count as absent, but a value with surrounding spaces is
+                    // returned without trimming.
+                    if(value.Trim() != "")
+                    {
+                        return value;
+                    }
                 }
             }
 
