@@ -71,7 +71,7 @@ namespace SybeNia.Data
 
             if(keys != null)
             {
-                TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
+                using(TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider())
                 using(ICryptoTransform cryptoTransform = tdes.CreateEncryptor(keys.Key, keys.IV))
                 {
                     encryptedText = EncryptText(text, cryptoTransform);
@@ -105,8 +105,7 @@ namespace SybeNia.Data
 
                 if (keys != null)
                 {
-                    TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
-
+                    using (TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider())
                     using (ICryptoTransform cryptoTransform = tdes.CreateDecryptor(keys.Key, keys.IV))
                     {
                         text = DecryptText(text1, cryptoTransform);
