@@ -30,6 +30,7 @@ namespace InstallationSupportTool
             {
                 var startInfo = new ProcessStartInfo(Assembly.GetExecutingAssembly().CodeBase);
                 startInfo.UseShellExecute = true;
+                startInfo.Arguments = string.Join(" ", arguments.Skip(1).Select(arg => "\"" + arg + "\""));
                 startInfo.Verb = "runas";
                 try
                 {
