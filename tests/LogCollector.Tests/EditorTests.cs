@@ -90,6 +90,20 @@ namespace LogCollector.Tests
         }
 
         [Fact]
+        public void Log_levels_are_saved_after_a_backup_when_one_is_asked_for()
+        {
+            var path = Write("Client.log4net.config", Log4NetConfig);
+            var configFile = new ConfigFile(_io, _folder);
+            var configs = configFile.ReturnConfig(new[] { path }.ToList());
+            configs[0].LogLevel = LogLevel.Off;
+
+            new CollectorTraceLevel(_io, configs, configFile.GetAppenderConfigs(path).ToList(), true).Save();
+
+            Assert.Equal(Log4NetConfig, File.ReadAllText(path + ".bak"));
+            Assert.Equal("Client:Off", configFile.ReturnConfig(new[] { path }.ToList()).Select(c => c.Component + ":" + c.LogLevel).First());
+        }
+
+        [Fact]
         public void Service_diagnostics_are_written_and_read_back()
         {
             var path = Write("ServiceHost.exe.config", ServiceHostConfig);

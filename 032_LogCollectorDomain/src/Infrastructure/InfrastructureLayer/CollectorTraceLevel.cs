@@ -76,6 +76,11 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             }
             SaveAppenderConfigs(xConfigDoc);
 
+            if (_backup)
+            {
+                CreateBkpFiles(path);
+            }
+
             _collectorIo.WriteAllText(path, xConfigDoc.ToString());
         }
 
