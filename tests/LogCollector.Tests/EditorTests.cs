@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using LogCollectorDomain.Infrastructure.InfrastructureLayer;
 using LogCollectorDomain.Model.DomainLayer.Design;
 using LogCollectorDomain.Model.DomainLayer.Infrastructure;
@@ -87,6 +88,29 @@ namespace LogCollector.Tests
 
             new WcfTraceLevel(_io, levels, path).SetTraceLevel();
             Assert.DoesNotContain(new WcfTraceLevel(_io, path).GetTraceLevel(), level => level.IsChecked);
+        }
+
+        [Fact]
+        public void Wcf_tracing_keeps_other_sources_and_logs_entire_messages_when_switched_on_again()
+        {
+            var path = Write("ServiceHost.exe.config", @"<configuration>
+  <system.diagnostics><sources><source name=""System.ServiceModel"" switchValue=""Warning""><listeners><add name=""ServiceModelListener"" /></listeners></source></sources></system.diagnostics>
+  <system.serviceModel><services /></system.serviceModel>
+</configuration>");
+            var levels = new WcfTraceLevel(_io, path).GetTraceLevel();
+            levels.Single(level => level.Name == WcfLogLevel.Error).IsChecked = true;
+            new WcfTraceLevel(_io, levels, path).SetTraceLevel();
+            levels.Single(level => level.Name == WcfLogLevel.Error).IsChecked = false;
+            new WcfTraceLevel(_io, levels, path).SetTraceLevel();
+            levels.Single(level => level.Name == WcfLogLevel.Error).IsChecked = true;
+            new WcfTraceLevel(_io, levels, path).SetTraceLevel();
+
+            var config = XElement.Load(path);
+            var source = config.Descendants("source").Single(s => (string)s.Attribute("name") == "System.ServiceModel");
+            Assert.Equal("Warning", (string)source.Attribute("switchValue"));
+            Assert.Equal("ServiceModelListener", (string)source.Descendants("add").Single().Attribute("name"));
+            Assert.Equal("true", (string)config.Descendants("messageLogging").Single().Attribute("logEntireMessage"));
+            Assert.Equal("Error", string.Join(",", new WcfTraceLevel(_io, path).GetTraceLevel().Where(level => level.IsChecked).Select(level => level.Name)));
         }
 
         [Fact]

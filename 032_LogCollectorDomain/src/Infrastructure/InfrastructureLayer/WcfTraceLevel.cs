@@ -191,8 +191,13 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 xElement = diagnosticsNode.Element("sources");
                 if (xElement != null)
                 {
-                    xElement.SetElementValue("source", "");
-                    var sourceNodes = xElement.Element("source");
+                    var sourceNodes = xElement.Elements("source").FirstOrDefault(s => (string)s.Attribute("name") == "System.ServiceModel.MessageLogging");
+                    if (sourceNodes == null)
+                    {
+                        sourceNodes = new XElement("source");
+                        xElement.Add(sourceNodes);
+                    }
+                    sourceNodes.Value = "";
 
                     if (sourceNodes != null)
                     {
@@ -210,7 +215,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             if (traceLevel == null) throw new System.ArgumentNullException("traceLevel");
             var xConfigDoc = XElement.Parse(configText);
 
-            RemoveXmlWriterSourcesListener(configText, name, true);
+            xConfigDoc = XElement.Parse(RemoveXmlWriterSourcesListener(configText, name, true));
             if (xConfigDoc.Element("system.diagnostics") == null)
             {
                 xConfigDoc.SetElementValue("system.diagnostics", "");
@@ -238,8 +243,13 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                  xElement = diagnosticsNode.Element("sources");
                 if (xElement != null)
                 {
-                    xElement.SetElementValue("source", "");
-                    var sourceNodes = xElement.Element("source");
+                    var sourceNodes = xElement.Elements("source").FirstOrDefault(s => (string)s.Attribute("name") == "System.ServiceModel.MessageLogging");
+                    if (sourceNodes == null)
+                    {
+                        sourceNodes = new XElement("source");
+                        xElement.Add(sourceNodes);
+                    }
+                    sourceNodes.Value = "";
                     if (sourceNodes != null)
                     {
                         sourceNodes.SetAttributeValue("name", "System.ServiceModel.MessageLogging");
@@ -310,6 +320,11 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                     xElement.Add(new XElement("diagnostics"));
                 }
                 var dianosticsList = xElement.Element("diagnostics");
+
+                if (dianosticsList != null && dianosticsList.Element("messageLogging") != null)
+                {
+                    dianosticsList.Element("messageLogging").SetAttributeValue("logEntireMessage", true);
+                }
 
                 if (dianosticsList == null || dianosticsList.Element("messageLogging") != null)
                 {
