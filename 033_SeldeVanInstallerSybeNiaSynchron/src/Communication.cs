@@ -118,8 +118,14 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 			{
 				string elementTypeName = typeName.EndsWith("[]", StringComparison.Ordinal) ? typeName.Substring(0, typeName.Length - 2) : typeName;
 
+				if (elementTypeName.IndexOf('[') >= 0 || elementTypeName.IndexOf(',') >= 0)
+				{
+					return false;
+				}
+
 				return elementTypeName.StartsWith("System.Net.", StringComparison.Ordinal)
 					|| elementTypeName.StartsWith("System.Collections.", StringComparison.Ordinal)
+					|| elementTypeName == "System.Globalization.CompareInfo"
 					|| elementTypeName == "System.Object"
 					|| elementTypeName == "System.Uri"
 					|| elementTypeName == "System.Version"

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Baf.Utility.Interfaces.Authorization;
@@ -56,6 +58,26 @@ namespace Installer.Tests
         {
             // No Baf service answers here, so the security cookie is never set: the documented exit code is LoginFailed (1).
             Assert.Equal(1, RunProgram("someuser", "TorronixTechToolServiceController", "1", "eAo=", "http://127.0.0.1/", "StaticPassword"));
+        }
+
+        private class CookieTaker : IUserManager
+        {
+            public Cookie Cookie;
+            public void Logoff() { }
+            public bool SetSecurityCookie(string userID, Cookie cookie, SeldeVan.Baf.NetworkServices.SecurityService.DataContracts.AuthenticationMethod authenticationMethod) { Cookie = cookie; return true; }
+        }
+
+        [Fact]
+        public void TheCookieOfASerializedCookieContainerIsSet()
+        {
+            var container = new CookieContainer();
+            container.Add(new Cookie("SMSESSION", "session-1", "/", "127.0.0.1"));
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, container);
+            var userManager = new CookieTaker();
+
+            Assert.True(new Communication().SetSecurityCookie(Convert.ToBase64String(stream.ToArray()), "http://127.0.0.1/", "someuser", userManager, "StaticPassword"));
+            Assert.Equal("session-1", userManager.Cookie.Value);
         }
 
         [Theory]
