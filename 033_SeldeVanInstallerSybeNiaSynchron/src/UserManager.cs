@@ -48,8 +48,15 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 				UserId = userID
 			};
 
-			bool response = service.Proxy.SetAuthenticationCookie(request).Success;
-			service.Close();
+			bool response;
+			try
+			{
+				response = service.Proxy.SetAuthenticationCookie(request).Success;
+			}
+			finally
+			{
+				service.Close();
+			}
 			return response;
 		}
 
@@ -83,8 +90,14 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 		{
 			var context = new InstanceContext(this);
 			IService<ISecurityServiceExtended> service = serviceFactory.GetSecurityService(context);
-			service.Proxy.DoLogOff(new LogOffRequest());
-			service.Close();
+			try
+			{
+				service.Proxy.DoLogOff(new LogOffRequest());
+			}
+			finally
+			{
+				service.Close();
+			}
 		}
 
 		public void OnLoginFinished(LoginFinishedResult result)
