@@ -15,6 +15,7 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 		{
 			get
 			{
+				serviceController.Refresh();
 				return serviceController.Status;
 			}
 		}
