@@ -1,4 +1,7 @@
+using System.Linq;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SeldeVan.CLUP.Agent.Gateway.Contract;
+using SeldeVan.CLUP.Agent.Gateway.Contract.Console;
 using SeldeVan.Installer.Bootstrapper.Manager;
 using SeldeVan.Installer.Bootstrapper.Policy;
 using SeldeVan.Installer.HelperClasses;
@@ -23,6 +26,22 @@ namespace Installer.Tests
 
             state.SetCancelled();
             Assert.Equal(InstallationState.UninstallCancelled, state.State);
+        }
+
+        [Fact]
+        public void EachActivatedUpdateIsRecordedAsInstalled()
+        {
+            var console = new ClupConsoleManager();
+
+            foreach (var update in new[] { new UpdateName { Id = 1, Name = "Core", TrackName = "Tech Tool" },
+                                           new UpdateName { Id = 2, Name = "Content", TrackName = "Tech Tool" } })
+            {
+                console.DisplayActivationStarted(new DisplayActivationStartedRequest { Update = update });
+                console.DisplayUpdateActivationResult(new DisplayUpdateActivationResultRequest { Update = update, Success = true });
+            }
+
+            Assert.Equal(new[] { "Core to Tech Tool", "Content to Tech Tool" }, console.UpdatesInstalled.Select(update => update.Filename));
+            Assert.All(console.UpdatesInstalled, update => Assert.Equal(UpdateState.Successful, update.State));
         }
 
         [Fact]

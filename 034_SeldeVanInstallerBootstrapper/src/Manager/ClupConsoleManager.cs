@@ -129,7 +129,13 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                 UpdateInInstallation.State = request.Success ? UpdateState.Successful : UpdateState.Failed;
             }
 
-            UpdatesInstalled.Add(UpdateInInstallation);
+            UpdatesInstalled.Add(new UpdateProgress
+            {
+                ID = UpdateInInstallation.ID,
+                Filename = UpdateInInstallation.Filename,
+                State = UpdateInInstallation.State,
+                DownloadProgress = UpdateInInstallation.DownloadProgress
+            });
 
             //Reset UpdateInInstallation
             if (request.Update.Id == UpdateInInstallation.ID)
