@@ -215,9 +215,17 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             }
             
             this.proxy = new Proxy(this.feedbackInterface);
-            this.proxy.Connect();
+            try
+            {
+                this.proxy.Connect();
 
-            this.proxy.InitializeClup();
+                this.proxy.InitializeClup();
+            }
+            catch
+            {
+                this.CloseProxy();
+                throw;
+            }
         }
         
         /// <summary>
@@ -272,7 +280,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                         }
                         else
                         {
-                            this.DownloadSpeed = 0;
+                            this.DownloadSpeed = this.downloadSpeed;
                         }
                         
                         this.DownloadEstimatedSecondsLeft = this.CalculateSecondsLeft(this.startTime, this.installManager.OverallDownloadProgress);
@@ -454,6 +462,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                     }
                     catch (Exception exception)
                     {
+                        ((IClientChannel)this.proxyActivator).Abort();
                         Log.Warn("Error when closing channel from 'IClientChannel<IActivator>'.", exception);
                     }
                     finally
@@ -470,6 +479,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                     }
                     catch (Exception exception)
                     {
+                        this.channelFactory.Abort();
                         Log.Warn("Error when closing channel from 'IChannelFactory<IActivator>'.", exception);
                     }
                     finally
