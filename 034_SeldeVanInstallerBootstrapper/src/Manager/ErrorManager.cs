@@ -155,7 +155,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
 			try
 			{
-				var requiredDiskSpaceGb = (int)Math.Round(requiredDiskSpace / (1024.0 * 1024 * 1024), MidpointRounding.AwayFromZero);
+				var requiredDiskSpaceGb = requiredDiskSpace / (1024.0 * 1024 * 1024);
 
 				if (preReqXML.OS[0].Bit32 != null)
 				{
