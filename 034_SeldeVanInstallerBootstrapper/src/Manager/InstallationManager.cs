@@ -33,6 +33,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         private long totalKbDownloaded;
         private int downloadSpeed;
         private InstallationFlag originalInstallationFlags;
+        private bool originalInstallationFlagsCaptured;
         private readonly object lockObject = new Object();
 
 
@@ -148,6 +149,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                 if (installationTypeToWrite != null)
                 {
                     this.originalInstallationFlags = GetInstallationFlags();
+                    this.originalInstallationFlagsCaptured = true;
                     WriteInstallationFlags(installationTypeToWrite);
                     LogCopyWorker.RunCollectLogs("Install");
                     Log.Info("[LR] Verifying mass installation");
@@ -244,9 +246,11 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             {
                 
                 RegistryKey baseKeyLocalMachine = Registry.LocalMachine;
-                baseKeyLocalMachine.CreateSubKey(Constants.ClientIdRegistryPath);
-                RegistryKey baseKey = baseKeyLocalMachine.OpenSubKey(Constants.ClientIdRegistryPath, true);
-                baseKey.SetValue(Constants.ClientIdRegistryValue, clientID, RegistryValueKind.DWord);
+                using (baseKeyLocalMachine.CreateSubKey(Constants.ClientIdRegistryPath)) { }
+                using (RegistryKey baseKey = baseKeyLocalMachine.OpenSubKey(Constants.ClientIdRegistryPath, true))
+                {
+                    baseKey.SetValue(Constants.ClientIdRegistryValue, clientID, RegistryValueKind.DWord);
+                }
 
             }
             catch (Exception ex)
@@ -262,8 +266,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             {
 
                 RegistryKey baseKeyLocalMachine = Registry.LocalMachine;
-                RegistryKey baseKey = baseKeyLocalMachine.OpenSubKey(Constants.ClientIdRegistryPath, true);
-                baseKey.DeleteValue(Constants.ClientIdRegistryValue);
+                using (RegistryKey baseKey = baseKeyLocalMachine.OpenSubKey(Constants.ClientIdRegistryPath, true))
+                {
+                    baseKey.DeleteValue(Constants.ClientIdRegistryValue);
+                }
             }
             catch (Exception ex)
             {
@@ -426,7 +432,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                     this.InstallationEstimatedSecondsLeft = 0;
                     startTime = DateTime.Now;
                     stateManager.SetFailed();
-                    RollbackInstallationFlags();
+                    if (this.originalInstallationFlagsCaptured)
+                    {
+                        RollbackInstallationFlags();
+                    }
                     RaisePropertyChanged("InstallationInterrupted");
                     NativeMethod.AllowSleep();
                     break;
