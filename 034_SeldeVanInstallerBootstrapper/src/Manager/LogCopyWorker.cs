@@ -28,6 +28,11 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         private static List<string> handledFiles = new List<string>();
 
         /// <summary>
+        /// Serializes access to the zip file between the worker threads.
+        /// </summary>
+        private static readonly object ZipLock = new object();
+
+        /// <summary>
         /// The zip stream.
         /// </summary>
         private static ZipOutputStream zipStream;
@@ -180,6 +185,8 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         /// </summary>
         private static void CollectLogs()
         {
+            ZipFile zipFile = null;
+            lock (ZipLock)
             try
             {
                 Log.Info("###################################Start CollectLogs#########################################");
@@ -190,7 +197,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
                 InitZipfile();
 
-                ZipFile zipFile = new ZipFile(ZipFilePath);
+                zipFile = new ZipFile(ZipFilePath);
 
                 while (!installationFinished)
                 {
@@ -222,6 +229,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             catch (Exception ex)
             {
                 Log.Info(ex);
+                if (zipFile != null)
+                {
+                    zipFile.Close();
+                }
             }
         }
 
@@ -268,6 +279,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         /// </summary>
         private static void CopyInstallerLogs()
         {
+            lock (ZipLock)
             try
             {
                 if (!installationFinished)
@@ -355,7 +367,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             catch
             {
                 string newFile = file.FullName.Replace(file.Extension, string.Empty) + "_Copy" + file.Extension;
-                File.Copy(file.FullName, newFile);
+                File.Copy(file.FullName, newFile, true);
                 return new FileInfo(newFile);
             }
         }
