@@ -128,6 +128,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 					RaisePropertyChanged("SybeNiaSyncFailed");
 				}
 			}
+			catch (ThreadAbortException)
+			{
+				Log.Debug("Welvolio Synchronization thread aborted.");
+			}
 			catch (Exception exception)
 			{
                 Log.Info("[LR] User profiles and partner settings downloaded - <NOK>");
@@ -359,7 +363,8 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 					RaisePropertyChanged("SybeNiaSyncSuccessful");
 					break;
 				default:
-					RaisePropertyChanged("SybeNiaSyncSuccessful");
+					Log.Info("[LR] User profiles and partner settings downloaded - <NOK>");
+					RaisePropertyChanged("SybeNiaSyncFailed");
 					break;
 			}
 		}
