@@ -60,7 +60,18 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
         public void RunTTRemoval()
         {
             Log.Info("Sarting TTRemoval Tool.");
-            Task.Factory.StartNew(() => _runTTRemoval());
+            Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    _runTTRemoval();
+                }
+                catch (Exception ex)
+                {
+                    Log.Error(ex);
+                    TTRemovalFinished(this, EventArgs.Empty);
+                }
+            });
         }
 
         /// <summary>
