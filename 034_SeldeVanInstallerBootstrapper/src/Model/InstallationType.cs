@@ -114,7 +114,8 @@ namespace SeldeVan.Installer.Bootstrapper.Model
             set
             {
                 this.missingPackages = value;
-                this.OnPropertyChanged("CheckConsistencyFailed");
+                this.OnPropertyChanged("MissingPackages");
+                this.OnPropertyChanged("HasMissingPackages");
             }
         }
 
