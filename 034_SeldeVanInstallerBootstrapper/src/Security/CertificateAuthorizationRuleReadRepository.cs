@@ -40,10 +40,12 @@ namespace SeldeVan.Installer.Bootstrapper.Security
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(CertificateAuthorizationRule));
-                XmlReader fileStream = XmlReader.Create(Path.Combine(Path.GetTempPath(), Properties.Settings.Default.TTCertificateName));
-                CertificateAuthorizationRule certificateAuthorizationRule = (CertificateAuthorizationRule)deserializer.Deserialize(fileStream);
-                fileStream.Close();
-                return certificateAuthorizationRule;
+                using (XmlReader fileStream = XmlReader.Create(Path.Combine(Path.GetTempPath(), Properties.Settings.Default.TTCertificateName)))
+                {
+                    CertificateAuthorizationRule certificateAuthorizationRule = (CertificateAuthorizationRule)deserializer.Deserialize(fileStream);
+                    fileStream.Close();
+                    return certificateAuthorizationRule;
+                }
             }
             catch (Exception ex)
             {
