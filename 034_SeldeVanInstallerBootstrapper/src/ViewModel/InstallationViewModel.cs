@@ -344,7 +344,7 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
         {
             get
             {
-                if (this.Uninstalling && this.InstallationInterrupted)
+                if (this.InstallationInterrupted)
                 {
                     return "Installation failed. Please contact support.";
                 }
@@ -519,6 +519,7 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
                     startInfo.FileName = "msiexec.exe";
                     startInfo.Arguments = string.Format(uninstallCommand, productCode.ToString("B"));
                     process.Start();
+                    process.WaitForExit();
                 }
             }
             catch (Exception ex)
