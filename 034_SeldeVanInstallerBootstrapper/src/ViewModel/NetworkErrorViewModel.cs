@@ -55,6 +55,7 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
 
         private void CancelCommandExecute()
         {
+            timer.Stop();
             NetworkErrorMessageDialog.GetInstance().CancelConnection();
         }
 
