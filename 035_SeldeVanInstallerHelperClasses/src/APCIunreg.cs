@@ -169,28 +169,30 @@ namespace SeldeVan.Installer.HelperClasses
 
         private static int StartProcess(string fileName, string arguments, bool waitForExit, bool hidden)
         {
-            Process p = new Process();
-            p.StartInfo.FileName = fileName;
-            if (!string.IsNullOrEmpty(arguments))
+            using (Process p = new Process())
             {
-                p.StartInfo.Arguments = arguments;
-            }
+                p.StartInfo.FileName = fileName;
+                if (!string.IsNullOrEmpty(arguments))
+                {
+                    p.StartInfo.Arguments = arguments;
+                }
 
-            if (hidden)
-            {
-                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            }
+                if (hidden)
+                {
+                    p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                }
 
-            p.Start();
+                p.Start();
 
-            if (waitForExit)
-            {
-                p.WaitForExit();
-                return p.ExitCode;
-            }
-            else
-            {
-                return 0;
+                if (waitForExit)
+                {
+                    p.WaitForExit();
+                    return p.ExitCode;
+                }
+                else
+                {
+                    return 0;
+                }
             }
         }
 
