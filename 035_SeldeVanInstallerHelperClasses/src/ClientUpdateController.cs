@@ -27,12 +27,14 @@ namespace SeldeVan.Installer.HelperClasses
         #endregion
         public static void KillSeldeVanCLUPAgentService()
         {
-            ServiceController serviceController = new ServiceController();
-            serviceController.ServiceName = ServiceName;
-            if (serviceController.Status == ServiceControllerStatus.Running)
+            using (ServiceController serviceController = new ServiceController())
             {
-                serviceController.Stop();
-                serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                serviceController.ServiceName = ServiceName;
+                if (serviceController.Status == ServiceControllerStatus.Running)
+                {
+                    serviceController.Stop();
+                    serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                }
             }
         }
 
@@ -53,21 +55,23 @@ namespace SeldeVan.Installer.HelperClasses
         {
             try
             {
-                ServiceController serviceController = new ServiceController();
-                serviceController.ServiceName = serviceName;
-                if (serviceController.Status == ServiceControllerStatus.Stopped)
+                using (ServiceController serviceController = new ServiceController())
                 {
-                    serviceController.Start();
-                    serviceController.WaitForStatus(ServiceControllerStatus.Running, timeout);
-                }
-                else if (serviceController.Status == ServiceControllerStatus.StartPending)
-                {
-                    serviceController.WaitForStatus(ServiceControllerStatus.Running, timeout);
-                }
-                else if (serviceController.Status == ServiceControllerStatus.StopPending)
-                {
-                    serviceController.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
-                    serviceController.Start();
+                    serviceController.ServiceName = serviceName;
+                    if (serviceController.Status == ServiceControllerStatus.Stopped)
+                    {
+                        serviceController.Start();
+                        serviceController.WaitForStatus(ServiceControllerStatus.Running, timeout);
+                    }
+                    else if (serviceController.Status == ServiceControllerStatus.StartPending)
+                    {
+                        serviceController.WaitForStatus(ServiceControllerStatus.Running, timeout);
+                    }
+                    else if (serviceController.Status == ServiceControllerStatus.StopPending)
+                    {
+                        serviceController.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                        serviceController.Start();
+                    }
                 }
             }
             catch (System.ServiceProcess.TimeoutException te)
