@@ -17,13 +17,15 @@ namespace SeldeVan.Installer.HelperClasses
         /// <returns>a value stored in registry.</returns>
         public object GetValue(string path, string valueName)
         {
-            RegistryKey regKey = Registry.LocalMachine.OpenSubKey(path, false);
-            object regValue = regKey.GetValue(valueName);
-            if (regValue == null)
+            using (RegistryKey regKey = Registry.LocalMachine.OpenSubKey(path, false))
             {
-                throw new NullReferenceException("Could not read registry value: " + path + "\\" + valueName);
+                object regValue = regKey == null ? null : regKey.GetValue(valueName);
+                if (regValue == null)
+                {
+                    throw new NullReferenceException("Could not read registry value: " + path + "\\" + valueName);
+                }
+                return regValue;
             }
-            return regValue;
         }
 
         /// <summary>
@@ -57,12 +59,12 @@ namespace SeldeVan.Installer.HelperClasses
         public object GetValue(string path, string valueNameToSearch, string valueToSearch, string valueNameToGet)
         {
             string result = "";
-            RegistryKey subKey = Registry.LocalMachine.OpenSubKey(path);
+            using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey(path))
             if (subKey != null)
             {
                 foreach (var subKeyName in subKey.GetSubKeyNames())
                 {
-                    RegistryKey moduleItemSubKey = subKey.OpenSubKey(subKeyName);
+                    using (RegistryKey moduleItemSubKey = subKey.OpenSubKey(subKeyName))
                     if (moduleItemSubKey != null)
                         try
                         {
