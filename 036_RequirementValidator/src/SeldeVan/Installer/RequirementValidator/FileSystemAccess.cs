@@ -94,32 +94,37 @@ namespace SeldeVan.Installer.RequirementValidator
             List<string> validSids = new List<string>();
             validSids.AddRange(existingSids);
 
-            GroupPrincipal group = GroupPrincipal.FindByIdentity(
-                new PrincipalContext(ContextType.Machine),
+            using (PrincipalContext context = new PrincipalContext(ContextType.Machine))
+            using (Principal group = Principal.FindByIdentity(
+                context,
                 IdentityType.Sid,
-                sid);
-
-            // Group not found, return existing sids
-            if (group == null)
+                sid))
             {
-                return validSids;
-            }
-
-            // Find all sub-groups
-            foreach (Principal principal in group.GetGroups())
-            {
-                // Getting sid as string
-                string gSid = principal.Sid.ToString();
-
-                if (validSids.Contains(gSid))
+                // Group not found, return existing sids
+                if (group == null)
                 {
-                    continue;
+                    return validSids;
                 }
 
-                validSids.Add(gSid);
+                // Find all sub-groups
+                using (PrincipalSearchResult<Principal> groups = group.GetGroups())
+                {
+                    foreach (Principal principal in groups)
+                    {
+                        // Getting sid as string
+                        string gSid = principal.Sid.ToString();
 
-                // Get sub-grups of sub-group
-                validSids = GetSubGroupSids(gSid, validSids);
+                        if (validSids.Contains(gSid))
+                        {
+                            continue;
+                        }
+
+                        validSids.Add(gSid);
+
+                        // Get sub-grups of sub-group
+                        validSids = GetSubGroupSids(gSid, validSids);
+                    }
+                }
             }
 
             return validSids;
