@@ -94,7 +94,7 @@ namespace SeldeVan.Installer.RequirementValidator
             else
             {
                 Log.Info(LogFormat("Installation requirements verified <NOK>"));
-                foreach (var item in _sbNOK.ToString().Split(' ').ToArray())
+                foreach (var item in _sbNOK.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).ToArray())
                 {
                     Log.Info(LogFormat(item));
                 }
@@ -211,8 +211,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 {
 
                     _sbWarn.AppendLine("The operating system's language (" + CultureInfo.InstalledUICulture.Name.ToString() + ") is not an English OS.");
-                    _prerequsitesMeet = false;
-                    _sbNOK.AppendLine("The operating system's language (" + CultureInfo.InstalledUICulture.Name.ToString() + ") is not an English OS.- NOT OK");
+                    Log.Warn(LogFormatWarn("The operating system's language (" + CultureInfo.InstalledUICulture.Name.ToString() + ") is not an English OS."));
                 }
             }
             else
@@ -230,7 +229,21 @@ namespace SeldeVan.Installer.RequirementValidator
         private static void GetDiscRequired(string os)
         {
 
-            if (os.ToLower().Contains("windows 7") || _os.ToLower().Contains("windows 8"))
+            if (os.ToLower().Contains("windows 10"))
+            {
+
+                if (_is64BitOs)
+                {
+                    _discRequired = preReq.OS[0].Bit64.DiscSpaceRequierd.GB;
+                    _ramRequired = preReq.OS[0].Bit64.RamRequierd.GB;
+                }
+                else
+                {
+                    _discRequired = preReq.OS[0].Bit32.DiscSpaceRequierd.GB;
+                    _ramRequired = preReq.OS[0].Bit32.RamRequierd.GB;
+                }
+            }
+            else if (os.ToLower().Contains("windows 7") || _os.ToLower().Contains("windows 8"))
             {
 
                 if (_is64BitOs)
@@ -524,7 +537,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 if (!new ManagementObjectSearcher("SELECT * FROM Win32_NetworkProtocol")
                     .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).ToArray().Contains("Tcpip"))
                 {
-                    if (preReq.USBSupport.Available.Mandatory)
+                    if (preReq.TcpIPSupport.Available.Mandatory)
                     {
                         _sbErr.AppendLine("No support for TCP/IP detected.");
                         _prerequsitesMeet = false;
@@ -558,7 +571,7 @@ namespace SeldeVan.Installer.RequirementValidator
             {
                 _sbOK.AppendLine("********** Keyboard and Mouse **********");
                 if (new ManagementObjectSearcher("SELECT * FROM Win32_KeyBoard")
-                    .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Status")).First().ToString() != "OK")
+                    .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Status")).FirstOrDefault()?.ToString() != "OK")
                 {
                     if (preReq.InputDevice.Keyboard.Mandatory)
                     {
@@ -578,7 +591,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     _sbOK.AppendLine("Keyboard: - OK");
                 }
                 if (new ManagementObjectSearcher("SELECT * FROM Win32_PointingDevice")
-                    .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Status")).First().ToString() != "OK")
+                    .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Status")).FirstOrDefault()?.ToString() != "OK")
                 {
                     if (preReq.InputDevice.Keyboard.Mandatory)
                     {
@@ -748,6 +761,8 @@ namespace SeldeVan.Installer.RequirementValidator
                             if (preReq.Antivirus.Updated.Mandatory)
                             {
                                 _sbErr.AppendLine("Anti-virus software not updated - please update your anti-virus system: " + queryObj.GetPropertyValue("displayName").ToString());
+                                _prerequsitesMeet = false;
+                                _sbNOK.AppendLine("Anti-virus software not updated: " + queryObj.GetPropertyValue("displayName").ToString() + " - NOT OK");
                                 validAV = true;
                                 Log.Warn(LogFormatWarn("Anti-virus software not updated: " + queryObj.GetPropertyValue("displayName").ToString()));
                             }
@@ -834,7 +849,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 _sbOK.AppendLine("********** Ram Memory **********");
                 double value;
                 if (double.TryParse(new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory")
-                             .Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Capacity")).First().ToString(),
+                             .Get().OfType<ManagementObject>().Sum(x => Convert.ToDouble(x.GetPropertyValue("Capacity"))).ToString(),
                                                     out value))
                 {
                     if (value / 1073741824 < _ramRequired)
