@@ -13,22 +13,25 @@ namespace SeldeVan.Installer.VersionCheck
 			try
 			{
 				string uninstStandard = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{0}\";
-				ManagementObjectSearcher search = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem");
-				var ver = search.Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).First().ToString().Trim();
-				if (ver == "Microsoft Windows 7 Professional")
+				using (ManagementObjectSearcher search = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem"))
+				using (ManagementObjectCollection results = search.Get())
+				using (ManagementObject os = results.OfType<ManagementObject>().First())
 				{
-					var arch = search.Get().OfType<ManagementObject>().Select(x => x.GetPropertyValue("OSArchitecture")).First().ToString();
-					if (arch == "64-bit")
-						uninstStandard = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{0}\";
+					var ver = os.GetPropertyValue("Caption").ToString().Trim();
+					if (ver == "Microsoft Windows 7 Professional")
+					{
+						var arch = os.GetPropertyValue("OSArchitecture").ToString();
+						if (arch == "64-bit")
+							uninstStandard = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{0}\";
+					}
 				}
 				TechToolInfo toolinfo = new TechToolInfo();
 				var productKey = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Torronix Information Technology\Torronix Tech Tool\", "ProductKey", null);
 				if (productKey != null)
 				{
-					RegistryKey regkey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "");
 					var keyPath = string.Format(uninstStandard, productKey);
-					RegistryKey key = regkey.OpenSubKey(keyPath);
-
+					using (RegistryKey regkey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, ""))
+					using (RegistryKey key = regkey.OpenSubKey(keyPath))
 					if (key != null)
 					{
 						toolinfo.DisplayName = (string)key.GetValue("DisplayName", "");
@@ -43,7 +46,7 @@ namespace SeldeVan.Installer.VersionCheck
 						}
 						else
 						{
-							int start = toolinfo.UninstallString.ToUpper().IndexOf("C");
+							int start = toolinfo.UninstallString.ToUpper().IndexOf("C:");
 							if (start >= 0)
 								toolinfo.UninstallString = toolinfo.UninstallString.Substring(start);
 							return toolinfo;
