@@ -137,7 +137,7 @@ namespace SeldeVan.Sws.WebServices
 		private static void CheckIfAuthorizationFailed(HttpWebResponse response)
 		{
 			if (response.StatusCode == HttpStatusCode.InternalServerError &&
-				response.ContentType == s_XmlContentType)
+				response.ContentType.Split(';')[0].Trim().ToLower() == s_XmlContentType)
 			{
 				XmlDocument document = new XmlDocument();
 				document.XmlResolver = null;
@@ -314,7 +314,7 @@ namespace SeldeVan.Sws.WebServices
 
 			if (cookieArray.Length > 0)
 			{
-				splittedCookie = cookieArray[0].Split('=');
+				splittedCookie = cookieArray[0].Split(new char[] { '=' }, 2);
 
 				if (splittedCookie.Length > 1)
 				{
