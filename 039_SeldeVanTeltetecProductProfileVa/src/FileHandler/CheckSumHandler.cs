@@ -25,7 +25,7 @@ namespace SeldeVan.Teltetec.ProductProfileValidater.FileHandler
             }
             catch (Exception)
             {
-                return "";
+                throw;
             }
         }
 
