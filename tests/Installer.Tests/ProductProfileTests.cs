@@ -118,6 +118,50 @@ namespace Installer.Tests
             Assert.Equal(CheckSum, info.Root.Element("CheckSum").Value);
         }
 
+        private void ValidateAgainstFeed(string techToolVersion)
+        {
+            const string baseUrl = "http://127.0.0.1:18796/ProductProfile/";
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(baseUrl);
+                listener.Start();
+                PointFeedSettingAt(baseUrl + "ProductProfileFeed.xml");
+                var server = new Thread(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext context;
+                        try { context = listener.GetContext(); } catch (Exception) { return; }
+                        string name = context.Request.Url.Segments.Last();
+                        byte[] body = name == "ProductProfileFeed.xml" ? Encoding.UTF8.GetBytes(Feed(baseUrl)) : ProfileZip();
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }) { IsBackground = true };
+                server.Start();
+
+                ProductProfileFactory.InitProductProfileHandler(LogManager.GetLogger(typeof(ProductProfileTests)))
+                    .ValidateProductProfile(directory, techToolVersion);
+
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ProfileFilesFromAnEarlierInstallAreReplaced()
+        {
+            foreach (string file in ProfileFiles)
+            {
+                File.WriteAllText(Path.Combine(directory, file), "earlier");
+            }
+
+            ValidateAgainstFeed("2.7.3.1");
+
+            Assert.Equal("123456789", File.ReadAllText(Path.Combine(directory, "Companies.xml")));
+            var info = XDocument.Load(Path.Combine(directory, "ProductProfileConfigInfo.xml"));
+            Assert.Equal(CheckSum, info.Root.Element("CheckSum").Value);
+        }
+
         [Fact]
         public void ChangedProfileFileFailsTheChecksum()
         {

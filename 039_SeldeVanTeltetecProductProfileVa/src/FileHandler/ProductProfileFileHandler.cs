@@ -26,7 +26,25 @@ namespace SeldeVan.Teltetec.ProductProfileValidater.FileHandler
 
         private void Unpack(string destination)
         {
-            ZipFile.ExtractToDirectory(destination, new FileInfo(destination).DirectoryName);
+            string directory = Path.GetFullPath(new FileInfo(destination).DirectoryName);
+            using (ZipArchive archive = ZipFile.OpenRead(destination))
+            {
+                foreach (ZipArchiveEntry entry in archive.Entries)
+                {
+                    string target = Path.GetFullPath(Path.Combine(directory, entry.FullName));
+                    if (!target.StartsWith(directory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new IOException("Extracting Zip entry would have resulted in a file outside the specified destination directory.");
+                    }
+                    if (string.IsNullOrEmpty(entry.Name))
+                    {
+                        Directory.CreateDirectory(target);
+                        continue;
+                    }
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    entry.ExtractToFile(target, true);
+                }
+            }
             File.Delete(destination);
         }
 
