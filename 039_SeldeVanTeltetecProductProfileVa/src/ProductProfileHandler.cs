@@ -54,8 +54,14 @@ namespace SeldeVan.Teltetec.ProductProfileValidater
 
                 FolderExists(directoryPath);
 
-                GetProductProfileFile();
-                Log.Info("INSTALLATION Product Profile downloaded <OK>.");
+                if (GetProductProfileFile())
+                {
+                    Log.Info("INSTALLATION Product Profile downloaded <OK>.");
+                }
+                else
+                {
+                    Log.Warn("INSTALLATION Product Profile download could not be validated.");
+                }
             }
             catch (Exception ex)
             {
@@ -95,9 +101,12 @@ namespace SeldeVan.Teltetec.ProductProfileValidater
 
         private bool GetProductProfileFile(System.ServiceModel.Syndication.SyndicationItem itm)
         {
-            bReplaced = true;
             bool result = FileHandler.DownloadFile(itm, ProductProfileFilePath);
-            UpdateConfig();
+            bReplaced = result;
+            if (result)
+            {
+                UpdateConfig();
+            }
             return result;
         }
 

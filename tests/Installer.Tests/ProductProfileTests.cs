@@ -163,6 +163,16 @@ namespace Installer.Tests
         }
 
         [Fact]
+        public void ProfileThatFailsTheChecksumIsNotRecorded()
+        {
+            // The 2.8.0 item's CheckSum attribute does not match the files of the zip served for it.
+            ValidateAgainstFeed("2.8.0.1");
+
+            Assert.True(File.Exists(Path.Combine(directory, "Companies.xml")));
+            Assert.False(File.Exists(Path.Combine(directory, "ProductProfileConfigInfo.xml")));
+        }
+
+        [Fact]
         public void ChangedProfileFileFailsTheChecksum()
         {
             foreach (string file in ProfileFiles)
