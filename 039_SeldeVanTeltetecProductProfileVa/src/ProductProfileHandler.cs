@@ -101,6 +101,10 @@ namespace SeldeVan.Teltetec.ProductProfileValidater
 
         private bool GetProductProfileFile(System.ServiceModel.Syndication.SyndicationItem itm)
         {
+            if (itm == null)
+            {
+                return false;
+            }
             bool result = FileHandler.DownloadFile(itm, ProductProfileFilePath);
             bReplaced = result;
             if (result)

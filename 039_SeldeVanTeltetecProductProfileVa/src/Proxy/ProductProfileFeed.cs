@@ -11,6 +11,10 @@ namespace SeldeVan.Teltetec.ProductProfileValidater.Proxy
         public SyndicationItem GetCurrentProductProfileItem(string techToolVersion, string url)
         {
             SyndicationFeed feed = GetSyndicationFeed(url, 3);
+            if (feed == null)
+            {
+                return null;
+            }
             var item = feed.Items.Where(itm => itm.AttributeExtensions[new System.Xml.XmlQualifiedName("TechToolVersion", "")] != "Default" &&
                                               System.Version.Parse(itm.AttributeExtensions[new System.Xml.XmlQualifiedName("TechToolVersion", "")]) <= System.Version.Parse(techToolVersion))
                 .OrderByDescending(itm => System.Version.Parse(itm.AttributeExtensions[new System.Xml.XmlQualifiedName("TechToolVersion", "")])).FirstOrDefault();
