@@ -13,6 +13,8 @@ namespace SeldeVan.Baf.Common.Security.Services
     {
         private const string SigningCertificateFile = "SeldeVan.Baf.Common.Security.Resources.Signing.cer";
 
+        private static readonly Lazy<byte[]> SigningCertificateBytes = new Lazy<byte[]>(() => Convert.FromBase64String(EmbeddedResourceHelper.ReadContents(Assembly.GetExecutingAssembly(), SigningCertificateFile)));
+
         public byte[] GetSignatureBytes(CertificateAuthorizationRule rule)
         {
             return Convert.FromBase64String(rule.Signature);
@@ -33,7 +35,7 @@ namespace SeldeVan.Baf.Common.Security.Services
 
         public bool IsSignatureValid(byte[] signature, byte[] data)
         {
-            var certificate = new X509Certificate2(Convert.FromBase64String(EmbeddedResourceHelper.ReadContents(Assembly.GetExecutingAssembly(), SigningCertificateFile)));
+            using (var certificate = new X509Certificate2(SigningCertificateBytes.Value))
             using (var rsa = (RSACryptoServiceProvider)certificate.PublicKey.Key)
             {
                 return rsa.VerifyData(data, new SHA1CryptoServiceProvider(), signature);
