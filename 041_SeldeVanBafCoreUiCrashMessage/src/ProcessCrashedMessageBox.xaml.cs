@@ -139,7 +139,32 @@ namespace SeldeVan.Baf.Core.Ui.CrashMessage
             }
             finally
             {
+                this.ReleaseProxy();
                 this.Close();
+            }
+        }
+
+        private void ReleaseProxy()
+        {
+            if (this.proxy == null)
+            {
+                return;
+            }
+
+            this.proxy.StatusChanged -= this.ProxyStatusChanged;
+            IDisposable disposable = (object)this.proxy as IDisposable;
+            this.proxy = null;
+
+            if (disposable != null)
+            {
+                try
+                {
+                    disposable.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    Tracer.TraceException(ex);
+                }
             }
         }
 

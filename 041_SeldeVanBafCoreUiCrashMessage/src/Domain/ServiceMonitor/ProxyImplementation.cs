@@ -10,17 +10,39 @@ namespace SeldeVan.Baf.Core.Ui.CrashMessage.Domain.ServiceMonitor
     /// <summary>
     /// Represents the proxy used for communication with ServiceMonitor.
     /// </summary>
-    internal class ServiceMonitorProxy : IServiceMonitorCallback
+    internal class ServiceMonitorProxy : IServiceMonitorCallback, IDisposable
     {
+        private readonly DuplexChannelFactory<IServiceMonitorExtended> channelFactory;
         private readonly IServiceMonitorExtended channel;
 
         public ServiceMonitorProxy()
         {
-            DuplexChannelFactory<IServiceMonitorExtended> channelFactory = new DuplexChannelFactory<IServiceMonitorExtended>(
+            this.channelFactory = new DuplexChannelFactory<IServiceMonitorExtended>(
                 new InstanceContext(this),
                 Settings.Default.ServiceMonitorEndpoint);
 
-            this.channel = channelFactory.CreateChannel();
+            this.channel = this.channelFactory.CreateChannel();
+        }
+
+        /// <summary>
+        /// Closes the channel and its factory, aborting them when they can't be closed.
+        /// </summary>
+        public void Dispose()
+        {
+            Release((ICommunicationObject)this.channel);
+            Release(this.channelFactory);
+        }
+
+        private static void Release(ICommunicationObject communicationObject)
+        {
+            try
+            {
+                communicationObject.Close();
+            }
+            catch
+            {
+                communicationObject.Abort();
+            }
         }
 
         #region Proxy event handlers
