@@ -165,7 +165,7 @@ namespace SeldeVan.Baf.Core.Ui.CrashMessage
                 }
                 catch (Exception ex)
                 {
-                    ex.Data.Add("_bafStyleFileName", _bafStyleFileName);
+                    ex.Data.Add("styleFileName", styleFileName);
                     ex.Data.Add("styleUri", styleUri);
                     ((Utility.Interfaces.ErrorHandling.IErrorHandler)Utility.ExceptionManagement.ErrorHandler.Instance).HandleException(ex);
                 }
