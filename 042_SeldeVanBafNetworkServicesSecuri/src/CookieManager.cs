@@ -60,8 +60,8 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
     private readonly ICookieDownloadService     cookieDownloadService            = null;
     private readonly IConnectionMonitorFactory  connectionManagerFactory         = null;
     /// <summary>
-    /// Stays Zero for the cookie-seeding constructor, and a TimeToExpire with at least one whole
-    /// day is never below Zero, so IsPasswordSoonExpiring then stays false.
+    /// Stays Zero for the cookie-seeding constructor, and a positive TimeToExpire is never below
+    /// Zero, so IsPasswordSoonExpiring then stays false.
     /// </summary>
     private readonly TimeSpan                   timeBeforePasswordExpireWarning  = TimeSpan.Zero;
 
@@ -363,7 +363,7 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
         var response = cookieDownloadService.Download(request);        
         
         // The password for this user is very near expiring.
-        isPasswordSoonExpiring = response.TimeToExpire.Days > 0 && response.TimeToExpire < timeBeforePasswordExpireWarning;
+        isPasswordSoonExpiring = response.TimeToExpire > TimeSpan.Zero && response.TimeToExpire < timeBeforePasswordExpireWarning;
         // Days truncates, so 3 days 23 hours is stored as 3.
         daysToPasswordExpiry = response.TimeToExpire.Days;
         // Downloads replace the cookie without raising CookieRefresh or CookieTimeout.
@@ -491,10 +491,10 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
     /// <param name="disposing">True when called from Dispose, false from the finalizer.</param>
     private void Dispose(bool disposing)
     {
-      // A second Dispose or Close throws ObjectDisposedException instead of returning quietly.
+      // A second Dispose or Close returns quietly.
       if (disposed)
       {
-        throw new ObjectDisposedException(this.GetType().FullName);
+        return;
       }
       disposed = true;
 

@@ -54,6 +54,21 @@ namespace BafParts.Tests
         }
 
         [Fact]
+        public void OnlineLogin_WarnsOfAPasswordThatExpiresWithinTheDay()
+        {
+            server.PasswordExpiresIn = TimeSpan.FromHours(5);
+            var facade = NewFacade();
+
+            bool expiringSoon;
+            int days;
+            facade.LoginOnline("mechanic", "s3cret", AuthenticationMethod.StaticPassword, out expiringSoon, out days);
+
+            Assert.True(expiringSoon);
+            Assert.Equal(0, days);
+            facade.Logoff();
+        }
+
+        [Fact]
         public void OnlineLoginWithWrongPassword_ThrowsLoginException_AndStaysLoggedOut()
         {
             var facade = NewFacade();
