@@ -94,7 +94,14 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
                 {
                 }
                 Tracer.TraceInformation("Calling cookieManagerFactory.CreateCookieManager");
-                cookieManager = cookieManagerFactory.CreateCookieManager(userId, method, cookie, cookieDomainRepository.GetCookieDomains());
+                ICookieManager newCookieManager = cookieManagerFactory.CreateCookieManager(userId, method, cookie, cookieDomainRepository.GetCookieDomains());
+                if (cookieManager != null)
+                {
+                    cookieManager.CookieTimeout -= CookieManager_CookieTimeout;
+                    cookieManager.CookieRefresh -= cookieManager_CookieRefresh;
+                    cookieManager.Close();
+                }
+                cookieManager = newCookieManager;
                 cookieManager.CookieTimeout += CookieManager_CookieTimeout;
                 cookieManager.CookieRefresh += cookieManager_CookieRefresh;
                 currentUserId = userId;
@@ -124,7 +131,14 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
 
             try
             {
-                cookieManager = cookieManagerFactory.CreateCookieManager(userId, password, method, cookieDomainRepository.GetCookieDomains());
+                ICookieManager newCookieManager = cookieManagerFactory.CreateCookieManager(userId, password, method, cookieDomainRepository.GetCookieDomains());
+                if (cookieManager != null)
+                {
+                    cookieManager.CookieTimeout -= CookieManager_CookieTimeout;
+                    cookieManager.CookieRefresh -= cookieManager_CookieRefresh;
+                    cookieManager.Close();
+                }
+                cookieManager = newCookieManager;
                 cookieManager.CookieTimeout += CookieManager_CookieTimeout;
                 cookieManager.CookieRefresh += cookieManager_CookieRefresh;
                 currentUserId = userId;
@@ -330,7 +344,10 @@ namespace SeldeVan.Baf.NetworkServices.SecurityService
             {
                 IPasswordService changerPassword = passwordServiceFactory.CreatePasswordService();
                 changerPassword.ChangePassword(userId, oldPassword, newPassword);
-                welvolioUserAuthenticatedSecurityStrategy.SetPassword(userId, newPassword, oldPassword);
+                if (cookieManager != null)
+                {
+                    welvolioUserAuthenticatedSecurityStrategy.SetPassword(userId, newPassword, Enum.GetName(typeof(AuthenticationMethod), cookieManager.AuthenticationMethod));
+                }
             }
             catch (BafException)
             {
