@@ -71,17 +71,21 @@ namespace SeldeVan.Baf.StateProvider
         {
             Tracer.TraceVerboseEntered();
 
-            //Check if the state was reported earlier
-            IState oldState = CurrentStates.SingleOrDefault(s => s.GetType() == state.GetType());
-            // States are matched by exact runtime type, so a derived state type gets its own entry
-            // beside its base. SingleOrDefault relies on this remove-then-add step keeping one
-            // entry per type. For example, the first report of type X gives oldState null, and a
-            // second X replaces the first and hands the first on as oldState.
-            if (oldState != null)
-                CurrentStates.Remove(oldState);
+            IState oldState;
+            lock (CurrentStates)
+            {
+                //Check if the state was reported earlier
+                oldState = CurrentStates.SingleOrDefault(s => s.GetType() == state.GetType());
+                // States are matched by exact runtime type, so a derived state type gets its own entry
+                // beside its base. SingleOrDefault relies on this remove-then-add step keeping one
+                // entry per type. For example, the first report of type X gives oldState null, and a
+                // second X replaces the first and hands the first on as oldState.
+                if (oldState != null)
+                    CurrentStates.Remove(oldState);
 
-            //Add the state to the current state list
-            CurrentStates.Add(state);
+                //Add the state to the current state list
+                CurrentStates.Add(state);
+            }
             Tracer.TraceVerbose("State reported {0}", state.GetType()); 
 
             //Raise state changed event
@@ -116,7 +120,10 @@ namespace SeldeVan.Baf.StateProvider
         {
             // Uses the same exact-type match as Report. Retrieve of a base type, or of IState
             // itself, returns null unless a state of exactly that type was reported.
-            return (T)CurrentStates.SingleOrDefault(s => s.GetType() == typeof(T));
+            lock (CurrentStates)
+            {
+                return (T)CurrentStates.SingleOrDefault(s => s.GetType() == typeof(T));
+            }
         }
 
         /// <summary>
