@@ -2,7 +2,7 @@
  * Settings provider that reads application-scoped settings from the config file next to a given
  * assembly, named as the assembly's path plus .config, instead of only from the executable's
  * config. The static Assembly property must be set before Initialize, which loads that file and
- * takes the first child of its applicationSettings element. If the file is missing, every read and
+ * takes its applicationSettings element. If the file is missing, every read and
  * write goes to a LocalFileSettingsProvider. Otherwise application-scoped values come from the
  * file, while user-scoped values and all writes still go to the local provider.
  */
@@ -66,7 +66,7 @@ namespace SeldeVan.Baf.Utility.Configuration
 
         string _appName;
         /// <summary>
-        /// Null when the loaded file has no applicationSettings child. In that case each
+        /// Null when the loaded file has no applicationSettings element. In that case each
         /// application-scoped lookup throws inside its try block and returns null, so the default
         /// value is used.
         /// </summary>
@@ -99,7 +99,7 @@ namespace SeldeVan.Baf.Utility.Configuration
                 SettingsPropertyValue value = null;
 
                 if (isApplicationScoped)
-                    value = GetApplicationPropertyValue(setting);
+                    value = GetApplicationPropertyValue(setting, context["GroupName"] as string);
 
                 if (isUserScoped)
                     value = GetOriginalUserPropertyValue(setting, context);
@@ -130,15 +130,17 @@ namespace SeldeVan.Baf.Utility.Configuration
             return values[prop.Name];
         }
 
-        private SettingsPropertyValue GetApplicationPropertyValue(SettingsProperty prop)
+        private SettingsPropertyValue GetApplicationPropertyValue(SettingsProperty prop, string groupName)
         {
             try
             {
                 SettingsPropertyValue val = new SettingsPropertyValue(prop);
 
-                // For a property named Timeout this matches setting[@name='Timeout'] under the
-                // section, and the inner text of its value child becomes the serialized value.
-                XmlNode propertyNode = _applicationSection.SelectSingleNode("setting[@name='" + prop.Name + "']");
+                // For a property named Timeout this matches setting[@name='Timeout'] in the settings
+                // class's own group of the section (any group when the context names none), and the
+                // inner text of its value child becomes the serialized value.
+                string group = string.IsNullOrEmpty(groupName) ? "*" : groupName;
+                XmlNode propertyNode = _applicationSection.SelectSingleNode(group + "/setting[@name='" + prop.Name + "']");
                 if (null == propertyNode)
                     return null;
 
@@ -180,7 +182,7 @@ namespace SeldeVan.Baf.Utility.Configuration
                 // Only FileNotFoundException is caught, so malformed XML or a null Assembly
                 // propagates out of Initialize.
                 configDocument.Load(Assembly.Location + ".config");
-                _applicationSection = configDocument.SelectSingleNode("//applicationSettings/*");
+                _applicationSection = configDocument.SelectSingleNode("//applicationSettings");
             }
             catch (FileNotFoundException)
             {
