@@ -6,6 +6,7 @@
  * deserializing uses the requested type, so both must agree on the root element.
  */
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
@@ -17,11 +18,19 @@ namespace SeldeVan.Baf.Utility.Extensions
     {
         #region Serialization
 
+        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache =
+            new ConcurrentDictionary<string, XmlSerializer>();
+
         public static string SerializeToXml(this object obj, params Type[] extraTypes)
         {
             // extraTypes lets members declared as a base type hold derived instances. A null obj
             // throws NullReferenceException here at GetType.
-            var serializer = new XmlSerializer(obj.GetType(), extraTypes);
+            var serializer = extraTypes == null || extraTypes.Length == 0
+                ? new XmlSerializer(obj.GetType())
+                : SerializerCache.GetOrAdd(
+                    obj.GetType().AssemblyQualifiedName + "|" +
+                    string.Join("|", Array.ConvertAll(extraTypes, t => t.AssemblyQualifiedName)),
+                    k => new XmlSerializer(obj.GetType(), extraTypes));
             var sw = new StringWriter();
             try
             {
@@ -50,7 +59,7 @@ namespace SeldeVan.Baf.Utility.Extensions
             var serializer = new XmlSerializer(typeof (T));
             // FileMode.Open needs an existing file, so a missing path throws FileNotFoundException
             // before any XML is read.
-            using (var fs = new FileStream(filePath, FileMode.Open))
+            using (var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 return (T) serializer.Deserialize(fs);
             }

@@ -22,6 +22,9 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
     /// </summary>
     public static class ExtensionMethods
     {
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, XmlSerializer> SerializerCache =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, XmlSerializer>();
+
         /// <summary>
         /// If the list and the other list are identical, returns a value that indicates the relative order of the objects being compared.
         /// </summary>
@@ -84,8 +87,13 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
         /// </returns>
         public static string SerializeToXml(this object obj, params Type[] extraTypes)
         {
-            //// Create a new instance of the XmlSerializer class.
-            var serializer = new XmlSerializer(obj.GetType(), extraTypes);
+            //// Create a new instance of the XmlSerializer class; one with extra types is made once per type list,
+            //// since each of those loads an assembly that is never unloaded.
+            var serializer = extraTypes == null || extraTypes.Length == 0
+                ? new XmlSerializer(obj.GetType())
+                : SerializerCache.GetOrAdd(
+                    obj.GetType().AssemblyQualifiedName + "|" + string.Join("|", extraTypes.Select(t => t.AssemblyQualifiedName)),
+                    k => new XmlSerializer(obj.GetType(), extraTypes));
             using (var writer = new StringWriter())
             {
                 //// Serialize the instance to the writer.
