@@ -17,7 +17,7 @@ namespace SeldeVan.Baf.Utility.Helpers
 				try
 				{
 					System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.Reflection.Assembly.GetCallingAssembly().Location);
-					return enumStringValue.Replace("$CurrentDirectory",fileInfo.DirectoryName);
+					return fileInfo.DirectoryName + enumStringValue.Substring("$CurrentDirectory".Length);
 				}
 				catch
 				{
