@@ -47,6 +47,17 @@ namespace Settings.Tests
         }
 
         [Fact]
+        public void CredentialsWithNonAsciiLettersAreStoredAndReadBackUnchanged()
+        {
+            var model = new ProxySettingsModel(Location) { IsProxyAuthenticationEnabled = true, Username = "Jürgen", Password = "Kühlschrank" };
+            Assert.True(model.ApplyChanges());
+
+            var reloaded = new ProxySettingsModel(Location);
+            Assert.Equal("Jürgen", reloaded.Username);
+            Assert.Equal("Kühlschrank", reloaded.Password);
+        }
+
+        [Fact]
         public void CancelDropsTheEditsAndKeepsTheStoredSettings()
         {
             var model = new ProxySettingsModel(Location) { IsProxyAuthenticationEnabled = true, Username = "jdoe", Password = "old" };

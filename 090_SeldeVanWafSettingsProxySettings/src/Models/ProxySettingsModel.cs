@@ -93,11 +93,15 @@ namespace SeldeVan.Waf.Settings.ProxySettings.Models
 			{
 				Tracer.TraceException(ex, "The proxy settings file " + location + " has an incorrect format.");
 			}
+			catch (FormatException ex)
+			{
+				Tracer.TraceException(ex);
+			}
 		}
 
 		private static string Encrypt(string text)
 		{
-			return string.IsNullOrEmpty(text) ? text : Convert.ToBase64String(Encoding.ASCII.GetBytes(text));
+			return string.IsNullOrEmpty(text) ? text : Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
 		}
 	} // ProxySettingsModel
 } // namespace

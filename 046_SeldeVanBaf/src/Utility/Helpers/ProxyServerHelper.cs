@@ -65,6 +65,10 @@ namespace SeldeVan.Baf.Utility.Helpers
                         Tracer.TraceException(e);
                     }
                 }
+                catch (FormatException ex)
+                {
+                    Tracer.TraceException(ex);
+                }
             }
             return proxy;
         }
@@ -104,7 +108,7 @@ namespace SeldeVan.Baf.Utility.Helpers
         {
             if (!string.IsNullOrEmpty(text))
             {
-                return System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(text));
+                return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(text));
             }
 
             return text;
