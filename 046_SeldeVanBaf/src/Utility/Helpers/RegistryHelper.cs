@@ -69,8 +69,10 @@ namespace SeldeVan.Baf.Utility.Helpers
                     {
                         using (RegistryKey currentUserKey = Registry.CurrentUser)
                         {
-                            if (currentUserKey.OpenSubKey(subKeyName) != null)
+                            RegistryKey existingUserKey = currentUserKey.OpenSubKey(subKeyName);
+                            if (existingUserKey != null)
                             {
+                                existingUserKey.Close();
                                 return currentUserKey.OpenSubKey(subKeyName, writable);
                             }
                             else if (writable == true)
@@ -232,9 +234,14 @@ namespace SeldeVan.Baf.Utility.Helpers
         /// <param name="newKeyName">New name of the key.</param>
         private static void CopyKey(RegistryKey sourceParentKey, RegistryKey destinationParentKey, string keyNameToCopy, string newKeyName)
         {
-            using (RegistryKey destinationKey = destinationParentKey.CreateSubKey(newKeyName))
+            using (RegistryKey sourceKey = sourceParentKey.OpenSubKey(keyNameToCopy))
             {
-                using (RegistryKey sourceKey = sourceParentKey.OpenSubKey(keyNameToCopy))
+                if (sourceKey == null)
+                {
+                    return;
+                }
+
+                using (RegistryKey destinationKey = destinationParentKey.CreateSubKey(newKeyName))
                 {
                     RecurseCopyKey(sourceKey, destinationKey);
                 }
@@ -252,7 +259,7 @@ namespace SeldeVan.Baf.Utility.Helpers
 
             foreach (string valueName in valueNames)
             {
-                object objValue = sourceKey.GetValue(valueName);
+                object objValue = sourceKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 RegistryValueKind valKind = sourceKey.GetValueKind(valueName);
                 destinationKey.SetValue(valueName, objValue, valKind);
             }
