@@ -21,6 +21,23 @@ namespace Baf.Tests
         }
 
         [Fact]
+        public void SettingHelper_MissingSetting_GivesEachCallerItsOwnDefault()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "SettingHelperTests-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, "<configuration><appSettings><add key='Mode' value='Online' /></appSettings></configuration>");
+            try
+            {
+                Assert.Equal("Online", SettingHelper.GetAssemblySetting(config, "Mode", "Offline"));
+                Assert.Equal("first", SettingHelper.GetAssemblySetting(config, "Missing", "first"));
+                Assert.Equal("second", SettingHelper.GetAssemblySetting(config, "Missing", "second"));
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
         public void PathHelper_SpecialFolderStrings()
         {
             string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);

@@ -122,7 +122,7 @@ namespace SeldeVan.Baf.Utility.Helpers
                     if (returnValue == null)
                     {
                         // Default to passed in value if setting does not exist in the sources above
-                        returnValue = defaultValue;
+                        return defaultValue;
                     }
 
                     // Cache the individual setting for use with this file in the future
@@ -206,7 +206,7 @@ namespace SeldeVan.Baf.Utility.Helpers
                     if (returnValue == null)
                     {
                         // Default to passed in value if setting does not exist in the sources above
-                        returnValue = defaultValue;
+                        return defaultValue;
                     }
 
                     // Cache the individual setting for use with this file in the future
