@@ -88,12 +88,17 @@ namespace SeldeVan.Baf.Utility.Helpers
 
             foreach (ServiceEndpointElement _se in ServiceElemenParam.Endpoints)
             {
+                if (_se.Name != serviceEndPointName)
+                {
+                    continue;
+                }
 
                 wcfHelper.AddressParam = _se.Address;
                 wcfHelper.ContractName = _se.Contract;
 
                 //Binding configuration
                 BindingCollectionElement bindingEElement = ServiceModelSectionGroup.Bindings[_se.Binding];
+                wcfHelper.BindingParam = (System.ServiceModel.Channels.Binding)Activator.CreateInstance(bindingEElement.BindingType);
                 
                 if (bindingEElement.ConfiguredBindings.Count > 0)
                 {
@@ -103,7 +108,7 @@ namespace SeldeVan.Baf.Utility.Helpers
                     {
                         if (bindingConfigurationElement.Name == _se.BindingConfiguration)
                         {
-                            System.ServiceModel.Channels.Binding binding = GetBinding( bindingConfigurationElement);
+                            System.ServiceModel.Channels.Binding binding = GetBinding( bindingConfigurationElement) ?? (System.ServiceModel.Channels.Binding)Activator.CreateInstance(bindingEElement.BindingType);
                             bindingConfigurationElement.ApplyConfiguration(binding);
                             wcfHelper.BindingParam = binding;
                            
