@@ -46,7 +46,10 @@ namespace SeldeVan.Baf.Utility.Helpers
             wcfServiceConfig.ServiceElemenParam = wcfServiceConfig.ServiceModelSectionGroup.Services.Services[serviceConfigName];
 
 
-            wcfServiceConfig.BaseAddressParam =  new Uri(wcfServiceConfig.ServiceElemenParam.Host.BaseAddresses[0].BaseAddress);
+            if (wcfServiceConfig.ServiceElemenParam.Host.BaseAddresses.Count > 0)
+            {
+                wcfServiceConfig.BaseAddressParam =  new Uri(wcfServiceConfig.ServiceElemenParam.Host.BaseAddresses[0].BaseAddress);
+            }
 
             ServiceBehaviorElement serviceBehaviorElement = GetServiceBehavior(wcfServiceConfig.ServiceModelSectionGroup, wcfServiceConfig.ServiceElemenParam.BehaviorConfiguration);
 
