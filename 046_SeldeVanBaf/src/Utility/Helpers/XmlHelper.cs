@@ -151,8 +151,10 @@ namespace SeldeVan.Baf.Utility.Helpers
         {
             try
             {
-                XmlTextReader xsdReader = new XmlTextReader(xsdPath);
-                return ValidateXml(xmlString, xsdReader, xmlNamespace);
+                using (XmlTextReader xsdReader = new XmlTextReader(xsdPath))
+                {
+                    return ValidateXml(xmlString, xsdReader, xmlNamespace);
+                }
             }
             catch (XmlSchemaException xmlSchemaException)
             {
@@ -204,7 +206,7 @@ namespace SeldeVan.Baf.Utility.Helpers
             }
             catch (Exception exception)
             {
-                string errMessage = "Error message: " + exception.Message;
+                Tracer.TraceException(exception);
             }
             return false;
         }
