@@ -160,13 +160,13 @@ namespace SeldeVan.Baf.Utility.Printing
             template = System.Text.RegularExpressions.Regex.Replace(template, @"@pagecount@", PageCount.ToString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
             // replace custom placeholders
-            foreach (System.Collections.DictionaryEntry placeholder in Placeholders)
+            foreach (System.Collections.DictionaryEntry placeholder in Placeholders ?? new StringDictionary())
             {
                 var key = placeholder.Key.ToString();
                 var value = placeholder.Value != null ? placeholder.Value.ToString() : string.Empty;
                 value = SecurityElement.Escape(value);
 
-                template = System.Text.RegularExpressions.Regex.Replace(template, key, value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                template = System.Text.RegularExpressions.Regex.Replace(template, System.Text.RegularExpressions.Regex.Escape(key), value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
 
             return template;
