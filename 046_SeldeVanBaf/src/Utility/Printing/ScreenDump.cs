@@ -71,8 +71,9 @@ namespace SeldeVan.Baf.Utility.Printing
             }
 
             Point position = content.PointToScreen(contentBounds.TopLeft);
+            Point bottomRight = content.PointToScreen(contentBounds.BottomRight);
 
-            var size = new System.Drawing.Size((int) contentBounds.Width, (int) contentBounds.Height);
+            var size = new System.Drawing.Size((int) (bottomRight.X - position.X), (int) (bottomRight.Y - position.Y));
 
             return GetScreenDump((int)position.X, (int)position.Y, size);
         }
@@ -92,6 +93,7 @@ namespace SeldeVan.Baf.Utility.Printing
 
             var memoryStream = new MemoryStream();
             bitmap.Save(memoryStream, ImageFormat.Bmp);
+            bitmap.Dispose();
  
             var result = new BitmapImage();
             result.BeginInit();
