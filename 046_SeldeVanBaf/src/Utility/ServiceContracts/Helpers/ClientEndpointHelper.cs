@@ -306,8 +306,11 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
         public static void SetAddresses(EndpointType type, Dictionary<string, string> addresses)
         {
             // The caller's dictionary object itself is stored, so later changes to it are seen by
-            // GetUri. The initialization flag is not set, so if the broker has not been queried
-            // yet, the next GetUri still calls GetEndpoints, which replaces all five tables.
+            // GetUri. If the broker has not been queried yet, it is queried first, so that a
+            // later GetUri does not replace this table.
+            if (isInitialized == false)
+                GetEndpoints();
+
             switch (type)
             {
                 case EndpointType.BasicHttp:
