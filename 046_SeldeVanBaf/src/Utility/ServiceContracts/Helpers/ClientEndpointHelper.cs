@@ -160,6 +160,7 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
                         }
                         catch
                         {
+                            ((IClientChannel)directoryChannel).Abort();
                         }
                         try
                         {
@@ -169,6 +170,7 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
                         }
                         catch
                         {
+                            directoryFactory.Abort();
                         }
                     }
                 }

@@ -133,8 +133,8 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
         }
 
         /// <summary>
-        /// Calling Close before Proxy was ever read calls Close on a null reference; the empty
-        /// catch swallows that error, so the factory is still closed.
+        /// Calling Close before Proxy was ever read calls Close on a null reference; the catch
+        /// swallows that error, so the factory is still closed.
         /// </summary>
         public void Close()
         {
@@ -147,6 +147,8 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
             }
             catch
             {
+                if (this.proxy != null)
+                    ((IClientChannel)this.proxy).Abort();
             }
             try
             {
@@ -156,6 +158,7 @@ namespace SeldeVan.Baf.Utility.ServiceContracts.Helpers
             }
             catch
             {
+                this.factory.Abort();
             }
         }
 
