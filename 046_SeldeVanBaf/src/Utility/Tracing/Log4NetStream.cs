@@ -27,6 +27,21 @@ namespace SeldeVan.Baf.Utility.Tracing
         {
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The last line may have no line break: it is logged when the stream is closed.
+            lock (this)
+            {
+                if (this.currentLine.Length > 0)
+                {
+                    this.logger.Debug(this.currentLine);
+                    this.currentLine = string.Empty;
+                }
+            }
+
+            base.Dispose(disposing);
+        }
+
         public override long Seek(long offset, SeekOrigin origin)
         {
             return 0;
