@@ -19,20 +19,24 @@ namespace SeldeVan.Baf.Utility.Tracing
     public static class Tracer
     {
         private static bool logEnvironmentInitialized = false;
+        private static readonly object initializationLock = new object();
         private const string TechToolConfigurationFolder = @"Tech Tool\Configuration";
 
         private static void InitializeLogEnvironment()
         {
-            if (logEnvironmentInitialized)
+            lock (initializationLock)
             {
-                return;
+                if (logEnvironmentInitialized)
+                {
+                    return;
+                }
+
+                string processName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName);
+
+                XmlConfigurator.ConfigureAndWatch(new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), TechToolConfigurationFolder, $"{processName}.log4net.xml")));
+
+                logEnvironmentInitialized = true;
             }
-
-            string processName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName);
-
-            XmlConfigurator.ConfigureAndWatch(new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), TechToolConfigurationFolder, $"{processName}.log4net.xml")));
-
-            logEnvironmentInitialized = true;
         }
 
         private static string GetMember(params object[] args)
@@ -130,15 +134,21 @@ namespace SeldeVan.Baf.Utility.Tracing
 
         public static void SetLogConfiguration(string path)
         {
-            logEnvironmentInitialized = true;
-            XmlConfigurator.ConfigureAndWatch(new FileInfo(path));
+            lock (initializationLock)
+            {
+                logEnvironmentInitialized = true;
+                XmlConfigurator.ConfigureAndWatch(new FileInfo(path));
+            }
         }
 
         public static void SetLogConfiguration(XmlElement xmlElement)
         {
-            logEnvironmentInitialized = true;
+            lock (initializationLock)
+            {
+                logEnvironmentInitialized = true;
 
-            XmlConfigurator.Configure(xmlElement);
+                XmlConfigurator.Configure(xmlElement);
+            }
         }
         /// <summary>
         /// Writes before method execution.
@@ -945,7 +955,7 @@ namespace SeldeVan.Baf.Utility.Tracing
 
                 ILog logger = LogManager.GetLogger(loggerName);
 
-                logger.Info(string.Format(message, args));
+                logger.Info(SafeStringFormat(message, args));
             }
             catch
             {
