@@ -16,8 +16,10 @@ namespace SeldeVan.Waf.Utility.Tracing
                 Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                 "Tech Tool", "Temp", "ConcernReportScreenshot");
             Directory.CreateDirectory(path);
-            ScreenCapturer.Capture(ScreenCaptureMode.AllScreens)
-                .Save(Path.Combine(path, $"Screenshot_{DateTime.Now:yyyyMMdd_HHmmss}.png"));
+            using (var capturer = ScreenCapturer.Capture(ScreenCaptureMode.AllScreens))
+            {
+                capturer.Save(Path.Combine(path, $"Screenshot_{DateTime.Now:yyyyMMdd_HHmmss}.png"));
+            }
         }
     }
 }

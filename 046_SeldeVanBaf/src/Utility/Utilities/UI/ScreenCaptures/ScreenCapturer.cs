@@ -16,7 +16,7 @@ using CMediaImaging = System.Drawing.Imaging;
 
 namespace SeldeVan.Baf.Utility.Utilities.UI.ScreenCaptures
 {
-    public class ScreenCapturer
+    public class ScreenCapturer : IDisposable
     {
         /// <summary>
         /// Matches the Win32 RECT layout, four ints in left, top, right, bottom order, which
@@ -62,7 +62,21 @@ namespace SeldeVan.Baf.Utility.Utilities.UI.ScreenCaptures
         /// <returns>Captured screen as Base64 string.</returns>
         public static string CaptureToBase64String(ScreenCaptureMode screenCaptureMode)
         {
-            return Capture(screenCaptureMode).ToBase64String();
+            using (ScreenCapturer capturer = Capture(screenCaptureMode))
+            {
+                return capturer.ToBase64String();
+            }
+        }
+
+        /// <summary>
+        /// Releases the captured bitmap.
+        /// </summary>
+        public void Dispose()
+        {
+            if (this.screenShot != null)
+            {
+                this.screenShot.Dispose();
+            }
         }
 
         /// <summary>
