@@ -60,11 +60,11 @@ namespace SeldeVan.Baf.Utility.Utilities
         /// <summary>
         /// Name of the application.
         /// </summary>
-        public string ApplicationName { get { return this.uiActionControl.ApplicationName; } }
+        public string ApplicationName { get { return this.IsAvailable ? this.uiActionControl.ApplicationName : null; } }
         /// <summary>
         /// Id of the application.
         /// </summary>
-        public string ApplicationId { get { return this.uiActionControl.ApplicationId; } }
+        public string ApplicationId { get { return this.IsAvailable ? this.uiActionControl.ApplicationId : null; } }
 
         /// <summary>
         /// Is help available?
@@ -223,7 +223,7 @@ namespace SeldeVan.Baf.Utility.Utilities
         /// <returns></returns>
         public IList<BusinessService> GetBusinessServices()
         {
-            return this.uiActionControl.GetBusinessServices();
+            return this.IsAvailable == false ? null : this.uiActionControl.GetBusinessServices();
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace SeldeVan.Baf.Utility.Utilities
         /// <returns>Business service</returns>
         public BusinessService GetBusinessServiceById(string appId)
         {
-            return this.uiActionControl.GetBusinessServiceById(appId);
+            return this.IsAvailable == false ? null : this.uiActionControl.GetBusinessServiceById(appId);
         }
 
         /// <summary>
