@@ -10,7 +10,7 @@ namespace SeldeVan.CLUP.Agent.Gateway.Contract
     /// The kind of buttons offered with a request.
     /// possible values: RetryCancel/YesNo/Ok
     /// </summary>
-    [DataContract(Name = "DisplayInfoKindEnum", Namespace="http://torronix.net/clup")]
+    [DataContract(Name = "RequestApplyKindEnum", Namespace="http://torronix.net/clup")]
     public enum RequestApplyKindEnum
     {
         /// <summary>

@@ -1043,7 +1043,7 @@ namespace SeldeVan.CLUP.Agent.Gateway.Contract
     /// <summary>
     /// This ENUM is used to specify the activation button configuration
     /// </summary>
-    [System.Runtime.Serialization.DataContractAttribute(Namespace = "http://torronix.net/clup", Name = "DisplayInfoKindEnum")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace = "http://torronix.net/clup", Name = "ApplyKindEnum")]
     public enum ApplyKindEnum
     {
         /// <summary>
