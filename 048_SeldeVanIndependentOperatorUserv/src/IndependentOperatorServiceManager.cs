@@ -85,7 +85,7 @@ namespace SeldeVan.IndependentOperator.Uservalidation
 			}
 
 			bool retVal = Regex.IsMatch(email,
-				@"[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?",
+				@"^[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\z",
 				RegexOptions.IgnoreCase);
 			Tracer.TraceVerboseLeaving(retVal);
 			return retVal;

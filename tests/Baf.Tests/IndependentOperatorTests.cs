@@ -83,6 +83,7 @@ namespace Baf.Tests
             var manager = new IndependentOperatorServiceManager();
 
             Assert.Throws<EmailVerificationException>(() => manager.EmailToWSSUserId("not-an-address"));
+            Assert.Throws<EmailVerificationException>(() => manager.EmailToWSSUserId("ann smith@example.com"));
             Assert.False(manager.IsValidEmail(""));
             Assert.True(manager.IsValidEmail("ann@b\u00fccher.example"));
         }
