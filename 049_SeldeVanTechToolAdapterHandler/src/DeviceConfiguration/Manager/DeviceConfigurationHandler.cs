@@ -29,7 +29,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
             this.deviceConfigurationMetaDataHandler = deviceConfigurationMetaDataHandler;
             if (techToolVersion.Split('.').Length < 3)
             {
-                throw new ArgumentNullException(nameof(techToolVersion));
+                throw new ArgumentException("Version must contain at least three parts.", nameof(techToolVersion));
             }
 
             this.techToolVersion = $"{techToolVersion.Split('.')[0]}.{techToolVersion.Split('.')[1]}.{techToolVersion.Split('.')[2]}";
