@@ -15,7 +15,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
                 if (File.Exists(filePath))
                 {
                     var reader = new XmlSerializer(typeof(CurrentConfiguration));
-                    using (var file = new FileStream(filePath, FileMode.Open))
+                    using (var file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         return (CurrentConfiguration)reader.Deserialize(file);
                     }
