@@ -93,7 +93,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
         public string GetAdapterDriverVersionFromDll(string driverDll)
         {
             // The search uses only the base name of the argument. It looks in the system directory
-            // and then in its parent, and picks the first DLL whose file name contains that base
+            // and then in its parent, and picks the first DLL whose base name equals that base
             // name, ignoring case. If no DLL matches, the path is empty and the version read
             // fails.
             string version;
@@ -138,11 +138,11 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
             // For each designated subdirectory till a file is found
             foreach (var directory in directories)
             {
-                // The substring test means a driver name 'abc' also matches 'xabcd.dll', and the
+                // Only a file whose base name equals the driver name, ignoring case, matches, and the
                 // first file listed wins. If a folder cannot be listed, GetFiles throws and the
                 // whole search ends rather than moving to the next folder.
                 var filePath = Directory.GetFiles(directory, "*.dll")
-                                        .FirstOrDefault(f => f.ToUpper().Contains(driverName.ToUpper()));
+                                        .FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), driverName, StringComparison.OrdinalIgnoreCase));
                 if (filePath != null)
                 {
                     return filePath;
@@ -412,7 +412,10 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
             {
                 // Any failure, including a missing key or value that causes a null dereference,
                 // returns an empty string.
-                return Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false).GetValue("Common Documents").ToString();
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false))
+                {
+                    return key.GetValue("Common Documents").ToString();
+                }
             }
             catch
             {
