@@ -60,7 +60,7 @@ namespace SeldeVan.TechTool.AdapterHandler.RegistryData
             // 64 bit, which is why both views are opened separately.
             using (var localMachine = Microsoft.Win32.RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView))
             {
-                var key = localMachine.OpenSubKey(RegistryKey);
+                using (var key = localMachine.OpenSubKey(RegistryKey))
                 // A missing uninstall key yields an empty list for this view rather than an
                 // exception.
                 if (key != null)
