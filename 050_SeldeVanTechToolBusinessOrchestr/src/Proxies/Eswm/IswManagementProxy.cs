@@ -202,7 +202,16 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
             // Now validate open response
             ValidateResponse(asyncRequest.Response, asyncRequest.ServiceWrapper);
 
-            CachedAsynchronousRequestsForTransferIswFiles.Add(eswmId, asyncRequest);
+            try
+            {
+                CachedAsynchronousRequestsForTransferIswFiles.Add(eswmId, asyncRequest);
+            }
+            catch
+            {
+                DisposeServiceWrapperWithCallback(asyncRequest.ServiceWrapper);
+
+                throw;
+            }
 
             Tracer.TraceVerboseLeaving();
 
@@ -283,16 +292,19 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
 
         private void DisposeAsynchronousRequest(string eswmId)
         {
-            if (string.IsNullOrEmpty(eswmId) || !CachedAsynchronousRequestsForTransferIswFiles.ContainsKey(eswmId))
+            if (string.IsNullOrEmpty(eswmId))
             {
                 throw new ArgumentException("Invalid eswmId or asynchronous data request is no cached.");
             }
 
-            var asyncRequest = CachedAsynchronousRequestsForTransferIswFiles[eswmId];
+            AsynchronousRequest<IESWManagementProductUpdateExtended, IESWManagementProductUpdateCallback, TransferFilesResponse> asyncRequest;
+
+            if (!((ConcurrentDictionary<string, AsynchronousRequest<IESWManagementProductUpdateExtended, IESWManagementProductUpdateCallback, TransferFilesResponse>>)CachedAsynchronousRequestsForTransferIswFiles).TryRemove(eswmId, out asyncRequest))
+            {
+                return;
+            }
 
             DisposeServiceWrapperWithCallback(asyncRequest.ServiceWrapper);
-
-            CachedAsynchronousRequestsForTransferIswFiles.Remove(eswmId);
         }
 
         #endregion
