@@ -43,15 +43,23 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies
         {
             var serviceWrapper = ServiceWrapperFactory.GetServiceWrapper<TService, TCallback>();
 
-            var response = serviceWrapper.Request(requestExpression, callbackInstance);
-
-            return new AsynchronousRequest<TService, TCallback, TResponse>
+            try
             {
-                CallbackInstance = callbackInstance,
-                RequestReferenceId = requestReferenceId,
-                Response = response,
-                ServiceWrapper = serviceWrapper
-            };
+                var response = serviceWrapper.Request(requestExpression, callbackInstance);
+
+                return new AsynchronousRequest<TService, TCallback, TResponse>
+                {
+                    CallbackInstance = callbackInstance,
+                    RequestReferenceId = requestReferenceId,
+                    Response = response,
+                    ServiceWrapper = serviceWrapper
+                };
+            }
+            catch
+            {
+                DisposeServiceWrapperWithCallback(serviceWrapper);
+                throw;
+            }
         }
 
         protected void DisposeServiceWrapperWithCallback<TService, TCallback>(IServiceWrapperWithCallback<TService, TCallback> serviceWrapper)
