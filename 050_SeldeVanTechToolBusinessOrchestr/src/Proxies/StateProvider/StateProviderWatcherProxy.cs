@@ -189,7 +189,10 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.StateProvider
                 if (this.cancellationTokenSource != null && this.task != null && this.cancellationToken.HasValue)
                 {
                     this.cancellationTokenSource.Cancel();
-                    this.task.Wait(this.cancellationToken.Value);
+                    if (Task.CurrentId != this.task.Id)
+                    {
+                        this.task.Wait();
+                    }
                 }
             }
             catch (Exception exception)
