@@ -46,7 +46,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Services
                 iswFileTransfersStatus.Remove(eswmId);
             }
 
-            iswFileTransfersStatus.Add(eswmId, iswFileTransferStatus);
+            iswFileTransfersStatus[eswmId] = iswFileTransferStatus;
         }
 
         public void RemoveProductServiceTaskIdForIswId(string eswmId)
