@@ -30,15 +30,16 @@ namespace SeldeVan.TechTool.EnvironmentLog
         {
             get
             {
-                var clientKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TORRONIX\SafeClient");
-
-                // Sometimes, SafeClient's registry is not found, so avoid the exception.
-                if (clientKey == null)
+                using (var clientKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TORRONIX\SafeClient"))
                 {
-                    return "Not found";
-                }
+                    // Sometimes, SafeClient's registry is not found, so avoid the exception.
+                    if (clientKey == null)
+                    {
+                        return "Not found";
+                    }
 
-                return clientKey.GetValue("SAFE_CLIENT_ID", "Not found").ToString();
+                    return clientKey.GetValue("SAFE_CLIENT_ID", "Not found").ToString();
+                }
             }
         }
 
@@ -108,10 +109,13 @@ namespace SeldeVan.TechTool.EnvironmentLog
         {
             try
             {
-                var query = new ManagementObjectSearcher(@"root\CIMV2", "SELECT Name FROM Win32_Processor");
-                foreach (ManagementObject queryObj in query.Get())
+                using (var query = new ManagementObjectSearcher(@"root\CIMV2", "SELECT Name FROM Win32_Processor"))
+                using (var results = query.Get())
                 {
-                    return string.Format(CultureInfo.CurrentCulture, "Processor: {0}", queryObj["Name"]);
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        return string.Format(CultureInfo.CurrentCulture, "Processor: {0}", queryObj["Name"]);
+                    }
                 }
             }
             catch (Exception ex)
@@ -130,10 +134,13 @@ namespace SeldeVan.TechTool.EnvironmentLog
         {
             try
             {
-                var query = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
-                foreach (ManagementObject queryObj in query.Get())
+                using (var query = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem"))
+                using (var results = query.Get())
                 {
-                    return string.Format(CultureInfo.CurrentCulture, "Memory: {0} mb", (Convert.ToUInt64(queryObj["TotalPhysicalMemory"]) / (1024 * 1024)));
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        return string.Format(CultureInfo.CurrentCulture, "Memory: {0} mb", (Convert.ToUInt64(queryObj["TotalPhysicalMemory"]) / (1024 * 1024)));
+                    }
                 }
             }
             catch (Exception ex)
