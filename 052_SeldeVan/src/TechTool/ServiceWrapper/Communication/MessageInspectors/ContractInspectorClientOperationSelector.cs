@@ -6,6 +6,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
     using System.Reflection;
     using System.ServiceModel;
     using System.ServiceModel.Dispatcher;
+    using System.Threading;
     using SeldeVan.Baf.Common.Attributes;
 
 	/// <summary>
@@ -16,7 +17,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
 	internal class ContractInspectorClientOperationSelector : IContractInspectorClientOperationSelector
 	{
 		private readonly IClientOperationSelector inner;
-		private MethodBase operationMethod;
+		private readonly ThreadLocal<MethodBase> operationMethod = new ThreadLocal<MethodBase>();
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ContractInspectorClientOperationSelector"/>
@@ -45,7 +46,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
 		/// </returns>
 		public string SelectOperation(MethodBase method, object[] parameters)
 		{
-			this.operationMethod = method;
+			this.operationMethod.Value = method;
 			return this.inner.SelectOperation(method, parameters);
 		}
 
@@ -53,9 +54,13 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
 		/// Determines whether it is required that the parameters 
 		/// to a method to select a method name.
 		/// </summary>
+		/// <remarks>
+		/// Always true, so that WCF does not cache the selection per method and calls
+		/// <see cref="SelectOperation"/> on every call, on the calling thread.
+		/// </remarks>
 		public bool AreParametersRequiredForSelection
 		{
-			get { return this.inner.AreParametersRequiredForSelection; }
+			get { return true; }
 		}
 
 		/// <summary>
@@ -64,11 +69,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
 		/// <exception cref="InvalidOperationException">This can only be called after the operation is called from client side.</exception>
 		public string GetAction()
 		{
-			if (this.operationMethod == null)
+			if (this.operationMethod.Value == null)
 			{
 				throw new InvalidOperationException("This can only be called after the operation is called from client side.");
 			}
-			return this.operationMethod.GetCustomAttribute<OperationContractAttribute>()?.Action;
+			return this.operationMethod.Value.GetCustomAttribute<OperationContractAttribute>()?.Action;
 		}
 
 		/// <summary>
@@ -77,12 +82,12 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication.MessageInspectors
 		/// <returns>The dictionary containing the headers.</returns>
 		public IDictionary<string, string> GetHttpHeaders()
 		{
-			if (this.operationMethod == null)
+			if (this.operationMethod.Value == null)
 			{
 				throw new InvalidOperationException("This can only be called after the operation is called from client side.");
 			}
 
-			return this.operationMethod.GetCustomAttributes<HttpHeaderAttribute>().ToDictionary(
+			return this.operationMethod.Value.GetCustomAttributes<HttpHeaderAttribute>().ToDictionary(
 				header => header.Name,
 				header => header.Value);
 		}
