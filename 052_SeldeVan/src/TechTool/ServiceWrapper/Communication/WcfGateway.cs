@@ -163,9 +163,9 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication
         }
 
         /// <summary>
-        /// Acts only on objects that are not Opened. The fault handler is unhooked first, so a
-        /// discarded channel or factory no longer raises Faulted; the channel is disposed and the
-        /// factory is closed with abort fallback.
+        /// Acts only on a channel that is not Opened, and on a factory that is not Opened or whose
+        /// channel was released. The fault handler is unhooked first, so a discarded channel or
+        /// factory no longer raises Faulted; both are closed with abort fallback.
         /// </summary>
         protected virtual void CloseChannel()
         {
@@ -173,11 +173,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.Communication
             {
                 this.clientChannel.Faulted -= this.ChannelOnFaulted;
 
-                this.clientChannel.Dispose();
+                this.CloseCommunicationObject(this.clientChannel);
                 this.clientChannel = null;
             }
 
-            if (this.channelFactory != null && this.channelFactory.State != CommunicationState.Opened)
+            if (this.channelFactory != null && (this.channelFactory.State != CommunicationState.Opened || this.clientChannel == null))
             {
                 this.channelFactory.Faulted -= this.ChannelOnFaulted;
 
