@@ -27,7 +27,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Hmg.Nams
 
         protected override object PerformTransformedCommunication(LambdaExpression expression, object input, object callback, Guid trackingId = new Guid())
         {
-            return ((XmlElement)base.PerformTransformedCommunication(expression, input, callback)).ConvertToObject(typeof(NAMSMQApciProviderClientResponseType));
+            return ((XmlElement)base.PerformTransformedCommunication(expression, input, callback, trackingId)).ConvertToObject(typeof(NAMSMQApciProviderClientResponseType));
         }
 
         protected override HeaderInformation GetHmgHeaderInformation(LambdaExpression lambdaExpression)
