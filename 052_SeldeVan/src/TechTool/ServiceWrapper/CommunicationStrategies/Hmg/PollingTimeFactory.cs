@@ -19,7 +19,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Hmg
         {
             return base.Create(key)
                 .Split(',')
-                .Select(double.Parse)
+                .Select(s => double.Parse(s, System.Globalization.CultureInfo.InvariantCulture))
                 .Select(TimeSpan.FromSeconds)
                 .ToList();
         }
