@@ -81,6 +81,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies
             {
                 var key = this.GetKey(expression);
 
+                if (this.transformationStrategy != null)
+                {
+                    this.transformationStrategy.Dispose();
+                }
+
                 this.transformationStrategy = this.transformationStrategyFactory.Create(key);
                 
                 var input = this.ExtractInputFromExpression(expression);
@@ -120,6 +125,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies
             }
             finally
             {
+                if (this.transformationStrategy != null)
+                {
+                    this.transformationStrategy.Dispose();
+                }
+
                 this.transformationStrategy = null;
             }
         }
