@@ -60,7 +60,13 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
                 }
 
                 // The name contains a method name => substring until last '.'
-                name = name.Substring(0, name.LastIndexOf('.'));
+                int lastDotIndex = name.LastIndexOf('.');
+                if (lastDotIndex < 0)
+                {
+                    return container.Resolve<T>();
+                }
+
+                name = name.Substring(0, lastDotIndex);
 
                 // Example: key "A.B.Run" with no mapping under that full name is cut to "A.B"; if
                 // "A.B" is mapped it is resolved by that name, otherwise the unnamed registration
