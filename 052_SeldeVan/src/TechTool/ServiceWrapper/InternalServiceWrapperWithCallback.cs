@@ -5,7 +5,7 @@
  * asks the factory for a strategy, hooks its Faulted event so faults resurface as this object's
  * Faulted, and runs the call with a callback object. The actionCache maps a callback method to one
  * IExecutable; when the callback proxy reports an executed method, the matching action runs with
- * that call's arguments. Dispose unhooks and releases the latest strategy, the factory and the
+ * that call's arguments. Dispose unhooks and releases every strategy it created, the factory and the
  * callback proxy.
  */
 using System;
@@ -28,6 +28,7 @@ namespace SeldeVan.TechTool.ServiceWrapper
         private readonly IProxyFactory proxyFactory;
         private bool isDisposed;
         private ICommunicationStrategy<TService> communicationStrategy;
+        private readonly List<ICommunicationStrategy<TService>> earlierCommunicationStrategies = new List<ICommunicationStrategy<TService>>();
         private ICommunicationStrategyFactory<TService> communicationStrategyFactory;
         private IProxy<TCallback> proxyCallback;
 
@@ -199,6 +200,13 @@ namespace SeldeVan.TechTool.ServiceWrapper
                 this.communicationStrategy = null;
             }
 
+            foreach (var earlierCommunicationStrategy in this.earlierCommunicationStrategies)
+            {
+                earlierCommunicationStrategy.Faulted -= this.CommunicationStrategyOnFaulted;
+                earlierCommunicationStrategy.Dispose();
+            }
+            this.earlierCommunicationStrategies.Clear();
+
             if (this.communicationStrategyFactory != null)
             {
                 this.communicationStrategyFactory.Dispose();
@@ -227,8 +235,12 @@ namespace SeldeVan.TechTool.ServiceWrapper
             // The description of the called member lets the factory pick a strategy for this
             // specific request.
             var description = lambdaExpression.GetFullDescription();
-            // The field is overwritten on every request, so it holds only the newest strategy,
-            // which is the one Dispose later releases.
+            // The previous strategy may still carry callbacks of its request, so it is kept and
+            // released with this wrapper; the field takes the newest one.
+            if (this.communicationStrategy != null)
+            {
+                this.earlierCommunicationStrategies.Add(this.communicationStrategy);
+            }
             this.communicationStrategy = this.communicationStrategyFactory.Create(description);
             // Hooking before the call means a fault raised during the communication is already
             // relayed.
