@@ -31,7 +31,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.TransformationStrategies.Reports
             if ((request is ITransferableReport) == false)
             {
                 Tracer.TraceVerboseLeaving();
-                throw new ArgumentException($"request should be of {nameof(ITransferableReport)} but it's {request.GetType().FullName}");
+                throw new ArgumentException($"request should be of {nameof(ITransferableReport)} but it's {request?.GetType().FullName ?? "null"}");
             }
             // Configures the shared mapper only when none exists yet, so later calls reuse it.
             if (AutoMapperConfiguration.Mapper == null)
