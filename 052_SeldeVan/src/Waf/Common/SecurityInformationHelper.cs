@@ -18,9 +18,10 @@ namespace SeldeVan.Waf.Common
 
         internal static string GenerateHash(string parameter1, string parameter2)
         {
-            var md5H = new SHA256Managed();
-
-            return Convert.ToBase64String(md5H.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(parameter1, parameter2))));
+            using (var md5H = new SHA256Managed())
+            {
+                return Convert.ToBase64String(md5H.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(parameter1, parameter2))));
+            }
         }
     }
 }
