@@ -68,9 +68,10 @@ namespace SeldeVan.Waf.Common
                 for (int count = 0; count < authenticatedPropertySet.Count; count++)
                 {
                     if (authenticatedPropertySet[count].ServiceId != securityInformation.ServiceId) { continue; }
-                    authenticatedPropertySet[count] = new RequestServiceAuthenticatedExtension(
+                    OperationContext.Current.InstanceContext.Extensions.Remove(authenticatedPropertySet[count]);
+                    OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(
                         securityInformation.ServiceId,
-                        timestampedPassword == securityInformation.Password);
+                        timestampedPassword == securityInformation.Password));
                     return securityInformation.ServiceId;
                 }
                 instanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(

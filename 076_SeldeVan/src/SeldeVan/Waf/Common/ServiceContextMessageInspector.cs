@@ -73,8 +73,9 @@ namespace SeldeVan.Waf.Common
                 {
                     if (extensions[i].ServiceId == info.ServiceId)
                     {
-                        extensions[i] = new RequestServiceAuthenticatedExtension(
-                            info.ServiceId, c == info.Password);
+                        OperationContext.Current.InstanceContext.Extensions.Remove(extensions[i]);
+                        OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(
+                            info.ServiceId, c == info.Password));
                         return info.ServiceId;
                     }
                 }

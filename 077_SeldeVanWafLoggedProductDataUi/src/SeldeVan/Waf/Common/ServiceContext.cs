@@ -314,7 +314,8 @@ namespace SeldeVan.Waf.Common
                 {
                     if (requestServiceAuthenticatedExtensions[i].ServiceId == securityInformation.ServiceId)
                     {
-                        requestServiceAuthenticatedExtensions[i] = new RequestServiceAuthenticatedExtension(securityInformation.ServiceId, passwordClient == securityInformation.Password);
+                        System.ServiceModel.OperationContext.Current.InstanceContext.Extensions.Remove(requestServiceAuthenticatedExtensions[i]);
+                        System.ServiceModel.OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(securityInformation.ServiceId, passwordClient == securityInformation.Password));
                         return securityInformation.ServiceId;
                     }
                 }
