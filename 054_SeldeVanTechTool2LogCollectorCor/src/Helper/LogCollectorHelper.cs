@@ -1105,12 +1105,17 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 		private static IEnumerable<PropertyData> GetStuff(string queryObject, string progressIdentifier, string statusText, int mainProgress) {
 			List<PropertyData> historicData = new List<PropertyData>();
 			try {
-				ManagementObjectSearcher propertyData = new ManagementObjectSearcher("SELECT * FROM " + queryObject);
-				int count = 0;
-				int totalCount = propertyData.Get().Count;
-				foreach (PropertyDataCollection historicDataItem in propertyData.Get().Cast<ManagementObject>().Select(wmiHd => wmiHd.Properties)) {
-					historicData.AddRange(historicDataItem.Cast<PropertyData>());
-					CallReportStatus(progressIdentifier, statusText, mainProgress, (int)(50.00/totalCount*(++count)));
+				using (ManagementObjectSearcher propertyData = new ManagementObjectSearcher("SELECT * FROM " + queryObject)) {
+					int count = 0;
+					int totalCount;
+					using (ManagementObjectCollection countCollection = propertyData.Get())
+						totalCount = countCollection.Count;
+					using (ManagementObjectCollection collection = propertyData.Get()) {
+						foreach (PropertyDataCollection historicDataItem in collection.Cast<ManagementObject>().Select(wmiHd => wmiHd.Properties)) {
+							historicData.AddRange(historicDataItem.Cast<PropertyData>());
+							CallReportStatus(progressIdentifier, statusText, mainProgress, (int)(50.00/totalCount*(++count)));
+						}
+					}
 				}
 			}
 			catch (Exception ex) {
