@@ -52,10 +52,14 @@ namespace SeldeVan.TechTool2.LogCollector
 		{
 			var returnValue = true;
 
-			ServiceController serviceController = new ServiceController(Settings.Default.BafServiceName);
-			LogCollectorHelper.IsServiceStopped = true;
+			ServiceControllerStatus serviceStatus;
+			using (ServiceController serviceController = new ServiceController(Settings.Default.BafServiceName))
+			{
+				LogCollectorHelper.IsServiceStopped = true;
+				serviceStatus = serviceController.Status;
+			}
 
-			if (serviceController.Status != ServiceControllerStatus.Stopped)
+			if (serviceStatus != ServiceControllerStatus.Stopped)
 			{
 				returnValue = MessageBox.Show(
 					string.Format("Service Baf must be stopped before proceed this operation!{0}Tech Tool will be closed!{0}Stop service Baf?", Environment.NewLine),
