@@ -155,7 +155,15 @@ namespace SeldeVan.TechTool2.LogCollector
                 {
                     if (StopServiceBaf())
                     {
-                        LogCollectorHelper.CleanUpAllLogFiles();
+                        try
+                        {
+                            LogCollectorHelper.CleanUpAllLogFiles();
+                        }
+                        catch
+                        {
+                            StartServiceBaf();
+                            throw;
+                        }
                         if (StartServiceBaf())
                         {
                             MessageBox.Show(string.Format("Log files deleted."), "Information", MessageBoxButton.OK, MessageBoxImage.Information);

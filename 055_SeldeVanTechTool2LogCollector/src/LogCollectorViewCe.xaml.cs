@@ -171,6 +171,8 @@ namespace SeldeVan.TechTool2.LogCollector
 
 				if (StopServiceBaf())
 				{
+					try
+					{
 					LogCollectorHelper.CopyVCadsLogsToLogPath();
 					LogCollectorHelper.CopyApciPlusToLogPath();
 					LogCollectorHelper.CopyGradeXToLogPath();
@@ -188,6 +190,12 @@ namespace SeldeVan.TechTool2.LogCollector
 					LogCollectorHelper.CopyVocom2ToLogPath();
 					LogCollectorHelper.WriteEventViewer();
 					LogCollectorHelper.Compress(LogCollectorHelper.LogPath, _compressedFileName);
+					}
+					catch
+					{
+						StartServiceBaf();
+						throw;
+					}
 
 					if (StartServiceBaf())
 					{
@@ -217,7 +225,15 @@ namespace SeldeVan.TechTool2.LogCollector
 				{
 					if (StopServiceBaf())
 					{
-						LogCollectorHelper.CleanUpAllLogFiles();
+						try
+						{
+							LogCollectorHelper.CleanUpAllLogFiles();
+						}
+						catch
+						{
+							StartServiceBaf();
+							throw;
+						}
 						if (StartServiceBaf())
 						{
 							MessageBox.Show(string.Format("Log files deleted."), "Information", MessageBoxButton.OK, MessageBoxImage.Information);
