@@ -151,7 +151,7 @@ namespace SeldeVan.TechTool2.WafServiceHost
 			{
 				if (service.Host == faultedHost)
 				{
-					service.Host.Close();
+					service.Host.Abort();
 					service.Host = null;
 					OpenHost(service);
 					break;
