@@ -44,8 +44,9 @@ namespace SeldeVan.Waf.About.Presenters
                 this.apciData = productManager.GetAPCIDataInformation(DBVariant.APCI);
                 this.apciPlusData = productManager.GetAPCIDataInformation(DBVariant.APCIPlus);
             }
-            catch 
+            catch (Exception ex)
             {
+                Tracer.TraceException(ex, "Could not get database version information");
             }
             
             
@@ -123,9 +124,9 @@ namespace SeldeVan.Waf.About.Presenters
                             }
                         }
                     }
-
-                    this.includedVersions.IncludedVersionsAsString = versions;
                 }
+
+                this.includedVersions.IncludedVersionsAsString = versions;
             }
             catch
             {
@@ -231,8 +232,9 @@ namespace SeldeVan.Waf.About.Presenters
 
                 this.generalInformation.GeneralInfoAsString = generalInformationSB.ToString();
             }
-            catch 
+            catch (Exception ex)
             {
+                Tracer.TraceException(ex, "Could not populate general information");
             }
             
         }
@@ -274,8 +276,10 @@ namespace SeldeVan.Waf.About.Presenters
 
                 if (RegistryHelper.HasKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey"))
                 {
-                    RegistryKey regKey = RegistryHelper.OpenKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey");
-                    version = (string)regKey.GetValue("TechToolVersion");
+                    using (RegistryKey regKey = RegistryHelper.OpenKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey"))
+                    {
+                        version = (string)regKey.GetValue("TechToolVersion");
+                    }
                 }
             }
             catch (Exception ex)
@@ -298,8 +302,10 @@ namespace SeldeVan.Waf.About.Presenters
 
                 if (RegistryHelper.HasKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey"))
                 {
-                    RegistryKey regKey = RegistryHelper.OpenKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey");
-                    feature = (string)regKey.GetValue("Feature");
+                    using (RegistryKey regKey = RegistryHelper.OpenKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\Torronix Information Technology\\TechToolKey"))
+                    {
+                        feature = (string)regKey.GetValue("Feature");
+                    }
                 }
             }
             catch (Exception ex)
@@ -325,13 +331,18 @@ namespace SeldeVan.Waf.About.Presenters
 
                 if (RegistryHelper.HasKey(registryKey))
                 {
-                    RegistryKey regKey = RegistryHelper.OpenKey(registryKey);
-                    string productKey = (string)regKey.GetValue("ProductKey");
+                    string productKey;
+                    using (RegistryKey regKey = RegistryHelper.OpenKey(registryKey))
+                    {
+                        productKey = (string)regKey.GetValue("ProductKey");
+                    }
 
                     if (!string.IsNullOrEmpty(productKey) && RegistryHelper.HasKey(installRegistryKey + productKey))
                     {
-                        RegistryKey installKey = RegistryHelper.OpenKey(installRegistryKey + productKey);
-                        installed = (string)installKey.GetValue("InstallDate");
+                        using (RegistryKey installKey = RegistryHelper.OpenKey(installRegistryKey + productKey))
+                        {
+                            installed = (string)installKey.GetValue("InstallDate");
+                        }
 
                         if (!string.IsNullOrEmpty(installed))
                         {
