@@ -431,12 +431,31 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
             var request = new DownloadSoftwareRequest { JobId = jobId };
             
             DownloadSoftwareResponse response = null;
-            // Unlike the other calls, this proxy is not disposed here; the field keeps it open
-            // until DownloadProgress, Cancel or Dispose releases it.
-            this.callbackProxy = new Proxy<IESWManagementAdmin>(BindingType.NetNamedPipeSecure, this, new TimeSpan(0, 20, 0));
-            this.callbackProxy.Execute(s => { response = s.DownloadSoftware(request); }, true);
+            // Unlike the other calls, this proxy is not disposed here on success; the field keeps it
+            // open until DownloadProgress, Cancel or Dispose releases it.
+            if (this.callbackProxy != null)
+            {
+                this.callbackProxy.Dispose();
+            }
 
-            response.ValidateContent<DownloadSoftwareException>();
+            this.callbackProxy = new Proxy<IESWManagementAdmin>(BindingType.NetNamedPipeSecure, this, new TimeSpan(0, 20, 0));
+            try
+            {
+                this.callbackProxy.Execute(s => { response = s.DownloadSoftware(request); }, true);
+
+                response.ValidateContent<DownloadSoftwareException>();
+            }
+            catch
+            {
+                if (this.callbackProxy != null)
+                {
+                    this.callbackProxy.Dispose();
+                    this.callbackProxy = null;
+                }
+
+                this.callbackActionOnDownloadSoftware = null;
+                throw;
+            }
         }
 
         /// <summary>
