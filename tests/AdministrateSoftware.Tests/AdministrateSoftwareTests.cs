@@ -228,6 +228,31 @@ namespace AdministrateSoftware.Tests
             Assert.Equal("21000001", caption.HardwarePartNumber.OldValue);
         }
 
+        /// <summary>ESW management's hardware replacements for a searched product: the node with a hardware part number gets
+        /// its choices; a node without one (the product service named no main hardware component for it) is passed over.</summary>
+        [Fact]
+        public void HardwareReplacements_ReachTheNodeWithAHardwarePart_ANodeWithoutOneIsPassedOver()
+        {
+            var ems = new Node { NodeId = new Tea2NodeId("128"), Description = "EMS" };
+            ems.HardwarePartNumber = new HardwarePartNumberItem { Node = ems, OldValue = "21000001" };
+            var product = new Product
+            {
+                ChassisId = new ChassisId("A", "123456"),
+                CentralNodes = new ObservableCollection<Node> { new Node { NodeId = new Tea2NodeId("144"), Description = "VMCU", HardwarePartNumber = null }, ems }
+            };
+            var updates = new UpdatesResponse
+            {
+                Updates = new System.Collections.Generic.List<Update>
+                {
+                    new HardwareReplacements { NodeId = new SeldeVan.Waf.Services.Common.Tea2NodeId { Mid = "128" }, HardwarePartNumbers = new System.Collections.Generic.List<string> { "21000002" } }
+                }
+            };
+
+            product.SetHardwarePartnumbers(updates);
+
+            Assert.Equal(new[] { string.Empty, "21000002" }, ems.HardwarePartNumber.AvailableHardwareUpdates);
+        }
+
         [Fact]
         public void EswError_NotAuthorised_BecomesUnauthorisedException_UnknownCodeTheGenericEswException()
         {

@@ -292,7 +292,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 			if (systemResponse == null || systemResponse.TaskResponseList == null || systemResponse.TaskResponseList.Count == 0)
 				return null;
 
-			var productInfoResponses = systemResponse.TaskResponseList.Select(tr => tr.ToProductInformationResponse()).ToList();
+			var productInfoResponses = systemResponse.TaskResponseList.Select(tr => tr.ToProductInformationResponse()).Where(r => r != null).ToList();
 			if (productInfoResponses.Count == 0)
 				return null;
 
@@ -676,7 +676,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 			var hardwarePartnumbers = hardwareReplacements.Select(hr => new { Node = hr.NodeId.ToDomain(), HardwarePartnumbers = hr.HardwarePartNumbers }).ToList();
 			var subHardwarePartnumbers = hardwareReplacements.Where(a => a.SubHardwareReplacements != null).Select(hr => new { Node = hr.NodeId.ToDomain(), SubhwPartnumbers = hr.SubHardwareReplacements.Select(sr => new { CurrentPartnumber = sr.CurrentSubHardwarePartNumber, NewPartnumbers = sr.SubHardwareReplacementPartNumbers }) }).ToList();
 
-			product.CentralNodes.ToList().ForEach(
+			product.CentralNodes.Where(cn => cn.HardwarePartNumber != null).ToList().ForEach(
 				cn => cn.HardwarePartNumber.AvailableHardwareUpdates = new ObservableCollection<string>(new List<string> { string.Empty }.Union(hardwarePartnumbers.SelectMany(hp => hp.HardwarePartnumbers, (hp, p) => new { hp, p }).Where(a => a.hp.Node.NodeId.Equals(cn.NodeId)).Select(a => a.p))));
 			foreach (var cn in product.CentralNodes)
 			{
