@@ -426,10 +426,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                         {
                             Tracer.TraceException(ex);
                             productService.Close();
-                        }
-                        finally
-                        {
-                            productService = null;
+                            throw;
                         }
                     }
 

@@ -1659,10 +1659,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                         {
                             Tracer.TraceException(exception);
                             this.productService.Close();
-                        }
-                        finally
-                        {
-                            this.productService = null;
+                            throw;
                         }
                     }
                     Tracer.TraceVerboseLeaving(true);
