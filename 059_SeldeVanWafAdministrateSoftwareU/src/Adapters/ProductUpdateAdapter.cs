@@ -44,6 +44,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
         /// </summary>
         private bool transferIncluded;
 
+        private readonly object statusLock = new object();
+
+        private Task statusQueue = Task.FromResult(0);
+
         public ProductUpdateAdapter()
         {
         }
@@ -127,6 +131,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
             // Passes this instance as the callback target with a 20 minute timeout. The proxy is
             // stored rather than disposed, because the service keeps calling back after
             // TransferFiles returns.
+            this.callbackProxy?.Dispose();
             this.callbackProxy = new Proxy<IESWManagementProductUpdateExtended>(BindingType.NetNamedPipeSecure, this, new TimeSpan(0, 20, 0));
 
             this.callbackProxy.Execute(s => { response = s.TransferFiles(request); }, true);
@@ -164,6 +169,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 this.callbackProxy.Dispose();
                 this.callbackProxy = null;
             }
+            this.callbackActionOnTransferFiles = null;
             response.ForEach(r => r.ValidateContent());
 
             Tracer.TraceVerboseLeaving();
@@ -362,7 +368,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 // The status is handled on a thread-pool thread, so the service's call returns
                 // without waiting for processing, and the caller's action runs on that pool
                 // thread.
-                Task.Run(() =>
+                lock (this.statusLock)
+                {
+                this.statusQueue = this.statusQueue.ContinueWith(_ =>
                 {
                     // Sanity checks
                     if (response.Error != null)
@@ -371,8 +379,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                         // and the proxy is released, whatever phase was current.
                         var error = response.Error.ToDomain();
                         this.InvokeCallback(error);
-                        this.callbackProxy.Dispose();
-                        this.callbackProxy = null;
+                        DisposeCallback();
                         return;
                     }
 
@@ -388,7 +395,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                     {
                         this.ProcessTransferStatus(response);
                     }
-                });
+                }, TaskScheduler.Default);
+                }
             }
             catch (Exception e)
             {
@@ -434,7 +442,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                     }
                     break;
                 case EswManagement.Services.FileTransferStatus.Failed:
-                    this.InvokeCallback(response.Error.ToDomain());
+                    this.InvokeCallback(response.Error.ToDomain() ?? new Domains.ProductSoftwareDomain.Error { Description = "File transfer failed." });
                     DisposeCallback();
                     break;
                 // Cancelled and NotStarted change neither the state nor Progress and send no
@@ -471,7 +479,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                     DisposeCallback();
                     break;
                 case EswManagement.Services.FileTransferStatus.Failed:
-                    this.InvokeCallback(response.Error.ToDomain());
+                    this.InvokeCallback(response.Error.ToDomain() ?? new Domains.ProductSoftwareDomain.Error { Description = "File transfer failed." });
                     DisposeCallback();
                     break;
                 case EswManagement.Services.FileTransferStatus.Cancelled:
@@ -530,7 +538,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 return;
             }
 
-            // Needed because DisposeCallback dereferences the proxy without a null check.
+            // Nothing to release when no transfer proxy is held.
             if (this.callbackProxy == null)
             {
                 return;
@@ -546,7 +554,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
         private void DisposeCallback()
         {
             this.callbackActionOnTransferFiles = null;
-            this.callbackProxy.Dispose();
+            this.callbackProxy?.Dispose();
             this.callbackProxy = null;
         }
 
