@@ -223,17 +223,19 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
             this.CheckDisposed();
             Tracer.TraceVerboseEntered();
 
+            bool? online;
             lock (lockThis)
             {
                 // OnlineLogin overwrites the cached online value whatever it held before.
                 this.isOnline = loginCallbackResponse.OnlineLogin;
+                online = this.isOnline;
             }
 
-            Tracer.TraceInformation("Is Online: '{0}'.", this.isOnline);
+            Tracer.TraceInformation("Is Online: '{0}'.", online);
 
             // The event is raised after the lock is released, so handlers do not run while holding
             // lockThis.
-            this.OnLoginChanged?.Invoke(this.isOnline.Value);
+            this.OnLoginChanged?.Invoke(online.Value);
 
             Tracer.TraceVerboseLeaving();
         }
@@ -249,9 +251,12 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 
             lock (lockThis)
             {
-                // Logout marks the device offline without raising OnLoginChanged.
+                // Logout marks the device offline.
                 this.isOnline = false;
             }
+
+            // The event is raised after the lock is released, as in OnLogin.
+            this.OnLoginChanged?.Invoke(false);
 
             Tracer.TraceVerboseLeaving();
         }
@@ -274,11 +279,13 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
             this.CheckDisposed();
             Tracer.TraceVerboseEntered();
 
+            bool? connected;
             lock (lockThis)
             {
                 // Network presence is taken directly from the callback, while the online flag is
                 // derived from the connection state below.
                 this.isConnected = connectionStateChanged.CurrentlyHavingNetworkConnection;
+                connected = this.isConnected;
 
                 // Connected gives true and Disconnected gives false. Any other state leaves the
                 // online flag unknown, so the next IsOnline call asks the service.
@@ -296,12 +303,12 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 }
             }
 
-            Tracer.TraceInformation("Is Connected: '{0}'.", this.isConnected);
+            Tracer.TraceInformation("Is Connected: '{0}'.", connected);
             Tracer.TraceInformation("Current connectionstate: '{0}'", connectionStateChanged.CurrentState);
 
             // Handlers receive the network-connection value, not the online value, and they run
             // outside the lock.
-            this.OnConnectionChanged?.Invoke(this.isConnected.Value);
+            this.OnConnectionChanged?.Invoke(connected.Value);
 
             Tracer.TraceVerboseLeaving();
         }
