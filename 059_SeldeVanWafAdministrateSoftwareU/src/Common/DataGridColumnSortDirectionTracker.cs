@@ -45,7 +45,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common
                 return;
             }
 
-            TrackedColumns.TryAdd(globallyUniqueColumnKey_new, column);
+            TrackedColumns[globallyUniqueColumnKey_new] = column;
         }
 
         public static void SetSortDirection(string globallyUniqueColumnKey, ListSortDirection? sortDirection)
