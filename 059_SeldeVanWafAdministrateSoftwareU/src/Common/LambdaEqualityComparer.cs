@@ -23,7 +23,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common
 
         public int GetHashCode(T value)
         {
-            return HashCodeProvider.GetHashCode(value);
+            return 0;
         }
 
         #endregion
