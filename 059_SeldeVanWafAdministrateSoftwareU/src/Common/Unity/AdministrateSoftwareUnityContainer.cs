@@ -50,10 +50,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Unity
             var res = ((string.IsNullOrEmpty(mappingName))
                  ? ((
                     from r in _queryableContainerExtension.Registrations
-                     where typeof(TFrom).FullName.StartsWith(r.TypeFrom.FullName)
+                     where r.TypeFrom == typeof(TFrom) || (typeof(TFrom).IsGenericType && r.TypeFrom == typeof(TFrom).GetGenericTypeDefinition())
                      select r.TypeTo).FirstOrDefault())
                 : (from r in _queryableContainerExtension.Registrations
-                    where typeof(TFrom).FullName.StartsWith(r.TypeFrom.FullName) && r.Name == mappingName
+                    where (r.TypeFrom == typeof(TFrom) || (typeof(TFrom).IsGenericType && r.TypeFrom == typeof(TFrom).GetGenericTypeDefinition())) && r.Name == mappingName
                     select r.TypeTo).FirstOrDefault());
 
             return res;
