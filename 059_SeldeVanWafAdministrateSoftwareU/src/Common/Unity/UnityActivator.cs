@@ -90,12 +90,15 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Unity
 
         public static void Clear()
         {
-            foreach(var c in Containers.Select(c => c.Value))
+            lock (Containers)
             {
-                c.Dispose();
-            }
+                foreach(var c in Containers.Select(c => c.Value))
+                {
+                    c.Dispose();
+                }
 
-            Containers.Clear();
+                Containers.Clear();
+            }
         }
 
         public static void Clear(string containerName)
@@ -107,7 +110,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Unity
 
             var c = GetUnityContainer(containerName);
 
-            Containers.Remove(containerName);
+            lock (Containers)
+            {
+                Containers.Remove(containerName);
+            }
 
             c.Dispose();
         }
