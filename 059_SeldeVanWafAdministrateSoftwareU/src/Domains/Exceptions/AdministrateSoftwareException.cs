@@ -148,7 +148,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.Exceptions
                 {
                     var appInfoProvider = AdapterFactory.Create<IApplicationAdapter>();
                     applicationName = appInfoProvider.GetApplicationName();
-                    applicationId = appInfoProvider.GetApplicationName();
+                    applicationId = appInfoProvider.GetApplicationId();
                 }
                 
                 this.ApplicationName = applicationName;
