@@ -398,8 +398,17 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
 
         public override int GetHashCode()
         {
-            // Only the chassis id feeds the hash, with 0 for null. VIN plays no part.
-            int finalHashCode = ChassisId != null ? ChassisId.GetHashCode() : 0;
+            // Mirrors Equals: a chassis id with both series and number feeds the hash, otherwise
+            // the VIN does, with 0 for null.
+            int finalHashCode;
+            if (ChassisId != null && !string.IsNullOrEmpty(ChassisId.ChassisSeries) && !string.IsNullOrEmpty(ChassisId.ChassisNumber))
+            {
+                finalHashCode = ChassisId.GetHashCode();
+            }
+            else
+            {
+                finalHashCode = VIN != null ? VIN.GetHashCode() : 0;
+            }
 
             return finalHashCode;
         }
