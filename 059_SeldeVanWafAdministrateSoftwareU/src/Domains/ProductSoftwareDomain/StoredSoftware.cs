@@ -71,6 +71,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
                     _unusedPackages = value;
                     _unusedPackages.CollectionChanged += (s, e) =>
                     { 
+                        this.CheckUnusedPackages();
+
                         if (e.Action != System.Collections.Specialized.NotifyCollectionChangedAction.Add) return;
 
                         foreach (Package item in e.NewItems)
@@ -88,6 +90,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
                     };
 
                     this.RaisePropertyChanged(() => this.UnusedPackages);
+                    this.CheckUnusedPackages();
                 }
             }
         }
@@ -109,6 +112,11 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
         private void CheckUnusedPackages()
         {
             bool? newAreAllUnusedPackagesMarked;
+            if (this.UnusedPackages.Count == 0)
+            {
+                return;
+            }
+
             if (this.UnusedPackages.Select(u => u.ReportAsUnused.ToString(System.Globalization.CultureInfo.InvariantCulture)).Distinct().Count() > 1) 
             {
                 newAreAllUnusedPackagesMarked = null;
