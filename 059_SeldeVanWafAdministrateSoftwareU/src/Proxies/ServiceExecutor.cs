@@ -132,6 +132,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Proxies
                 // runs before the stopwatch stops, so disposal time is included in the traced
                 // elapsed time.
                 this._executers.ForEach(e => e.Value.Dispose());
+                this._executers.Clear();
             }
 
             stopwatch.Stop();
