@@ -31,7 +31,8 @@ namespace SeldeVan.Waf.Common
 				{
 					if (nlist[i].ServiceId == currentSecurityInfo.ServiceId)
 					{
-						nlist[i] = new RequestServiceAuthenticatedExtension(currentSecurityInfo.ServiceId, password == currentSecurityInfo.Password);
+						OperationContext.Current.InstanceContext.Extensions.Remove(nlist[i]);
+						OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(currentSecurityInfo.ServiceId, password == currentSecurityInfo.Password));
 						return currentSecurityInfo.ServiceId;
 					}
 				}
@@ -45,7 +46,8 @@ namespace SeldeVan.Waf.Common
 				{
 					if (nlist[i].ServiceId == null)
 					{
-						nlist[i] = new RequestServiceAuthenticatedExtension(null, false);
+						OperationContext.Current.InstanceContext.Extensions.Remove(nlist[i]);
+						OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(null, false));
 						return null;
 					}
 				}
@@ -86,6 +88,7 @@ namespace SeldeVan.Waf.Common
 				IClientChannel rsClient = correlationState as IClientChannel;
 				if (rsClient != null)
 				{
+					foreach (ReplyServiceAuthenticatedExtension old in rsClient.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) rsClient.Extensions.Remove(old);
 					rsClient.Extensions.Add(new ReplyServiceAuthenticatedExtension(replyServiceContext.SecurityInformation.ServiceId, password == replyServiceContext.SecurityInformation.Password));
 				}
 			}
@@ -94,6 +97,7 @@ namespace SeldeVan.Waf.Common
 				IClientChannel rsClient = correlationState as IClientChannel;
 				if (rsClient != null)
 				{
+					foreach (ReplyServiceAuthenticatedExtension old in rsClient.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) rsClient.Extensions.Remove(old);
 					rsClient.Extensions.Add(new ReplyServiceAuthenticatedExtension(null, false));
 				}
 			}
@@ -101,7 +105,7 @@ namespace SeldeVan.Waf.Common
 
 		public object BeforeSendRequest(ref Message request, IClientChannel channel)
 		{
-			ClientServiceIdExtension sidExtension = channel.Extensions.Find<ClientServiceIdExtension>();
+			ClientServiceIdExtension sidExtension = channel.Extensions.FindAll<ClientServiceIdExtension>().FirstOrDefault(e => !(e is ReplyServiceAuthenticatedExtension));
 			if (sidExtension == null) return channel;
 
 			//request adds sender ServiceId and current timestamp

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -93,8 +94,9 @@ namespace SeldeVan.Waf.Common
                 {
                     if (extensions[i].ServiceId == null)
                     {
-                        extensions[i] = new RequestServiceAuthenticatedExtension(
-                            null, false);
+                        OperationContext.Current.InstanceContext.Extensions.Remove(extensions[i]);
+                        OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(
+                            null, false));
                         return null;
                     }
                 }
@@ -149,6 +151,7 @@ namespace SeldeVan.Waf.Common
                 IClientChannel channel = correlationState as IClientChannel;
                 if (channel != null)
                 {
+                    foreach (ReplyServiceAuthenticatedExtension old in channel.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) channel.Extensions.Remove(old);
                     channel.Extensions.Add(new ReplyServiceAuthenticatedExtension(
                         serviceContext.SecurityInformation.ServiceId,
                         (p ==
@@ -160,6 +163,7 @@ namespace SeldeVan.Waf.Common
                 IClientChannel channel = correlationState as IClientChannel;
                 if (channel != null)
                 {
+                    foreach (ReplyServiceAuthenticatedExtension old in channel.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) channel.Extensions.Remove(old);
                     channel.Extensions.Add(new ReplyServiceAuthenticatedExtension(
                         null, false));
                 }
@@ -176,7 +180,7 @@ namespace SeldeVan.Waf.Common
         public object BeforeSendRequest(ref Message request, IClientChannel channel)
         {
             ClientServiceIdExtension serviceIdExtension =
-                channel.Extensions.Find<ClientServiceIdExtension>();
+                channel.Extensions.FindAll<ClientServiceIdExtension>().FirstOrDefault(e => !(e is ReplyServiceAuthenticatedExtension));
             if (serviceIdExtension == null)
             {
                 return channel;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace SeldeVan.Waf.Common
 {
@@ -329,7 +330,8 @@ namespace SeldeVan.Waf.Common
             {
                 if (extensions[i].ServiceId == null)
                 {
-                    extensions[i] = new RequestServiceAuthenticatedExtension(null, false);
+                    System.ServiceModel.OperationContext.Current.InstanceContext.Extensions.Remove(extensions[i]);
+                    System.ServiceModel.OperationContext.Current.InstanceContext.Extensions.Add(new RequestServiceAuthenticatedExtension(null, false));
                     return null;
                 }
             }
@@ -375,6 +377,7 @@ namespace SeldeVan.Waf.Common
                 var channel = (correlationState as System.ServiceModel.IClientChannel);
                 if (channel != null)
                 {
+                    foreach (ReplyServiceAuthenticatedExtension old in channel.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) channel.Extensions.Remove(old);
                     channel.Extensions.Add(new ReplyServiceAuthenticatedExtension(replyContext.SecurityInformation.ServiceId, passwordClient == replyContext.SecurityInformation.Password));
                 }
             }
@@ -384,6 +387,7 @@ namespace SeldeVan.Waf.Common
                 var channel = (correlationState as System.ServiceModel.IClientChannel);
                 if (channel != null)
                 {
+                    foreach (ReplyServiceAuthenticatedExtension old in channel.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) channel.Extensions.Remove(old);
                     channel.Extensions.Add(new ReplyServiceAuthenticatedExtension(null, false));
                 }
             }
@@ -391,7 +395,7 @@ namespace SeldeVan.Waf.Common
 
         public object BeforeSendRequest(ref System.ServiceModel.Channels.Message request, System.ServiceModel.IClientChannel channel)
         {
-            ClientServiceIdExtension clientServiceIdExtension = channel.Extensions.Find<ClientServiceIdExtension>();
+            ClientServiceIdExtension clientServiceIdExtension = channel.Extensions.FindAll<ClientServiceIdExtension>().FirstOrDefault(e => !(e is ReplyServiceAuthenticatedExtension));
             if (clientServiceIdExtension == null)
             {
                 return channel;
