@@ -326,6 +326,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
         {
             Tracer.TraceVerboseEntered();
 
+            var previousDrive = (this.SelectedDrive as Drive)?.DriveInfo.Name;
             this.SelectedDrive = null;
 
             this.Drives.Clear();
@@ -337,6 +338,12 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
             this.SelectedDrive = this.Drives[0];
 
             this.ResetToCurrentDriveIfAvailable();
+
+            var sameDrive = this.Drives.FirstOrDefault(d => (d is Drive) && ((Drive)d).DriveInfo.Name == previousDrive);
+            if (previousDrive != null && sameDrive != null)
+            {
+                this.SelectedDrive = sameDrive;
+            }
 
             Tracer.TraceVerboseLeaving();
         }
@@ -655,7 +662,11 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
             Tracer.TraceVerboseEntered();
 
             var max = 2;
-            if (this.CopyIsw)
+            if (!this.IsIswIncluded)
+            {
+                max = 1;
+            }
+            else if (this.CopyIsw)
             {
                 max = 3;
             }
