@@ -638,7 +638,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
                 Tracer.TraceVerbose("Requesting information for Product: '{0}'.", Product);
                 Product localProduct = GetCentralProductInformation();
                 IStateProviderAdapter stateProviderAdapter = AdapterFactory.Create<IStateProviderAdapter>();
-                stateProviderAdapter.RegisterActionForChassisId(Product.ChassisId, CheckIfShouldRefreshProductInformation);
+                stateProviderAdapter.RegisterActionForChassisId(localProduct.ChassisId, CheckIfShouldRefreshProductInformation);
                 Tracer.TraceInformation("Product: {0}", localProduct);
                 Tracer.TraceInformation("Product Nodes: {0}", string.Join(", ", localProduct.CentralNodes
                                                                                            .Where(cn => cn != null && cn.NodeId != null)
@@ -827,8 +827,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
 
         /// <summary>
         /// Rejects the order when the user's type and the chassis type disagree: a design user
-        /// needs a Design chassis, a development user a Development chassis, and any chassis must
-        /// be Normal or Development. It then requires the product type id to be in the user's
+        /// needs a Design chassis, a development user a Development chassis, and for other users
+        /// any chassis must be Normal or Development. It then requires the product type id to be in the user's
         /// restricted list, unless that list is null or empty. Both failures throw exceptions that
         /// ProcessException turns into authorization messages.
         /// </summary>
@@ -840,7 +840,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
             Tracer.TraceBusinessTask("Verifying if chassis type matches user type - Chassis Type: {0} – User Type: {1}", Enum.GetName(typeof (ChassisType), product.ChassisType), userType);
             if ((userAuthorization.IsDesignUser && product.ChassisType != ChassisType.Design)
                 || (userAuthorization.IsDevelopmentUser && product.ChassisType != ChassisType.Development)
-                || (product.ChassisType != ChassisType.Normal && product.ChassisType != ChassisType.Development))
+                || (!userAuthorization.IsDesignUser && product.ChassisType != ChassisType.Normal && product.ChassisType != ChassisType.Development))
             {
                 Tracer.TraceBusinessTask("Chassis type matches user type - NOK");
                 throw new Exceptions.ESW.UnauthorisedException(string.Format("User Type: {0} , Product.ChassisType: {1}", userType, product.ChassisType));
@@ -1421,7 +1421,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
 
         /// <summary>
         /// Shows the download dialog and acts on its outcome: success leads to a completion message
-        /// and a stored-software refresh, a progress error retries the software order, and
+        /// and a stored-software refresh, a progress error retries the current order, and
         /// cancelling a download with ISW content reports the ISW job unused and cancels the ESW
         /// job. The stored progress error is cleared in every case.
         /// </summary>
@@ -1471,7 +1471,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
                     DownloadProgressError = null;
                     // Clears the error before retrying, otherwise the retried Download would again
                     // take this branch.
-                    Order(OrderSoftware);
+                    Order(currentOrderable);
                 }
                 else if (dialogViewModel.IsIswIncluded)
                 {
@@ -1486,7 +1486,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
             {
                 // Retries with the remembered order rather than the job ids, so a failing download
                 // requests its software again.
-                ProcessException(ex, () => Order(currentOrderable));
+                IOrderable retryOrderable = currentOrderable;
+                ProcessException(ex, () => Order(retryOrderable));
             }
             finally
             {
@@ -1915,9 +1916,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
                         action();
                         if (shouldRefreshProductInformation)
                         {
+                            shouldRefreshProductInformation = false;
                             RefreshLocalProductInformation();
                         }
-                        shouldRefreshProductInformation = false;
                         if (shouldRefreshStoredSoftware)
                         {
                             RefreshStoredSoftware();
