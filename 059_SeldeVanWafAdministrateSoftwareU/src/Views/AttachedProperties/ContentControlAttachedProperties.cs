@@ -36,7 +36,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.AttachedProperties
 
                     var bamlUri = new Uri(Path.ChangeExtension(source.ToString(), @".baml"), UriKind.Relative);
 
-                    var resource = Resources.FirstOrDefault(i => i.Key.EndsWith(bamlUri.ToString(), StringComparison.InvariantCultureIgnoreCase));
+                    var bamlName = bamlUri.ToString().TrimStart('/');
+                    var resource = Resources.FirstOrDefault(i => i.Key.Equals(bamlName, StringComparison.InvariantCultureIgnoreCase)
+                        || i.Key.EndsWith("/" + bamlName, StringComparison.InvariantCultureIgnoreCase));
                     if (string.IsNullOrEmpty(resource.Key))
                     {
                         return;
