@@ -59,7 +59,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Converters
             float intValue = float.IsNaN(value) ? 0 : value; 
             try
             {
-                return intValue.ToString(format);
+                return intValue.ToString(format, culture);
             }
             catch (FormatException)
             {
@@ -247,6 +247,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Converters
                         return string.Format(UiTexts.hdrCampaign + " {0}", (values[1] != null) ? values[1].ToString() : string.Empty);
 
                     case ProductSoftwareDomain.Operation.Kit:
+                    case ProductSoftwareDomain.Operation.OfflineKit:
                         return string.Format(UiTexts.strAccessoryKit + " {0}", (values[1] != null) ? values[1].ToString() : string.Empty);
 
                     case ProductSoftwareDomain.Operation.Warehouse:
