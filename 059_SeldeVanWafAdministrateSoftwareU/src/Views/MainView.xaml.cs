@@ -284,7 +284,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views
             var selectedTabItem = tabItems.FirstOrDefault(ti => ti.IsSelected);
             if (selectedTabItem != null)
             {
-                tabControl.SelectedIndex = selectedTabItem.TabIndex;
+                tabControl.SelectedIndex = tabItems.IndexOf(selectedTabItem);
                 return;
             }
 
