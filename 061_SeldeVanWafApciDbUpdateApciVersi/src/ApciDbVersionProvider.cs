@@ -60,9 +60,25 @@ namespace SeldeVan.Waf.ApciDbUpdate.ApciVersionProvider
             }
         }
 
+        [ThreadStatic]
+        private static bool resolvingAssembly;
+
         private Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            return Assembly.Load(args.Name);
+            if (resolvingAssembly)
+            {
+                return null;
+            }
+
+            resolvingAssembly = true;
+            try
+            {
+                return Assembly.Load(args.Name);
+            }
+            finally
+            {
+                resolvingAssembly = false;
+            }
         }
 
         private string GetDataBaseVersion(DatabaseType currentDbType)
