@@ -232,7 +232,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Client.ViewModels
 
         private static bool NeedManualClose(UpdateProgressStatus status)
         {
-            return status == UpdateProgressStatus.PartiallySuccessful || status == UpdateProgressStatus.Failed;
+            return status == UpdateProgressStatus.PartiallySuccessful || status == UpdateProgressStatus.Failed || status == UpdateProgressStatus.Running;
         }
 
         public UpdateMode UpdateMode
