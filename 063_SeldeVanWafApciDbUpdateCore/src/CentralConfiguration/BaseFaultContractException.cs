@@ -15,7 +15,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.CentralConfiguration
             
         }
 
-        public BaseFaultContractException(int code, string message)
+        public BaseFaultContractException(int code, string message) : base(message)
         {
             Code = code;
             Message = message;
