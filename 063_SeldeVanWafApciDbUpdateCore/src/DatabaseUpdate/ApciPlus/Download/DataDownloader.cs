@@ -307,7 +307,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Download
             List<int> errorPriority = new List<int> { 600, 604, 602, 601, 603 };
             int errorIndex = errorPriority.IndexOf(RequestException.Code);
             int newErrorIndex = errorPriority.IndexOf(error.Code);
-            if (newErrorIndex < errorIndex)
+            if (newErrorIndex != -1 && (errorIndex == -1 || newErrorIndex < errorIndex))
             {
                 RequestException = new CentralSystemsError
                 {
@@ -534,7 +534,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Download
             StringBuilder msg = new StringBuilder();
             foreach (UpdatePatch patch in State.Patches)
             {
-                msg.AppendFormat("Download Failed: File {0}, Group {1}, Message {2}\\r\\n",
+                msg.AppendFormat("Download Failed: File {0}, Group {1}, Message {2}\r\n",
                                     patch.FidoId,
                                     (patch.DownloadResult != null) ? patch.DownloadResult.GroupDownloadId : "unknown",
                                     (patch.DownloadResult != null) ? patch.DownloadResult.ErrorMessage : "no message");
