@@ -11,6 +11,7 @@ using SeldeVan.TechTool2.WafServiceHost;
 using SeldeVan.Waf.ApciDbUpdate.Client.Factories;
 using SeldeVan.Waf.ApciDbUpdate.Client.ViewModels;
 using SeldeVan.Waf.ApciDbUpdate.Core.Common.Infrastructure;
+using SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus;
 using SeldeVan.Waf.ApciDbUpdate.Core.Orchestration;
 using SeldeVan.Waf.ApciDbUpdate.Core.Report;
 using SeldeVan.Waf.ApciDbUpdate.Core.Wrappers;
@@ -193,6 +194,15 @@ namespace ApciDbUpdate.Tests
             Assert.Contains("PATCH-1", File.ReadAllText(sentFile));
             Assert.True(Directory.Exists(folder));
             Assert.False(File.Exists(Path.Combine(folder, "ApciDbUpdate.xml")));
+        }
+
+        [Fact]
+        public void UpdateState_OfAUserWithANonAsciiName_LoadsBackAsSaved()
+        {
+            var databasePath = Path.Combine(fixture.Root, "UpdateStateTest.sdf");
+            new UpdateState(databasePath) { UserId = "J\u00d6RG", PartnerId = "P1" }.Save();
+
+            Assert.Equal("J\u00d6RG", UpdateState.Load(databasePath).UserId);
         }
 
         private sealed class LocalServiceFactory : IApciDbUpdateServiceFactory

@@ -109,7 +109,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus
                 this.Created = DateTime.Now;
             }
             var path = GetPath(this.DatabasePath);
-            using (var writer = File.CreateText(path))
+            using (var writer = new StreamWriter(path, false, new UnicodeEncoding(false, false)))
             {
                 byte[] chars = Encoding.Unicode.GetBytes(this.SerializeToXml());
                 writer.Write(writer.Encoding.GetString(chars));
@@ -141,7 +141,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus
         {
             Tracer.TraceVerboseEntered();
             var path = GetPath(databasePath);
-            using (var reader = File.OpenText(path))
+            using (var reader = new StreamReader(path, Encoding.Unicode))
             {
                 var bytes = reader.CurrentEncoding.GetBytes(reader.ReadToEnd());
                 string xml = Encoding.Unicode.GetString(bytes);
