@@ -43,6 +43,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
             Tracer.TraceVerboseEntered();
             
             currentGroupDownloadId = groupDownloadId;
+            currentDownloadResetEvent = new ManualResetEvent(false);
 
             var groupProgress = Service.Proxy.SubscribeToPendingDownloadProgress(new SubscribeToPendingDownloadProgressRequest()
             {
@@ -53,8 +54,6 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
                 AppVersion = this.appVersion
             });
 
-            currentDownloadResetEvent = new ManualResetEvent(false);
-
             Tracer.TraceVerboseLeaving();
 
             return groupProgress;
@@ -64,6 +63,8 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
         {
             Tracer.TraceVerboseEntered();
 
+            currentGroupDownloadId = null;
+            currentDownloadResetEvent = new ManualResetEvent(false);
             currentGroupDownloadId = Service.Proxy.InitiateGroupDownload(new InitiateGroupDownloadRequest()
             {
                 Files = files,
@@ -73,7 +74,6 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
                 AppVersion = this.appVersion
             });
 
-            currentDownloadResetEvent = new ManualResetEvent(false);
             Tracer.TraceVerboseLeaving();
 
             return currentGroupDownloadId;
@@ -167,9 +167,16 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DownloadAgent
 
         void IApciDbUpdateFileDownloadClient.DownloadFinished(Services.DownloadResult downloadResult)
         {
+            var resetEvent = currentDownloadResetEvent;
+            var groupId = currentGroupDownloadId;
+            if (resetEvent == null || (groupId != null && groupId != downloadResult.GroupDownloadId))
+            {
+                return;
+            }
+
             lastDownloadResult = new DownloadResult(downloadResult.GroupDownloadId, downloadResult.Success,
                 downloadResult.ErrorMessage, downloadResult.FailedFileName);
-            currentDownloadResetEvent.Set();
+            resetEvent.Set();
         }
     }
 }
