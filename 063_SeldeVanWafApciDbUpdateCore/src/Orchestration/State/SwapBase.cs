@@ -58,9 +58,17 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.State
                         Tracer.TraceInformation("{0} - Trying to run SWAP right now", context.DatabaseGeneration);
                         context.SwapLogic.DoSwap(this.IsForced);
 
-                        this.ReportIfNeededAndReturnTrue(
-                            this.reportSwapStrategy.ShouldReportOnSwapSuccessful(),
-                            context);
+                        try
+                        {
+                            this.ReportIfNeededAndReturnTrue(
+                                this.reportSwapStrategy.ShouldReportOnSwapSuccessful(),
+                                context);
+                        }
+                        catch (Exception reportEx)
+                        {
+                            Tracer.TraceException(reportEx, "{0} - Swap succeeded but reporting it failed.",
+                                context.DatabaseGeneration);
+                        }
 
                         Tracer.TraceVerboseLeaving();
 
