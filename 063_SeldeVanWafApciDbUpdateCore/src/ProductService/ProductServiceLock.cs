@@ -77,6 +77,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService {
 
             if (this.keepLockThread != null) {
                 this.keepLockThread.Abort();
+                this.keepLockThread.Join();
                 this.keepLockThread = null;
                 UnlockProductService();
             }
