@@ -129,8 +129,11 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
             
             if (response != null && response.Error == null)
             {
-                var responseTask = (GetCachedProductInformationResponse)response.TaskResponseList[0];
-                return  responseTask.Product;
+                var responseTask = response.TaskResponseList.FirstOrDefault() as GetCachedProductInformationResponse;
+                if (responseTask != null)
+                {
+                    return  responseTask.Product;
+                }
             }
 
             Tracer.TraceVerbose("Error when getting cached product information. {0}", 
