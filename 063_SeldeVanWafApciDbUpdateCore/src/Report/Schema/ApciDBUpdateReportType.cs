@@ -182,7 +182,6 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report.Schema {
         
         /// <remarks/>
         [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
-        [XmlArrayItemAttribute("ApciDataUpdateRequest", Form=XmlSchemaForm.Unqualified)]
         public ApciDataUpdateRequest[] ApciDataUpdateRequest {
             get {
                 return this.apciDataUpdateRequestField;
