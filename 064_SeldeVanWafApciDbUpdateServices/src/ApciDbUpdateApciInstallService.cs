@@ -39,7 +39,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
         public void Stop() {
             Tracer.TraceVerboseEntered();
 
-            if (updateThread != null) {
+            if (updateThread != null && updateThread.IsAlive) {
                 installProgress.ApciUpdateResult = ApciUpdateResult.UnknownError;
                 updateThread.Abort();
                 updateThread = null;
@@ -55,6 +55,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
                 var paramsTuple = (Tuple<string, string>)paramsTupleObject;
                 var databasePath = paramsTuple.Item1;
                 var patchesPath = paramsTuple.Item2;
+                apciDb.InstallProgress -= APCIDbOnInstallProgress;
                 apciDb.InstallProgress += APCIDbOnInstallProgress;
                 installProgress.ApciUpdateResult = ConvertApciUpdateResult(apciDb.DoUpdate(databasePath, patchesPath));
             }
