@@ -29,8 +29,14 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
             }
 
             try {
+                orchestratorFacade.GetApciOrchestrator().UpdateStatus -= OnUpdateStatus;
+                orchestratorFacade.GetApciPlusOrchestrator().UpdateStatus -= OnUpdateStatus;
                 orchestratorFacade.GetApciOrchestrator().UpdateStatus += OnUpdateStatus;
                 orchestratorFacade.GetApciPlusOrchestrator().UpdateStatus += OnUpdateStatus;
+                OperationContext.Current.Channel.Closed -= OnChannelClosed;
+                OperationContext.Current.Channel.Faulted -= OnChannelClosed;
+                OperationContext.Current.Channel.Closed += OnChannelClosed;
+                OperationContext.Current.Channel.Faulted += OnChannelClosed;
             }
             catch (Exception exception) {
                 Tracer.TraceException(exception, "Failed to register events in Orchestrator");
@@ -58,6 +64,10 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
             return new UnRegisterUpdatesResponse { Succeeded = true };
         }
         
+        private void OnChannelClosed(object sender, EventArgs e) {
+            UnRegisterUpdates(null);
+        }
+
         private void OnUpdateStatus(object sender, UpdateStatusEventArgs updateStatusEventArgs) {
             Tracer.TraceVerboseEntered();
             try {
