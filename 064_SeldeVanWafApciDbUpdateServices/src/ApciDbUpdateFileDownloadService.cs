@@ -199,7 +199,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Services {
 
             if (apciDbUpdateFileDownloadClient != null) {
                 try {
-                    ((ICommunicationObject)OperationContext.Current.Channel).Close();
+                    ((ICommunicationObject)apciDbUpdateFileDownloadClient).Close();
                 }
                 catch (Exception ex) {
                     Tracer.TraceVerbose("Exception closing callback channel: {0}", ex.Message);
