@@ -277,6 +277,9 @@ namespace SeldeVan.Waf.BComService
                 {
                     userId = GetCurrentUserId();
                     GetUserLanguages(userId);
+                    currentProductInfo = null;
+                    currentCentralProductInfo = null;
+                    vehicleProfile = null;
                     GetProductInformation();
                     currentVehicleId = currentProductInfo.ProductIdentifierValues.ProductId;                   
                 }
@@ -346,8 +349,11 @@ namespace SeldeVan.Waf.BComService
                     {
                         VdaSpecifications vdaSpecs = new VdaSpecifications();
                         vdaSpecs.VehicleSpecifications = new VehicleSpecificationType();
-                        vdaSpecs.VehicleSpecifications.chassisNo = Convert.ToInt32(currentProductInfo.ProductIdentifierValues.ChassisId.ChassisNumber);
-                        vdaSpecs.VehicleSpecifications.chassisSerie = currentProductInfo.ProductIdentifierValues.ChassisId.ChassisSeries;
+                        if (currentProductInfo.ProductIdentifierValues.ChassisId != null)
+                        {
+                            vdaSpecs.VehicleSpecifications.chassisNo = Convert.ToInt32(currentProductInfo.ProductIdentifierValues.ChassisId.ChassisNumber);
+                            vdaSpecs.VehicleSpecifications.chassisSerie = currentProductInfo.ProductIdentifierValues.ChassisId.ChassisSeries;
+                        }
                         vdaSpecs.VehicleSpecifications.model = currentProductInfo.ModelIdentifierValues.Model;
                         vdaSpecs.VehicleSpecifications.VINNumber = currentProductInfo.ProductIdentifierValues.VIN;
                         selectedVehicle.VdaSpecifications = vdaSpecs;
