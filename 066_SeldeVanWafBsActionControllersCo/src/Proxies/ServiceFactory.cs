@@ -66,7 +66,7 @@ namespace SeldeVan.Waf.BsActionControllers.Common.Proxies
             catch (Exception e)
             {
                 Tracer.TraceException(e);
-                return default(IService<T>);
+                throw;
             }
         }
 
@@ -94,7 +94,7 @@ namespace SeldeVan.Waf.BsActionControllers.Common.Proxies
             catch (Exception e)
             {
                 Tracer.TraceException(e);
-                return default(IService<T>);
+                throw;
             }
         }
 
