@@ -11,7 +11,7 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Product
         /// <returns>True if the product has one central node; false otherwise.</returns>
         protected override bool IsSatisfiedByNonNullCandidate(ProductService.Services.Product candidate)
         {
-            return candidate.LogicalNodes.Where(node => node.CentralNode != null).Select(node => node.CentralNode).Count() == 1;
+            return candidate.LogicalNodes != null && candidate.LogicalNodes.Where(node => node.CentralNode != null).Select(node => node.CentralNode).Count() == 1;
         }
     }
 }
