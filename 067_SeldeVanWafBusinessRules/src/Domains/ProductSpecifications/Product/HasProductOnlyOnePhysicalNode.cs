@@ -6,7 +6,7 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Product
     {
         protected override bool IsSatisfiedByNonNullCandidate(ProductService.Services.Product candidate)
         {
-            return candidate.LogicalNodes.Where(node => node.PhysicalNode != null).Select(node => node.PhysicalNode).Count() == 1;
+            return candidate.LogicalNodes != null && candidate.LogicalNodes.Where(node => node.PhysicalNode != null).Select(node => node.PhysicalNode).Count() == 1;
         }
     }
 }
