@@ -94,7 +94,7 @@ namespace SeldeVan.Waf.BusinessRules
             bool allMismatchNonBlocking = this.productNonBlockingMismatchSpecification.IsSatisfiedBy(product);
             bool nodesMissingPrecondition = this.productNodesMissingPreconditionSpecification.IsSatisfiedBy(product);
 
-            foreach (var logicalNode in product.LogicalNodes)
+            foreach (var logicalNode in product.LogicalNodes ?? new System.Collections.Generic.List<LogicalNode>())
             {
                 var nodeMismatch = new NodeMismatch();
                 nodeMismatch.PhysicalNodeMissing = GetMismatch(this.blockingPhysicalNodeMissingSpecification.IsSatisfiedBy(logicalNode), this.nonBlockingPhysicalNodeMissingSpecification.IsSatisfiedBy(logicalNode), allMismatchNonBlocking);

@@ -54,6 +54,18 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void Mismatch_of_a_product_without_logical_nodes_is_no_mismatch()
+        {
+            var product = Product(ArchitectureType.Tea2Plus);
+            product.LogicalNodes = null;
+
+            var mismatch = new Br010ProductMismatchInformationFactory().GetProductMismatchInformation(product);
+
+            Assert.False(mismatch.PhysicalChassisIdDivergence);
+            Assert.Equal(MismatchType.NoMismatch, mismatch.HardwareMismatch);
+        }
+
+        [Fact]
         public void Tea2plus_product_with_only_a_central_node_allows_empty_node_selection()
         {
             var selection = new ProductSelection();

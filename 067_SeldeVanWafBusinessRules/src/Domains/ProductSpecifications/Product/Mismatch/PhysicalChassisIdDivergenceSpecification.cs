@@ -16,6 +16,11 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Product.Misma
 
         protected override bool IsSatisfiedByNonNullCandidate(ProductService.Services.Product candidate)
         {
+            if (candidate.LogicalNodes == null)
+            {
+                return false;
+            }
+
             var selectedNodes = candidate.LogicalNodes.Where(this.nodeSelectorSpecification.IsSatisfiedBy).ToList();
             if (HasNodeChassisIdMismatch(selectedNodes))
             {
