@@ -19,13 +19,18 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Infrastructure
                 e.Cancel = true; //We must set Cancel property to true!
                 Thread.ResetAbort(); //Prevents ThreadAbortException propagation
             }
+            finally
+            {
+                workerThread = null;
+            }
         }
 
         public void Abort()
         {
-            if (workerThread != null)
+            Thread thread = workerThread;
+            if (thread != null)
             {
-                workerThread.Abort();
+                thread.Abort();
                 workerThread = null;
             }
         }
