@@ -100,7 +100,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Services
 
 				GetCurrentSessionResponse response = this.ProductHistoryReaderService.GetCurrentSession(request);
 
-				if (response != null && response.IsSuccess == true)
+				if (response != null && response.IsSuccess == true && response.Session != null)
 				{
 					return response.Session.SessionId;
 				}
