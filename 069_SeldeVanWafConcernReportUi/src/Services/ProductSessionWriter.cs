@@ -52,6 +52,11 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Services
 		private static void MoveLogFile(string sourceFilePath, string destinationFilePath)
 		{
 			ProductSessionWriter.ValidateSourceFile(sourceFilePath);
+			if (sourceFilePath == destinationFilePath)
+			{
+				return;
+			}
+
 			ProductSessionWriter.ValidateDestinationFile(destinationFilePath);
 
 			try
