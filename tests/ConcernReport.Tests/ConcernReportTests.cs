@@ -31,7 +31,7 @@ namespace ConcernReport.Tests
         }
 
         /// <summary>The form as the host's view model joins it, over the stand-ins (user store answers from the double).</summary>
-        private static MainViewModel OpenForm()
+        private static MainViewModel OpenForm(IProduct product = null)
         {
             var factory = new ServiceFactory();
             var userStore = new UserStoreDouble();
@@ -41,7 +41,7 @@ namespace ConcernReport.Tests
                 new Connectivity(factory.GetConnectivityService().Proxy),
                 userStore,
                 userStore,
-                new SeldeVan.Waf.ConcernReport.Ui.Services.Product(factory.GetProductService().Proxy),
+                product ?? new SeldeVan.Waf.ConcernReport.Ui.Services.Product(factory.GetProductService().Proxy),
                 userStore,
                 new ProductSessionReader(factory.GetProductHistoryReaderService().Proxy),
                 new ApplicationVersion(),
@@ -91,6 +91,38 @@ namespace ConcernReport.Tests
             using (var zip = new ZipArchive(new MemoryStream(Convert.FromBase64String(package.Element("AttachmentContent").Value))))
             {
                 Assert.Contains(zip.Entries, e => e.Name == "ProductSessionLog.xml");
+            }
+        }
+
+        /// <summary>When the product service fails the form has no product; OK still writes and sends the report.</summary>
+        [Fact]
+        public void WithoutAProduct_TheReportIsStillSent()
+        {
+            var reporting = new Service<IReportingService>(new BasicHttpBinding()).Proxy;
+            int sentBefore = reporting.GetAllSentItemsStatus().ReportingStatusItemList.Count(r => r.ReportType == "ConcernReport");
+            using (MainViewModel viewModel = OpenForm(new FailingProduct()))
+            {
+                Assert.Null(viewModel.Product);
+                viewModel.ProductStatusType = ProductStatusType.ProductStopped;
+                viewModel.Description = "No product identified";
+                viewModel.ProblemType = ProblemType.Translation;
+
+                viewModel.OkCommand.Execute(null);
+            }
+
+            Assert.Equal(sentBefore + 1, reporting.GetAllSentItemsStatus().ReportingStatusItemList.Count(r => r.ReportType == "ConcernReport"));
+        }
+
+        private sealed class FailingProduct : IProduct
+        {
+            public ProductIdentification GetIdentification()
+            {
+                throw new EndpointNotFoundException("The product service is not running.");
+            }
+
+            public string GetInterfaceSettings()
+            {
+                throw new EndpointNotFoundException("The product service is not running.");
             }
         }
 

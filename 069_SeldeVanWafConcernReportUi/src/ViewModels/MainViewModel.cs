@@ -484,7 +484,13 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
             };
             errorPackageWorker.RunWorkerCompleted += (sender, args) =>
             {
-                // Marks the package as ready, which re-queries the OK command, and clears the
+                // On error the partial package is dropped, so the report goes without one.
+                if (args.Error != null)
+                {
+                    Tracer.TraceException(args.Error);
+                    Package = null;
+                }
+                // Marks the collection as finished, which re-queries the OK command, and clears the
                 // in-progress flag.
                 PackageCreated = true;
                 ErrorPackageBeingCollected = false;
@@ -705,7 +711,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
                 var reportPath = GetReportFileName();
                 WriteReportFile(reportPath);
                 var sendReportResponse = ReportService.SendReport(
-                    Product.BusinessArea,
+                    Product?.BusinessArea,
                     reportPath);
                 Tracer.TraceBusinessTask("Concern Report Created - OK");
 
@@ -801,7 +807,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.ViewModels
             AddNameValue(description, UiCaptions.lblWorkOrderNumber,
                 (!String.IsNullOrWhiteSpace(WorkOrderNumber)) ? WorkOrderNumber : "-");
             AddNameValue(description, UiCaptions.lblChassisId, ChassisId);
-            AddNameValue(description, UiCaptions.lblVin, Product.Vin);
+            AddNameValue(description, UiCaptions.lblVin, Product?.Vin);
             AddNameValue(description, UiCaptions.lblDealerId, DealerId);
             AddNameValue(description, UiCaptions.lblLanguage, Language);
             AddNameValue(description, UiCaptions.lblVssNumber, VssNumber);
