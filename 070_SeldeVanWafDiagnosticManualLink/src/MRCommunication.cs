@@ -80,7 +80,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                         this.RestartMRSystem();
                     }
                     Tracer.TraceVerbose("MR System is stopped. Returning false for Start().");
-                    retVal = true;
+                    retVal = false;
                 }
             }
             catch (Exception ex)
@@ -170,24 +170,26 @@ namespace SeldeVan.Waf.DiagnosticManualLink
         /// <param name="argument">stop/start</param>
         private void StartMRSystemProcess(string methodName, string argument)
         {
-            Process process = new Process();
-            ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.WorkingDirectory = MRSetting.GetInstallDirectory() + "\\";
-            startInfo.FileName = MRSetting.GetInstallDirectory() + "\\" + Settings.Default.MRSystemFileName;
-            startInfo.Arguments = argument;
-            startInfo.UseShellExecute = true;
-            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            startInfo.CreateNoWindow = true;
-            Tracer.TraceVerbose("Working Directory: " + startInfo.WorkingDirectory);
-            Tracer.TraceVerbose("File Name: " + startInfo.FileName);
-
-            process.StartInfo = startInfo;
-            process.Start();
-            process.WaitForExit(Settings.Default.WaitForExit);
-            if (!process.HasExited)
+            using (Process process = new Process())
             {
-                Tracer.TraceInformation("MR System didn't exit. Killing the process.");
-                process.Kill();
+                ProcessStartInfo startInfo = new ProcessStartInfo();
+                startInfo.WorkingDirectory = MRSetting.GetInstallDirectory() + "\\";
+                startInfo.FileName = MRSetting.GetInstallDirectory() + "\\" + Settings.Default.MRSystemFileName;
+                startInfo.Arguments = argument;
+                startInfo.UseShellExecute = true;
+                startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                startInfo.CreateNoWindow = true;
+                Tracer.TraceVerbose("Working Directory: " + startInfo.WorkingDirectory);
+                Tracer.TraceVerbose("File Name: " + startInfo.FileName);
+
+                process.StartInfo = startInfo;
+                process.Start();
+                process.WaitForExit(Settings.Default.WaitForExit);
+                if (!process.HasExited)
+                {
+                    Tracer.TraceInformation("MR System didn't exit. Killing the process.");
+                    process.Kill();
+                }
             }
         }
 
@@ -209,6 +211,10 @@ namespace SeldeVan.Waf.DiagnosticManualLink
 
                 if (!isConnected)
                 {
+                    if (_tcpClient != null)
+                    {
+                        _tcpClient.Close();
+                    }
                     _tcpClient = new TcpClient();
                     _tcpClient.ReceiveTimeout = Settings.Default.ReceiveTimeout;
                     _tcpClient.SendTimeout = Settings.Default.SendTimeout;
@@ -237,6 +243,10 @@ namespace SeldeVan.Waf.DiagnosticManualLink
             {
                 _linkInfo.Error = new Error(ex.Message, "Connect");
                 Tracer.TraceException(ex);
+                if (!_isConnected && _tcpClient != null)
+                {
+                    _tcpClient.Close();
+                }
             }
             Tracer.TraceVerboseLeaving();
             return isConnected;
@@ -291,8 +301,8 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     SendPacket(data);
                     if (Wait())
                     {
-                        ReadFromNetworkStream();
                         _linkInfo.IsSuccess = true;
+                        ReadFromNetworkStream();
                     }
                     else
                     {
@@ -374,11 +384,14 @@ namespace SeldeVan.Waf.DiagnosticManualLink
             try
             {
                 Byte[] bytes = new Byte[10];
+                Decoder decoder = Encoding.UTF8.GetDecoder();
+                Char[] chars = new Char[10];
 
                 while (_networkStream.DataAvailable)
                 {
                     int readBytes = _networkStream.Read(bytes, 0, 10);
-                    responseData = responseData + Encoding.UTF8.GetString(bytes, 0, readBytes);
+                    int charCount = decoder.GetChars(bytes, 0, readBytes, chars, 0);
+                    responseData = responseData + new string(chars, 0, charCount);
                 }
 
                 Tracer.TraceVerbose(String.Format("Received data: {0}", responseData));
