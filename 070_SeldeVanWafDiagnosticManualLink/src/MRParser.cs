@@ -45,7 +45,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     mrLink= xd.SelectSingleNode("/xmlresponse/ok");
                     attribute = mrLink.Attributes["val"];
 
-                    if(attribute != null)
+                    if(attribute != null && attribute.Value == "false")
                     {
                         if (attribute.Value == "false")
                         {
