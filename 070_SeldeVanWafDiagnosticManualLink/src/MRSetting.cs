@@ -41,9 +41,15 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     }
                     else
                     {
-                        if (p.MainModule.FileName.Contains("DiagNG3"))
+                        try
                         {
-                            count++;
+                            if (p.MainModule.FileName.Contains("DiagNG3"))
+                            {
+                                count++;
+                            }
+                        }
+                        catch
+                        {
                         }
                     }
 
@@ -69,7 +75,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 string keyName = baseKey + '\\' + Settings.Default.MRSystem;
                 if (RegistryHelper.HasKey(keyName))
                 {
-                    RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                    using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                     parkDb = key.GetValue(Settings.Default.ParkDb, string.Empty).ToString();
                 }
                 else
@@ -77,7 +83,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     keyName = (baseKey + '\\' + Settings.Default.MRSystem).Replace("SOFTWARE", "SOFTWARE\\Wow6432Node");
                     if (RegistryHelper.HasKey(keyName))
                     {
-                        RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                        using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                         parkDb = key.GetValue(Settings.Default.ParkDb, string.Empty).ToString();
                     }
                 }
@@ -100,7 +106,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 string keyName = baseKey + '\\' + Settings.Default.MRSystem;
                 if (RegistryHelper.HasKey(keyName))
                 {
-                    RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                    using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                     controlTcpPort = int.Parse(key.GetValue(Settings.Default.ControlTcpPort, 0).ToString());
                 }
                 else
@@ -108,7 +114,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     keyName = (baseKey + '\\' + Settings.Default.MRSystem).Replace("SOFTWARE", "SOFTWARE\\Wow6432Node");
                     if (RegistryHelper.HasKey(keyName))
                     {
-                        RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                        using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                         controlTcpPort = int.Parse(key.GetValue(Settings.Default.ControlTcpPort, 0).ToString());
                     }
                 }                
@@ -131,7 +137,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 string keyName = baseKey + '\\' + Settings.Default.MRSystem;
                 if (RegistryHelper.HasKey(keyName))
                 {
-                    RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                    using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                     webTcpPort = int.Parse(key.GetValue(Settings.Default.WebTcpPort, 0).ToString());
                 }
                 else
@@ -139,7 +145,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     keyName = (baseKey + '\\' + Settings.Default.MRSystem).Replace("SOFTWARE", "SOFTWARE\\Wow6432Node");
                     if (RegistryHelper.HasKey(keyName))
                     {
-                        RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                        using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                         webTcpPort = int.Parse(key.GetValue(Settings.Default.WebTcpPort, 0).ToString());
                     }
                 }
@@ -162,7 +168,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 string keyName = baseKey + '\\' + Settings.Default.MRSystem;
                 if (RegistryHelper.HasKey(keyName))
                 {
-                    RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                    using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                     installDirectory = key.GetValue(Settings.Default.ExePath, string.Empty).ToString();
                 }
                 else
@@ -170,7 +176,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                     keyName = (baseKey + '\\' + Settings.Default.MRSystem).Replace("SOFTWARE", "SOFTWARE\\Wow6432Node");
                     if (RegistryHelper.HasKey(keyName))
                     {
-                        RegistryKey key = RegistryHelper.OpenKey(keyName, false, false);
+                        using (RegistryKey key = RegistryHelper.OpenKey(keyName, false, false))
                         installDirectory = key.GetValue(Settings.Default.ExePath, string.Empty).ToString();
                     }
                 }
