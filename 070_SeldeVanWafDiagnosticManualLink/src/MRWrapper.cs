@@ -116,7 +116,10 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                         linkInfo.Error = new Error();
                         Tracer.TraceError("Failed to receive DiagnosticLink info.");
                         Restarted = true;
-                        GetFaultCodeInfo(request);
+                        response = GetFaultCodeInfo(request);
+                        Restarted = false;
+                        Tracer.TraceVerboseLeaving();
+                        return response;
 
                         if (linkInfo.IsSuccess)
                         {
