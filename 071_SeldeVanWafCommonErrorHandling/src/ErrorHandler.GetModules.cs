@@ -51,6 +51,7 @@ namespace SeldeVan.Waf.Common.ErrorHandling
         private static ProjectType ModuleFromStackTrace(StackTrace stackTrace)
         {
             return stackTrace.GetFrames()
+                             .Where(frame => frame.GetMethod() != null && frame.GetMethod().DeclaringType != null)
                              .Select(frame => frame.GetMethod().DeclaringType.FullName)
                              .Select(assemblyName => Mappings.ProjectMapping.FirstOrDefault(n => assemblyName.StartsWith(n.name, StringComparison.OrdinalIgnoreCase))).FirstOrDefault(mappedTechTool => mappedTechTool != null);
         }
