@@ -49,7 +49,7 @@ namespace SeldeVan.Waf.Common.ErrorHandling
                         if (prop != null)
                         {
                             var value = prop.GetValue(ex, null);
-                            return (string)value;
+                            return value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : null;
                         }
                     }
                     catch (SystemException e)
