@@ -102,6 +102,14 @@ namespace SeldeVan.Waf.Common.ErrorHandling
             {
                 return false;
             }
+            catch (ArgumentNullException)
+            {
+                return false;
+            }
+            catch (OverflowException)
+            {
+                return false;
+            }
         }
     }
 }
