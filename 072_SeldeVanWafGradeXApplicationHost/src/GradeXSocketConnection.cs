@@ -38,6 +38,7 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
             }
             catch (SocketException ex)
             {
+                socket?.Close();
                 // Wrapped in the connection exception type, which the service's timer swallows and
                 // then retries.
                 throw new GradeXUiServiceConnectionException($"Error occurred trying to connect to {address}:{port}.", ex);
@@ -57,7 +58,16 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
 
             // The handshake runs before the reader thread starts, so the greeting is consumed here
             // and never reaches MessageReceived.
-            InitializeSocket();
+            try
+            {
+                InitializeSocket();
+            }
+            catch
+            {
+                socket.Close();
+                reader.Dispose();
+                throw;
+            }
 
             // A background thread, so a blocked read does not keep the process alive.
             readerThread = new Thread(BackgroundReader) { IsBackground = true };
@@ -122,7 +132,7 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
                 {
                     line = reader.ReadLine();
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
                 {
                     if (readerThread.IsAlive && ConnectionDropped != null)
                     {
