@@ -54,7 +54,8 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
 
             // A zero due time makes the first connection attempt right away on a thread-pool
             // thread; later attempts follow every second.
-            reconnectTimer = new Timer(ConnectTimer, null, TimeSpan.Zero, TimeSpan.FromSeconds(1d));
+            reconnectTimer = new Timer(ConnectTimer, null, Timeout.Infinite, Timeout.Infinite);
+            reconnectTimer.Change(TimeSpan.Zero, TimeSpan.FromSeconds(1d));
         }
 
         public event EventHandler<GradeXKeyEventArgs> KeyPressed;
@@ -146,7 +147,7 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
 
             lock (this.connectionLock)
             {
-                if (this.currentConnection != null)
+                if (this.currentConnection != null || this.disposed)
                 {
                     return;
                 }
@@ -188,6 +189,7 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
                 // Replies from the lost connection are discarded so that a later request cannot
                 // read one of them as its own.
                 this.responseQueue.Clear();
+                this.responseEvent.Reset();
             }
 
             Tracer.TraceWarning("Connection was dropped. Trying to reconnect...");
@@ -281,7 +283,13 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
                 throw new GradeXUiServiceConnectionTimeoutException("Timeout waiting for available socket connection.");
             }
 
-            this.currentConnection.WriteLine(protocol.Serialize());
+            var connection = this.currentConnection;
+            if (connection == null)
+            {
+                throw new GradeXUiServiceConnectionTimeoutException("Socket connection is not available.");
+            }
+
+            connection.WriteLine(protocol.Serialize());
         }
 
         /// <summary>
@@ -362,7 +370,11 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
             this.disposed = true;
             if (disposing)
             {
-                this.ClearConnection();
+                lock (this.connectionLock)
+                {
+                    this.ClearConnection();
+                }
+
                 this.reconnectTimer.Dispose();
                 this.responseEvent.Close();
                 this.connectionEvent.Close();
