@@ -64,8 +64,9 @@ namespace SeldeVan.Waf.InformationLinkService
 
                 return RemoveApplicationLinks(linkApplicationSetting, infoConnectivity == "Online" ? rule.EvalFalseOnline : rule.EvalFalseOffline);
             }
-            catch
+            catch (System.Exception ex)
             {
+                Tracer.TraceException(ex, "Rule '{0}' could not be evaluated", rule.Name);
                 return linkApplicationSetting;
             }
         }
