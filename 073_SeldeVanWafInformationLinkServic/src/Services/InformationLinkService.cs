@@ -37,7 +37,7 @@ namespace SeldeVan.Waf.InformationLinkService.Services
             catch (Exception exception)
             {
 
-                throw exception;
+                throw;
             }
         }
 
