@@ -76,7 +76,7 @@ namespace SeldeVan.Waf.Initializers.ConfigurationSections
 
             try
             {
-                executingType = assembly.GetType(TypeName);
+                executingType = assembly.GetType(TypeName, true);
                 Tracer.TraceInformation(GetTracerMessage(String.Format("Successfully retrived type {0}", executingType)));
             }
             catch
