@@ -145,7 +145,10 @@ namespace SeldeVan.Waf.Initializers
 
             try
             {
-                ExecuteInitializers(InitializeMode.OnShutdown);
+                foreach (IInitializerModule initializer in Initializers.Where(i => i.InitializeMode == InitializeMode.OnShutdown))
+                {
+                    ExecuteInitializer(initializer);
+                }
 
                 if (SecurityServiceExtended != null)
                 {

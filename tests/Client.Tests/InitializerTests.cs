@@ -1,6 +1,7 @@
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using SeldeVan.Waf.Initializers;
 using SeldeVan.Waf.Initializers.ConfigurationSections;
 using SeldeVan.Waf.Initializers.Exceptions;
@@ -20,6 +21,17 @@ namespace Client.Tests
             }
         }
 
+        public static bool ShutdownFinished;
+
+        public class ShutdownInitializer
+        {
+            public ShutdownInitializer()
+            {
+                Thread.Sleep(500);
+                ShutdownFinished = true;
+            }
+        }
+
         private static InitializeManager Load()
         {
             SeldeVan.Baf.Core.Ui.MonoHost.Install();
@@ -34,6 +46,7 @@ namespace Client.Tests
     <classInitializers>
       <classInitializer alias=""Counting"" initializeMode=""OnLogin"" executeOnlyOnce=""true"" assemblyFile=""{assemblyFile}"" typeName=""Client.Tests.InitializerTests+CountingInitializer"" />
       <classInitializer alias=""Missing"" initializeMode=""OnStartup"" assemblyFile=""{assemblyFile}"" typeName=""Client.Tests.NoSuchInitializer"" />
+      <classInitializer alias=""Shutdown"" initializeMode=""OnShutdown"" assemblyFile=""{assemblyFile}"" typeName=""Client.Tests.InitializerTests+ShutdownInitializer"" />
     </classInitializers>
   </initializerManager>
 </configuration>");
@@ -56,6 +69,16 @@ namespace Client.Tests
             Assert.Equal(before + 1, Created);
 
             Assert.Throws<InvalidTypeException>(() => initializers.Single(i => i.Alias == "Missing").Execute());
+        }
+
+        [Fact]
+        public void Shutdown_initializers_have_run_when_dispose_returns()
+        {
+            ShutdownFinished = false;
+
+            Load().Dispose();
+
+            Assert.True(ShutdownFinished);
         }
     }
 }
