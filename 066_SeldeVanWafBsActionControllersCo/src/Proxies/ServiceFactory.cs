@@ -42,7 +42,7 @@ namespace SeldeVan.Waf.BsActionControllers.Common.Proxies
         /// </returns>
         public IService<T> GetService<T>(InstanceContext callbackInstance) where T : class
         {
-            return GetService<T>(CreateBinding(ServiceBindingType.BasicHttp), callbackInstance);
+            return GetService<T>(CreateBinding(ServiceBindingType.WsDualHttp), callbackInstance);
         }
 
         /// <summary>

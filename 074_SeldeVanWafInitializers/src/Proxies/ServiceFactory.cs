@@ -30,7 +30,7 @@ namespace SeldeVan.Waf.Initializers.Proxies
         /// <returns>New service</returns>
         public IService<T> GetService<T>(InstanceContext callbackInstance)
         {
-            return GetService<T>(CreateBinding(ServiceBindingType.BasicHttp), callbackInstance);
+            return GetService<T>(CreateBinding(ServiceBindingType.WSDualHttp), callbackInstance);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Proxies
         /// <returns></returns>
         public IService<T> GetService<T>(InstanceContext callbackInstance) where T : class
         {
-            return this.GetService<T>(this.CreateBinding(ServiceBindingType.BasicHttp), callbackInstance);
+            return this.GetService<T>(this.CreateBinding(ServiceBindingType.WsDualHttp), callbackInstance);
         }
 
         /// <summary>
