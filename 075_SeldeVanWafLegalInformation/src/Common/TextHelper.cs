@@ -21,7 +21,7 @@ namespace SeldeVan.Waf.LegalInformation.Common
 
             try
             {
-                return _Resources.GetString(_headerPrefix + key);
+                return _Resources.GetString(_headerPrefix + key) ?? defaultValue;
             }
             catch (Exception)
             {
@@ -39,7 +39,7 @@ namespace SeldeVan.Waf.LegalInformation.Common
         {
             try
             {
-                return _Resources.GetString(_stringPrefix + key);
+                return _Resources.GetString(_stringPrefix + key) ?? defaultValue;
             }
             catch(Exception)
             {
@@ -56,7 +56,7 @@ namespace SeldeVan.Waf.LegalInformation.Common
         {
             try
             {
-                return _Resources.GetString(_messagePrefix + key);
+                return _Resources.GetString(_messagePrefix + key) ?? defaultValue;
             }
             catch (Exception)
             {
@@ -74,7 +74,7 @@ namespace SeldeVan.Waf.LegalInformation.Common
         {
             try
             {
-                return _Resources.GetString(_functionPrefix + key);
+                return _Resources.GetString(_functionPrefix + key) ?? defaultValue;
             }
             catch (Exception)
             {
@@ -92,7 +92,7 @@ namespace SeldeVan.Waf.LegalInformation.Common
         {
             try
             {
-                return _Resources.GetString(_labelPrefix + key);
+                return _Resources.GetString(_labelPrefix + key) ?? defaultValue;
             }
             catch (Exception)
             {
