@@ -29,14 +29,22 @@ namespace SeldeVan.Waf.LegalInformation.Domains.Contracts.Extensions
                             string fileName = Path.Combine(path, item);
                             FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                             
-                            contract = new Contract(fileStream, format);
+                            try
+                            {
+                                contract = new Contract(fileStream, format);
+                            }
+                            catch
+                            {
+                                fileStream.Dispose();
+                                throw;
+                            }
                             break;
                         }
                     }
 
-                    catch(Exception)
+                    catch(Exception ex)
                     {
-                        
+                        Tracer.TraceException(ex);
                     }
                 }
 
