@@ -71,6 +71,11 @@ namespace SeldeVan.Waf.LegalInformation.Domains.User
 
         private void SetUserData()
         {
+            if (_user == null)
+            {
+                return;
+            }
+
             Tracer.TraceVerboseEntered();
 
             IService<SybeNiaWcfServiceLibrary.IUserDataService> userProfileService = _serviceFactory.GetUserDataService();
@@ -170,9 +175,11 @@ namespace SeldeVan.Waf.LegalInformation.Domains.User
                 service.Close();
             }
 
-            Tracer.TraceVerboseLeaving(userResponse.UserId);
+            string userId = userResponse != null ? userResponse.UserId : null;
 
-            return userResponse.UserId;
+            Tracer.TraceVerboseLeaving(userId);
+
+            return userId;
         }
 
         private List<string> GetBusinessAreas()
@@ -205,6 +212,10 @@ namespace SeldeVan.Waf.LegalInformation.Domains.User
                 {
                     partnerService.Close();
                 }
+            }
+            else
+            {
+                partnerService.Close();
             }
 
             Tracer.TraceVerboseLeaving(businessAreaList);
