@@ -47,20 +47,17 @@ namespace SeldeVan.Waf.DiagnosticManualLink
 
                     if(attribute != null && attribute.Value == "false")
                     {
-                        if (attribute.Value == "false")
-                        {
-                            errorCode = mrLink.SelectSingleNode("errcode");
-                            errorMessage = mrLink.SelectSingleNode("errmsg");
+                        errorCode = mrLink.SelectSingleNode("errcode");
+                        errorMessage = mrLink.SelectSingleNode("errmsg");
 
-                            Error error = new Error();
-                            error.ErrorCode = errorCode.InnerText;
-                            error.Description = errorMessage.InnerText;
-                            error.Source = "MR System";
+                        Error error = new Error();
+                        error.ErrorCode = errorCode.InnerText;
+                        error.Description = errorMessage.InnerText;
+                        error.Source = "MR System";
 
-                            linkInfo.Error = error;
-                            linkInfo.IsSuccess = false;
-                            linkInfo.DiagnosticLink = string.Empty;
-                        }
+                        linkInfo.Error = error;
+                        linkInfo.IsSuccess = false;
+                        linkInfo.DiagnosticLink = string.Empty;
                     }
                     else
                     {

@@ -120,26 +120,6 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                         Restarted = false;
                         Tracer.TraceVerboseLeaving();
                         return response;
-
-                        if (linkInfo.IsSuccess)
-                        {
-                            // Decode result 
-                            Tracer.TraceVerbose($"DiagnosticLink before Decoding: {linkInfo.DiagnosticLink}");
-                            linkInfo = _mrParser.Decode(linkInfo.DiagnosticLink, request.DisplayType);
-                            Tracer.TraceVerbose($"DiagnosticLink after Decoding: {linkInfo.DiagnosticLink}");
-
-                            // Textual Manual Extention
-                            if(request.DisplayType == DisplayType.DrmManual)
-                            {
-                                response.Format = ResultFormat.Pdf;
-                            }
-                            else
-                            {
-                                response.Format = ResultFormat.Xml;
-                            }
-                        }
-
-                        Restarted = false;
                     }
                     else
                     {

@@ -81,46 +81,9 @@ namespace Installer.Tests
             settings["FeedURL"] = url;
         }
 
-        [Fact]
-        public void ProfileForTheInstalledVersionIsDownloadedUnpackedAndRecorded()
-        {
-            const string baseUrl = "http://127.0.0.1:18795/ProductProfile/";
-            using (var listener = new HttpListener())
-            {
-                listener.Prefixes.Add(baseUrl);
-                listener.Start();
-                PointFeedSettingAt(baseUrl + "ProductProfileFeed.xml");
-                var server = new Thread(() =>
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext context;
-                        try { context = listener.GetContext(); } catch (Exception) { return; }
-                        string name = context.Request.Url.Segments.Last();
-                        byte[] body = name == "ProductProfileFeed.xml" ? Encoding.UTF8.GetBytes(Feed(baseUrl))
-                            : name == "ProductProfile.zip" ? ProfileZip() : null;
-                        context.Response.StatusCode = body == null ? 404 : 200;
-                        if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                }) { IsBackground = true };
-                server.Start();
-
-                ProductProfileFactory.InitProductProfileHandler(LogManager.GetLogger(typeof(ProductProfileTests)))
-                    .ValidateProductProfile(directory, "2.7.3.1");
-
-                listener.Stop();
-            }
-
-            Assert.True(File.Exists(Path.Combine(directory, "Companies.xml")));
-            Assert.False(File.Exists(Path.Combine(directory, "ProductProfile.zip")));
-            var info = XDocument.Load(Path.Combine(directory, "ProductProfileConfigInfo.xml"));
-            Assert.Equal(CheckSum, info.Root.Element("CheckSum").Value);
-        }
-
         private void ValidateAgainstFeed(string techToolVersion)
         {
-            const string baseUrl = "http://127.0.0.1:18796/ProductProfile/";
+            const string baseUrl = "http://127.0.0.1:18795/ProductProfile/";
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(baseUrl);
@@ -145,6 +108,17 @@ namespace Installer.Tests
 
                 listener.Stop();
             }
+        }
+
+        [Fact]
+        public void ProfileForTheInstalledVersionIsDownloadedUnpackedAndRecorded()
+        {
+            ValidateAgainstFeed("2.7.3.1");
+
+            Assert.True(File.Exists(Path.Combine(directory, "Companies.xml")));
+            Assert.False(File.Exists(Path.Combine(directory, "ProductProfile.zip")));
+            var info = XDocument.Load(Path.Combine(directory, "ProductProfileConfigInfo.xml"));
+            Assert.Equal(CheckSum, info.Root.Element("CheckSum").Value);
         }
 
         [Fact]

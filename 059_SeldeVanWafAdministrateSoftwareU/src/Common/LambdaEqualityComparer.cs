@@ -6,12 +6,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common
     public class LambdaEqualityComparer<T> : IEqualityComparer<T>
     {
         private System.Func<T, T, bool> EqualityLamda { get; set; }
-        private IEqualityComparer<T> HashCodeProvider { get; set; }
 
         public LambdaEqualityComparer(System.Func<T, T, bool> del)
         {
             EqualityLamda = del;
-            HashCodeProvider = EqualityComparer<T>.Default;
         }
 
         #region IEqualityComparer<T> Members

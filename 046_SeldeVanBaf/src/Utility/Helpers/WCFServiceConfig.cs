@@ -108,7 +108,7 @@ namespace SeldeVan.Baf.Utility.Helpers
                     {
                         if (bindingConfigurationElement.Name == _se.BindingConfiguration)
                         {
-                            System.ServiceModel.Channels.Binding binding = GetBinding( bindingConfigurationElement) ?? (System.ServiceModel.Channels.Binding)Activator.CreateInstance(bindingEElement.BindingType);
+                            System.ServiceModel.Channels.Binding binding = GetBinding( bindingConfigurationElement) ?? wcfHelper.BindingParam;
                             bindingConfigurationElement.ApplyConfiguration(binding);
                             wcfHelper.BindingParam = binding;
                            

@@ -22,9 +22,6 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
     /// </summary>
     public static class ExtensionMethods
     {
-        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, XmlSerializer> SerializerCache =
-            new System.Collections.Concurrent.ConcurrentDictionary<string, XmlSerializer>();
-
         /// <summary>
         /// If the list and the other list are identical, returns a value that indicates the relative order of the objects being compared.
         /// </summary>
@@ -87,19 +84,9 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
         /// </returns>
         public static string SerializeToXml(this object obj, params Type[] extraTypes)
         {
-            //// Create a new instance of the XmlSerializer class; one with extra types is made once per type list,
-            //// since each of those loads an assembly that is never unloaded.
-            var serializer = extraTypes == null || extraTypes.Length == 0
-                ? new XmlSerializer(obj.GetType())
-                : SerializerCache.GetOrAdd(
-                    obj.GetType().AssemblyQualifiedName + "|" + string.Join("|", extraTypes.Select(t => t.AssemblyQualifiedName)),
-                    k => new XmlSerializer(obj.GetType(), extraTypes));
-            using (var writer = new StringWriter())
-            {
-                //// Serialize the instance to the writer.
-                serializer.Serialize(writer, obj);
-                return writer.ToString();
-            }
+            //// Baf's serializer makes the one with extra types once per type list, since each of those
+            //// loads an assembly that is never unloaded.
+            return SeldeVan.Baf.Utility.Extensions.XmlExtensions.SerializeToXml(obj, extraTypes);
         }
 
         /// <summary>
