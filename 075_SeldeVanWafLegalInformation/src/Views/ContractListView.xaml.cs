@@ -129,6 +129,12 @@ namespace SeldeVan.Waf.LegalInformation.Views
 
             try
             { 
+                if (this.ContractsTable.SelectedIndex < 0)
+                {
+                    Tracer.TraceVerboseLeaving();
+                    return;
+                }
+
                 this.Cursor = Cursors.Wait;
                 Contract contract = ((IContractListPresenter)this.DataContext).GetContract(this.keys[this.ContractsTable.SelectedIndex]);
 
