@@ -20,6 +20,8 @@ namespace SeldeVan.Waf.LegalInformation.Views
     /// </summary>
     public partial class ContractView : UserControl, IPrintable
     {
+        private bool contractLoaded;
+
         #region Constructors
 
         /// <summary>
@@ -146,6 +148,9 @@ namespace SeldeVan.Waf.LegalInformation.Views
         /// <see cref="http://social.msdn.microsoft.com/Forums/eu/netfxbcl/thread/e72df2f4-1feb-4221-9df0-aa1b5f5afaec"/>
         private void ContractContent_Loaded(object sender, RoutedEventArgs e)
         {
+            if (!contractLoaded)
+                return;
+
             // Check to see if the end of the scroller has been reached 
             if (ContractScroller.ViewportHeight >= ContractScroller.ExtentHeight)
                 AcceptButton.IsEnabled = true;
@@ -178,7 +183,7 @@ namespace SeldeVan.Waf.LegalInformation.Views
           // validera först om viewportheight har ändrats. 
           if (e.ViewportHeight == ContractScroller.ViewportHeight)
             // Exception är extra checks för e.VerticalOffset och e.Extentheight för å se att nu är vi i botten.
-            if (e.ExtentHeight == e.VerticalOffset + e.ViewportHeight)
+            if (e.VerticalOffset + e.ViewportHeight >= e.ExtentHeight - 1.0)
                 AcceptButton.IsEnabled = true;
         }
 
@@ -239,6 +244,7 @@ namespace SeldeVan.Waf.LegalInformation.Views
 
                 textRange.Load(((IContractPresenter)DataContext).CurrentContract.ContractFileStream,
                     ((IContractPresenter)DataContext).CurrentContract.ContractDataFormat);
+                contractLoaded = true;
             }
             catch (Exception exception)
             {
