@@ -46,7 +46,7 @@ namespace SeldeVan.Waf.LoggedProductData.Business.Controllers.Common
         /// </returns>
         public override string ToString()
         {
-            return this.ChassisSeries.PadRight(5, ' ').ToUpper() + this.ChassisNumber.PadLeft(6, '0');
+            return (this.ChassisSeries ?? string.Empty).PadRight(5, ' ').ToUpper() + (this.ChassisNumber ?? string.Empty).PadLeft(6, '0');
         }
     }
 }
