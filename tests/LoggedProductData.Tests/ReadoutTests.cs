@@ -76,6 +76,31 @@ namespace LoggedProductData.Tests
             }
         }
 
+        [Fact]
+        public void Start_ForAnotherProductWhileAnAutomaticReadoutRuns_IsNotApproved()
+        {
+            using (var environment = new LpdEnvironment(18783, false))
+            {
+                environment.RemoveSessionFiles();
+                var facade = new LoggedProductDataFacade();
+                var priority = FullReadoutRequest();
+                priority.TypeOfReadout = ReadoutType.Priority;
+                Assert.Equal(StartReadoutStatus.Approved, facade.StartDataReadOut(priority).CurrentStatus);
+                Assert.True(environment.DataRequestSent.WaitOne(TimeSpan.FromSeconds(30)), "the data request was not sent");
+
+                var other = FullReadoutRequest();
+                other.ChassisId.ChassisNumber = "300400";
+                var response = facade.StartDataReadOut(other);
+
+                Assert.Equal(StartReadoutStatus.NotApproved, response.CurrentStatus);
+                Assert.False(response.requestQueued);
+                facade.CancelDataReadOut(new CancelReadoutRequest());
+                environment.CompletionGate.Set();
+                Assert.True(WaitFor(() => facade.GetReadoutStatus(new GetReadoutStatusRequest()).ReadoutStatus == ReadoutStatus.Cancelled, TimeSpan.FromSeconds(30)));
+                environment.RemoveSessionFiles();
+            }
+        }
+
         internal static bool WaitFor(Func<bool> condition, TimeSpan timeout)
         {
             var end = DateTime.UtcNow + timeout;

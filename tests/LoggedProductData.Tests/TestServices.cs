@@ -182,6 +182,13 @@ namespace LoggedProductData.Tests
             return new DuplexChannelFactory<T>(callback, StandInHost.CreateNetTcpBinding(), new EndpointAddress(address));
         }
 
+        /// <summary>Drops the stored automatic session and the chassis closed today, so a priority readout may run.</summary>
+        public void RemoveSessionFiles()
+        {
+            File.Delete(Path.Combine(ContentFolder, "LPDSession.xml"));
+            File.Delete(Path.Combine(ContentFolder, "LPDClosedSessions.xml"));
+        }
+
         public void AddReport(string path)
         {
             lock (reports)

@@ -366,8 +366,8 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 
 		/// <summary>
 		/// Runs while another readout is active. Requests during the pre-readout hook or the
-		/// mandatory readout are refused; past those checks the request is always reported as
-		/// queued and approved.
+		/// mandatory readout, or for another product, are refused; otherwise the request is
+		/// reported as queued and approved.
 		/// </summary>
 		private StartDataReadoutResponse HandleOngoingOperation(DataReadoutRequest req)
 		{
@@ -427,6 +427,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 				else
 				{
 					Tracer.TraceWarning("Ongoing readout on another product with ChassisSeries: {0} and ChassisNumber: {1} already exists", session.ChassisSeries, session.ChassisNumber);
+					return new StartDataReadoutResponse { CurrentStatus = StartReadoutStatus.NotApproved, };
 				}
 
 				return new StartDataReadoutResponse { requestQueued = true, CurrentStatus = StartReadoutStatus.Approved, };
@@ -511,6 +512,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 				{
 					// Any failure here, including one from GetReadoutStatus or from starting the
 					// mandatory readout, is published as Aborted.
+					CurrentOperation = OperationType.Idle;
 					PublishStatus(SubscribableStatus.Aborted);
 					Tracer.TraceException(exception);
 				}
@@ -825,11 +827,11 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 
 
 			var mandatoryFilters = filterManager.GetMandatoryFilters(currentBusinessArea.Name, currentVersion.ToString());
-			productManager.ReadoutData(mandatoryFilters[0].ID, new List<Code>(), productManager.LpdProduct.ProductId, productNodeList, false, RequestPriorityType.High, false);
-			
-			// Set after the request has been issued; from here HandleOngoingOperation refuses new
+			// Set before the request is issued; from here HandleOngoingOperation refuses new
 			// requests.
 			CurrentOperation = OperationType.MandatoryFilterAutomaticReadout;
+			productManager.ReadoutData(mandatoryFilters[0].ID, new List<Code>(), productManager.LpdProduct.ProductId, productNodeList, false, RequestPriorityType.High, false);
+			
 			Tracer.TraceVerboseLeaving();
 		}
 
@@ -2158,6 +2160,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 				if (codes == null || codes.Count == 0)
 				{
 					UpdateReadout();
+					currentLpdSession.CurrentFilterIndex = currentFilterIndex;
 				}
 
 				currentLpdSession.CodesLeftToReadout = codes;
@@ -2167,7 +2170,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 					currentLpdSession.ReadyToSend = true;
 				}
 
-				currentLpdSession.CurrentFilterId = currentFilter.ID;
+				currentLpdSession.CurrentFilterId = currentFilter != null ? currentFilter.ID : string.Empty;
 				currentLpdSession.InterruptionTimes = new List<DateTime>() { DateTime.UtcNow };
 				currentLpdSession.StepSessionProgress = StepSessionProgress;
 				sessionManager.SaveSession(currentLpdSession);
