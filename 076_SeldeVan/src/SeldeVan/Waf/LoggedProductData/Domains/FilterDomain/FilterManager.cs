@@ -323,6 +323,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
+                throw;
             }
 
             return null;
