@@ -24,7 +24,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain.Extensions
             }
             else
             {
-                ret = obj.TTName;
+                ret = obj.TTName.Replace(" ", "");
             }
 
             return ret;
@@ -46,7 +46,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain.Extensions
             }
             else
             {
-                ret = obj.TTVersion;
+                ret = obj.TTVersion.Replace(" ", "");
             }
 
             return ret;
