@@ -1746,7 +1746,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
                 if (serviceParameters.Count > 0)
                 {
-                    parameters = serviceParameters.ToProductParameterList();
+                    parameters = serviceParameters.ToProductParameterList(true);
                 }
             }
             catch (Exception exception)

@@ -169,6 +169,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain.Extensions
                         productParameter.Error.Description = parameter.Error.Description;
                         productParameter.Error.ErrorCode = parameter.Error.ErrorCode;
                         productParameter.Error.Source = parameter.Error.Source;
+                        result.Add(productParameter);
                     }
                 }
                 else
@@ -205,6 +206,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain.Extensions
                         productParameter.Error.Description = parameter.Error.Description;
                         productParameter.Error.ErrorCode = parameter.Error.ErrorCode;
                         productParameter.Error.Source = parameter.Error.Source;
+                        result.Add(productParameter);
                     }
                 }
                 else
