@@ -77,6 +77,22 @@ namespace LoggedProductData.Tests
         }
 
         [Fact]
+        public void Start_ForAProductNotOnTheAdapter_ReportsOperationFailed()
+        {
+            using (new LpdEnvironment(18781, true))
+            {
+                var request = FullReadoutRequest();
+                request.ChassisId.ChassisNumber = "999999";
+                request.ProductId = "PRD-9";
+
+                var response = new LoggedProductDataFacade().StartDataReadOut(request);
+
+                Assert.Equal(StartReadoutStatus.OperationFailed, response.CurrentStatus);
+                Assert.False(response.requestQueued);
+            }
+        }
+
+        [Fact]
         public void Start_ForAnotherProductWhileAnAutomaticReadoutRuns_IsNotApproved()
         {
             using (var environment = new LpdEnvironment(18783, false))

@@ -147,6 +147,7 @@ namespace SeldeVan.Waf.LoggedProductData.Services
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
+                rsp.CurrentStatus = StartReadoutStatus.OperationFailed;
             }
 
             Tracer.TraceVerboseLeaving();
@@ -237,6 +238,8 @@ namespace SeldeVan.Waf.LoggedProductData.Services
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
+                rsp.Error = new Error();
+                rsp.Error.Description = "Readout status not available";
             }
 
             Tracer.TraceInformation("Status: {0}", rsp.ReadoutStatus.ToString());
