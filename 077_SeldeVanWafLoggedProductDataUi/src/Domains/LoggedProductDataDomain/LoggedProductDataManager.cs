@@ -340,6 +340,8 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.LoggedProductDataDomain
       try
       {
         LoggedProductDataSubscribeStatusService.Faulted -= LoggedProductDataSubscribeStatusService_Faulted;
+        ((ICommunicationObject)LoggedProductDataSubscribeStatusService.Proxy).Abort();
+        ((ICommunicationObject)LoggedProductDataSubscribeStatusService.Factory).Abort();
       }
       catch (Exception exception)
       {
