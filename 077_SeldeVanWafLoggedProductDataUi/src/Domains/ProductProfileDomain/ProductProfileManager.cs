@@ -79,7 +79,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductProfileDomain
       string company = null;
 
       var request = new GetCompanyFromChassisSeriesRequest(chassisSeries);
-      var response = ProductProfileService.Proxy.GetCompanyFromChassisSeries(request);
+      var response = ProductProfileService != null ? ProductProfileService.Proxy.GetCompanyFromChassisSeries(request) : null;
 
       if (response != null && response.Error == null)
       {
