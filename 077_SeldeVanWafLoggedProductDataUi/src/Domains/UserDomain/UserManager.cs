@@ -150,12 +150,12 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain
         {
             Tracer.TraceVerboseEntered();
 
-            IService<IUserAuthorizationService> proxyService = serviceFactory.GetUserAuthorizationService();
-
             if (string.IsNullOrEmpty(userId) || string.IsNullOrEmpty(businessArea))
             {
                 return false;
             }
+
+            IService<IUserAuthorizationService> proxyService = serviceFactory.GetUserAuthorizationService();
 
             try
             {
@@ -180,6 +180,17 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain
             catch (Exception ex)
             {
                 Tracer.TraceException(ex);
+            }
+            finally
+            {
+                try
+                {
+                    proxyService.Close();
+                }
+                catch (Exception ex)
+                {
+                    Tracer.TraceException(ex);
+                }
             }
 
             Tracer.TraceVerboseLeaving();
