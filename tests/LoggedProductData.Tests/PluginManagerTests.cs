@@ -3,7 +3,11 @@ using System.ServiceModel;
 using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.LoggedProductData.Services;
+using SeldeVan.Waf.LoggedProductData.Ui.Domains.LoggedProductDataDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain;
+using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductProfileDomain;
+using SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain;
+using SeldeVan.Waf.LoggedProductData.Ui.Presenters;
 using SeldeVan.Waf.ProductProfileService.Services;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.Services.Common;
@@ -29,6 +33,23 @@ namespace LoggedProductData.Tests
                 Assert.Equal("FH4X2", productManager.SelectedProductIdentifier.ChassisId.ChassisSeries.Trim());
                 var node = Assert.IsType<Tea2PlusNodeId>(Assert.Single(nodes).NodeId);
                 Assert.Equal("1", node.NodeName.Family);
+            }
+        }
+
+        [Fact]
+        public void Refresh_ForAProductKnownOnlyByVin_ShowsItConnectedWithoutReadoutRight()
+        {
+            var vinOnly = LpdEnvironment.ProductDescriptionXml.Replace(" ChassisSeries='FH4X2' ChassisNumber='100200'", string.Empty);
+            using (var environment = new LpdEnvironment(18785, true, vinOnly))
+            {
+                var factory = new PluginServiceFactory(environment);
+                var presenter = new MainViewPresenter(new UserManager(factory), new ProductManager(factory), new ProductProfileManager(factory), new LoggedProductDataManager(factory));
+
+                presenter.RefreshViewModel();
+
+                Assert.True(presenter.IsProductConnected);
+                Assert.Equal("TECH1", presenter.User.UserId);
+                Assert.False(presenter.User.CanReadoutLpd);
             }
         }
 

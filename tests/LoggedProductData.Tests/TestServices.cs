@@ -132,12 +132,17 @@ namespace LoggedProductData.Tests
         private readonly List<string> reports = new List<string>();
 
         public LpdEnvironment(int port, bool completeAtOnce)
+            : this(port, completeAtOnce, ProductDescriptionXml)
+        {
+        }
+
+        public LpdEnvironment(int port, bool completeAtOnce, string productDescriptionXml)
         {
             CompletionGate = new ManualResetEvent(completeAtOnce);
             DataRequestSent = new ManualResetEvent(false);
             ReportSent = new ManualResetEvent(false);
 
-            host = new StandInHost(ProductDescription.Parse(XElement.Parse(ProductDescriptionXml)), port);
+            host = new StandInHost(ProductDescription.Parse(XElement.Parse(productDescriptionXml)), port);
             host.Open();
 
             // Where FilterManager looks: CommonApplicationData\<RelativeContentPath>\FilterXMLTea2Plus.xml (a TEA2+ product).

@@ -348,6 +348,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
                         {
                             LoggedProductDataManager.ProgressChanged -= LoggedProductDataManager_ProgressChanged;
                             LoggedProductDataManager.ReadoutStatusChanged -= LoggedProductDataManager_ReadoutStatusChanged;
+                            LoggedProductDataManager.ReadoutStatusChannelFaulted -= LoggedProductDataManager_ReadoutStatusChannelFaulted;
                             LoggedProductDataManager.UnsubscribeFromReadoutStatus();
                             LoggedProductDataManager.UnsubscribeFromReadoutProgress();
                             break;
@@ -380,6 +381,12 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
             {
                 Tracer.TraceException(ex);
             }
+            finally
+            {
+                LoggedProductDataManager.ProgressChanged -= LoggedProductDataManager_ProgressChanged;
+                LoggedProductDataManager.ReadoutStatusChanged -= LoggedProductDataManager_ReadoutStatusChanged;
+                LoggedProductDataManager.ReadoutStatusChannelFaulted -= LoggedProductDataManager_ReadoutStatusChannelFaulted;
+            }
 
             Tracer.TraceVerboseLeaving();
         }
@@ -405,8 +412,8 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
             {
                 IsProductConnected = ProductManager.IsSelectedProductConnected();
 
-                string chassisSeries = SelectedProductIdentifier.ChassisId.ChassisSeries;
-                BusinessArea = ProductProfileManager.GetBusinessAreaByChassisSeries(chassisSeries);
+                string chassisSeries = null == SelectedProductIdentifier.ChassisId ? null : SelectedProductIdentifier.ChassisId.ChassisSeries;
+                BusinessArea = null == SelectedProductIdentifier.ChassisId ? null : ProductProfileManager.GetBusinessAreaByChassisSeries(chassisSeries);
             }
 
             IsProductServiceLocked = ProductManager.GetLockInformation().IsLocked;
