@@ -432,9 +432,10 @@ namespace SeldeVan.Waf.Login.Ui
 
         public void CheckAntiVirusStatus()
         {
+            bool checkIsRequired = false;
             try
             {
-                bool checkIsRequired = this.userManager.GetAntivirusCheckStatus();
+                checkIsRequired = this.userManager.GetAntivirusCheckStatus();
                 Tracer.TraceBusinessTask("Checking valid anti-virus is required");
                 Tracer.TraceBusinessTask("Valid anti-virus required - {0}", checkIsRequired ? "Yes" : "No");
                 if (checkIsRequired)
@@ -452,6 +453,11 @@ namespace SeldeVan.Waf.Login.Ui
             catch (Exception e)
             {
                 Tracer.TraceException(e);
+                if (checkIsRequired)
+                {
+                    this.AntivirusIsPresent = false;
+                    this.AntivirusIsUpdated = false;
+                }
             }
         }
     }
