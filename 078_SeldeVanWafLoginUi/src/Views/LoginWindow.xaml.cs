@@ -325,7 +325,7 @@ namespace SeldeVan.Waf.Login.Ui.Views
         {
             lvm.PrepareToLogin(loginManager, applicationIsStarting, true);
 
-            InitUi("", true);
+            InitUi("", applicationIsStarting);
         }
 
         /// <summary>
@@ -351,8 +351,9 @@ namespace SeldeVan.Waf.Login.Ui.Views
             {
                 DialogResult = this.lvm.CanOpen ? base.ShowDialog() : null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                    Tracer.TraceException(ex);
                     DialogResult = false;
             }
 
