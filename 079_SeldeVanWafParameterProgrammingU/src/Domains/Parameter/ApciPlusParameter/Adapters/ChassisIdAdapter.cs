@@ -70,7 +70,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         /// <inheritdoc />
         public override string ToString()
         {
-            return this.chassisId.ToString();
+            return this.chassisId == null ? string.Empty : this.chassisId.ToString();
         }
     }
 }
