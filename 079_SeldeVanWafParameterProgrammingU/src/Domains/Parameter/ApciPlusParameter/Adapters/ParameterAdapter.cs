@@ -232,7 +232,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         {
             get
             {
-                if (this.IsConsistent)
+                if (this.nodeValues != null && this.nodeValues.Any() && this.IsConsistent)
                 {
                     return this.nodeValues.First().Value;
                 }
