@@ -221,7 +221,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       }
       else
       {
-        throw new InvalidOperationException(string.Format("Unknown apciPlusParameter type '{0}'", apciPlusParameter.GetType().FullName));
+        throw new InvalidOperationException(string.Format("Unknown apciPlusParameter type '{0}'", apciPlusParameter == null ? "null" : apciPlusParameter.GetType().FullName));
       }
       return supportedElectricalArchitecture;
     }
