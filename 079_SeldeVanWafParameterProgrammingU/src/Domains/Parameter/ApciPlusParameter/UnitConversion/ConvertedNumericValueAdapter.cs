@@ -29,6 +29,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 
         private double convertedValue;
 
+        private double? unconvertedValue;
+
         private double unconvertedMinimum;
 
         private double unconvertedMaximum;
@@ -67,6 +69,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
             this.convertedMaximum = convertedMaximum;
             this.targetUnit = targetUnit;
             this.originalConvertedValue = convertedValue;
+            this.unconvertedValue = sourceValue.HasValue ? sourceValue.Value : (double?)null;
             this.unconvertedMinimum = sourceValue.Minimum;
             this.unconvertedMaximum = sourceValue.Maximum;
         }
@@ -90,6 +93,13 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                     throw new NoValueException();
                 }
 
+                var currentSourceValue = this.sourceValue.Value;
+                if (this.unconvertedValue != currentSourceValue)
+                {
+                    this.unconvertedValue = currentSourceValue;
+                    this.convertedValue = this.valueConverter.ToTargetUnit(currentSourceValue);
+                }
+
                 return this.convertedValue;
             }
 
@@ -97,6 +107,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
             {
                 var calculatedValue = this.valueConverter.ToSourceUnit(value);
                 this.sourceValue.Value = calculatedValue;
+                this.unconvertedValue = this.sourceValue.HasValue ? this.sourceValue.Value : (double?)null;
                 this.convertedValue = value;
                 this.OnValueChanged();
             }
