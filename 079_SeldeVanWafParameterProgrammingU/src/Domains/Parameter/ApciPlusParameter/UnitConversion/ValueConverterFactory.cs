@@ -41,7 +41,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                                                             && v.SourceUnit.Caption == sourceUnit.Caption
                                                             && v.TargetSystem == targetSystem
                                                             && v.NumberOfDecimals == numberOfDecimals
-                                                            && v.Architecture == architecture));
+                                                            && v.Architecture == architecture
+                                                            && v.TargetUnit == null));
             if (cachedConverter == null)
             {
                 cachedConverter = new ValueConverter(
@@ -60,6 +61,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                                                             && v.TargetUnit != null
                                                             && targetUnit != null
                                                             && v.TargetUnit.Caption == targetUnit.Caption
+                                                            && v.TargetSystem == targetSystem
                                                             && v.NumberOfDecimals == numberOfDecimals
                                                             && v.Architecture == architecture);
             if (cachedConverter == null)
