@@ -54,7 +54,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
             
             if (!obj.HasValue)
             {
-                return obj.GetHashCode();
+                return 0;
             }
 
             return obj.Value.GetHashCode();
@@ -134,7 +134,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
         {
             if (!obj.HasValue)
             {
-                return obj.GetHashCode();
+                return 0;
             }
 
             var values = obj.Value.ToList();
@@ -166,7 +166,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
         {
             if (!obj.HasValue)
             {
-                return obj.GetHashCode();
+                return 0;
             }
 
             var values = obj.Value.Select(v => v.Value).ToList();
@@ -178,7 +178,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
         {
             if (values.Count == 0)
             {
-                return obj.GetHashCode();
+                return 0;
             }
 
             var hashCode = 0;
