@@ -101,7 +101,7 @@ namespace ParameterProgramming.Tests
             // The file is base64 of the XML whose template block the stored hash covers.
             var xml = Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(exported)));
             File.WriteAllText(exported, Convert.ToBase64String(Encoding.UTF8.GetBytes(xml.Replace("<Name>Summer</Name>", "<Name>Sunner</Name>"))));
-            Assert.Throws<InvalidTemplateFileException>(() => templates.Import(exported));
+            Assert.Throws<InvalidTemplateHashException>(() => templates.Import(exported));
         }
 
         private sealed class EswmFactory : IESWMServiceProxyFactory

@@ -156,7 +156,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories
         /// <param name="path">The path to retrieve the template from.</param>
         /// <returns>The persisted template.</returns>
         /// <exception cref="InvalidTemplateFileException">The file from the specified path doesn't contain valid 
-        /// template xml or its data block doesn't equal the given hash.</exception>
+        /// template xml.</exception>
+        /// <exception cref="InvalidTemplateHashException">The data block of the file doesn't equal the given hash.</exception>
         public IPersistedTemplate Retrieve(string path)
         {
             try
@@ -173,6 +174,10 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Template.Repositories
                 var wrapper = this.Deserialize(xml);
 
                 return wrapper.Template;
+            }
+            catch (InvalidTemplateHashException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
