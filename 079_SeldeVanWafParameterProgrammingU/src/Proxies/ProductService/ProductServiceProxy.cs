@@ -128,7 +128,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService
             };
 
             var taskList = new List<Task> { readTask };
-            var readRequest = new DataRequest { TaskList = taskList };
+            var readRequest = GetDataRequest(Guid.NewGuid());
+            readRequest.TaskList.AddRange(taskList);
 
             // Execute
             var response = CheckTaskResponse<ReadParametersResponse>(Execute(readRequest), 0, new[] { 107 });
