@@ -42,7 +42,13 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ESWMService
         public ESWMServiceProxyException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            Reason = ESWMServiceProxyExceptionReason.Unknown;
+            Reason = (ESWMServiceProxyExceptionReason)info.GetValue("Reason", typeof(ESWMServiceProxyExceptionReason));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Reason", Reason, typeof(ESWMServiceProxyExceptionReason));
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Defines the exception the product service proxy raises, tagged with a
  * ProductServiceProxyExceptionReason. Constructors without a reason chain to the matching
- * reason-taking constructor with Unknown, so each one except the serialization constructor fixes
+ * reason-taking constructor with Unknown, so each one fixes
  * Reason once at construction. The private setter keeps it read-only for callers. The
  * serialization constructor lets the exception be rebuilt after crossing a serialization boundary.
  */
@@ -65,13 +65,20 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService
         #region Serialization
 
         /// <summary>
-        /// Passes info and context straight to the Exception constructor, which restores the base
-        /// exception state when the exception is deserialized.
+        /// Passes info and context to the Exception constructor, which restores the base exception
+        /// state when the exception is deserialized, and reads back the Reason that GetObjectData wrote.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "CA incorrect flags.")]
         public ProductServiceProxyException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            Reason = (ProductServiceProxyExceptionReason)info.GetValue("Reason", typeof(ProductServiceProxyExceptionReason));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Reason", Reason, typeof(ProductServiceProxyExceptionReason));
         }
 
         #endregion
