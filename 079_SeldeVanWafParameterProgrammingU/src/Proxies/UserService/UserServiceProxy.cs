@@ -2,7 +2,7 @@
  * Reads user profile values, the partner id and the client id from three injected services, each
  * reached through an IService wrapper's Proxy. Each getter builds a fresh request and makes its
  * own call, so no results are cached. Close and Dispose close all three wrappers. After that the
- * instance is finished, and a second disposal throws.
+ * instance is finished, and a second disposal does nothing.
  */
 using System;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
@@ -83,12 +83,12 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService {
       GC.SuppressFinalize(this);
     }
     /// <summary>
-    /// A second call throws ObjectDisposedException, so calling Close and then Dispose fails. The
+    /// A second call does nothing, so calling Close and then Dispose is safe. The
     /// wrappers are closed only on the explicit path. From the finalizer, only the flag is set.
     /// </summary>
     private void Dispose(bool disposing) {
       if (disposed) {
-        throw new ObjectDisposedException(GetType().Name);
+        return;
       }
       disposed = true;
       if (disposing) {
