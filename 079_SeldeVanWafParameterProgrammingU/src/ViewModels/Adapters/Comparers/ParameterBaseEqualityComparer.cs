@@ -16,7 +16,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Comparers
 
         public int GetHashCode(T obj)
         {
-            return obj.GetHashCode();
+            return obj.GetType().GetHashCode();
         }
 
         #endregion
@@ -187,7 +187,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Comparers
 
             if (x.SelectedOption == null || y.SelectedOption == null)
             {
-                return false;
+                return x.SelectedOption == null && y.SelectedOption == null;
             }
 
             var result = x.SelectedOption.Value.Equals(y.SelectedOption.Value);
@@ -258,7 +258,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Comparers
 
             if (x.SelectedOption == null || y.SelectedOption == null)
             {
-                return false;
+                return x.SelectedOption == null && y.SelectedOption == null;
             }
 
             var result = x.SelectedOption.Value.Equals(y.SelectedOption.Value);
