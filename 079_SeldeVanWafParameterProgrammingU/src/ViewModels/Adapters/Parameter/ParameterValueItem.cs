@@ -2,6 +2,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter
 {
     using System;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using Domains = SeldeVan.Waf.ParameterProgramming.Ui.Domains;
     using Baf = SeldeVan.Baf.Utility;
     using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value;
@@ -25,16 +26,15 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter
             {
                 if (this.value == null || !parameterValueEqualityComparer.Equals(value, this.value))
                 {
+                    if (this.value != null)
+                    {
+                        this.value.PropertyChanged -= OnValuePropertyChanged;
+                    }
+
                     this.value = value;
                     if (this.value != null)
                     {
-                        this.value.PropertyChanged += (sender, args) =>
-                        {
-                            isChanged = null;
-                            IsInRange = !IsOutOfRange();
-                            ParameterState = GetParameterState();
-                            RaisePropertyChanged(() => Value);
-                        };
+                        this.value.PropertyChanged += OnValuePropertyChanged;
                     }
 
                     RaisePropertyChanged(() => Value);
@@ -109,6 +109,14 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter
         {
             var validatableValue = Value as IValidatableParameterValue;
             return validatableValue != null && !validatableValue.IsInRange();
+        }
+
+        private void OnValuePropertyChanged(object sender, PropertyChangedEventArgs args)
+        {
+            isChanged = null;
+            IsInRange = !IsOutOfRange();
+            ParameterState = GetParameterState();
+            RaisePropertyChanged(() => Value);
         }
 
         private bool IsValueChanged()
