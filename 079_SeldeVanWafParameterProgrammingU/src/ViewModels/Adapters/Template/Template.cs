@@ -131,6 +131,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Template
         private void OnSourceSaved(object sender, EventArgs e)
         {
             RaisePropertyChanged(() => LastSavedAt);
+            RaisePropertyChanged(() => LastSavedBy);
         }
     }
 }
