@@ -28,7 +28,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value.Factori
                 return new InconsistentParameterValue();
             }
 
-            IParameterValue result = CreateValue(source.Value, useCache);
+            IParameterValue result = CreateValue(source.Value, useCache, useStaticLimits);
             Tracer.TraceVerboseLeaving();
             return result;
         }
