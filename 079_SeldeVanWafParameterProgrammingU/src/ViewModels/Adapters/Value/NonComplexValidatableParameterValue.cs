@@ -37,7 +37,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value
         {
             Source = source;
             Error = source.HasValue && !source.IsInRange()? "Not valid" : string.Empty;
-            source.ValueChanged += (sender, args) => { isInRange = true; };
+            source.ValueChanged += (sender, args) => { isInRange = null; };
         }
 
         public bool IsInRange()
