@@ -51,6 +51,11 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value
 
         private ParameterValueWithOptions(IParameterValueWithOptions clonable)
         {
+            var other = clonable as ParameterValueWithOptions;
+            if (other != null)
+            {
+                source = other.source;
+            }
             Options = clonable.Options;
             selectedOption = (IParameterValueOption)clonable.SelectedOption.Clone();
         }
