@@ -95,7 +95,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value
                 throw new ArgumentException("Original value cannot be assigned to a IStringParameterValue.");
             }
             isInRange = null;
-            Value = result.Value;
+            var password = value as IPasswordParameterValue;
+            Value = password != null ? password.UnmaskedPassword : result.Value;
 
             Baf.Utility.Tracing.Tracer.TraceVerboseLeaving();
         }
