@@ -21,7 +21,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Value
                 IsValid = Validate(this.value);
                 if (!IsValid)
                 {
-                    throw new ArgumentOutOfRangeException("Value length exceeded");
+                    throw new ArgumentOutOfRangeException("value", "Value length exceeded");
                 }
                 if (!source.Value.Equals(value))
                 {
