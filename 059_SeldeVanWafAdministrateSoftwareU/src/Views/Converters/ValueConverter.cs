@@ -312,7 +312,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Views.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            switch (value.ToString())
+            switch (value?.ToString())
             {
                 case "Application":
                     return Images.GetImageSource(Images.IconType.Application);

@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            switch (value.ToString())
+            switch (value?.ToString())
             {
                 case "SmallPrint":
                     return Images.GetImageSource(Images.ImageTypeSmall.Print);
