@@ -73,7 +73,10 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.Manager
             {
                 this.ViewStack.Remove(activeViewStackMember);
                 var previousStackMember = this.ViewStack.LastOrDefault();
-                this.NavigateTo(previousStackMember);
+                if (previousStackMember != null)
+                {
+                    this.NavigateTo(previousStackMember);
+                }
             }
         }
 
