@@ -63,6 +63,8 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.UserControls
 
         private void TextBox_LostFocus( object sender, RoutedEventArgs e )
         {
+            Timer?.Change( Timeout.Infinite, Timeout.Infinite );
+            BoundText = Text;
             Text = BoundText;
         }
     }
