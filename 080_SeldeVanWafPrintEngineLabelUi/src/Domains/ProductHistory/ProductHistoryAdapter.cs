@@ -38,13 +38,20 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.ProductHistory
         public void LogEngineLabelPrinted()
         {
             var client = _serviceFactory.GetSessionLogWriterService();
-            // This is a read-modify-write: the session returned by the reader is sent back with
-            // only IsEngineLabelPrinted changed, so all its other fields keep the values just
-            // read.
-            var session = GetCurrentProduct();
-            session.IsEngineLabelPrinted = true;
-            var request = new UpdateSessionRequest { Product = session };
-            client.Proxy.UpdateProductSession(request);
+            try
+            {
+                // This is a read-modify-write: the session returned by the reader is sent back with
+                // only IsEngineLabelPrinted changed, so all its other fields keep the values just
+                // read.
+                var session = GetCurrentProduct();
+                session.IsEngineLabelPrinted = true;
+                var request = new UpdateSessionRequest { Product = session };
+                client.Proxy.UpdateProductSession(request);
+            }
+            finally
+            {
+                client.Close();
+            }
         }
 
         #endregion
@@ -52,25 +59,32 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.ProductHistory
         private SeldeVan.Waf.ProductHistory.Services.Product GetCurrentProduct()
         {
             var client = _serviceFactory.GetSessionLogReaderService();
-            var product = _productAdapter.GetProduct();
-            // The common ChassisId type parses the chassis text into series and number, which the
-            // history service expects as separate fields.
-            var chassisId = new SeldeVan.Waf.Common.ChassisId(product.ChassisId);
-            var response = client.Proxy.GetProductInfo(new GetProductInfoRequest
-                {
-                    Product = new SeldeVan.Waf.ProductHistory.Services.Product
+            try
+            {
+                var product = _productAdapter.GetProduct();
+                // The common ChassisId type parses the chassis text into series and number, which the
+                // history service expects as separate fields.
+                var chassisId = new SeldeVan.Waf.Common.ChassisId(product.ChassisId);
+                var response = client.Proxy.GetProductInfo(new GetProductInfoRequest
                     {
-                        ProductId = new ProductId
+                        Product = new SeldeVan.Waf.ProductHistory.Services.Product
                         {
-                            ChassisId = new SeldeVan.Waf.Services.Common.ChassisId
+                            ProductId = new ProductId
                             {
-                                ChassisSeries = chassisId.ChassisSeries,
-                                ChassisNumber = chassisId.ChassisNumber
+                                ChassisId = new SeldeVan.Waf.Services.Common.ChassisId
+                                {
+                                    ChassisSeries = chassisId.ChassisSeries,
+                                    ChassisNumber = chassisId.ChassisNumber
+                                }
                             }
                         }
-                    }
-                });
-            return response.Product;
+                    });
+                return response.Product;
+            }
+            finally
+            {
+                client.Close();
+            }
         }
     }
 }
