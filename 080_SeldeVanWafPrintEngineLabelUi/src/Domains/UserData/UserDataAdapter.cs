@@ -159,10 +159,17 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.UserData
         {
             Tracer.TraceVerboseEntered();
             var serviceClient = _serviceFactory.GetClientService();
-            var response = serviceClient.Proxy.GetClient(new ClientInfoRequest());
-            Tracer.TraceInformation("Response Id: {0}", response.Id);
-            Tracer.TraceVerboseLeaving();
-            return response.Id;
+            try
+            {
+                var response = serviceClient.Proxy.GetClient(new ClientInfoRequest());
+                Tracer.TraceInformation("Response Id: {0}", response.Id);
+                Tracer.TraceVerboseLeaving();
+                return response.Id;
+            }
+            finally
+            {
+                serviceClient.Close();
+            }
         }
     }
 }
