@@ -8,6 +8,7 @@ using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product.Exceptions;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.UserData;
+using SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Proxies;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.ProductService.Services.DataTasks;
@@ -15,6 +16,7 @@ using SeldeVan.Waf.ProductService.Services.SystemTasks;
 using Xunit;
 using PsProduct = SeldeVan.Waf.ProductService.Services.Product;
 using ServicesChassisId = SeldeVan.Waf.Services.Common.ChassisId;
+using Vcads = Torronix.VCADSPro.VCUIService.Contract;
 
 namespace Printing.Tests
 {
@@ -117,6 +119,17 @@ namespace Printing.Tests
 
             var ex = Assert.Throws<ParameterNotFoundException>(() => CreateProductAdapter().GetEngineLabelParameter());
             Assert.Contains("DIGITAL_ENGINE_LABEL", ex.Message);
+        }
+
+        [Fact]
+        public void LabelServiceErrorOnPrintIsAnErrorAndNoImagePath()
+        {
+            var labelService = new Mock<Vcads.IVcadsEngineLabelService>();
+            labelService.Setup(s => s.PrintEngineLabel(It.IsAny<Vcads.DataContract.PrintEngineLabelRequest>()))
+                .Returns(new Vcads.DataContract.PrintEngineLabelResponse { Error = new Vcads.DataContract.Error { ErrorCode = 404, Description = "No engine label for chassis A 123456" } });
+            serviceFactory.Setup(f => f.GetVcadsEngineLabelService()).Returns(Mock.Of<IService<Vcads.IVcadsEngineLabelService>>(s => s.Proxy == labelService.Object));
+
+            Assert.Throws<SeldeVan.Waf.Utility.ExceptionManagement.WafException>(() => new VcadsAdapter(serviceFactory.Object).Print("A 123456"));
         }
 
         [Fact]

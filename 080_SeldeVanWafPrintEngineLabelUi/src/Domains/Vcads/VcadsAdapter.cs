@@ -86,7 +86,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
         /// Gets the unprinted labels available to print.
         /// </summary>
         /// <returns>A list of unprinted labels available for printing.</returns>
-        /// <exception cref="Domains.Exceptions.AdapterServiceException">If the adapter cannot fetch the labels for printing.</exception>
+        /// <exception cref="SeldeVan.Waf.Utility.ExceptionManagement.WafException">If the adapter cannot fetch the labels for printing.</exception>
         public IList<ILabel> GetUnprintedLabels()
         {
             Tracer.TraceVerboseEntered();
@@ -95,8 +95,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
             var request = new GetUnprintedEngineLabelsRequest();
             var response = VcadsEngineLabelService.Proxy.GetUnprintedEngineLabels(request);
 
-            // When the response carries an error, no labels are added and an empty list is
-            // returned.
+            // When the response carries an error, a WafException is thrown.
             if (response.Error == null)
             {
                 foreach (var engineLabel in response.EngineLabels)
@@ -108,6 +107,10 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
                     result.Add(tea2Label);
                 }
             }
+            else
+            {
+                throw new SeldeVan.Waf.Utility.ExceptionManagement.WafException("Cannot fetch the unprinted engine labels.");
+            }
 
             Tracer.TraceVerboseLeaving();
             return result;
@@ -118,7 +121,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
         /// </summary>
         /// <returns>Image path.</returns>
         /// <param name="chassisId"></param>
-        /// <exception cref="Domains.Exceptions.AdapterServiceException">If the adapter cannot print the label.</exception>
+        /// <exception cref="SeldeVan.Waf.Utility.ExceptionManagement.WafException">If the adapter cannot print the label.</exception>
         public string Print(string chassisId)
         {
             Tracer.TraceVerboseEntered();
@@ -132,13 +135,13 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
             var request = new PrintEngineLabelRequest() { ChassisId = chassisId };
             var reponse = VcadsEngineLabelService.Proxy.PrintEngineLabel(request);
 
-            // Returns the path of the image the service produced, or null when the response
-            // reports an error.
+            // Returns the path of the image the service produced, or throws a
+            // WafException when the response reports an error.
             if(reponse.Error == null) {
                 return reponse.ImagePath;
             }
             Tracer.TraceVerboseLeaving();
-            return null;
+            throw new SeldeVan.Waf.Utility.ExceptionManagement.WafException("Cannot print the engine label.");
         }
 
         #endregion
