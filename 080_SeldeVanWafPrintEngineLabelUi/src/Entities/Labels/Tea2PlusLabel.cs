@@ -573,7 +573,10 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Entities.Labels
                 throw new InvalidOperationException(string.Format("Resource '{0}' not found.", name));
             }
 
-            return new StreamReader(resource).ReadToEnd();
+            using (var streamReader = new StreamReader(resource))
+            {
+                return streamReader.ReadToEnd();
+            }
         }
     }
 }
