@@ -16,7 +16,7 @@ namespace SeldeVan.Waf.Printing.Domains.ProductDomain.Exceptions
 		}
 
 		public AdapterNotConnectedException(Exception innerException)
-				: base(Texts.msgNoConnectionToProduct, innerException)
+				: base(Texts.msgAdapterNotConnected, innerException)
 		{
 		}
 	}
