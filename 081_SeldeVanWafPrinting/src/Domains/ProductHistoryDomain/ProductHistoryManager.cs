@@ -23,19 +23,25 @@ namespace SeldeVan.Waf.Printing.Domains.ProductHistoryDomain
 		{
 			// Get the product history reader service
 			var proxy = serviceFactory.GetProductHistoryReaderService();
-
-			// Create a request and call the service
-			var request = new GetCurrentSessionRequest();
-			GetCurrentSessionResponse response = proxy.Proxy.GetCurrentSession(request);
-
-			// Null comes back when the response is missing, reports an error or has no session;
-			// PrintHelper prints that as a dash.
-			if (response != null && response.Error == null && response.Session != null)
+			try
 			{
-				return response.Session.WorkOrderNo;
-			}
+				// Create a request and call the service
+				var request = new GetCurrentSessionRequest();
+				GetCurrentSessionResponse response = proxy.Proxy.GetCurrentSession(request);
 
-			return null;
+				// Null comes back when the response is missing, reports an error or has no session;
+				// PrintHelper prints that as a dash.
+				if (response != null && response.Error == null && response.Session != null)
+				{
+					return response.Session.WorkOrderNo;
+				}
+
+				return null;
+			}
+			finally
+			{
+				proxy.Close();
+			}
 		}
 	}
 }
