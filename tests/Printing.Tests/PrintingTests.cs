@@ -124,6 +124,30 @@ namespace Printing.Tests
         }
 
         [Fact]
+        public void SignedInUserWithoutAPartnerProfileHasNoDealerButIsStillTheUser()
+        {
+            var security = new Mock<ISecurityService>();
+            security.Setup(s => s.GetCurrentUserId(It.IsAny<UserIdRequest>())).Returns(new UserIdResponse { UserId = "ab12" });
+            var userData = new Mock<IUserDataService>();
+            userData.Setup(s => s.GetUserProfile(It.IsAny<UserProfileRequest>())).Returns(new SybeNia.Common.Entities.UserProfile { UserID = "AB12", FirstName = "Anna", LastName = "Berg" });
+            var partner = new Mock<IPartnerDataService>();
+            partner.Setup(s => s.GetPartnerProfile(It.IsAny<PartnerRequest>())).Returns((SybeNia.Common.Entities.PartnerProfile)null);
+            var client = new Mock<IClientService>();
+            client.Setup(s => s.GetClient(It.IsAny<ClientInfoRequest>())).Returns(new ClientInfoResponse { Id = "C7" });
+            var factory = new Mock<IServiceFactory>();
+            factory.Setup(f => f.GetSecurityService()).Returns(() => Wrap(security.Object));
+            factory.Setup(f => f.GetUserDataService()).Returns(() => Wrap(userData.Object));
+            factory.Setup(f => f.GetPartnerDataService()).Returns(() => Wrap(partner.Object));
+            factory.Setup(f => f.GetClientService()).Returns(() => Wrap(client.Object));
+
+            var user = new UserManager(factory.Object).GetCurrentUser();
+
+            Assert.Equal("Anna Berg", user.ClientName);
+            Assert.Null(user.DealerId);
+            Assert.Equal("C7", user.ClientId);
+        }
+
+        [Fact]
         public void WorkOrderNumberComesFromTheCurrentSessionAndNotFromAFailedAnswer()
         {
             var reader = new Mock<IProductHistoryReaderService>();

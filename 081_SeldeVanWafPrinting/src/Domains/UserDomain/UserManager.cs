@@ -151,8 +151,15 @@ namespace SeldeVan.Waf.Printing.Domains.UserDomain
 				service.Close();
 			}
 
-			Tracer.TraceInformation("Partner ID: {0}, Partner Name: {1}", response.PartnerId, response.PartnerName);
-			Tracer.TraceVerboseLeaving(response.PartnerId);
+			if (response != null)
+			{
+				Tracer.TraceInformation("Partner ID: {0}, Partner Name: {1}", response.PartnerId, response.PartnerName);
+				Tracer.TraceVerboseLeaving(response.PartnerId);
+			}
+			else
+			{
+				Tracer.TraceVerboseLeaving();
+			}
 
 			return response;
 		}
