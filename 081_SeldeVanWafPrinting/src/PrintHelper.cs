@@ -189,8 +189,10 @@ namespace SeldeVan.Waf.Printing
 		{
 			// File.OpenRead throws for a missing path before any parsing starts; parse errors, by
 			// contrast, are traced and yield null.
-			var stream = File.OpenRead(templatePath);
-			return RenderFlowDocumentTemplate(stream, dataContextObject);
+			using (var stream = File.OpenRead(templatePath))
+			{
+				return RenderFlowDocumentTemplate(stream, dataContextObject);
+			}
 		}
 
 		/// <summary>
