@@ -12,7 +12,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Infrastructure
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var dateTimeValue = System.Convert.ChangeType(value, typeof(DateTime));
+            var dateTimeValue = value == null ? null : System.Convert.ChangeType(value, typeof(DateTime));
 
             if (value != null && dateTimeValue != null)
             {
