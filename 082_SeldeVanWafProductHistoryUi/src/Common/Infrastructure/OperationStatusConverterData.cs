@@ -72,7 +72,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Infrastructure
 
         private static readonly string[] StatusToolTips = { UiTexts.strCancelled_Tip,
                                                             UiTexts.strDefault_Tip,
-                                                            UiTexts.strVerifyUnknown_Tip,
+                                                            UiTexts.strOperationFailed,
                                                             UiTexts.strNoFaultFound_Tip,
                                                             UiTexts.strPass_Tip,
                                                             UiTexts.strUnknown_Tip,
