@@ -223,7 +223,13 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util
             {
                 AffectedNodeInformation affectedNodeInformation =
                     affectedNodeInformations.FirstOrDefault(
-                        n => n.Before.NodeId.ToString(CultureInfo.InvariantCulture) == nodeAfter.NodeId.ToString(CultureInfo.InvariantCulture)) ?? new AffectedNodeInformation();
+                        n => n.Before != null && n.Before.NodeId.ToString(CultureInfo.InvariantCulture) == nodeAfter.NodeId.ToString(CultureInfo.InvariantCulture));
+                if (affectedNodeInformation == null)
+                {
+                    affectedNodeInformation = new AffectedNodeInformation();
+                    affectedNodeInformations.Add(affectedNodeInformation);
+                }
+
                 affectedNodeInformation.After = nodeAfter;
             }
 
