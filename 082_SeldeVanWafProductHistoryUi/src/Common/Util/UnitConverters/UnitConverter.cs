@@ -90,9 +90,9 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 
 		private void AddValueAndUnit(int index, string propertyName, string unit, double value, ICollection<ConvertUnitTask> taskList, MeasurementSystemType targetMeasurementSystemType)
 		{
-			if (!this.indexLists.ContainsKey(unit))
+			if (!this.indexLists.ContainsKey(unit) || !taskList.Any(t => t.Id == unit))
 			{
-				this.indexLists.Add(unit, new List<IndexPropertyName>());
+				this.indexLists[unit] = new List<IndexPropertyName>();
 				this.AddTask(taskList, unit, targetMeasurementSystemType);
 			}
 
