@@ -2,9 +2,13 @@
 // proxy. (No fake type here implements one of 082's interfaces: loading 082 before 046 while the tests are found turns
 // Mono's WCF contract look-up into a look into 082, whose views derive from WPF types Mono lacks, and that fails.)
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Moq;
 using SeldeVan.Waf.ProductHistory.Ui.Common.Util;
+using SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters;
+using SeldeVan.Waf.ProductHistory.Ui.Domain;
 using SeldeVan.Waf.ProductHistory.Ui.Domain.OperationSteps;
 using SeldeVan.Waf.ProductHistory.Ui.Proxies;
 using SeldeVan.Waf.ProductService.Services;
@@ -39,6 +43,35 @@ namespace ProductHistory.Tests
             var added = Assert.Single(information.AffectedNodeInformations);
             Assert.Null(added.Before);
             Assert.Equal("Gateway software", added.After.SwHwParts.Single().Description);
+        }
+
+        [Fact]
+        public void FreezeFrameValuesShowTheirNumberInACommaCultureWhetherConvertedOrNot()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // Recorded values as the DTC read-out gives them: in the current culture.
+                var values = new List<FreezeFrameValue>
+                {
+                    new FreezeFrameValue { ParameterCode = "P1", Unit = "psi", Value = 12.5m.ToString(CultureInfo.CurrentCulture), DefinedNumberOfDecimals = 1 },
+                    new FreezeFrameValue { ParameterCode = "P2", Unit = "%", Value = 40.25m.ToString(CultureInfo.CurrentCulture), DefinedNumberOfDecimals = 1 }
+                };
+                var productService = new Mock<IProductServiceProxy>();
+                productService.Setup(p => p.ExecuteSystemRequest<ConvertUnitTask, ConvertUnitResponse>(It.IsAny<IEnumerable<ConvertUnitTask>>()))
+                    .Returns((IEnumerable<ConvertUnitTask> tasks) => tasks.Select(t => new ConvertUnitResponse { Id = t.Id, NewUnit = "kPa", Values = t.Values.Select(v => v * 6.894757).ToArray() }).ToList());
+
+                new FreezeFrameUnitConverter(productService.Object, null).ConvertUnits(values, MeasurementSystemType.Si);
+
+                Assert.Equal("kPa", values[0].Unit);
+                Assert.Equal("86.2", values[0].DisplayValue);
+                Assert.Equal("40.3", values[1].DisplayValue);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -119,10 +119,9 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
             foreach (var indexPropertyName in GetIndexListForUnit(oldUnit))
             {
                 var item = items[indexPropertyName.Index];
-                // Formatting with the invariant culture keeps a period as the decimal separator
-                // whatever the user's locale, so a converted 12.5 is stored as "12.5" and not
-                // "12,5".
-                item.Value = response.Values[i].ToString(global::System.Globalization.CultureInfo.InvariantCulture);
+                // Formatted with the current culture, as the recorded values are, because
+                // FreezeFrameValue.DisplayValue parses the value with that culture.
+                item.Value = response.Values[i].ToString(global::System.Globalization.CultureInfo.CurrentCulture);
                 item.Unit = response.NewUnit;
                 i++;
             }
