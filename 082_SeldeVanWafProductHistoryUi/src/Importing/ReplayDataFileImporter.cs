@@ -81,7 +81,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Importing
                 string specialFolderName = match.Groups["specialfolder"].Value;
                 var specialFolder = (Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), specialFolderName);
 
-                path = SpecialFolderRegex.Replace(path, Environment.GetFolderPath(specialFolder));
+                path = path.Remove(match.Index, match.Length).Insert(match.Index, Environment.GetFolderPath(specialFolder));
 
                 match = SpecialFolderRegex.Match(path);
             }
