@@ -98,6 +98,8 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Managers
     {
       cancellationTokenSource = new CancellationTokenSource();
       resetEvent = new ManualResetEvent(false);
+      CancellationToken token = cancellationTokenSource.Token;
+      ManualResetEvent loopResetEvent = resetEvent;
       Task.Factory.StartNew(
         () =>
         {
@@ -109,17 +111,19 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Managers
               this.RaiseProductHistoryChanged(e);
             }
 
-            resetEvent.WaitOne(TimeSpan.FromMilliseconds(Properties.Settings.Default.EventInterval));
+            loopResetEvent.WaitOne(TimeSpan.FromMilliseconds(Properties.Settings.Default.EventInterval));
           }
-          while (!cancellationTokenSource.Token.IsCancellationRequested);
+          while (!token.IsCancellationRequested);
+          loopResetEvent.Dispose();
         },
-        cancellationTokenSource.Token);
+        token);
     }
 
     private void StopRaiseEventLoop()
     {
-      cancellationTokenSource.Cancel();
       resetEvent.Set();
+      cancellationTokenSource.Cancel();
+      cancellationTokenSource.Dispose();
     }
   }
 }
