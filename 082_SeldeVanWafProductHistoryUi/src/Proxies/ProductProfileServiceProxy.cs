@@ -55,6 +55,11 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Proxies
                 throw new ArgumentNullException("product");
             }
 
+            if (this.GetCompanyTreesResponse == null)
+            {
+                return null;
+            }
+
             var electircalSystemDisplayName =
                 this.GetCompanyTreesResponse.CompanyTrees.Where(
                     ct =>
@@ -80,6 +85,11 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Proxies
 
             int productTypeIdInt;
             if (!int.TryParse(productTypeId, out productTypeIdInt))
+            {
+                return null;
+            }
+
+            if (this.GetCompanyTreesResponse == null)
             {
                 return null;
             }
