@@ -178,12 +178,12 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
             {
                 if (string.Equals(product.EmissionLevel, "US10"))
                 {
-                    if (dtc.NodeId.ToStringOrDefault(string.Empty).Contains("128") && dtc.NodeId is J1587NodeId)
+                    if (dtc.NodeId.ToStringOrDefault(string.Empty) == "128" && dtc.NodeId is J1587NodeId)
                     {
                         return true;
                     }
                 }
-                else if (dtc.NodeId.ToStringOrDefault(string.Empty).Contains("0") && dtc.NodeId is J1939NodeId)
+                else if (dtc.NodeId.ToStringOrDefault(string.Empty) == "0" && dtc.NodeId is J1939NodeId)
                 {
                     return true;
                 }
@@ -303,13 +303,13 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
             var tea2Dtc = dtc as Tea2Dtc;
             if (tea2Dtc != null)
             {
-                return tea2Dtc.FreezeFrames.Select(freezeFrame => freezeFrame.ParameterCode).Distinct().ToList();
+                return (tea2Dtc.FreezeFrames ?? Enumerable.Empty<FreezeFrameDtc>()).Select(freezeFrame => freezeFrame.ParameterCode).Distinct().ToList();
             }
 
             var tea2PlusDtc = dtc as Tea2PlusDtc;
             if (tea2PlusDtc != null)
             {
-                return tea2PlusDtc.Snapshots.SelectMany(snapshot => snapshot.ParameterValues)
+                return (tea2PlusDtc.Snapshots ?? Enumerable.Empty<Snapshot>()).SelectMany(snapshot => snapshot.ParameterValues ?? Enumerable.Empty<SnapshotParameterValue>())
                                   .Select(value => value.ParameterCode).Distinct().ToList();
             }
 
