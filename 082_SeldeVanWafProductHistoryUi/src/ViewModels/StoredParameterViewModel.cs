@@ -89,13 +89,20 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
                 new ObservableCollection<StoredParameterItem>(
                     DomainConversions.ConvertStoredParameterItemRecords(items));
 
-            var storedParameterMetadataObject = new StoredParameterMetadata(productServiceProxy);
-            storedParameterMetadataObject.GetParametersMetadata(storedParameterItems);
+            try
+            {
+                var storedParameterMetadataObject = new StoredParameterMetadata(productServiceProxy);
+                storedParameterMetadataObject.GetParametersMetadata(storedParameterItems);
 
-            var storedParameterUnitConverterObject = new StoredParameterUnitConverter(productServiceProxy, userDataRepository);
-            storedParameterUnitConverterObject.ConvertUnits(storedParameterItems);
+                var storedParameterUnitConverterObject = new StoredParameterUnitConverter(productServiceProxy, userDataRepository);
+                storedParameterUnitConverterObject.ConvertUnits(storedParameterItems);
 
-            FillParameterCaptions(storedParameterItems);
+                FillParameterCaptions(storedParameterItems);
+            }
+            catch (Exception e)
+            {
+                Tracer.TraceException(e);
+            }
 
             Tracer.TraceVerboseLeaving();
             return storedParameterItems;
