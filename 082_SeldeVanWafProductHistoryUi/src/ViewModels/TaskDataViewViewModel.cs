@@ -597,6 +597,11 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
             {
                 //Dispose managed resources.
                 updateTaskListTask?.Dispose();
+                if (productHistoryManager != null)
+                {
+                    productHistoryManager.ProductHistoryChanged -= ProductHistoryChanged;
+                    productHistoryManager.UnregisterProductHistoryEvents();
+                }
             }
 
             isDisposed = true;
