@@ -34,10 +34,13 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ApciDbUpdateDomain
             bool isRunning = true;
             while (isRunning)
             {
+                var callbackDone = new System.Threading.ManualResetEventSlim(false);
                 executionContext.BeginInvoke(() =>
                  {
                      isRunning = applicationPortal.IsApciDbUpdateRunning(false) || applicationPortal.IsApciDbUpdateRunning(true);
+                     callbackDone.Set();
                  }, DispatcherPriority.ContextIdle);
+                callbackDone.Wait();
 
                 if (isRunning)
                 {
