@@ -21,6 +21,8 @@ using SeldeVan.Waf.ProductIdentification.Ui.Proxies;
 using IProductService = SeldeVan.Waf.ProductService.Services.IProductService;
 using Xunit;
 using Service = SeldeVan.Waf.ProductService.Services;
+using Common = SeldeVan.Waf.Services.Common;
+using Esw = SeldeVan.Waf.EswManagement.Services;
 
 namespace ProductIdentification.Tests
 {
@@ -149,6 +151,34 @@ namespace ProductIdentification.Tests
             Assert.Equal("123", pairs.Single(p => p.Physical != null && p.Physical.PartNumber == "123").Central.PartNumber);
             Assert.Equal("999", pairs.Single(p => p.Physical != null && p.Physical.PartNumber == "456").Central.PartNumber);
             Assert.Null(pairs.Single(p => p.Central.PartNumber == "777").Physical);
+        }
+
+        [Fact]
+        public void CampaignOperationShowsItsControlUnitAndOperationNumber()
+        {
+            var esw = new Mock<Esw.IESWManagementExtended>();
+            esw.Setup(e => e.GetUpdates(It.IsAny<Esw.UpdatesRequest>())).Returns(new Esw.UpdatesResponse
+            {
+                Updates = new List<Esw.Update>
+                {
+                    new Esw.CampaignUpdate
+                    {
+                        SCCNo = "SCC-1", Description = "Recall", KitNumber = "KIT-1",
+                        Operations = new List<Esw.CampaignOperation>
+                        {
+                            new Esw.CampaignOperation { NodeId = new Common.Tea2NodeId { Mid = "EMS" }, ElectricalArchitecure = Common.ArchitectureType.Tea2, OperationNumber = "OP-10", OperationDescription = "Reprogram" }
+                        }
+                    }
+                }
+            });
+            var service = new Mock<IService<Esw.IESWManagementExtended>>();
+            service.SetupGet(s => s.Proxy).Returns(esw.Object);
+            var factory = new Mock<IServiceFactory>();
+            factory.Setup(f => f.GetESWMExtended()).Returns(service.Object);
+
+            var campaigns = new CentralConfigurationManager(factory.Object).GetCampaigns(new EswpsProduct { VIN = "VIN1" });
+
+            Assert.Equal("EMS, OP-10", campaigns.Single().Children.Single().AffectedControlUnit);
         }
     }
 }

@@ -265,7 +265,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 							var nodeId = (Common::Tea2PlusNodeId)operation.NodeId;
 
 							if (nodeId.NodeName != null)
-								op.AffectedControlUnit = string.Format("{0}, ", nodeId.NodeName);
+								op.AffectedControlUnit = string.Format("{0}, {1}", nodeId.NodeName, op.AffectedControlUnit);
 						}
 						break;
 
@@ -274,7 +274,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDoma
 							var nodeId = (Common::Tea2NodeId)operation.NodeId;
 
 							if (!string.IsNullOrEmpty(nodeId.Mid))
-								op.AffectedControlUnit = string.Format("{0}, ", nodeId.Mid);
+								op.AffectedControlUnit = string.Format("{0}, {1}", nodeId.Mid, op.AffectedControlUnit);
 						}
 						break;
 					}
