@@ -108,6 +108,19 @@ namespace ProductIdentification.Tests
         }
 
         [Fact]
+        public void AdapterForcedToUsbWithoutConfiguredDriverIsNotFullySupported()
+        {
+            var manager = ManagerOn("<ProductDescription><Adapter Id='ADP-1' VendorName='Vendor' ConnectionMode='Usb' IsProductConnected='true'><Device Id='1' Name='USB' /></Adapter>" + Product + "</ProductDescription>");
+            var current = new EswpsProduct { Adapter = manager.GetSafeConnectedAdapter() };
+
+            var scenario = new ConnectivityScenario();
+            scenario.GetCurrentConnectivityScenario(manager.GetConnectedProduct(false), current, new CurrentActivities(), isCentralSystemOnline: true);
+
+            Assert.Equal(AdapterStatus.CommunicationModeNotFullySupported, scenario.AdapterStatus);
+            Assert.Equal("Vendor (" + SeldeVan.Waf.ProductIdentification.Ui.Common.Resources.UiTexts.strConnectionTypeUsb + ")", current.Adapter.ToString());
+        }
+
+        [Fact]
         public void ReadingProductDataRunsFromTheFirstStartedStateToTheLastFinishedOne()
         {
             var activities = new CurrentActivities();

@@ -141,13 +141,12 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 
         /// <summary>
         /// Produces "Name (connection text)", for example the display name followed by the
-        /// localized USB text, except for the Vocom2 driver, which shows the name alone. It reads
-        /// AdapterConfiguration.Driver, so it expects an adapter whose driver was found in the
-        /// configuration.
+        /// localized USB text, except for the Vocom2 driver, which shows the name alone. An adapter
+        /// whose driver was not found in the configuration is shown with its connection text.
         /// </summary>
         public override string ToString()
         {
-            if (!String.Equals(AdapterConfiguration.Driver, Vocom2DriverName, StringComparison.InvariantCultureIgnoreCase))
+            if (!String.Equals(AdapterConfiguration != null ? AdapterConfiguration.Driver : null, Vocom2DriverName, StringComparison.InvariantCultureIgnoreCase))
             {
                 return string.Format("{0} ({1})", Name, GetCommunicationModeDescription(ConnectedMode));
             }
@@ -179,6 +178,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
         /// </summary>
         private bool GetCommunicationModeFullSupport()
         {
+            if (AdapterConfiguration == null)
+            {
+                return false;
+            }
             switch (ConnectedMode)
             {
                 case CommunicationMode.Usb:
