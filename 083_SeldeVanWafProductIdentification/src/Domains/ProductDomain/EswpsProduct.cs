@@ -619,7 +619,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
             ActiveFaultcodesCount = p.ActiveFaultcodesCount;
             Mileage = p.Mileage;
             ProductMismatch = p.ProductMismatch;
-            logicalNodes = p.LogicalNodes;
+            LogicalNodes = p.LogicalNodes;
             IsConnected = p.IsConnected;
             IsKeyOffDetected = p.IsKeyOffDetected;
             IsBusy = p.IsBusy;
