@@ -679,7 +679,6 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
             str += ", availableAt=" + (AvailableAt != null ? AvailableAt.ToString() : "");
             str += ", selectedAt=" + (SelectedAt != null ? SelectedAt.ToString() : "");
             str += ", centralDataRetrievedAt=" + (CentralDataRetrievedAt != null ? CentralDataRetrievedAt.ToString() : "");
-            str += ", productId=" + ProductId;
             str += ", adapterName=" + AdapterName;
             str += ", selectedBy=" + SelectedBy;
             return str;

@@ -81,14 +81,6 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
             {
             }
 
-            try
-            {
-                returnValue += ", productId=" + this.ProductId;
-            }
-            catch
-            {
-            }
-
             return returnValue;
         }
 
