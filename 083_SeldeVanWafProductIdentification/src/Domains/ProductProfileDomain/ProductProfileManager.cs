@@ -164,7 +164,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain
                         {
                             foreach (SeldeVan.Waf.ProductProfileService.Services.Model modelItem in modelGroupItem.Models)
                             {
-                                if (string.Compare(modelItem.Id, modelId, true) == 0)
+                                if (string.Compare(modelItem.Id, modelId, true) == 0 && !productTypes.Any(p => p.Id == productTypeItem.ProductType.Id))
                                 {
                                     productTypes.Add(new ProductType(productTypeItem.ProductType));
                                 }
