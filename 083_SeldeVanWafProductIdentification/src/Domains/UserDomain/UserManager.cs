@@ -27,7 +27,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain
         /// <summary>
         /// This is the Activity Id for Recall Remote Software Download. (S_020 / A_002)
         /// </summary>
-        private const string RecallRemoteSoftwareDownloadActionId = "S_020";
+        private const string RecallRemoteSoftwareDownloadActionId = "A_002";
 
         internal UserManager(IServiceFactory serviceFactory)
         {
@@ -100,12 +100,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain
         {
             Tracer.TraceVerboseEntered();
 
-            IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
-
             Partner result = null;
 
             if (!String.IsNullOrEmpty(this.CurrentUser.UserId))
             {
+                IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
                 try
                 {
                     PartnerRequest partnerRequest = new PartnerRequest();
@@ -135,12 +134,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain
         {
             Tracer.TraceVerboseEntered();
 
-            IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
-
             var result = new List<string>();
 
             if (!String.IsNullOrEmpty(this.CurrentUser.UserId))
             {
+                IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
                 try
                 {
                     PartnerRequest partnerRequest = new PartnerRequest();
@@ -310,12 +308,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.UserDomain
         {
             Tracer.TraceVerboseEntered();
 
-            IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
-
             IList<string> result = new List<string>();
 
             if (!String.IsNullOrEmpty(this.CurrentUser.UserId))
             {
+                IService<IPartnerDataService> partnerService = this.serviceFactory.GetPartnerDataService();
                 try
                 {
                     var request = new PartnerRequest();
