@@ -36,6 +36,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Entities
             { 
                 this.progressCount = value;
                 this.RaisePropertyChanged("ProgressCount");
+                this.RaisePropertyChanged("HasAnimatedMessage");
             }
         }
 
