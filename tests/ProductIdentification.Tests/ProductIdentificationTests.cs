@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.Xml.Linq;
@@ -9,6 +10,7 @@ using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.TechTool.AdapterHandler.DeviceConfiguration;
 using SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Reader;
 using SeldeVan.Waf.Common.States.ProductIdentificationStates;
+using SeldeVan.Waf.ProductIdentification.Ui.Domains.CentralConfigurationDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain.Exceptions;
 using SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductProfileDomain;
@@ -18,6 +20,7 @@ using SeldeVan.Waf.ProductIdentification.Ui.Entities.Scenarios;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters;
 using SeldeVan.Waf.ProductIdentification.Ui.Presenters.Exceptions;
 using SeldeVan.Waf.ProductIdentification.Ui.Proxies;
+using SeldeVan.Waf.Utility.ServiceHelpers;
 using IProductService = SeldeVan.Waf.ProductService.Services.IProductService;
 using Xunit;
 using Service = SeldeVan.Waf.ProductService.Services;
@@ -118,6 +121,23 @@ namespace ProductIdentification.Tests
 
             Assert.Equal(AdapterStatus.CommunicationModeNotFullySupported, scenario.AdapterStatus);
             Assert.Equal("Vendor (" + SeldeVan.Waf.ProductIdentification.Ui.Common.Resources.UiTexts.strConnectionTypeUsb + ")", current.Adapter.ToString());
+        }
+
+        [Fact]
+        public void ProductTypeGrantedByAnEarlierGroupActionIsAuthorized()
+        {
+            var authorization = new Mock<IUserAuthorization>();
+            authorization.Setup(a => a.GetCategory("U1", "BA")).Returns("CAT");
+            authorization.Setup(a => a.QueryActionsWithValues("CAT", "G_")).Returns(new List<string> { "G_001", "G_002" });
+            string trucks = "1,2", buses = "3";
+            authorization.Setup(a => a.IsAuthorized("CAT", "G_001", out trucks)).Returns(true);
+            authorization.Setup(a => a.IsAuthorized("CAT", "G_002", out buses)).Returns(true);
+            var helper = new AuthorizationHelper(new Mock<IProductProfileManager>().Object, new Mock<ICentralConfigurationManager>().Object, authorization.Object);
+            var product = new EswpsProduct { Company = new Company(1, "C", "BA"), ProductType = new ProductType(1) };
+
+            helper.CheckUserAuthorizationToProductType(new User { UserId = "U1" }, product);
+
+            Assert.Equal(new[] { 1, 2, 3 }, helper.GetRestrictedProductTypes(new User { UserId = "U1" }, product.Company).Select(t => t.Id));
         }
 
         [Fact]

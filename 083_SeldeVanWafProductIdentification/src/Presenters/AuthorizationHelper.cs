@@ -219,7 +219,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
                     var models = productProfileManager.GetProductModels(product.Company, product.ProductType, product.ElectricalArchitecture);
                     if (models != null && models.Count == 0)
                     {
-                        Tracer.TraceWarning("Unauthorized. There are no models available to the user for this electrical architecture " + product.ElectricalArchitecture.Caption);
+                        Tracer.TraceWarning("Unauthorized. There are no models available to the user for this electrical architecture " + (product.ElectricalArchitecture != null ? product.ElectricalArchitecture.Caption : string.Empty));
                         throw new UserNotAuthorizedForProductException();
                     }
                     else if (product.ProductModel != null && models != null)
@@ -315,7 +315,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
                 bool i = userAuthorization.IsAuthorized(userCategory, item, out reason);
                 if (i)
                 {
-                    productTypesList = new List<ProductType>();
+                    if (productTypesList == null)
+                    {
+                        productTypesList = new List<ProductType>();
+                    }
                     string[] types = reason.Split(',');
                     foreach (string type in types)
                     {
