@@ -51,6 +51,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Proxies
                 return MajorVersionUpdateStatus.UpToDate;
 
             List<SyndicationItem> majorReleaseItems = GetMajorReleasedItems(Settings.Default.MajorReleaseFeedURL);
+            if (majorReleaseItems == null)
+                return MajorVersionUpdateStatus.UpToDate;
 
             MajorVersionUpdateStatus versionStatus = ProcessMajorReleaseFeedItems(techToolVersion, enabledBrands, majorReleaseItems);
 
