@@ -77,6 +77,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Proxies
             catch (Exception e)
             {
                 Tracer.TraceException(e);
+                startTimer();
             }
         }
 
