@@ -182,9 +182,9 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 					.ToList();
 				if (result.OfType<ProgressConnectionStatusItem>().Any(x => !x.IsIndeterminate && x.ProgressName == "Product"))
 				{
-					result.OfType<ProgressConnectionStatusItem>().First(x => !x.IsIndeterminate).ProgressCount =
+					result.OfType<ProgressConnectionStatusItem>().First(x => !x.IsIndeterminate && x.ProgressName == "Product").ProgressCount =
 						CurrentActivities.ProductReadingStatus;
-					result.OfType<ProgressConnectionStatusItem>().First(x => !x.IsIndeterminate).ProgressDescription =
+					result.OfType<ProgressConnectionStatusItem>().First(x => !x.IsIndeterminate && x.ProgressName == "Product").ProgressDescription =
 						CurrentActivities.ProgressStep;
 				}
 				return result;
@@ -215,7 +215,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 				            (!s.IsCentralDataRetrieved.HasValue ||
 				             s.IsCentralDataRetrieved == currentConnectivityScenario.IsCentralDataRetrieved) &&
 				            (!s.IsCentralSystemOnline.HasValue || s.IsCentralSystemOnline == currentConnectivityScenario.IsCentralSystemOnline) && 
-				            (!s.KeyStatus.HasValue || s.KeyStatus == currentConnectivityScenario.KeyStatus) &&
+				            (!s.KeyStatus.HasValue || s.KeyStatus == (overridingKeyStatus ?? currentConnectivityScenario.KeyStatus)) &&
 							(!s.HasChassisIdDivergence.HasValue || s.HasChassisIdDivergence == currentConnectivityScenario.HasChassisIdDivergence));
 			return validScenarios;
 		}
