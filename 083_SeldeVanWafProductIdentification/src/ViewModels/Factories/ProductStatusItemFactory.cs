@@ -132,7 +132,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels.Factories
 				DescriptionToolTip = message
 			};
 
-			if (!nodeMismatch)
+			if (nodeMismatch)
 			{
 				return nodeMissingWarning;
 			}
