@@ -71,7 +71,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
         /// <summary>
         /// The  lazy is recall available.
         /// </summary>
-        private readonly Lazy<bool> lazyIsRecallAvailable;
+        private Lazy<bool> lazyIsRecallAvailable;
 
         /// <summary>
         /// Gets or sets CurrentProduct.
@@ -194,8 +194,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
             // Create variable for exception.
             Exception exception = null;
 
-            // Start task for recalling software download.
-            Task verifyDownloads = Task.Run(
+            // Start task for recalling software download and show waiting dialog on the UI thread.
+            Task verifyDownloads = null;
+            this.executionContext.Invoke(() =>
+            {
+            verifyDownloads = Task.Run(
                 () =>
                 {
                     try
@@ -215,7 +218,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
                 });
 
             // Show waiting dialog.
-            this.executionContext.Invoke(() => waitDialog.ShowDialog());
+            waitDialog.ShowDialog();
+            });
 
             // Wait for task to finish.
             verifyDownloads.Wait();
@@ -225,6 +229,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
             {
                 this.errorHandler.HandleException(exception, CommonResx.UiTexts.hdrRecallPendingSoftwareDownloadFailed, CommonResx.UiTexts.msgRecallPendingSoftwareDownloadFailed);
             }
+
+            this.lazyIsRecallAvailable = new Lazy<bool>(() => this.GetIsRecallAvailable());
+            this.RaisePropertyChanged(() => this.IsRecallAvailable);
+            CommandManager.InvalidateRequerySuggested();
 
             // Trace method leave.
             Tracer.TraceVerboseLeaving();
@@ -364,8 +372,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
             set
             {
                 this.centralNode = value;
+                this.lazyIsRecallAvailable = new Lazy<bool>(() => this.GetIsRecallAvailable());
 
                 this.RaisePropertyChanged(() => this.CentralNode);
+                this.RaisePropertyChanged(() => this.IsRecallAvailable);
+                CommandManager.InvalidateRequerySuggested();
             }
         }
 
