@@ -66,8 +66,6 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 
             Tracer.TraceVerboseLeaving(productMismatch);
 
-            this.RaisePropertyChanged(() => this.ProductMismatch);
-            
             return new ObservableCollection<EcuMismatch>(productMismatch);
         }
     }
