@@ -347,6 +347,13 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                         this.ModelTextBox.Focus();
                         Tracer.TraceBusinessTask("Product identified - NOK - Chassis series not found");
                     }
+                    else
+                    {
+                        MessageView.Show(MessageView.MessageType.Warning, UiTexts.msgModelNotRecognized,
+                            UiTexts.msgModelNotRecognized_Hdr);
+                        this.ModelTextBox.Focus();
+                        Tracer.TraceBusinessTask("Product identified - NOK - Chassis series ambiguous");
+                    }
 
                 }
             }
