@@ -109,6 +109,11 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                     requestedMessageType = UserMessageType.Warning;
                     buttonDefinition = new YesNoButtonDefinition(defaultAction);
                     break;
+
+                case MessageType.InformationQuestion:
+                    requestedMessageType = UserMessageType.Information;
+                    buttonDefinition = new YesNoButtonDefinition(defaultAction);
+                    break;
                 default:
                     requestedMessageType = UserMessageType.Information;
                     buttonDefinition = ButtonDefinition.Close;
