@@ -151,7 +151,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                 ModelsGrid.ColumnDefinitions.Add(columnDef);
 
                 var rowDef = new RowDefinition();
-                ModelsGrid.RowDefinitions.Add(rowDef);
+                if (currentColumn == 0)
+                {
+                    ModelsGrid.RowDefinitions.Add(rowDef);
+                }
 
                 var textBlock = new TextBlock();
                 textBlock.Text = key;
@@ -194,7 +197,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
             for (int currentRow = 1; currentRow <= rows; currentRow++)
             {
                 RowDefinition rowDef = new RowDefinition();
-                ModelsGrid.RowDefinitions.Add(rowDef);
+                if (column == 0)
+                {
+                    ModelsGrid.RowDefinitions.Add(rowDef);
+                }
 
                 TextBlock textBlock = new TextBlock();
                 if (currentRow <= columnData.Count)
