@@ -182,8 +182,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views {
                 ColumnDefinition col = new ColumnDefinition();
                 ModelsGrid.ColumnDefinitions.Add(col); // add column to Grid object
 
-                RowDefinition row = new RowDefinition();
-                ModelsGrid.RowDefinitions.Add(row); // add first row containing Column headers to Grid object
+                if (ColumnCounter == 0) {
+                    RowDefinition row = new RowDefinition();
+                    ModelsGrid.RowDefinitions.Add(row); // add first row containing Column headers to Grid object
+                }
 
                 TextBlock ColumnHeaderText = new TextBlock();
                 ColumnHeaderText.Text = ColumnHeader;
@@ -214,8 +216,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views {
             // rows = max number of rows to be created
             columnData.Sort();
             for (int row = 1; row <= rows; row++) { // first row is header
-                RowDefinition rowDef = new RowDefinition();
-                ModelsGrid.RowDefinitions.Add(rowDef); 
+                if (ModelsGrid.RowDefinitions.Count <= row) {
+                    RowDefinition rowDef = new RowDefinition();
+                    ModelsGrid.RowDefinitions.Add(rowDef); 
+                }
 
                 TextBlock textBlock = new TextBlock(); // create single cell to place on Grid
                 if (row <= columnData.Count) {
@@ -273,9 +277,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views {
                     int rowCount = this.CountNeededRows();
                     if (modelPresenter.ModelDictionary.ContainsKey(GroupName)) {
 
-                        this.SetGridColumnData(modelPresenter.ModelDictionary[GroupName], ColumnCounter++,
+                        this.SetGridColumnData(modelPresenter.ModelDictionary[GroupName], ColumnCounter,
                             rowCount); 
                     }
+                    ColumnCounter++;
                 }
             }
         }
