@@ -80,7 +80,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
             {
             }
 
-            this.worker = null;
+            this.worker = new BackgroundWorker();
 
             wasCancelled = this.workerCancelled;
             if (this.workerException != null)
