@@ -75,6 +75,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
             }
 
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
         }
 
 
@@ -139,7 +140,14 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
 
         private void OnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
+            this.currentProduct.PropertyChanged -= CurrentProductMismatch_PropertyChanged;
+            this.currentProduct.PropertyChanged += CurrentProductMismatch_PropertyChanged;
             SetProductMismatchColumnWidths();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs routedEventArgs)
+        {
+            this.currentProduct.PropertyChanged -= CurrentProductMismatch_PropertyChanged;
         }
 
         private void ProductMismatchTable_SelectionChanged(object sender, SelectionChangedEventArgs e)
