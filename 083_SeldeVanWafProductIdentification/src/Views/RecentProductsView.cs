@@ -352,16 +352,23 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
                 {
                     var oldMainWindow = Application.Current.MainWindow;
                     Application.Current.MainWindow = (Window)Parent;
-                    print.Print(this);
-                    Application.Current.MainWindow = oldMainWindow;
+                    try
+                    {
+                        print.Print(this);
+                    }
+                    finally
+                    {
+                        Application.Current.MainWindow = oldMainWindow;
+                    }
                 }
                 else
                 {
                     print.Print(Application.Current.MainWindow);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ((IErrorHandler)ErrorHandler.Instance).HandleException(ex);
             }
             finally
             {
