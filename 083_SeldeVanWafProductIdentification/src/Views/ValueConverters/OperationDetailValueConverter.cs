@@ -10,7 +10,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views.ValueConverters
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            if (values[0] != null)
+            if (values[0] != null && values[0] != System.Windows.DependencyProperty.UnsetValue)
             {
                 switch ((OperationTypeEnum)Enum.Parse(typeof(OperationTypeEnum), values[0].ToString()))
                 {
