@@ -170,6 +170,14 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Domains.Security
             // Both proxies are dropped so the next access builds them from the current
             // ServiceFactory.
             securityService = null;
+            if (securityServiceExtended != null)
+            {
+                securityServiceExtended.Faulted -= OnFaulted;
+                try { securityServiceExtended.Proxy.Unsubscribe(); }
+                catch (System.Exception ex) { Tracer.TraceException(ex); }
+                try { securityServiceExtended.Close(); }
+                catch (System.Exception ex) { Tracer.TraceException(ex); }
+            }
             securityServiceExtended = null;
             try { SubscribeToCallbacks(); }
             catch (System.Exception ex) { Tracer.TraceException(ex);}
