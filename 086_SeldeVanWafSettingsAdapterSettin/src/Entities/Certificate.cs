@@ -214,7 +214,10 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities
 
         public object Clone()
         {
-            return new Certificate(this.OriginalCertificate);
+            var clone = new Certificate(this.OriginalCertificate);
+            clone.filename = this.filename;
+            clone.delete = this.delete;
+            return clone;
         }
 
         /// <summary>
