@@ -200,7 +200,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.Configurations
                 switch (SecurityMode)
                 {
                     case AccessPointSecurityMode.Radius:
-                        return base.IsValid && Certificate.IsValid;
+                        return base.IsValid && Certificate != null && Certificate.IsValid;
+                    case AccessPointSecurityMode.Unknown:
                     case AccessPointSecurityMode.Wep:
                     case AccessPointSecurityMode.Wpa:
                         return Errors.Count == 0;
@@ -220,9 +221,9 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.Configurations
         public bool IsConfigurationMatch(IAccessPointWlanSettings other)
         {
             return other.IpNumber.Equals(IpNumber) && other.Netmask.Equals(Netmask) && other.Ssid.Equals(Ssid) &&
-                   other.Certificate.Equals(Certificate) && other.Gateway.Equals(Gateway) &&
-                   other.PreSharedKey.Equals(PreSharedKey) && other.SecurityMode.Equals(SecurityMode) &&
-                   other.Username.Equals(Username) && other.WepKey.Equals(WepKey);
+                   Equals(other.Certificate, Certificate) && other.Gateway.Equals(Gateway) &&
+                   string.Equals(other.PreSharedKey, PreSharedKey) && other.SecurityMode.Equals(SecurityMode) &&
+                   string.Equals(other.Username, Username) && string.Equals(other.WepKey, WepKey);
         }
 
         /// <summary>
@@ -282,7 +283,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.Configurations
         {
             var clone = (IAccessPointWlanSettings)MemberwiseClone();
 
-            clone.Certificate = (ICertificate)Certificate.Clone();
+            if (Certificate != null)
+                clone.Certificate = (ICertificate)Certificate.Clone();
 
             return clone;
         }
