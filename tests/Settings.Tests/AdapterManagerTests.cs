@@ -94,6 +94,27 @@ namespace Settings.Tests
             Assert.Null(Uwa());
         }
 
+        private IUwaConfigurationViewModel OpenConfiguration(IUwaAdapter adapter)
+        {
+            // The adapter view opens the UWA settings window on the manager's adapter (internal view model).
+            var type = typeof(IUwaConfigurationViewModel).Assembly.GetType("SeldeVan.Waf.Settings.AdapterSettings.ViewModels.UwaConfigurationViewModel", true);
+            return (IUwaConfigurationViewModel)Activator.CreateInstance(type, adapter, false, manager);
+        }
+
+        [Fact]
+        public void ValidatingTheEditedUwaLeavesTheListedUwaValid()
+        {
+            var uwa = Uwa();
+            Assert.True(uwa.IsValid);
+
+            var configuration = OpenConfiguration(uwa);
+            configuration.Adapter.Name = "UWA 2";
+
+            Assert.NotNull(configuration.Adapter["Name"]);
+            Assert.False(configuration.Adapter.IsValid);
+            Assert.True(uwa.IsValid);
+        }
+
         private sealed class StandInFactory : IServiceFactory
         {
             private readonly Uri address;

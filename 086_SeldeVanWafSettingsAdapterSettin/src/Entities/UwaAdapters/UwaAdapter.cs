@@ -86,6 +86,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters
         public override object Clone()
         {
             var other = (UwaAdapter)this.MemberwiseClone();
+            other.errors = this.errors == null ? null : new List<ValidationError>(this.errors);
             other.SupportInformation = (ISupportInformation)this.SupportInformation.Clone();
             other.UwaInformation = (IUwaAdapterInformation) this.UwaInformation.Clone();
 
