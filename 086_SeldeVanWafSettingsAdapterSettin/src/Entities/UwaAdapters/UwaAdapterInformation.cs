@@ -177,8 +177,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters
         {
             var clone = (IUwaAdapterInformation)MemberwiseClone();
 
-            clone.AccessPointSettings = (IAccessPointWlanSettings)AccessPointSettings.Clone();
-            clone.DirectWirelessSettings = (IAdHocWlanSettings)DirectWirelessSettings.Clone();
+            clone.AccessPointSettings = AccessPointSettings != null ? (IAccessPointWlanSettings)AccessPointSettings.Clone() : null;
+            clone.DirectWirelessSettings = DirectWirelessSettings != null ? (IAdHocWlanSettings)DirectWirelessSettings.Clone() : null;
 
             return clone;
         }
