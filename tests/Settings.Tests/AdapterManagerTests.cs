@@ -94,6 +94,24 @@ namespace Settings.Tests
             Assert.Null(Uwa());
         }
 
+        [Fact]
+        public void ActivatingTheUwaDriverReportsTheUwaAsActivated()
+        {
+            var view = new AdapterConfigurationViewModel(manager);
+            Assert.Equal("standin32", view.SelectedAdapter.SupportInformation.DriverName);
+            string activated = null;
+            var done = new System.Threading.ManualResetEventSlim();
+            view.AdapterActivated += (sender, name) => { activated = name; done.Set(); };
+
+            var driver = manager.AdapterDrivers.First(d => d.Adapters.Contains(Uwa()));
+            driver.SelectedAdapter = Uwa();
+            view.ActivateAdapter(driver);
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal("UWA1", activated);
+            Assert.Equal("UWA1", view.SelectedAdapter.Name);
+        }
+
         private IUwaConfigurationViewModel OpenConfiguration(IUwaAdapter adapter)
         {
             // The adapter view opens the UWA settings window on the manager's adapter (internal view model).

@@ -342,6 +342,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
             await AdapterManager.SetActiveAdapterAsync(adapter);
             await AdapterManager.RefreshAsync();
 
+            SelectedAdapter = adapter;
             SelectedAdapter.IsSelected = true;
             this.RaiseAdapterActivated(SelectedAdapter.Name);
 
@@ -376,7 +377,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
 
         public void Cancel()
         {
-            if (this.selectedAdapterDriver != this.cancelledAdapterDriver)
+            if (this.cancelledAdapterDriver != null && this.selectedAdapterDriver != this.cancelledAdapterDriver)
             {
                 this.ActivateAdapter(this.cancelledAdapterDriver);
             }
