@@ -12,6 +12,7 @@ using SeldeVan.Waf.Settings.AdapterSettings.Domains.Adapter;
 using SeldeVan.Waf.Settings.AdapterSettings.Entities;
 using SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters;
 using SeldeVan.Waf.Settings.AdapterSettings.Proxies;
+using SeldeVan.Waf.Settings.AdapterSettings.ViewModels;
 using SeldeVan.TechTool.AdapterHandler.DeviceConfiguration;
 using Xunit;
 
@@ -117,6 +118,18 @@ namespace Settings.Tests
             // The adapter view opens the UWA settings window on the manager's adapter (internal view model).
             var type = typeof(IUwaConfigurationViewModel).Assembly.GetType("SeldeVan.Waf.Settings.AdapterSettings.ViewModels.UwaConfigurationViewModel", true);
             return (IUwaConfigurationViewModel)Activator.CreateInstance(type, adapter, false, manager);
+        }
+
+        [Fact]
+        public void UwaWithoutAccessPointSsidIsEditedWithTheDefaultSsid()
+        {
+            var uwa = Uwa();
+            uwa.UwaInformation.AccessPointSettings.Ssid = string.Empty;
+
+            var configuration = OpenConfiguration(uwa);
+
+            Assert.Equal("1234", configuration.Adapter.UwaInformation.AccessPointSettings.Ssid);
+            Assert.Equal(string.Empty, uwa.UwaInformation.AccessPointSettings.Ssid);
         }
 
         [Fact]

@@ -65,6 +65,12 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
         private bool isSaving;
 
         /// <summary>
+        /// Instance variable that holds a value indicating whether the last attempt to apply
+        /// the changes to the adapter failed or not.
+        /// </summary>
+        private bool applyChangesFailed;
+
+        /// <summary>
         /// Instance variable that holds the list of validation errors.
         /// </summary>
         private IList<ValidationError> errors;
@@ -136,7 +142,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
             this.OriginalAdapter = adapter;
             this.Adapter = (IUwaAdapter)this.OriginalAdapter.Clone();
             this.IsMismatchResolution = isMismatchResolution;
-            this.SetDefaultSSID(adapter);
+            this.SetDefaultSSID(this.Adapter);
         }
 
         // ************************************************************
@@ -555,13 +561,14 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
         {
             Tracer.TraceVerboseEntered();
             this.IsSaving = true;
+            this.applyChangesFailed = false;
 
             if (CanApplyChanges())
             {
                 await ApplyChangesAsync();
             }
 
-            if (this.IsValid)
+            if (this.IsValid && !this.applyChangesFailed)
             {
                 this.Close();
             }
@@ -612,6 +619,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
             catch (Exception e)
             {
                 Tracer.TraceException(e, "Update Adapter Settings, Set Active Adapter or refresh Adapter List failed");
+                this.applyChangesFailed = true;
+                ErrorHandler.Instance.HandleException(new WafException(), Resources.UwaAdapter.hdrConfigurationFailed, e.Message);
             }
         }
 
