@@ -99,10 +99,12 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
             string result = null;
 
             string registryPath = this.GetRegistryPath(CountryListRegistry, countryId.ToString());
-            RegistryKey countryData = Registry.LocalMachine.OpenSubKey(registryPath);
-            if (countryData != null)
+            using (RegistryKey countryData = Registry.LocalMachine.OpenSubKey(registryPath))
             {
-                result = (string)countryData.GetValue("Name");
+                if (countryData != null)
+                {
+                    result = (string)countryData.GetValue("Name");
+                }
             }
 
             return result;
