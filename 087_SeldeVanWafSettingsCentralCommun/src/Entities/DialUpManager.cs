@@ -125,7 +125,11 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
             {
                 if (key != null)
                 {
-                    clientId = key.GetValue(REG_CLIENT_ID).ToString();
+                    object value = key.GetValue(REG_CLIENT_ID);
+                    if (value != null)
+                    {
+                        clientId = value.ToString();
+                    }
                 }
             }
 
@@ -138,9 +142,15 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
             IService<Baf.NetworkServices.SecurityService.ServiceContracts.ISecurityService> service = factory.GetSecurityService();
 
             UserIdRequest request = new UserIdRequest();
-            UserIdResponse response = service.Proxy.GetCurrentUserId(request);
-
-            service.Close();
+            UserIdResponse response;
+            try
+            {
+                response = service.Proxy.GetCurrentUserId(request);
+            }
+            finally
+            {
+                service.Close();
+            }
 
             return response.UserId;
         }
@@ -151,9 +161,15 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
             IService<SybeNiaWcfServiceLibrary.IPartnerDataService> partnerService = serviceFactory.GetPartnerDataService();
 
             SybeNiaWcfServiceLibrary.PartnerRequest partnerRequest = new SybeNiaWcfServiceLibrary.PartnerRequest();
-            SybeNia.Common.Entities.PartnerProfile PartnerProfile = partnerService.Proxy.GetPartnerProfile(partnerRequest);
-
-            partnerService.Close();
+            SybeNia.Common.Entities.PartnerProfile PartnerProfile;
+            try
+            {
+                PartnerProfile = partnerService.Proxy.GetPartnerProfile(partnerRequest);
+            }
+            finally
+            {
+                partnerService.Close();
+            }
 
             return PartnerProfile.PartnerId;
         }
@@ -258,11 +274,11 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
 
 
             int length = -1;
-            int iPos = configuration.IndexOf("@START");
             if (configuration.Contains(NEW_ROW2))
             {
                 configuration = configuration.Replace(NEW_ROW2, NEW_ROW);
             }
+            int iPos = configuration.IndexOf("@START");
 
             do
             {
@@ -456,15 +472,17 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
                     registryKey = Registry.CurrentUser.OpenSubKey(key);
                     if (registryKey != null)
                     {
+                        registryKey.Close();
                         Registry.CurrentUser.DeleteSubKeyTree(key);
                     }
                 }
                 DeleteRASEntry(entryName);
 
-                string keyTechtool = string.Format(regTechtoolEntry, entryName);
+                string keyTechtool = string.Format(regTechtoolEntry, ent);
                 registryKey = Registry.LocalMachine.OpenSubKey(keyTechtool);
                 if (registryKey != null)
                 {
+                    registryKey.Close();
                     Registry.LocalMachine.DeleteSubKeyTree(keyTechtool);
                 }
             }
@@ -583,48 +601,53 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
 
             IntPtr buffer = Marshal.AllocHGlobal(bufferSize);
             IntPtr newBuffer = Marshal.AllocHGlobal(re.dwSize);
-            ZeroMemory(newBuffer, re.dwSize);
-            Marshal.StructureToPtr(re, newBuffer, false);
-
-            byte[] arrayOfBytes = new byte[re.dwSize];
-            Marshal.Copy(newBuffer, arrayOfBytes, 0, re.dwSize);
-            Marshal.Copy(arrayOfBytes, 0, buffer, re.dwSize);
-            Marshal.Copy(microsoftShit, 0, new IntPtr(buffer.ToInt64() + re.dwSize), microsoftShit.Length);
-
-            // Retry RasSetEntryProperties in case it fails with 87 (guaranteed to work after a while)            
-            int count = 0;
-            bool isFinished = false;
-            do
+            try
             {
-                ret = Ras.RasSetEntryProperties(null, entryName, buffer, bufferSize, 0, 0);
-                switch (ret)
-                {
-                    case 0:
-                        if (count > 0)
-                        {
-                            Tracer.TraceVerbose("RAS entry was successfully created after {0} retries.", count + 1);
-                        }
-                        isFinished = true;
-                        break;
-                    case 87:
-                        if (count < 9)
-                        {
-                            count++;
-                        }
-                        else
-                        {
-                            Tracer.TraceVerbose("Ras exception 87 was thrown after maximum number of retries.");
-                            throw new RASException("RasSetEntryProperties", ret);
-                        }
-                        break;
-                    default:
-                        throw new RASException("RasSetEntryProperties", ret);
-                }
-            } while (!isFinished);
+                ZeroMemory(newBuffer, re.dwSize);
+                Marshal.StructureToPtr(re, newBuffer, false);
 
-            Marshal.DestroyStructure(newBuffer, typeof(Ras._RASENTRY));
-            Marshal.FreeHGlobal(newBuffer);
-            Marshal.FreeHGlobal(buffer);
+                byte[] arrayOfBytes = new byte[re.dwSize];
+                Marshal.Copy(newBuffer, arrayOfBytes, 0, re.dwSize);
+                Marshal.Copy(arrayOfBytes, 0, buffer, re.dwSize);
+                Marshal.Copy(microsoftShit, 0, new IntPtr(buffer.ToInt64() + re.dwSize), microsoftShit.Length);
+
+                // Retry RasSetEntryProperties in case it fails with 87 (guaranteed to work after a while)            
+                int count = 0;
+                bool isFinished = false;
+                do
+                {
+                    ret = Ras.RasSetEntryProperties(null, entryName, buffer, bufferSize, 0, 0);
+                    switch (ret)
+                    {
+                        case 0:
+                            if (count > 0)
+                            {
+                                Tracer.TraceVerbose("RAS entry was successfully created after {0} retries.", count + 1);
+                            }
+                            isFinished = true;
+                            break;
+                        case 87:
+                            if (count < 9)
+                            {
+                                count++;
+                            }
+                            else
+                            {
+                                Tracer.TraceVerbose("Ras exception 87 was thrown after maximum number of retries.");
+                                throw new RASException("RasSetEntryProperties", ret);
+                            }
+                            break;
+                        default:
+                            throw new RASException("RasSetEntryProperties", ret);
+                    }
+                } while (!isFinished);
+            }
+            finally
+            {
+                Marshal.DestroyStructure(newBuffer, typeof(Ras._RASENTRY));
+                Marshal.FreeHGlobal(newBuffer);
+                Marshal.FreeHGlobal(buffer);
+            }
         }
 
         private string[] GetAllTechtoolEntries()

@@ -132,7 +132,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             string clientId = null;
             using (RegistryKey localKey = Registry.LocalMachine.OpenSubKey(REG_CLIENT_ID_PATH, false))
             {
-                if (localKey != null)
+                if (localKey != null && localKey.GetValue(REG_CLIENT_ID) != null)
                 {
                     clientId = localKey.GetValue(REG_CLIENT_ID).ToString();
                 }
