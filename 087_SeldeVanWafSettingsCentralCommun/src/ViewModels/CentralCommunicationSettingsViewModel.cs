@@ -9,6 +9,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Security.Principal;
 using System.Windows;
 using System.Windows.Input;
@@ -134,6 +135,7 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.ViewModels
             process.Exited += (sender, e) =>
             {
                 CentralCommunicationSettingsModel.RefreshDialUpLocation();
+                process.Dispose();
             };
             process.Start();
         }
@@ -171,12 +173,14 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.ViewModels
             var start = new ProcessStartInfo();
             // The runas verb works only through the shell, so UseShellExecute must be true.
             start.UseShellExecute = true;    // required to run as administrator
-            start.WorkingDirectory = Environment.CurrentDirectory;
-            start.FileName = "SeldeVan.Waf.Settings.DownloadPhonebook.exe";
+            start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            start.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SeldeVan.Waf.Settings.DownloadPhonebook.exe");
             start.Verb = "runas";              // this is what actually runs the elevated process
-            var proc = Process.Start(start);        // show the UAC permissions dialog
-            // This blocks the calling thread until the elevated phonebook program closes.
-            proc.WaitForExit();
+            using (var proc = Process.Start(start))        // show the UAC permissions dialog
+            {
+                // This blocks the calling thread until the elevated phonebook program closes.
+                proc.WaitForExit();
+            }
         }
 
         /// <summary>
@@ -194,10 +198,12 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.ViewModels
             {
                 // Under UAC, a non-elevated process reports false even for members of the
                 // Administrators group, which sends those users to the elevated launch.
-                WindowsIdentity identity = WindowsIdentity.GetCurrent();
-                WindowsPrincipal principal = new WindowsPrincipal(identity);
+                using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                {
+                    WindowsPrincipal principal = new WindowsPrincipal(identity);
 
-                return principal.IsInRole(WindowsBuiltInRole.Administrator);
+                    return principal.IsInRole(WindowsBuiltInRole.Administrator);
+                }
             }
         }
 
