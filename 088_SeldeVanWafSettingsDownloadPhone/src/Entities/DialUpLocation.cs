@@ -131,6 +131,10 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
 				string registryPath = GetRegistryPath(DialUpLocationsRegistry, valueName);
 
 				// Get SubKey
+				if (registryKey != null)
+				{
+					registryKey.Close();
+				}
 				registryKey = Registry.LocalMachine.OpenSubKey(registryPath);
 
 				// Compare to current Dial-Up Location ID
@@ -177,6 +181,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
 			if (registryKey != null)
 			{
 				countryName = (string)registryKey.GetValue("Name");
+				registryKey.Close();
 			}
 
 			return countryName;
