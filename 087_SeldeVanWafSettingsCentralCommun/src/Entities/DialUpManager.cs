@@ -279,6 +279,10 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
                 configuration = configuration.Replace(NEW_ROW2, NEW_ROW);
             }
             int iPos = configuration.IndexOf("@START");
+            if (iPos < 0)
+            {
+                return lstFileInfo;
+            }
 
             do
             {

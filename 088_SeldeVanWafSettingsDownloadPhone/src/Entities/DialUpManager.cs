@@ -144,20 +144,32 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
         {
             ServiceFactory serviceFactory = new ServiceFactory();
             var securityService = serviceFactory.GetSecurityService();
-            UserIdRequest request = new UserIdRequest();
-            UserIdResponse response = securityService.Proxy.GetCurrentUserId(request);
-            securityService.Close();
-            return response.UserId;
+            try
+            {
+                UserIdRequest request = new UserIdRequest();
+                UserIdResponse response = securityService.Proxy.GetCurrentUserId(request);
+                return response.UserId;
+            }
+            finally
+            {
+                securityService.Close();
+            }
         }
 
         private string GetPartnerId()
         {
             ServiceFactory serviceFactory = new ServiceFactory();
             var partnerService = serviceFactory.GetPartnerDataService();
-            PartnerRequest request = new PartnerRequest();
-            PartnerProfile response = partnerService.Proxy.GetPartnerProfile(request);
-            partnerService.Close();
-            return response.PartnerId;
+            try
+            {
+                PartnerRequest request = new PartnerRequest();
+                PartnerProfile response = partnerService.Proxy.GetPartnerProfile(request);
+                return response.PartnerId;
+            }
+            finally
+            {
+                partnerService.Close();
+            }
         }
 
         /// <summary>
@@ -239,7 +251,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
 
             // Get path to folder where to install Head-Split Ras-Scripts
             // Usually this is the folder where the complete solution is installed
-            string specificPath = ConfigurationManager.AppSettings["WorkingFolder"].ToString();
+            string specificPath = ConfigurationManager.AppSettings["WorkingFolder"];
             if (string.IsNullOrEmpty(specificPath) == false)
             {
                 sbPath.Append(specificPath);
@@ -259,13 +271,17 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
 
             // Split data based on when a file dataset starts
             int idx = -1;
-            int idx2 = configuration.IndexOf("@START");
+            int idx2;
 
             // During editing of xml, lineshift may be a two characters string.
             // It might have occured, but the code do rely on only one line feed character
             // The line below removes double character line shift with a single character in all case other that a forgotten "@"
             if (configuration.Contains(NEW_ROW2)) // Keep only one character for newline
                 configuration = configuration.Replace(NEW_ROW2, NEW_ROW);
+
+            idx2 = configuration.IndexOf("@START");
+            if (idx2 < 0)
+                return listOfFileInfo;
 
             do
             {
@@ -351,7 +367,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             sbPath.Append(SEPARATOR);
 
             // For Waf it is always the same path for pre-created scipts
-            string specificPath = ConfigurationManager.AppSettings["WorkingFolder"].ToString();
+            string specificPath = ConfigurationManager.AppSettings["WorkingFolder"];
             if (string.IsNullOrEmpty(specificPath) == false)
             {
                 sbPath.Append(specificPath);
@@ -359,7 +375,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             }
 
             // Where does the head-split dialup entry want us to place the scripts
-            string OutputFolder = ConfigurationManager.AppSettings["RasScriptFolder"].ToString();
+            string OutputFolder = ConfigurationManager.AppSettings["RasScriptFolder"];
 
             // Create target folder string for copy of 
             StringBuilder sbPath2 = new StringBuilder(Environment.SystemDirectory);
@@ -484,6 +500,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
                     key = Registry.CurrentUser.OpenSubKey(regKeyXp);
                     if (key != null)
                     {
+                        key.Close();
                         Registry.CurrentUser.DeleteSubKeyTree(regKeyXp);
                     }
                 }
@@ -491,10 +508,13 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
                 DeleteRASEntry(entryName2);
 
                 // Remove old Techtool registry entries
-                string regKeyEntry = String.Format(regKeyTechtool, entryName2);
+                string regKeyEntry = String.Format(regKeyTechtool, oldEntry);
                 key = Registry.LocalMachine.OpenSubKey(regKeyEntry);
                 if (key != null)
+                {
+                    key.Close();
                     Registry.LocalMachine.DeleteSubKeyTree(regKeyEntry);
+                }
             }
         }
 
@@ -572,7 +592,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             UInt32 r = Ras.RasGetEntryProperties(null, null, IntPtr.Zero, ref sizeOfStruct, 0, 0);
             if (r != Ras.ERROR_BUFFER_TOO_SMALL)
             {
-                throw new RASException("RasGetEntryProperties", retValue);
+                throw new RASException("RasGetEntryProperties", r);
             }
             rasEntry.dwSize = sizeOfStruct;
 
@@ -603,43 +623,48 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             Marshal.Copy(extraBuffer, 0, new IntPtr(pRasEntryBuffer.ToInt64() + rasEntry.dwSize), extraBuffer.Length);
 
 
-            int re_attempt = 0;
-            do
+            try
             {
-                retValue = Ras.RasSetEntryProperties(
-                    null,
-                    entryName,
-                    pRasEntryBuffer,
-                    sizeOfBuffer,
-                    0,
-                    0);
-
-                switch (retValue)
+                int re_attempt = 0;
+                do
                 {
-                    case Ras.ERROR_SUCCESS:
-                        if (re_attempt > 0)
-                            Tracer.TraceVerbose(String.Format("RAS entry was successfully created after {0} retries.", re_attempt + 1));
-                        re_attempt = 9; // Signal that we are done
-                        break;
-                    // Unknown parameter, the error code 87 is because RASEO_RequireCHAP or RASEO_RequirePAP is enabled
-                    case Ras.ERROR_INVALID_PARAMETER:
-                        if (re_attempt < 9) // Make up to nine attempts to create rasphone.
-                            re_attempt++;
-                        else
-                        {
-                            Tracer.TraceVerbose("Ras exception 87 was thrown after maximum number of retries.");
+                    retValue = Ras.RasSetEntryProperties(
+                        null,
+                        entryName,
+                        pRasEntryBuffer,
+                        sizeOfBuffer,
+                        0,
+                        0);
+
+                    switch (retValue)
+                    {
+                        case Ras.ERROR_SUCCESS:
+                            if (re_attempt > 0)
+                                Tracer.TraceVerbose(String.Format("RAS entry was successfully created after {0} retries.", re_attempt + 1));
+                            re_attempt = 9; // Signal that we are done
+                            break;
+                        // Unknown parameter, the error code 87 is because RASEO_RequireCHAP or RASEO_RequirePAP is enabled
+                        case Ras.ERROR_INVALID_PARAMETER:
+                            if (re_attempt < 9) // Make up to nine attempts to create rasphone.
+                                re_attempt++;
+                            else
+                            {
+                                Tracer.TraceVerbose("Ras exception 87 was thrown after maximum number of retries.");
+                                throw new RASException("RasSetEntryProperties", retValue);
+                            }
+                            break;
+                        default:
                             throw new RASException("RasSetEntryProperties", retValue);
-                        }
-                        break;
-                    default:
-                        throw new RASException("RasSetEntryProperties", retValue);
-                }
+                    }
 
-            } while (re_attempt < 9); // Look above, if re_attempt is below 9 then try again, otherwise leave
-
-            Marshal.DestroyStructure(pRasEntry, typeof(Ras._RASENTRY));
-            Marshal.FreeHGlobal(pRasEntry);
-            Marshal.FreeHGlobal(pRasEntryBuffer);
+                } while (re_attempt < 9); // Look above, if re_attempt is below 9 then try again, otherwise leave
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pRasEntry, typeof(Ras._RASENTRY));
+                Marshal.FreeHGlobal(pRasEntry);
+                Marshal.FreeHGlobal(pRasEntryBuffer);
+            }
         }
 
         private string[] GetAllTechtoolEntries()
