@@ -130,6 +130,12 @@ namespace SeldeVan.Waf.UpdateInformation.Domains
         public void SetServiceFactory(IServiceFactory factory)
         {
             this.ServiceFactory = factory;
+            if (this.securityService != null)
+            {
+                this.securityService.Close();
+                this.securityService = null;
+            }
+
             // Drops the cached user id so the next read of CurrentUser asks the service again.
             this.Refresh();
         }
@@ -159,7 +165,6 @@ namespace SeldeVan.Waf.UpdateInformation.Domains
         private List<string> GetBusinessAreas()
         {
             Tracer.TraceVerboseEntered();
-            IService<IPartnerDataService> service = this.ServiceFactory.GetPartnerDataService();
             List<string> businessAreas = new List<string>();
             // Reading CurrentUser triggers the security service call when no id is cached yet.
             string userId = this.CurrentUser;            
@@ -168,6 +173,7 @@ namespace SeldeVan.Waf.UpdateInformation.Domains
             // no business area request is made and the empty list is returned.
             if (!string.IsNullOrEmpty(userId) && !string.IsNullOrEmpty(partner))
             {
+                IService<IPartnerDataService> service = this.ServiceFactory.GetPartnerDataService();
                 try
                 {
                     var request = new PartnerRequest();
@@ -231,9 +237,9 @@ namespace SeldeVan.Waf.UpdateInformation.Domains
             // Stays empty for an empty user id and for any failed call, which GetBusinessAreas
             // treats as having no partner.
             string partnerId = string.Empty;
-            IService<IPartnerDataService> service = this.ServiceFactory.GetPartnerDataService();
             if (!string.IsNullOrEmpty(userId))
             {
+                IService<IPartnerDataService> service = this.ServiceFactory.GetPartnerDataService();
                 // Any exception from the profile call is caught without tracing, leaving partnerId
                 // empty.
                 try
