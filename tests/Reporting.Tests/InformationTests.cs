@@ -64,6 +64,32 @@ namespace Reporting.Tests
             }
         }
 
+        /// <summary>093: with no release notes for the user the window opens on no version.</summary>
+        [Fact]
+        public void UpdateInformation_WithoutReleaseNotes_SelectsNoVersion()
+        {
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateInfoNone");
+            if (Directory.Exists(root))
+            {
+                Directory.Delete(root, true);
+            }
+            Directory.CreateDirectory(root);
+            Environment.SetEnvironmentVariable("ReportingTestsUpdateInfo", root);
+
+            try
+            {
+                SignIn(null);
+                var presenter = new UpdateInformationPresenter();
+
+                Assert.Empty(presenter.Versions);
+                Assert.Null(presenter.SelectedVersion);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ReportingTestsUpdateInfo", null);
+            }
+        }
+
         /// <summary>093: versions newest first (numerically), a version's business areas from every business service,
         /// categories, notes and descriptions in their number order and each under its own parent; a version marked as
         /// viewed stays viewed.</summary>

@@ -97,7 +97,7 @@ namespace SeldeVan.Waf.UpdateInformation.Presenters
       {
         if (this.selectedVersion == null)
         {
-          this.selectedVersion = this.Versions[0];
+          this.selectedVersion = this.Versions.FirstOrDefault();
         }
         return this.selectedVersion;
       }
