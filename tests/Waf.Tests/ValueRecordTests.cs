@@ -47,5 +47,12 @@ namespace Waf.Tests
 
             Assert.Equal(new StringRecord("12 km"), ValueRecordConverter.FromXml("12 km"));
         }
+
+        [Fact]
+        public void ValueOrParameterWithoutAnItemReadsAsNullRecord()
+        {
+            Assert.Equal(new NullRecord(), ValueRecordConverter.FromXml("<Value xmlns=\"http://esw.torronix.com/value/1_0\" />"));
+            Assert.Equal(new NullRecord(), ValueRecordConverter.FromXml("<Parameter schemaVersion=\"1.0\" xmlns=\"http://esw.torronix.com/tea2parametervalue/1_0\" />"));
+        }
     }
 }

@@ -218,7 +218,7 @@ namespace SeldeVan.Waf.Common.ValueRecord.Conversion
 
         private static bool TryParseValueXml(string xml, out ValueRecord result)
         {
-            result = null;
+            result = new NullRecord();
             Value value;
             if (!TryDeserializeValueXml(xml, out value))
             {
@@ -309,7 +309,7 @@ namespace SeldeVan.Waf.Common.ValueRecord.Conversion
 
         private static bool TryParseTea2PlusParameterValueXml(string xml, out ValueRecord result)
         {
-            result = null;
+            result = new NullRecord();
             Xml.Tea2Plus.ParameterType value;
             if (!TryDeserializeTea2PlusParameterValue(xml, out value))
             {
@@ -365,7 +365,7 @@ namespace SeldeVan.Waf.Common.ValueRecord.Conversion
 
         private static bool TryParseTea2ParameterValueXml(string xml, out ValueRecord result)
         {
-            result = null;
+            result = new NullRecord();
             Xml.Tea2.ParameterType value;
             if (!TryDeserializeTea2ParameterValueXml(xml, out value))
             {
