@@ -25,7 +25,7 @@ namespace SeldeVan.Waf.Utility.Shared.Exceptions
                 case "IP-address not in EU,EFTA":
                     return new IpValidationException();
                 case "IP-address not allowed":
-                    return new IpValidationException();
+                    return new IpValidationException("IP-address not allowed.");
                 default:
                     return new Exception(exeption);
             }
@@ -65,6 +65,15 @@ namespace SeldeVan.Waf.Utility.Shared.Exceptions
         /// </summary>
         public IpValidationException()
             : base("IP-address not in EU,EFTA.")
+        {
+        }
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="IpValidationException" /> class.
+        /// </summary>
+        /// <param name="message">The message.</param>
+        public IpValidationException(string message)
+            : base(message)
         {
         }
     }
