@@ -98,7 +98,7 @@ namespace SeldeVan.Waf.Utility.Shared.ServiceHelpers
 
                 if (setting != null)
                 {
-                    return setting.Any(p => p.Value.ToLowerInvariant() == "true");
+                    return setting.Any(p => string.Equals(p.Value, "true", StringComparison.OrdinalIgnoreCase));
                 }
             }
             catch
