@@ -555,7 +555,7 @@ namespace SeldeVan.Waf.Utility.Ui
 					path = "Lock.png";
 					break;
 				case ImageTypeSmall.Logout:
-					path = "Note.png";
+					path = "Logout.png";
 					break;
 				case ImageTypeSmall.Move_Left:
 					path = "Move_Left.png";
