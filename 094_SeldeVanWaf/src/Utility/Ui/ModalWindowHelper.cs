@@ -74,8 +74,9 @@ namespace SeldeVan.Waf.Utility.Ui
 
         /// <summary>
         /// A duplicate handle is ignored, so adding the same window twice attaches only one Closed
-        /// handler. The key is the handle read at this moment through WindowInteropHelper, which
-        /// reports IntPtr.Zero until the window's native handle exists.
+        /// handler. The key is the handle read through WindowInteropHelper, which reports
+        /// IntPtr.Zero until the window's native handle exists; until then registration waits for
+        /// SourceInitialized.
         /// </summary>
         public void AddWindow(Window window)
         {
@@ -85,6 +86,11 @@ namespace SeldeVan.Waf.Utility.Ui
             }
 
             IntPtr windowHandle = GetWindowHandle(window);
+            if (windowHandle == IntPtr.Zero)
+            {
+                window.SourceInitialized += (sender, e) => AddWindow(window);
+                return;
+            }
 	        if(!windowCollection.ContainsKey(windowHandle))
 	        {
 		        windowCollection.Add(windowHandle, window);
@@ -144,6 +150,11 @@ namespace SeldeVan.Waf.Utility.Ui
             }
 
             IntPtr handle = GetWindowHandle(window);
+            if (handle == IntPtr.Zero)
+            {
+                window.SourceInitialized += (sender, e) => RegisterForClosingControl(window, canClose);
+                return;
+            }
             // Dictionary.Add throws ArgumentException if a callback is already stored for this
             // handle, so a window can hold only one callback while it is registered.
             canCloseFunctionCollection.Add(handle,canClose);
