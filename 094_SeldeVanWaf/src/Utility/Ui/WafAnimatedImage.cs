@@ -228,10 +228,10 @@ namespace SeldeVan.Waf.Utility.Ui
 				{
 					GIFSource = Images.GetImagePath(Images.ImageTypeLarge.Work_Animated);
 				}
-                else if (ImageType == ImgType.None)
+                else if (ImageType == ImgType.None && isInitialized)
                 {
-                    // With ImageType None, this unloads any bitmap, including one loaded from a
-                    // GIFSource that was set directly before the first start.
+                    // With ImageType None after the first start, this unloads any bitmap. A
+                    // GIFSource set directly before the first start is kept.
                     GIFSource = null;
                 }
 			}
@@ -268,6 +268,11 @@ namespace SeldeVan.Waf.Utility.Ui
 					// Stretch None shows the frames at their pixel size.
 					Stretch = Stretch.None;
 					bitmap = (Bitmap)System.Drawing.Image.FromFile(GIFSource);
+				}
+
+				if (isInitialized && RunAnimation)
+				{
+					PlayAnimation();
 				}
 			}
 			catch
