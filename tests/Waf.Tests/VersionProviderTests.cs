@@ -68,5 +68,40 @@ namespace Waf.Tests
             Assert.Equal("V-3", database.ApciVersion);
             service.Verify(s => s.Close());
         }
+
+        [Fact]
+        public void ApciApplicationVersionsListTheLibrariesAndCloseTheProductService()
+        {
+            var productService = new Mock<IProductService>();
+            productService.Setup(s => s.ExecuteSystemRequest(It.IsAny<SystemRequest>())).Returns((SystemRequest request) =>
+            {
+                var variant = ((ApciInformationTask)request.TaskList[0]).DatabaseVariant;
+                var library = new LibraryInformation { Name = variant == DatabaseVariant.Apci ? "Plus" : "Core", Version = "5.1" };
+                return new SystemResponse { TaskResponseList = new List<TaskResponse> { new ApciInformationResponse { Libraries = new List<LibraryInformation> { library } } } };
+            });
+            var service = new Mock<IService<IProductService>>();
+            service.Setup(s => s.Proxy).Returns(productService.Object);
+            var services = new Mock<IExternalServicesFactory>();
+            services.Setup(f => f.CreateProductService()).Returns(service.Object);
+
+            var versions = CreateProvider(InstallationFlag.Full, services.Object).GetApciApplicationVersions();
+
+            Assert.Equal(new[] { "APCI Core 5.1", "APCI+ Plus 5.1" }, versions.Select(v => v.Name + " " + v.ActualVersion));
+            service.Verify(s => s.Close());
+        }
+
+        [Fact]
+        public void AMalformedVersionFileIsNotLeftLocked()
+        {
+            var xml = Path.GetTempFileName();
+            File.WriteAllText(xml, "<TechToolInstaller><VersionInformation Version=");
+
+            VersionProviderFactory.GetVersionProvider(new Mock<IInstallationTypeManager>().Object, null, xml);
+
+            using (new FileStream(xml, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+            }
+            File.Delete(xml);
+        }
     }
 }

@@ -63,10 +63,12 @@ namespace SeldeVan.Waf.Utility.VersionProvider
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(TechToolInstaller));
-                FileStream fs = new FileStream(path, FileMode.Open);
-                TechToolInstaller result = (TechToolInstaller)serializer.Deserialize(fs);
-                fs.Close();
-                return result;
+                using (FileStream fs = new FileStream(path, FileMode.Open))
+                {
+                    TechToolInstaller result = (TechToolInstaller)serializer.Deserialize(fs);
+                    fs.Close();
+                    return result;
+                }
             }
             catch (FileNotFoundException ex)
             {
@@ -355,12 +357,14 @@ namespace SeldeVan.Waf.Utility.VersionProvider
 
             try
             {
-                RegistryKey typekey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, package.InstallCondition.ToUpper().Contains("OS64") ? RegistryView.Registry64 : RegistryView.Registry32);
-                typekey = typekey.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + package.ProductCode);
-                string displayVersion = typekey.GetValue("DisplayVersion").ToString();
-                if (displayVersion != package.Version)
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, package.InstallCondition.ToUpper().Contains("OS64") ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey typekey = baseKey.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + package.ProductCode))
                 {
-                    return ClonePackage(package, displayVersion);
+                    string displayVersion = typekey.GetValue("DisplayVersion").ToString();
+                    if (displayVersion != package.Version)
+                    {
+                        return ClonePackage(package, displayVersion);
+                    }
                 }
             }
             catch (System.Exception)
@@ -430,13 +434,16 @@ namespace SeldeVan.Waf.Utility.VersionProvider
             Tracer.TraceVerboseEntered();
             try
             {
-                ManagementObjectSearcher s = new ManagementObjectSearcher("SELECT Caption, OSLanguage FROM Win32_OperatingSystem");
-                foreach (ManagementObject mo in s.Get())
+                using (ManagementObjectSearcher s = new ManagementObjectSearcher("SELECT Caption, OSLanguage FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection results = s.Get())
                 {
-                    return string.Format("{0} - {1} - {2}",
-                        GetOperatingSystemVersion(),
-                        mo["Caption"],
-                        new CultureInfo((int)(uint)mo["OSLanguage"]).EnglishName);
+                    foreach (ManagementObject mo in results)
+                    {
+                        return string.Format("{0} - {1} - {2}",
+                            GetOperatingSystemVersion(),
+                            mo["Caption"],
+                            new CultureInfo((int)(uint)mo["OSLanguage"]).EnglishName);
+                    }
                 }
             }
             catch (Exception ex)
@@ -455,19 +462,21 @@ namespace SeldeVan.Waf.Utility.VersionProvider
             }
 
             List<string> lines = new List<string>();
-            TextReader tr = new StreamReader(rp1210IniPath);
-            string line = tr.ReadLine();
-            while (line != null)
+            using (TextReader tr = new StreamReader(rp1210IniPath))
             {
-                if (line != "" && !line.StartsWith("["))
+                string line = tr.ReadLine();
+                while (line != null)
                 {
-                    var text = line.Split(new char[] { '=' }, 2);
-                    if (text[0] == "APIImplementations")
+                    if (line != "" && !line.StartsWith("["))
                     {
-                        lines.AddRange(text[1].Split(new char[] { ',' }));
+                        var text = line.Split(new char[] { '=' }, 2);
+                        if (text[0] == "APIImplementations")
+                        {
+                            lines.AddRange(text[1].Split(new char[] { ',' }));
+                        }
                     }
+                    line = tr.ReadLine();
                 }
-                line = tr.ReadLine();
             }
             Tracer.TraceVerboseLeaving();
             return lines;
@@ -573,32 +582,39 @@ namespace SeldeVan.Waf.Utility.VersionProvider
             var appVersion = new List<ApplicationVersion>();
             StringBuilder builder = new StringBuilder();
             IService<IProductService> service = ExternalServices.CreateProductService();
-
-            ApciInformationResponse response = GetApciInformation(service.Proxy, DatabaseVariant.Vehicle);
-            foreach (var library in response.Libraries)
+            try
             {
-                builder.AppendFormat("{0} {1}, ", library.Name, library.Version);
+                ApciInformationResponse response = GetApciInformation(service.Proxy, DatabaseVariant.Vehicle);
+                foreach (var library in response.Libraries)
+                {
+                    builder.AppendFormat("{0} {1}, ", library.Name, library.Version);
+                }
+                appVersion.Add(new ApplicationVersion()
+                {
+                    Name = "APCI",
+                    ActualVersion = builder.ToString().TrimEnd(new[] { ',', ' ' })
+                });
+
+                ApciInformationResponse response2 = GetApciInformation(service.Proxy, DatabaseVariant.Apci);
+                builder = new StringBuilder();
+                foreach (var library in response2.Libraries)
+                {
+                    builder.AppendFormat("{0} {1}, ", library.Name, library.Version);
+                }
+                appVersion.Add(new ApplicationVersion()
+                {
+                    Name = "APCI+",
+                    ActualVersion = builder.ToString().TrimEnd(new[] { ',', ' ' })
+                });
+
+                Tracer.TraceVerboseLeaving();
+                return appVersion;
             }
-            appVersion.Add(new ApplicationVersion()
+            finally
             {
-                Name = "APCI",
-                ActualVersion = builder.ToString().TrimEnd(new[] { ',', ' ' })
-            });
-
-            ApciInformationResponse response2 = GetApciInformation(service.Proxy, DatabaseVariant.Apci);
-            builder = new StringBuilder();
-            foreach (var library in response2.Libraries)
-            {
-                builder.AppendFormat("{0} {1}, ", library.Name, library.Version);
+                if (service != null)
+                    service.Close();
             }
-            appVersion.Add(new ApplicationVersion()
-            {
-                Name = "APCI+",
-                ActualVersion = builder.ToString().TrimEnd(new[] { ',', ' ' })
-            });
-
-            Tracer.TraceVerboseLeaving();
-            return appVersion;
         }
 
         public IEnumerable<ApplicationVersion> GetExternalApplicationVersions()
@@ -671,26 +687,30 @@ namespace SeldeVan.Waf.Utility.VersionProvider
                 {
                     if (subKeyName.StartsWith("v"))
                     {
-                        RegistryKey subKey = v4_5Key.OpenSubKey(subKeyName);
-                        string version = (string)subKey.GetValue("Version", "");
-                        string installKey = subKey.GetValue("Install", "").ToString();
-                        if (installKey == "1" && version != "")
+                        using (RegistryKey subKey = v4_5Key.OpenSubKey(subKeyName))
                         {
-                            if (!versions.Contains(version))
+                            string version = (string)subKey.GetValue("Version", "");
+                            string installKey = subKey.GetValue("Install", "").ToString();
+                            if (installKey == "1" && version != "")
                             {
-                                versions.Add(version);
-                            }
-                        }
-                        else if ((string)subKey.GetValue("", "") != "deprecated")
-                        {
-                            foreach (string subKeyName2 in subKey.GetSubKeyNames())
-                            {
-                                RegistryKey subKey2 = subKey.OpenSubKey(subKeyName2);
-                                version = (string)subKey2.GetValue("Version", "");
-                                installKey = subKey2.GetValue("Install", "").ToString();
-                                if (installKey == "1" && !versions.Contains(version))
+                                if (!versions.Contains(version))
                                 {
                                     versions.Add(version);
+                                }
+                            }
+                            else if ((string)subKey.GetValue("", "") != "deprecated")
+                            {
+                                foreach (string subKeyName2 in subKey.GetSubKeyNames())
+                                {
+                                    using (RegistryKey subKey2 = subKey.OpenSubKey(subKeyName2))
+                                    {
+                                        version = (string)subKey2.GetValue("Version", "");
+                                        installKey = subKey2.GetValue("Install", "").ToString();
+                                        if (installKey == "1" && !versions.Contains(version))
+                                        {
+                                            versions.Add(version);
+                                        }
+                                    }
                                 }
                             }
                         }
