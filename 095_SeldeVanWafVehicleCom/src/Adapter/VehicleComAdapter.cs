@@ -93,7 +93,15 @@ namespace SeldeVan.Waf.VehicleCom.Adapter
                     connection.UseKeyOnSignal = this.useKeyOnSignal;
                     if (connection.Open())
                     {
-                        connection.ReadDetailedVersion(out dvID, out apiVersion, out devVersion);
+                        try
+                        {
+                            connection.ReadDetailedVersion(out dvID, out apiVersion, out devVersion);
+                        }
+                        catch
+                        {
+                            connection.Close();
+                            throw;
+                        }
                     }
                     else
                     {
