@@ -43,14 +43,19 @@ namespace SeldeVan.Waf.VehicleCom
 
                 if (connection != null)
                 {
-                    var j1939Engine = new J1939Engine(connection);
-                    var request = new J1939NetworkRequest(connection, j1939Engine);
-                    if (request.Execute())
+                    try
                     {
-                        protocols.Add(Protocol.SAEJ1939);
+                        var j1939Engine = new J1939Engine(connection);
+                        var request = new J1939NetworkRequest(connection, j1939Engine);
+                        if (request.Execute())
+                        {
+                            protocols.Add(Protocol.SAEJ1939);
+                        }
                     }
-
-                    connection.Close();
+                    finally
+                    {
+                        connection.Close();
+                    }
                 }
             }
             catch (Exception e)
