@@ -53,7 +53,12 @@ namespace SeldeVan.Waf.VehicleCom.Common
 
     public override int GetHashCode()
     {
-      return this.list.GetHashCode();
+      int hash = 17;
+      foreach (TElementType item in this.list)
+      {
+        hash = unchecked(hash * 31 + EqualityComparer<TElementType>.Default.GetHashCode(item));
+      }
+      return hash;
     }
 
     IEnumerator IEnumerable.GetEnumerator()
