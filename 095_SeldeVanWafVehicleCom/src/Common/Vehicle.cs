@@ -46,6 +46,7 @@ namespace SeldeVan.Waf.VehicleCom.Common
         Faults.Add(f);
       }
       Name = vehicle.Name;
+      Id = vehicle is Vehicle other ? other.Id : Id;
       Tracer.TraceVerboseLeaving();
     }
 
@@ -87,6 +88,7 @@ namespace SeldeVan.Waf.VehicleCom.Common
     {
       Tracer.TraceVerboseEntered();
       Nodes.Clear();
+      Faults.Clear();
       Tracer.TraceVerboseLeaving();
     }
 
