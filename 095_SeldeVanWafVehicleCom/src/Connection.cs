@@ -132,9 +132,10 @@ namespace SeldeVan.Waf.VehicleCom
                     _blockTimeout = 100;
 
                     string driverName = _rp1210Adapter.DriverName;
+                    string connectionString;
                     if (driverName == "V3PUWA32")
                     {
-                        _connectionParam =
+                        connectionString =
                             "J1939" +
                             ":Baud="+ _channelSpeed +
                             ",Channel=" + _channel +
@@ -144,15 +145,15 @@ namespace SeldeVan.Waf.VehicleCom
                     }
                     else
                     {
-                        _connectionParam =
+                        connectionString =
                             "J1939" +
                             ":Baud=" + _channelSpeed +
                             ",Channel=" + _channel;
                     }
 
-                    Tracer.TraceVerbose("Adapter: " + _rp1210Adapter.DeviceName + ", connection string used: " + _connectionParam);
+                    Tracer.TraceVerbose("Adapter: " + _rp1210Adapter.DeviceName + ", connection string used: " + connectionString);
 
-                    _rp1210Adapter.ClientConnect(_deviceId, _connectionParam, 0, 0, 0);
+                    _rp1210Adapter.ClientConnect(_deviceId, connectionString, 0, 0, 0);
 
                     _connected = true;
                     _protocol = protocol;
@@ -259,8 +260,7 @@ namespace SeldeVan.Waf.VehicleCom
             try
             {
                 // Set message echo mode.
-                _rp1210Adapter.SendCommand(RP1210Definitions.CMD_SET_ECHO_TRANSMITTED_MESSAGES, byteAPI, 1);
-                result = true;
+                result = _rp1210Adapter.SendCommand(RP1210Definitions.CMD_SET_ECHO_TRANSMITTED_MESSAGES, byteAPI, 1) == 0;
             }
             catch (Exception e)
             {
@@ -281,7 +281,7 @@ namespace SeldeVan.Waf.VehicleCom
 
             ClientDisconnect();
 
-            Tracer.TraceVerboseEntered();
+            Tracer.TraceVerboseLeaving();
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace SeldeVan.Waf.VehicleCom
 
             short result = _rp1210Adapter.SendMessage(clientMessage, messageSize, 0, blockOnSend);
 
-            Tracer.TraceVerboseEntered();
+            Tracer.TraceVerboseLeaving();
 
             return result;
         }
@@ -369,7 +369,7 @@ namespace SeldeVan.Waf.VehicleCom
 
             string result = _rp1210Adapter.GetErrorMsg(errorCode);
 
-            Tracer.TraceVerboseEntered();
+            Tracer.TraceVerboseLeaving();
 
             return result;
         }

@@ -57,7 +57,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 				Tracer.TraceException(exception);
 			}
 
-			Tracer.TraceVerboseEntered();
+			Tracer.TraceVerboseLeaving();
 			return false;
 		}
 
@@ -95,7 +95,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 				this.threadExecuter = null;
 			}
 
-			Tracer.TraceVerboseEntered();
+			Tracer.TraceVerboseLeaving();
 		}
 
 		private void WorkerThread()
