@@ -47,7 +47,7 @@ namespace SeldeVan.Waf.VehicleCom.DataSource
                     return; 
                 language = value;
                 // The cache is static, so a language change on any instance makes the next
-                // GetAllNodeCaptions on every instance reload in that language.
+                // GetAllNodeCaptions reload.
                 allCaptionsCache = null;
             }
         }
@@ -296,6 +296,7 @@ namespace SeldeVan.Waf.VehicleCom.DataSource
         /// The exernal IJ1939DataSource or J1939Nwkcomponent must be initialized to regenerate the cache 
         /// </summary>
         private static Dictionary<byte, string> allCaptionsCache;
+        private static string allCaptionsCacheLanguage;
 
         /// <summary>
         /// Gets all available captions for the source addesses
@@ -305,7 +306,7 @@ namespace SeldeVan.Waf.VehicleCom.DataSource
         {
             Tracer.TraceVerboseEntered();
             // check cache ...
-            if (allCaptionsCache != null)
+            if (allCaptionsCache != null && allCaptionsCacheLanguage == language)
             {
                 Tracer.TraceVerboseLeaving();
                 return allCaptionsCache;
@@ -314,6 +315,7 @@ namespace SeldeVan.Waf.VehicleCom.DataSource
             // An empty result is still a non-null dictionary, so it is cached and not queried
             // again until Language changes.
             allCaptionsCache = GetAllNodeCaptionsFromDataSource();
+            allCaptionsCacheLanguage = language;
             Tracer.TraceVerboseLeaving();
             return allCaptionsCache;
         }
