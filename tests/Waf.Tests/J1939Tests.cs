@@ -169,5 +169,20 @@ namespace Waf.Tests
             Assert.True(cleared.Contains(new J1939NodeId(0x21)));
             Assert.False(cleared.Contains(new J1939NodeId(0x22)));
         }
+
+        [Fact]
+        public void FaultClearingProgressGrowsOverAllNodesToTheTotal()
+        {
+            var bus = new SimulatedJ1939Bus().Acknowledges(0x21, Dm3).Acknowledges(0x21, Dm11).Acknowledges(0x22, Dm3).Acknowledges(0x22, Dm11);
+            var clearing = new J1939Factory().CreateFaultClearing(bus);
+            clearing.AddNodes(new List<IJ1939Node> { new J1939Node(0x21), new J1939Node(0x22) });
+            var progress = new List<int>();
+            clearing.ProgressChanged += (sender, e) => progress.Add(e.ProgressPercentage);
+
+            clearing.Execute();
+
+            Assert.Equal(progress.OrderBy(p => p), progress);
+            Assert.Equal(100, progress.Last());
+        }
     }
 }

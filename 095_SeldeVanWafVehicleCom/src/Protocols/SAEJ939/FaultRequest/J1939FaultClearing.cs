@@ -85,24 +85,28 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             {
                 if (connection == null)
                 {
-                    return new J1939FaultClearingResults(null);
+                    if (AsyncOpCompleted != null)
+                    {
+                        AsyncOpCompleted(this, new FaultClearingAsyncCompletedArgs(result, null, false, asyncUserState));
+                    }
+                    return result;
                 }
 
                 j1939NodeList.Clear();
                 if (nodes != null && nodes.Count > 0)
                 {
                     var progressStep = 100 / (nodes.Count + 1);
+                    var tmpProgress = 0;
                     foreach (var node in nodes)
                     {
                         //Clear data on nodes that shall be cleared on were found during discovery
-                        var tmpProgress = 0;
                         ClearDtcs(node, j1939NodeList, ref tmpProgress, progressStep);
                     }
                 }
 
                 result = new J1939FaultClearingResults(j1939NodeList);
 
-                var asyncCompletedArgs = new FaultClearingAsyncCompletedArgs(result, null, false, null);
+                var asyncCompletedArgs = new FaultClearingAsyncCompletedArgs(result, null, false, asyncUserState);
 
                 if (AsyncOpCompleted != null)
                 {
@@ -111,7 +115,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             }
             catch (Exception ex)
             {
-                var asyncCompletedArgs = new FaultClearingAsyncCompletedArgs(null, ex, false, null);
+                var asyncCompletedArgs = new FaultClearingAsyncCompletedArgs(null, ex, false, asyncUserState);
 
                 if (AsyncOpCompleted != null)
                 {
@@ -144,7 +148,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
                 IList<INode> nodeList = j1939NodeList.Cast<INode>().ToList();
 
                 // calculate progress
-                progress += progressStep;
+                progress = Math.Min(100, progress + progressStep);
                 var progressArgs = new FaultClearingProgressChangedArgs(nodeList, progress, null);
 
                 if (ProgressChanged != null)
@@ -194,7 +198,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
         {
             Tracer.TraceVerboseEntered();
 
-            threadExecuter = new System.Threading.Thread(WorkerThread);
+            threadExecuter = new System.Threading.Thread(() => { asyncUserState = userState; WorkerThread(); });
             threadExecuter.SetApartmentState(System.Threading.ApartmentState.STA);
             threadExecuter.Name = "SaeJ1939.ExecuteAsync()";
             threadExecuter.Start();
@@ -237,6 +241,9 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
         #endregion
 
         System.Threading.Thread threadExecuter;
+
+        [ThreadStatic]
+        private static Object asyncUserState;
 
         public event EventHandler<FaultClearingAsyncCompletedArgs> AsyncOpCompleted;
 
