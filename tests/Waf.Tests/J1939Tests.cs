@@ -4,6 +4,7 @@ using System.Linq;
 using SeldeVan.Waf.VehicleCom;
 using SeldeVan.Waf.VehicleCom.Common.Enums;
 using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939;
+using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results;
 using SeldeVan.Waf.VehicleCom.SaeJ1939;
 using SeldeVan.Waf.VehicleCom.SaeJ1939.Faults;
 using SeldeVan.Waf.VehicleCom.SaeJ1939.Requests;
@@ -183,6 +184,22 @@ namespace Waf.Tests
 
             Assert.Equal(progress.OrderBy(p => p), progress);
             Assert.Equal(100, progress.Last());
+        }
+
+        [Fact]
+        public void FaultRequestRepeatedForAnotherNodeReportsOnlyThatNodesLamps()
+        {
+            var bus = new SimulatedJ1939Bus().Ecu(0x41, Dm1, 0x40, 0xFF, 0x64, 0x00, 0x01, 0x03, 0x00, 0xFF).Acknowledges(0x42, 0);
+            var request = RequestFactory.CreateFaultRequest(bus);
+            request.Properties = new J1939FaultRequestProperties(J1939FaultProperties.Active);
+            request.Node = new J1939Node(0x41);
+            var first = (J1939FaultResults)request.Execute();
+
+            request.Node = new J1939Node(0x42);
+            var second = (J1939FaultResults)request.Execute();
+
+            Assert.True(first.Lamps.ContainsKey(0x41));
+            Assert.False(second.Lamps.ContainsKey(0x41));
         }
     }
 }

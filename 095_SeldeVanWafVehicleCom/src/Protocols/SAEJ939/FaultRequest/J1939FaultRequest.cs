@@ -90,13 +90,19 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             J1939FaultResults faultResults = new J1939FaultResults(null);
 
             List<J1939Fault> j1939FaultList = new List<J1939Fault>();
+            progress = 0;
+            lamps.Clear();
 
             try
             {
                 if (connection == null)
                 {
                     // An empty fault result will be returned
-                    return new J1939FaultResults(null);
+                    if (AsyncOpCompleted != null)
+                    {
+                        AsyncOpCompleted(this, new FaultRequestAsyncCompletedArgs(faultResults, null, false, null));
+                    }
+                    return faultResults;
                 }
 
                 byte nodeAddress = Node != null ? Node.Mid : (byte)0xFF;
@@ -132,7 +138,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
                                         f.FaultId, f.Counter);
                 }
 
-                faultResults = new J1939FaultResults(j1939FaultList, lamps);
+                faultResults = new J1939FaultResults(j1939FaultList, new Dictionary<byte, J1939Lamps>(lamps));
                 var args = new FaultRequestAsyncCompletedArgs(faultResults, null, false, null);
                 if (AsyncOpCompleted != null)
                 {
@@ -333,7 +339,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
         {
             Tracer.TraceVerboseEntered();
             bool hasFaults = true;
-            if (regulatedDtcCounts != null)
+            if (regulatedDtcCounts != null && regulatedDtcCounts.Response != null)
             {
                 /* A value of 0 for this regulatedDtcCount means there are no dtc for that dtc type.
                  * The comm box puts 0xff in the data of RegulatedDtcCounts when there are more present than the comm box can handle.
@@ -488,7 +494,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             {
                 Tracer.TraceException(ex);
             }
-            return null;
+            return new List<J1939Fault>(0);
         }
 
         private J1939Status GetDtcStatus(IJ1939Message j1939Msg)
