@@ -725,7 +725,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                     // DA is source address to use.
                     // Contents of name field defines functionality onlu for vendor 0 - 127
 
-                    complexCommand[0] = 249;
+                    complexCommand[0] = this.ClientAddress;
                     // Name
                     for (int i = 1; i <= 8; i++)
                     {
