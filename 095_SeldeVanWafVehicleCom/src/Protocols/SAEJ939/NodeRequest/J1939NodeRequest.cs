@@ -22,6 +22,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 		private J1939NodeRequestProperties nodeRequestProperties;
 		private readonly IJ1939Engine j1939Engine;
 		private Thread threadExecuter;
+		private object userState;
 
 		public event EventHandler<NodeRequestAsyncCompletedArgs> AsyncOpCompleted;
 		public event EventHandler<NodeRequestProgressChangedArgs> ProgressChanged;
@@ -87,7 +88,9 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 				var nodeList = new List<J1939Node>();
 				if (this.Connection == null)
 				{
-					return new J1939NodeResults(nodeList);
+					results = new J1939NodeResults(nodeList);
+					this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(results, null, false, this.userState));
+					return results;
 				}
 
 				if (this.nodeRequestProperties.HasFlag(J1939NodeProperties.MidCaption))
@@ -97,11 +100,11 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 
 				results = new J1939NodeResults(nodeList);
 				this.OnProgressChanged(new NodeRequestProgressChangedArgs(nodeList.OfType<INode>().ToList(), 100, null));
-				this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(results, null, false, null));
+				this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(results, null, false, this.userState));
 			}
 			catch (Exception exception)
 			{
-				this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(new J1939NodeResults(null), exception, false, null));
+				this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(new J1939NodeResults(null), exception, false, this.userState));
 			}
 
 			Tracer.TraceVerboseLeaving();
@@ -132,12 +135,14 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 
 		public INodeResults Execute()
 		{
+			this.userState = null;
 			return this.ExecuteNodeResquest();
 		}
 
 		public void  ExecuteAsync(object userState)
 		{
 			Tracer.TraceVerboseEntered();
+			this.userState = userState;
 			this.threadExecuter = new Thread(this.WorkerThread);
 			this.threadExecuter.SetApartmentState(ApartmentState.STA);
 			this.threadExecuter.Name = "SaeJ1939::ExecuteAsync()";
