@@ -133,6 +133,7 @@ namespace Waf.Tests
         private const int Dm1 = 0xFECA;
         private const int Dm3 = 0xFECC;
         private const int Dm11 = 0xFED3;
+        private const int Dm21 = 0xC100;
 
         [Fact]
         public void ActiveFaultsOfANodeAreReadWithLampsAndUnsupportedCountsAreNotAskedAgain()
@@ -200,6 +201,23 @@ namespace Waf.Tests
 
             Assert.True(first.Lamps.ContainsKey(0x41));
             Assert.False(second.Lamps.ContainsKey(0x41));
+        }
+
+        [Fact]
+        public void ReadinessDistancesAndTimesOfDm21AreReadLeastSignificantByteFirst()
+        {
+            // DM21: 300 km and 1000 km, 90 min and 600 min, each two bytes, least significant byte first.
+            var bus = new SimulatedJ1939Bus().Ecu(0x31, Dm21, 0x2C, 0x01, 0xE8, 0x03, 0x5A, 0x00, 0x58, 0x02);
+            var request = RequestFactory.CreateReadinessRequest(bus);
+            request.Node = new J1939Node(0x31);
+            request.Properties = new J1939ReadinessRequestProperties(J1939ReadinessProperties.DiagnosticReadiness2);
+
+            var readiness = (J1939Readiness)request.Execute()[0];
+
+            Assert.Equal(300, readiness.DistanceTraveledMilActivated);
+            Assert.Equal(1000, readiness.DistanceSinceDtcsCleared);
+            Assert.Equal(TimeSpan.FromMinutes(90), readiness.MinutesEngineRunMilActivated);
+            Assert.Equal(TimeSpan.FromMinutes(600), readiness.TimeSinceTroubleCodesCleared);
         }
     }
 }

@@ -29,6 +29,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 		private Thread threadExecuter;
 		private int progressStep;
 		private int progress;
+		private object userState;
 		#endregion
 
 		#region Events
@@ -111,7 +112,11 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			try
 			{
 				if (connection == null)
-					return new J1939ReadinessResults((List<J1939Readiness>)null);
+				{
+					if (AsyncOpCompleted != null)
+						AsyncOpCompleted(this, new ReadinessRequestAsyncCompletedArgs(results, null, false, userState));
+					return results;
+				}
 
 				var nodeAddress = (Node != null ? Node.Mid : AllNodesAddress);
 				readinessList.Clear();
@@ -134,13 +139,13 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 				}
 
 				results = new J1939ReadinessResults(readinessList);
-				var args = new ReadinessRequestAsyncCompletedArgs(results, null, false, null);
+				var args = new ReadinessRequestAsyncCompletedArgs(results, null, false, userState);
 				if (AsyncOpCompleted != null)
 					AsyncOpCompleted(this, args);
 			}
 			catch (Exception e)
 			{
-				var args = new ReadinessRequestAsyncCompletedArgs(null, e, false, null);
+				var args = new ReadinessRequestAsyncCompletedArgs(null, e, false, userState);
 				if (AsyncOpCompleted != null)
 					AsyncOpCompleted(this, args);
 			}
@@ -211,6 +216,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 		#region Public Methods
 		public IReadinessResults Execute()
 		{
+			userState = null;
 			return ExecuterReadinessResults();
 		}
 
@@ -222,6 +228,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 		{
 			Tracer.TraceVerboseEntered();
 
+			this.userState = userState;
 			threadExecuter = new Thread(WorkerThread);
 			threadExecuter.SetApartmentState(ApartmentState.STA);
 			threadExecuter.Name = "J1939ReadinessRequest- SaeJ1939.ExecuteAsync()";
@@ -281,14 +288,14 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 						break;
 
 					case DiagnosticReadiness2Pgn:
-						j1939Readiness.DistanceTraveledMilActivated = j1939Msg.Response.Data[0] * 256 + j1939Msg.Response.Data[1];
-						j1939Readiness.DistanceSinceDtcsCleared = j1939Msg.Response.Data[2] * 256 + j1939Msg.Response.Data[3];
-						j1939Readiness.MinutesEngineRunMilActivated = new TimeSpan(0, j1939Msg.Response.Data[4] * 256 + j1939Msg.Response.Data[5], 0);
-						j1939Readiness.TimeSinceTroubleCodesCleared = new TimeSpan(0, j1939Msg.Response.Data[6] * 256 + j1939Msg.Response.Data[7], 0);
+						j1939Readiness.DistanceTraveledMilActivated = j1939Msg.Response.Data[1] * 256 + j1939Msg.Response.Data[0];
+						j1939Readiness.DistanceSinceDtcsCleared = j1939Msg.Response.Data[3] * 256 + j1939Msg.Response.Data[2];
+						j1939Readiness.MinutesEngineRunMilActivated = new TimeSpan(0, j1939Msg.Response.Data[5] * 256 + j1939Msg.Response.Data[4], 0);
+						j1939Readiness.TimeSinceTroubleCodesCleared = new TimeSpan(0, j1939Msg.Response.Data[7] * 256 + j1939Msg.Response.Data[6], 0);
 						break;
 
 					case DiagnosticReadiness3Pgn:
-						j1939Readiness.TimeSinceEngineStart = new TimeSpan(0, j1939Msg.Response.Data[0] * 256 + j1939Msg.Response.Data[1], 0);
+						j1939Readiness.TimeSinceEngineStart = new TimeSpan(0, j1939Msg.Response.Data[1] * 256 + j1939Msg.Response.Data[0], 0);
 						j1939Readiness.WarmupsSinceDtcsCleared = j1939Msg.Response.Data[2];
 						j1939Readiness.MonitorsStatus.AddRange(GetContinuouslyMonitorsStatus(j1939Msg.Response.Data[3], true));
 						j1939Readiness.MonitorsStatus.AddRange(GetNonContinuouslyMonitorsStatus(j1939Msg.Response.Data[4], j1939Msg.Response.Data[5], j1939Msg.Response.Data[6], j1939Msg.Response.Data[7], true));
