@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results
         internal J1939CalibrationResults(List<J1939Calibration> calibrationList, List<FaultException> exList) : base(calibrationList, exList)
         {
             Tracer.TraceVerboseEntered();
-            errors = new List<FaultException>();
+            errors = exList ?? new List<FaultException>();
             Tracer.TraceVerboseLeaving();
         }
 

@@ -32,7 +32,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results
             : base(faultList, exList)
         {
             Tracer.TraceVerboseEntered();
-            errors = new List<FaultException>();
+            errors = exList ?? new List<FaultException>();
             Tracer.TraceVerboseLeaving();
         }
 
