@@ -20,7 +20,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results
         internal J1939NodeResults(List<J1939Node> nodeList, List<FaultException> exList) : base(nodeList, exList)
         {
             Tracer.TraceVerboseEntered();
-            errors = new List<FaultException>();
+            errors = exList ?? new List<FaultException>();
             Tracer.TraceVerboseLeaving();
         }
 
