@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results
         internal J1939ReadinessResults(List<J1939Readiness> readinessList, List<FaultException> exList) : base(readinessList, exList)
         {
             Tracer.TraceVerboseEntered();
-            errors = new List<FaultException>();
+            errors = exList ?? new List<FaultException>();
             Tracer.TraceVerboseLeaving();
         }
 
