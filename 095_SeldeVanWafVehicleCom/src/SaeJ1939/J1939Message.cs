@@ -28,7 +28,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
         {
             get
             {
-                if (this.pgn == 59392)
+                if (this.pgn == 59392 && this.Response != null)
                 {
                     if (this.Response.Data[0] == 0)
                     { return J1939Acknowledge.ACK; }
@@ -114,7 +114,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
                     dataPos = 11;
                 }
 
-                if (message != null && lenght >= 10)
+                if (message != null && lenght >= dataPos)
                 {
                     Array.Copy(message, 0, readBytes, 0, 4);
                     Array.Reverse(readBytes);
@@ -152,11 +152,13 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
             if (other != null &&
                 other.PGN == this.PGN &&
                 other.SourceAddress == this.SourceAddress &&
-                other.Response.Data.Length == this.Response.Data.Length)
+                (other.Response == null || this.Response == null
+                    ? other.Response == null && this.Response == null
+                    : other.Response.Data.Length == this.Response.Data.Length))
             {
                 ret = true;
 
-                for (var i = 0; i < other.Response.Data.Length; i++)
+                for (var i = 0; other.Response != null && i < other.Response.Data.Length; i++)
                 {
                     if (other.Response.Data[i] != this.Response.Data[i])
                     {
