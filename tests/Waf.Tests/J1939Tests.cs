@@ -133,6 +133,7 @@ namespace Waf.Tests
         private const int Dm1 = 0xFECA;
         private const int Dm3 = 0xFECC;
         private const int Dm11 = 0xFED3;
+        private const int Dm19 = 0xD300;
         private const int Dm21 = 0xC100;
 
         [Fact]
@@ -218,6 +219,24 @@ namespace Waf.Tests
             Assert.Equal(1000, readiness.DistanceSinceDtcsCleared);
             Assert.Equal(TimeSpan.FromMinutes(90), readiness.MinutesEngineRunMilActivated);
             Assert.Equal(TimeSpan.FromMinutes(600), readiness.TimeSinceTroubleCodesCleared);
+        }
+
+        [Fact]
+        public void EveryCalibrationOfANodeIsReadWithItsTextIdentification()
+        {
+            // DM19: two calibrations of 20 bytes each, a verification number (least significant byte first) and a 16-character ID.
+            var dm19 = new List<byte> { 0x78, 0x56, 0x34, 0x12 };
+            dm19.AddRange(System.Text.Encoding.ASCII.GetBytes("ENGINECAL0000001"));
+            dm19.AddRange(new byte[] { 0xF0, 0xDE, 0xBC, 0x9A });
+            dm19.AddRange(System.Text.Encoding.ASCII.GetBytes("AFTERTREATMENT02"));
+            var bus = new SimulatedJ1939Bus().Ecu(0x31, Dm19, dm19.ToArray());
+            var request = RequestFactory.CreateCalibrationRequest(bus);
+            request.SetNode(new J1939Node(0x31));
+
+            var calibrations = request.Execute().Cast<J1939Calibration>().ToList();
+
+            Assert.Equal(new[] { "ENGINECAL0000001", "AFTERTREATMENT02" }, calibrations.Select(c => c.CalibrationIdentification));
+            Assert.Equal(new[] { 0x12345678u, 0x9ABCDEF0u }, calibrations.Select(c => c.CalibrationVerificationNumber));
         }
     }
 }

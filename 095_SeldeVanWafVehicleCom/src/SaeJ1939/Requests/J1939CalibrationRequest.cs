@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.VehicleCom.Commands;
@@ -24,6 +25,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
         private Vehicle vehicle;
 
         private Thread threadExecuter;
+        private object userState;
 
         int progressStep;
         int progress;
@@ -72,6 +74,11 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             {
                 if (this.connection == null)
                 {
+                    if (this.AsyncOpCompleted != null)
+                    {
+                        this.AsyncOpCompleted(this, new CalibrationRequestAsyncCompletedArgs(null, new InvalidOperationException("No connection available"), false, this.userState));
+                    }
+
                     return new J1939CalibrationResults(null);
                 }
 
@@ -80,6 +87,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
                 calibList.Clear();
                 
                 this.progressStep = 100 / (this.vehicle != null && this.vehicle.Nodes.Count > 0 ? this.vehicle.Nodes.Count : 1);
+                this.progress = 0;
 
                 if (this.vehicle != null && this.vehicle.Nodes.Count > 0)
                 {
@@ -97,7 +105,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
 
                 results = new J1939CalibrationResults(calibList);
 
-                CalibrationRequestAsyncCompletedArgs e = new CalibrationRequestAsyncCompletedArgs(results, null, false, null);
+                CalibrationRequestAsyncCompletedArgs e = new CalibrationRequestAsyncCompletedArgs(results, null, false, this.userState);
                 
                 if (this.AsyncOpCompleted != null)
                 {
@@ -106,7 +114,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             }
             catch (Exception e)
             {
-                CalibrationRequestAsyncCompletedArgs e2 = new CalibrationRequestAsyncCompletedArgs(null, e, false, null);
+                CalibrationRequestAsyncCompletedArgs e2 = new CalibrationRequestAsyncCompletedArgs(null, e, false, this.userState);
 
                 if (this.AsyncOpCompleted != null)
                 {
@@ -159,12 +167,14 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
 
         public ICalibrationResults Execute()
         {
+            this.userState = null;
             return this.ExecuteCalibrationResults();
         }
 
         public void ExecuteAsync(Object userState)
         {
             Tracer.TraceVerboseEntered();
+            this.userState = userState;
             this.threadExecuter = new Thread(this.WorkerThread);
             this.threadExecuter.SetApartmentState(ApartmentState.STA);
             this.threadExecuter.Name = "SaeJ1939.ExecuteAsync()";
@@ -211,21 +221,24 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
 
             try
             {
-                if (j1939Msg.Response.Data.Length == 20)
+                if (j1939Msg.Response.Data.Length > 0 && j1939Msg.Response.Data.Length % 20 == 0)
                 {
-                    var calib = new J1939Calibration(new J1939NodeId(nodeAddress))
+                    for (int offset = 0; offset < j1939Msg.Response.Data.Length; offset += 20)
                     {
-                        CalibrationVerificationNumber = BitConverter.ToUInt32(j1939Msg.Response.Data, 0),
-                        CalibrationIdentification = BitConverter.ToString(j1939Msg.Response.Data, 4, 15)
-                    };
+                        var calib = new J1939Calibration(new J1939NodeId(nodeAddress))
+                        {
+                            CalibrationVerificationNumber = BitConverter.ToUInt32(j1939Msg.Response.Data, offset),
+                            CalibrationIdentification = Encoding.ASCII.GetString(j1939Msg.Response.Data, offset + 4, 16)
+                        };
 
-                    calibrations.Add(calib);
+                        calibrations.Add(calib);
+                    }
                 }
             }
             catch (Exception e)
             {
                 Tracer.TraceException(e);
-                calibrations = null;
+                calibrations.Clear();
             }
 
             Tracer.TraceVerboseLeaving();
