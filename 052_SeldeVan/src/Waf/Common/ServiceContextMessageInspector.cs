@@ -131,6 +131,13 @@ namespace SeldeVan.Waf.Common
         /// <param name="correlationState">The correlation object that returns information about the message. This object is optional and can be null.</param>
         public void AfterReceiveReply(ref Message reply, object correlationState)
         {
+            // a reused channel keeps only the latest reply's extension
+            var channel = correlationState as IClientChannel;
+            if (channel != null)
+            {
+                foreach (var old in channel.Extensions.FindAll<ReplyServiceAuthenticatedExtension>()) { channel.Extensions.Remove(old); }
+            }
+
             //checking the headers for service context headers
             if (IsServiceContextInHeaders(reply))
             {
