@@ -519,15 +519,15 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
                 {
                     toObject = CopyGenericType(sourceObject, targetAssembly);
                 }
-                else if (sourceObject.GetType().FullName.ToUpper() == typeof(string).FullName.ToUpperInvariant())
+                else if (sourceObject.GetType().FullName.ToUpperInvariant() == typeof(string).FullName.ToUpperInvariant())
                 {
                     toObject = new string(((string)sourceObject).ToCharArray());
                 }
-                else if (sourceObject.GetType().FullName.ToUpper() == typeof(DateTime).FullName.ToUpperInvariant())
+                else if (sourceObject.GetType().FullName.ToUpperInvariant() == typeof(DateTime).FullName.ToUpperInvariant())
                 {
                     toObject = new DateTime(((DateTime)sourceObject).Ticks);
                 }
-                else if (sourceObject.GetType().FullName.ToUpper() == typeof(Guid).FullName.ToUpperInvariant())
+                else if (sourceObject.GetType().FullName.ToUpperInvariant() == typeof(Guid).FullName.ToUpperInvariant())
                 {
                     toObject = new Guid(((Guid)sourceObject).ToByteArray());
                 }
@@ -623,21 +623,21 @@ namespace SeldeVan.Waf.Common.ExtensionMethods
                         toField.SetValue(toObject, propertyObject, null);
                     }
                 }
-                else if (property.PropertyType.FullName.ToUpper() == typeof(string).FullName.ToUpperInvariant())
+                else if (property.PropertyType.FullName.ToUpperInvariant() == typeof(string).FullName.ToUpperInvariant())
                 {
                     if (toField.CanWrite)
                     {
                         toField.SetValue(toObject, property.GetValue(fromRecord, null), null);
                     }
                 }
-                else if (property.PropertyType.FullName.ToUpper() == typeof(DateTime).FullName.ToUpperInvariant())
+                else if (property.PropertyType.FullName.ToUpperInvariant() == typeof(DateTime).FullName.ToUpperInvariant())
                 {
                     if (toField.CanWrite)
                     {
                         toField.SetValue(toObject, property.GetValue(fromRecord, null), null);
                     }
                 }
-                else if (property.PropertyType.FullName.ToUpper() == typeof(Guid).FullName.ToUpperInvariant())
+                else if (property.PropertyType.FullName.ToUpperInvariant() == typeof(Guid).FullName.ToUpperInvariant())
                 {
                     if (toField.CanWrite)
                     {
