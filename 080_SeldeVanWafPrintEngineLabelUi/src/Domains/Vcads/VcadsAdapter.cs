@@ -11,6 +11,7 @@ using Torronix.VCADSPro.VCUIService.Contract.DataContract;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.PrintEngineLabel.Ui.Entities.Labels;
+using SeldeVan.Waf.Utility.ExceptionManagement;
 
 namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
 {
@@ -86,7 +87,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
         /// Gets the unprinted labels available to print.
         /// </summary>
         /// <returns>A list of unprinted labels available for printing.</returns>
-        /// <exception cref="SeldeVan.Waf.Utility.ExceptionManagement.WafException">If the adapter cannot fetch the labels for printing.</exception>
+        /// <exception cref="WafException">If the adapter cannot fetch the labels for printing.</exception>
         public IList<ILabel> GetUnprintedLabels()
         {
             Tracer.TraceVerboseEntered();
@@ -109,7 +110,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
             }
             else
             {
-                throw new SeldeVan.Waf.Utility.ExceptionManagement.WafException("Cannot fetch the unprinted engine labels.");
+                throw new WafException("Cannot fetch the unprinted engine labels.");
             }
 
             Tracer.TraceVerboseLeaving();
@@ -121,7 +122,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
         /// </summary>
         /// <returns>Image path.</returns>
         /// <param name="chassisId"></param>
-        /// <exception cref="SeldeVan.Waf.Utility.ExceptionManagement.WafException">If the adapter cannot print the label.</exception>
+        /// <exception cref="WafException">If the adapter cannot print the label.</exception>
         public string Print(string chassisId)
         {
             Tracer.TraceVerboseEntered();
@@ -141,7 +142,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
                 return reponse.ImagePath;
             }
             Tracer.TraceVerboseLeaving();
-            throw new SeldeVan.Waf.Utility.ExceptionManagement.WafException("Cannot print the engine label.");
+            throw new WafException("Cannot print the engine label.");
         }
 
         #endregion

@@ -229,32 +229,20 @@ namespace SeldeVan.Installer.RequirementValidator
         private static void GetDiscRequired(string os)
         {
 
-            if (os.ToLower().Contains("windows 10"))
+            bool windows10 = os.ToLower().Contains("windows 10");
+            if (windows10 || os.ToLower().Contains("windows 7") || _os.ToLower().Contains("windows 8"))
             {
+                int osIndex = windows10 ? 0 : 1;
 
                 if (_is64BitOs)
                 {
-                    _discRequired = preReq.OS[0].Bit64.DiscSpaceRequierd.GB;
-                    _ramRequired = preReq.OS[0].Bit64.RamRequierd.GB;
+                    _discRequired = preReq.OS[osIndex].Bit64.DiscSpaceRequierd.GB;
+                    _ramRequired = preReq.OS[osIndex].Bit64.RamRequierd.GB;
                 }
                 else
                 {
-                    _discRequired = preReq.OS[0].Bit32.DiscSpaceRequierd.GB;
-                    _ramRequired = preReq.OS[0].Bit32.RamRequierd.GB;
-                }
-            }
-            else if (os.ToLower().Contains("windows 7") || _os.ToLower().Contains("windows 8"))
-            {
-
-                if (_is64BitOs)
-                {
-                    _discRequired = preReq.OS[1].Bit64.DiscSpaceRequierd.GB;
-                    _ramRequired = preReq.OS[1].Bit64.RamRequierd.GB;
-                }
-                else
-                {
-                    _discRequired = preReq.OS[1].Bit32.DiscSpaceRequierd.GB;
-                    _ramRequired = preReq.OS[1].Bit32.RamRequierd.GB;
+                    _discRequired = preReq.OS[osIndex].Bit32.DiscSpaceRequierd.GB;
+                    _ramRequired = preReq.OS[osIndex].Bit32.RamRequierd.GB;
                 }
             }
         }
