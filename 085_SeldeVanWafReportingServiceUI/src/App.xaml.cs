@@ -267,8 +267,8 @@ namespace SeldeVan.Waf.ReportingService.UI
     {
       try
       {
-        var serviceFactory = App.serviceFactory.GetSecurityService();
-        UserIdResponse currentUserResponse = serviceFactory.Proxy.GetCurrentUserId(new UserIdRequest {});
+        var securityService = App.serviceFactory.GetSecurityService();
+        UserIdResponse currentUserResponse = securityService.Proxy.GetCurrentUserId(new UserIdRequest {});
 
         if (string.IsNullOrEmpty(currentUserResponse.UserId))
         {

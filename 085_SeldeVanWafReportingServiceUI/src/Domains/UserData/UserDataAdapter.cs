@@ -19,14 +19,14 @@ namespace SeldeVan.Waf.ReportingService.Ui.Domains.UserData
 
     public bool IsOnline()
     {
-      var serviceFactory = _serviceFactory.GetSecurityService();
+      var securityService = _serviceFactory.GetSecurityService();
       try
       {
-        return serviceFactory.Proxy.IsOnlineAndConnected(new OnlineAndConnectedRequest()).IsOnlineAndConnected;
+        return securityService.Proxy.IsOnlineAndConnected(new OnlineAndConnectedRequest()).IsOnlineAndConnected;
       }
       finally
       {
-        serviceFactory.Close();
+        securityService.Close();
       }
     }
 
@@ -51,27 +51,27 @@ namespace SeldeVan.Waf.ReportingService.Ui.Domains.UserData
     /// </summary>
     public void Login(string userId, string password)
     {
-      var serviceFactory = _serviceFactory.GetSecurityService();
+      var securityService = _serviceFactory.GetSecurityService();
       try
       {
-        serviceFactory.Proxy.LoginOnline(new LoginRequest { UserID = userId, Password = password, AuthenticationMethod = GuessAuthenticationMethod(password) });
+        securityService.Proxy.LoginOnline(new LoginRequest { UserID = userId, Password = password, AuthenticationMethod = GuessAuthenticationMethod(password) });
       }
       finally
       {
-        serviceFactory.Close();
+        securityService.Close();
       }
     }
 
     public void Logout()
     {
-      var serviceFactory = _serviceFactory.GetSecurityService();
+      var securityService = _serviceFactory.GetSecurityService();
       try
       {
-        serviceFactory.Proxy.DoLogOff(new LogOffRequest());
+        securityService.Proxy.DoLogOff(new LogOffRequest());
       }
       finally
       {
-        serviceFactory.Close();
+        securityService.Close();
       }
     }
   }
