@@ -41,15 +41,13 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService {
     /// language and unit system therefore costs three round trips.
     /// </summary>
     public string GetPrimaryLanguage(string userId) {
-      UserProfileRequest input = new UserProfileRequest { UserID = userId };
-      UserProfileRequest request = input;
+      UserProfileRequest request = new UserProfileRequest { UserID = userId };
       var result = userDataService.Proxy.GetUserProfile(request);
       return result.PreferredLanguageCode;
     }
 
     public string GetSecondaryLanguage(string userId) {
-      UserProfileRequest input = new UserProfileRequest { UserID = userId };
-      UserProfileRequest request = input;
+      UserProfileRequest request = new UserProfileRequest { UserID = userId };
       var result = userDataService.Proxy.GetUserProfile(request);
       return result.PreferredLanguageCode2;
     }
@@ -69,8 +67,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService {
     }
 
     public string GetUnitSystem(string userId) {
-      UserProfileRequest input = new UserProfileRequest { UserID = userId };
-      UserProfileRequest request = input;
+      UserProfileRequest request = new UserProfileRequest { UserID = userId };
       var result = userDataService.Proxy.GetUserProfile(request);
       return result.UnitSystem;
     }
