@@ -11,14 +11,14 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter
 
             if (arrayValueX != null)
             {
-                return this.Equals((IArrayValue)arrayValueX, y as IArrayValue);
+                return this.Equals(arrayValueX, y as IArrayValue);
             }
 
             var structValueX = x as IStructValue;
             
             if (structValueX != null)
             {
-                return this.Equals((IStructValue)structValueX, y as IStructValue);
+                return this.Equals(structValueX, y as IStructValue);
             }
 
             bool result;
