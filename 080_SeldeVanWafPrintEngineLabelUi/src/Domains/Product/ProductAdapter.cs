@@ -63,7 +63,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
             }
             finally
             {
-                // Runs on success and on every throw, including a throw from the casts inside
+                // Runs on success and on every throw, including a throw from the cast inside
                 // CreateParameter.
                 service.Close();
             }
@@ -162,7 +162,7 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
 
             // Only the first parameter is used, which matches the single code requested in
             // CreateReadParameterTask.
-            Parameter parameter = ((ReadProductParametersResponse)response.TaskResponseList[0]).Parameters[0];
+            Parameter parameter = productResponse.Parameters[0];
             // A parameter can carry its own error even when the response as a whole succeeded.
             if (parameter.Error != null)
             {
