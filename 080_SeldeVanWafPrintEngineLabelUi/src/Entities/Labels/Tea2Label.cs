@@ -172,21 +172,21 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Entities.Labels
                 throw new ArgumentNullException("dialog");
             }
 
-            var printDocument = new PrinterSettings();
-            printDocument.PrinterName = dialog.PrintQueue.FullName;
+            var printerSettings = new PrinterSettings();
+            printerSettings.PrinterName = dialog.PrintQueue.FullName;
             // Collation is nullable in the print ticket; only an explicit Collated value turns
             // collation on.
-            printDocument.Collate = dialog.PrintTicket.Collation != null && dialog.PrintTicket.Collation == System.Printing.Collation.Collated;
-            printDocument.Duplex = DuplexingToDuplex(dialog.PrintTicket.Duplexing);
+            printerSettings.Collate = dialog.PrintTicket.Collation != null && dialog.PrintTicket.Collation == System.Printing.Collation.Collated;
+            printerSettings.Duplex = DuplexingToDuplex(dialog.PrintTicket.Duplexing);
             // A ticket without a copy count prints one copy. The value is narrowed to short
             // because PrinterSettings.Copies is a short.
-            printDocument.Copies = (short)(!dialog.PrintTicket.CopyCount.HasValue ? 1 : dialog.PrintTicket.CopyCount.Value);
-            printDocument.PrintRange = PageRangeSelectionToPrintRange(dialog.PageRangeSelection);
-            printDocument.FromPage = dialog.PageRange.PageFrom;
-            printDocument.ToPage = dialog.PageRange.PageTo;
-            printDocument.MaximumPage = (int)dialog.MaxPage;
-            printDocument.MinimumPage = (int)dialog.MinPage;
-            return printDocument;
+            printerSettings.Copies = (short)(!dialog.PrintTicket.CopyCount.HasValue ? 1 : dialog.PrintTicket.CopyCount.Value);
+            printerSettings.PrintRange = PageRangeSelectionToPrintRange(dialog.PageRangeSelection);
+            printerSettings.FromPage = dialog.PageRange.PageFrom;
+            printerSettings.ToPage = dialog.PageRange.PageTo;
+            printerSettings.MaximumPage = (int)dialog.MaxPage;
+            printerSettings.MinimumPage = (int)dialog.MinPage;
+            return printerSettings;
         }
 
         /// <summary>
