@@ -134,12 +134,12 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Vcads
             }
 
             var request = new PrintEngineLabelRequest() { ChassisId = chassisId };
-            var reponse = VcadsEngineLabelService.Proxy.PrintEngineLabel(request);
+            var response = VcadsEngineLabelService.Proxy.PrintEngineLabel(request);
 
             // Returns the path of the image the service produced, or throws a
             // WafException when the response reports an error.
-            if(reponse.Error == null) {
-                return reponse.ImagePath;
+            if(response.Error == null) {
+                return response.ImagePath;
             }
             Tracer.TraceVerboseLeaving();
             throw new WafException("Cannot print the engine label.");
