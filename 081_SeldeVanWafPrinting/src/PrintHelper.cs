@@ -351,14 +351,14 @@ namespace SeldeVan.Waf.Printing
 				{
 					productId = product.ProductId;
 					vin = product.Vin;
-					// Unlike the other fields, a product without ChassidId gives an empty
+					// Unlike the other fields, a product without ChassisId gives an empty
 					// ChassisId rather than the dash.
-					chassisId = product.ChassidId != null ? product.ChassidId.ToUnpaddedString() : string.Empty;
+					chassisId = product.ChassisId != null ? product.ChassisId.ToUnpaddedString() : string.Empty;
 					productModel = product.Model;
 					// Joins the model and the unpadded chassis number with a space, e.g. model
-					// "M1" and chassis number "1234" give "M1 1234"; with no ChassidId it is the
+					// "M1" and chassis number "1234" give "M1 1234"; with no ChassisId it is the
 					// model alone.
-					serialNumber = product.ChassidId == null ? productModel : string.Format("{0} {1}", productModel, product.ChassidId.ChassisNumberUnpadded);
+					serialNumber = product.ChassisId == null ? productModel : string.Format("{0} {1}", productModel, product.ChassisId.ChassisNumberUnpadded);
 					regNumber = product.RegNumber;
 				}
 			}

@@ -62,8 +62,8 @@ namespace Printing.Tests
             var selected = new ProductManager(ProductServiceAnswering(response), UserManagerWith("U1")).GetSelectedProduct();
 
             Assert.Equal("P-17", selected.ProductId);
-            Assert.Equal("FH 1234", SeldeVan.Waf.Printing.Common.ProductExtensions.ToUnpaddedString(selected.ChassidId));
-            Assert.Equal(1234, selected.ChassidId.ChassisNumberUnpadded);
+            Assert.Equal("FH 1234", SeldeVan.Waf.Printing.Common.ProductExtensions.ToUnpaddedString(selected.ChassisId));
+            Assert.Equal(1234, selected.ChassisId.ChassisNumberUnpadded);
             Assert.Equal("FH16", selected.Model);
             Assert.Equal("ABC123", selected.RegNumber);
             Assert.Equal("VCE", selected.Company);

@@ -25,7 +25,7 @@ namespace SeldeVan.Waf.Printing.Common
 				ProductId = identifiers != null ? identifiers.ProductId : null,
 				Vin = identifiers != null ? identifiers.VIN : null,
 				RegNumber = identifiers != null ? identifiers.RegNumber : null,
-				ChassidId = chassisId != null ? new ChassisId(chassisId.ChassisSeries, chassisId.ChassisNumber) : null,
+				ChassisId = chassisId != null ? new ChassisId(chassisId.ChassisSeries, chassisId.ChassisNumber) : null,
 				Model = model != null ? model.Model : null,
 				Company = model != null ? model.CompanyCode : null
 			};

@@ -11,7 +11,7 @@ namespace SeldeVan.Waf.Printing.Domains.ProductDomain.Entities
 
 		string Vin { get; }
 
-		ChassisId ChassidId { get; }
+		ChassisId ChassisId { get; }
 
 		string Model { get; }
 

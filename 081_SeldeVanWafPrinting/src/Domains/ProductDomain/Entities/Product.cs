@@ -11,7 +11,7 @@ namespace SeldeVan.Waf.Printing.Domains.ProductDomain.Entities
 
 		public string Vin { get; set; }
 
-		public ChassisId ChassidId { get; set; }
+		public ChassisId ChassisId { get; set; }
 
 		public string Model { get; set; }
 
@@ -21,7 +21,7 @@ namespace SeldeVan.Waf.Printing.Domains.ProductDomain.Entities
 
 		public override string ToString()
 		{
-			return string.Format("{0} ({1})", ChassidId, ProductId);
+			return string.Format("{0} ({1})", ChassisId, ProductId);
 		}
 	}
 }
