@@ -174,11 +174,11 @@ namespace SeldeVan.Waf.Printing.Domains.ProductDomain
 			string message = "";
 			Error error = e;
 
-			string s = "";
+			string separator = "";
 			while (error != null)
 			{
-				message += s + error.Description;
-				s = "\n\n";
+				message += separator + error.Description;
+				separator = "\n\n";
 				error = error.InnerError;
 			}
 
