@@ -61,8 +61,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.UserService {
 
     public string GetClientId() {
       ClientInfoRequest request = new ClientInfoRequest();
-      // The result is cast to Client, so any other runtime type raises InvalidCastException.
-      Client result = (Client)clientService.Proxy.GetClient(request);
+      Client result = clientService.Proxy.GetClient(request);
       return result.Id;
     }
 
