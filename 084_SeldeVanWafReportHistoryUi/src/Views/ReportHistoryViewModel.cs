@@ -104,8 +104,8 @@ namespace SeldeVan.Waf.ReportHistory.Ui.Views
             {
                 var viewModel = new DetailsViewModel();
                 viewModel.Load(selectedItem);
-                var markingHistory = new Details { DataContext = viewModel };
-                var popup = new WafPopupWindow(markingHistory, UITexts.hdrReportDetails);
+                var details = new Details { DataContext = viewModel };
+                var popup = new WafPopupWindow(details, UITexts.hdrReportDetails);
                 popup.ShowDialog();
             }
             catch (Exception ex)
