@@ -54,7 +54,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
       var values = parameter.SourceNodes.Select(sourceNode => new {sourceNode, node = GetNode(product.Nodes, sourceNode)})
                        .Select(x => new {x, value = GetValue(apciPlusParameter, isWritable, parameter.GuiVisible, parameter.Code == PasswordCode)})
                        .Select(b => new NodeValue(b.x.node, b.value));
-      var voltaageParameter = new ParameterAdapter(parameter.Code, apciPlusParameter, supportedElectricalArchitecture)
+      var parameterAdapter = new ParameterAdapter(parameter.Code, apciPlusParameter, supportedElectricalArchitecture)
       {
         Groups = parameterGroups, 
         NodeValues = values, 
@@ -63,7 +63,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         IsVisible = parameter.GuiVisible,
         IsChassisSpecific = IsParameterChassisSpecific(tea2ChassisSpecificParameterCodes, apciPlusParameter)
       };
-      return voltaageParameter;
+      return parameterAdapter;
     }
 
     public Torronix.ApciPlus.Architecture.Entities.IParameter CreateApciParameter(ProductService.Services.Parameter parameter)
