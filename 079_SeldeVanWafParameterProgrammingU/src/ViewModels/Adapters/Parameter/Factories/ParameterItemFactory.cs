@@ -59,12 +59,12 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Fac
 
                 if (parameterItemCache.ContainsKey(source))
                 {
-                    var cashedParam = parameterItemCache[source];
+                    var cachedParam = parameterItemCache[source];
                     if (authorization != null)
                     {
-                        cashedParam.UpdateAuthorization(isParameterRestricted, isReadOnly);
+                        cachedParam.UpdateAuthorization(isParameterRestricted, isReadOnly);
                     }
-                    return cashedParam;
+                    return cachedParam;
                 }
 
                 var parameterValue = parameterValueFactory.CreateValue(source);
