@@ -139,11 +139,11 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Authorization
             {
                 foreach (GroupAuthorization group in groups)
                 {
-                    bool isFilteGroupStartWithP_;
+                    bool isFilterGroupStartingWithP;
                     int filtergroup = -1;
-                    if (this.IsCorrectGroupFormat(group.Group, out isFilteGroupStartWithP_, ref filtergroup))
+                    if (this.IsCorrectGroupFormat(group.Group, out isFilterGroupStartingWithP, ref filtergroup))
                     {
-                        foreach (string code in isFilteGroupStartWithP_ ? productService.GetParametersInGroup(group.Group) : productService.GetParametersByTea2FilterId(filtergroup))
+                        foreach (string code in isFilterGroupStartingWithP ? productService.GetParametersInGroup(group.Group) : productService.GetParametersByTea2FilterId(filtergroup))
                         {
                             ParameterPermission permission = GetParameterPermission(group.Permission);
 
@@ -165,10 +165,10 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Authorization
             return dictionary;
         }
 
-        private bool IsCorrectGroupFormat(string group, out bool isFilteGroupStartWithP_, ref int filtergroup)
+        private bool IsCorrectGroupFormat(string group, out bool isFilterGroupStartingWithP, ref int filtergroup)
         {
-            isFilteGroupStartWithP_ = group.StartsWith("P_", StringComparison.Ordinal);
-            if (!isFilteGroupStartWithP_)
+            isFilterGroupStartingWithP = group.StartsWith("P_", StringComparison.Ordinal);
+            if (!isFilterGroupStartingWithP)
             {
                 //If given input is not in P_ format then try to convert to Int32
                 if (Int32.TryParse(group, out filtergroup))
