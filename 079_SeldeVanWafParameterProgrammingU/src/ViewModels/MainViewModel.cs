@@ -331,14 +331,14 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels
 			// about unsaved changes and leave the view open.
 			if (exception is Domains.Parameter.Exceptions.ProductNotConnectedException)
 			{
-				var royalDialogResult = this.errorHandler.HandleException(
+				var dialogResult = this.errorHandler.HandleException(
 					exception,
 					UiTexts.msgProductNotConnectedRetryQuestion_Hdr,
 					UiTexts.msgProductNotConnectedRetryQuestion,
 					new YesNoButtonDefinition(),
 					UserMessageType.Error);
 
-				if (royalDialogResult.DialogResult)
+				if (dialogResult.DialogResult)
 				{
 					StartReadParameters();
 				}
@@ -349,13 +349,13 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels
 			}
 			else if (exception is Domains.Parameter.Exceptions.NewProductDetectedException)
 			{
-				var royalDialogResult = this.errorHandler.HandleException(
+				var dialogResult = this.errorHandler.HandleException(
 					exception,
 					UiTexts.msgProductDiffRetryQuestion_Hdr,
 					UiTexts.msgProductDiffRetryQuestion,
 					new SeldeVan.Waf.Ui.Common.Entities.UserMessage.YesNoButtonDefinition());
 
-				if (royalDialogResult.DialogResult)
+				if (dialogResult.DialogResult)
 				{
 					StartReadParameters();
 				}
