@@ -203,9 +203,9 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 
                 // add events for every unique IValue on the new node values
                 IEnumerable<IValue> uniqueValues = this.nodeValues.Select(v => v.Value).Distinct();
-                foreach (IValue value2 in uniqueValues)
+                foreach (IValue uniqueValue in uniqueValues)
                 {
-                    value2.ValueChanged += this.NodeValueChanged;
+                    uniqueValue.ValueChanged += this.NodeValueChanged;
                 }
             }
         }
