@@ -115,10 +115,10 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
                     catch (ProductServiceProxyException error)
                     {
                         Tracer.TraceVerbose("Could not get connected productID, reason:{0}", error.Reason);
-                        bool isKeyOffdetected = error.Reason ==
+                        bool isKeyOffDetected = error.Reason ==
                                                 ProductServiceProxyExceptionReason.ConnectedProductKeyOff;
-                        bool isProductKeyOn = isKeyOffdetected;
-                        return new Adapters.ProductAdapter(product, nodeFactory, isKeyOffdetected, isProductKeyOn);
+                        bool isConnected = isKeyOffDetected;
+                        return new Adapters.ProductAdapter(product, nodeFactory, isKeyOffDetected, isConnected);
                     }
                 }
 
