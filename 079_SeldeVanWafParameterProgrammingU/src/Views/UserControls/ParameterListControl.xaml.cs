@@ -68,14 +68,14 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Views.UserControls
 
         public bool ShowParameterWritingStatusColumn
         {
-            get { return (bool)this.GetValue(ShowParameterWritingStatusColumnnProperty); }
-            set { this.SetValue(ShowParameterWritingStatusColumnnProperty, value); }
+            get { return (bool)this.GetValue(ShowParameterWritingStatusColumnProperty); }
+            set { this.SetValue(ShowParameterWritingStatusColumnProperty, value); }
         }
 
         /// <summary>
         /// Identifies the ShowParameterWritingStatusColumn dependency property.
         /// </summary>
-        public static readonly DependencyProperty ShowParameterWritingStatusColumnnProperty =
+        public static readonly DependencyProperty ShowParameterWritingStatusColumnProperty =
             DependencyProperty.Register("ShowParameterWritingStatusColumn", typeof(bool), typeof(ParameterListControl), new PropertyMetadata(false, OnShowParameterWritingStatusColumnPropertyChanged));
 
         private static void OnShowParameterWritingStatusColumnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
