@@ -165,7 +165,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 
         public void Cancel()
         {
-            if (this.HasReadRequestRequest())
+            if (this.HasReadRequest())
             {
                 var requestId = this.currentReadParametersRequestId;
                 this.currentReadParametersRequestId = Guid.Empty;
@@ -178,7 +178,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
         /// verify if there is a read request in progress
         /// </summary>
         /// <returns></returns>
-        private Boolean HasReadRequestRequest()
+        private Boolean HasReadRequest()
         {
             return this.currentReadParametersRequestId != Guid.Empty;
         }
@@ -240,7 +240,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
             this.currentReadParametersRequestId = Guid.NewGuid();
             proxy.ReadParametersAsync(this.currentReadParametersRequestId, readRequest);
             var result = ExecutionState.Executing;
-            while (result != ExecutionState.Ended && this.HasReadRequestRequest())
+            while (result != ExecutionState.Ended && this.HasReadRequest())
             {
                 var response = GetLastReadParameters(proxy, this.currentReadParametersRequestId, tea2ChassisSpecificParameterCodes);
                 foreach (var parameter in response.LastReadParameters)
