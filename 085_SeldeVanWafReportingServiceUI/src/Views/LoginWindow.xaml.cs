@@ -25,9 +25,9 @@ namespace SeldeVan.Waf.ReportingService.UI.Views
       ((LoginWindowViewModel)dataContext).OnError += LoginWindow_OnError;
     }
 
-    private void LoginWindow_OnError(string obj)
+    private void LoginWindow_OnError(string message)
     {
-      WafMessageBox.Show(WafMessageBox.MessageType.Error, obj);
+      WafMessageBox.Show(WafMessageBox.MessageType.Error, message);
     }
 
     private void LoginWindow_OnLogin()
