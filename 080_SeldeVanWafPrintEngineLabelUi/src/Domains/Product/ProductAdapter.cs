@@ -105,7 +105,8 @@ namespace SeldeVan.Waf.PrintEngineLabel.Ui.Domains.Product
         {
             // Chassis series and number are joined into one text through ChassisId. A missing
             // emission level gives an empty code, not null.
-            var productIdentifierValues = response.Product.ProductIdentifierValues;            var chassisId = new ChassisId(
+            var productIdentifierValues = response.Product.ProductIdentifierValues;
+            var chassisId = new ChassisId(
                 productIdentifierValues.ChassisId.ChassisSeries, 
                 productIdentifierValues.ChassisId.ChassisNumber);
 
