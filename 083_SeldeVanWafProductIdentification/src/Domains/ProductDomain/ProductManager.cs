@@ -1665,10 +1665,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                     Tracer.TraceVerboseLeaving(true);
                     return true;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     Tracer.TraceWarning("Could not register ProductService status callback at startup");
-                    Tracer.TraceException(exception2);
+                    Tracer.TraceException(exception);
                     this.productService = null;
                     Tracer.TraceVerboseLeaving(false);
                     return false;
@@ -1764,19 +1764,19 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                         context.Faulted += this.StatusInstanceContext_Faulted;
                         this.productService.Faulted += this.ProductService_Faulted;
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         Tracer.TraceVerbose("Handled exception");
-                        Tracer.TraceException(exception2);
+                        Tracer.TraceException(exception);
                         this.productService.Close();
-                        Tracer.TraceException(exception2);
+                        Tracer.TraceException(exception);
                     }
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
                     Tracer.TraceError("No endpoint to ProductServiceStatus - is the service running and correctly configured?");
                     Tracer.TraceWarning("Not possible to register callbacks from ProductService.");
-                    Tracer.TraceException(exception3);
+                    Tracer.TraceException(exception);
                 }
             }
         }
