@@ -983,14 +983,14 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
         {
             // Notifications may arrive on any thread, so they are queued on the main view's
             // dispatcher at ContextIdle, after pending UI work.
-            MainView.Instance.Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new ProductHistoryChangedHandler(ProductHistoryChanged2), e);
+            MainView.Instance.Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new ProductHistoryChangedHandler(ProductHistoryChangedOnUiThread), e);
         }
 
         private delegate void ProductHistoryChangedHandler(ProductHistoryChangedEventArgs e);
         /// <summary>
         /// Runs on the UI thread; any notification type not listed throws.
         /// </summary>
-        private void ProductHistoryChanged2(ProductHistoryChangedEventArgs e)
+        private void ProductHistoryChangedOnUiThread(ProductHistoryChangedEventArgs e)
         {
             Tracer.TraceVerboseEntered(e.NotificationType);
 
