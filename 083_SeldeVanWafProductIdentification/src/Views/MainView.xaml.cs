@@ -387,10 +387,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Views
 
 		private void CurrentProduct_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			this.Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new CurrentProduct_PropertyChangedHandler(this.CurrentProduct_PropertyChanged_2), sender, new object[] { e });
+			this.Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new CurrentProduct_PropertyChangedHandler(this.CurrentProduct_PropertyChangedOnUiThread), sender, new object[] { e });
 		}
 
-		private void CurrentProduct_PropertyChanged_2(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		private void CurrentProduct_PropertyChangedOnUiThread(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			Tracer.TraceVerboseEntered("Property: " + e.PropertyName + " changed.");
 			this.RefreshProductDataButton.IsEnabled = this.mainViewPresenter.CurrentProduct.IsProductIndividual;
