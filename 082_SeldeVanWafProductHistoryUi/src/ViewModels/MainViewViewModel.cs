@@ -205,10 +205,10 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
                     IList<ImportResult> results = null;
                     importExportDialogServices.ShowImportingDialog(
                         () => results = fileImportersFacade.Import(selectedFileNames));
-                    bool importWasSuccessfull =
+                    bool importWasSuccessful =
                         results.Any(result => result.HasError || !productIdentification.Equals(result.Product)) == false;
 
-                    if (!importWasSuccessfull)
+                    if (!importWasSuccessful)
                     {
                         importExportDialogServices.ShowImportResultDetailsDialog(results);
                     }
@@ -392,8 +392,8 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
         private string GetHeaderAndFooterTemplatesFolder()
         {
             var folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            var headerAndfooterTemplaesLocation = Settings.Default.HeaderAndFooterTemplatesFolder;
-            return Path.Combine(folder, headerAndfooterTemplaesLocation);
+            var headerAndFooterTemplatesLocation = Settings.Default.HeaderAndFooterTemplatesFolder;
+            return Path.Combine(folder, headerAndFooterTemplatesLocation);
         }
     }
 }

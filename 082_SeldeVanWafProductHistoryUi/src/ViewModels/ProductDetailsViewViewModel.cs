@@ -203,7 +203,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
             RaisePropertyChanged(() => EcuInformationViewViewModel);
         }
 
-        internal void Loadproduct()
+        internal void LoadProduct()
         {
             base.LoadChildren();
 

@@ -12,8 +12,8 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Infrastructure
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var type = (TaskTypes)value;
-            var adittionalInformation = parameter as string;
-            if (adittionalInformation != null && adittionalInformation.ToLower() == "link")
+            var additionalInformation = parameter as string;
+            if (additionalInformation != null && additionalInformation.ToLower() == "link")
             {
                 switch (type)
                 {

@@ -285,10 +285,10 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util
             }
         }
 
-        private static void FillEcuDescriptions(ChassisId serviceCassisId, IList<AffectedNode> affectedNodeList, INodeCaptionLookupFactory nodeCaptionLookupFactory, INodeIdStringParser nodeIdStringParser)
+        private static void FillEcuDescriptions(ChassisId serviceChassisId, IList<AffectedNode> affectedNodeList, INodeCaptionLookupFactory nodeCaptionLookupFactory, INodeIdStringParser nodeIdStringParser)
         {
             var nodeIds = nodeIdStringParser.TryParseAll(affectedNodeList.Select(n => n.NodeId));
-            var nodeLookup = new SeldeVan.Waf.Common.ChassisId(serviceCassisId.ToString());
+            var nodeLookup = new SeldeVan.Waf.Common.ChassisId(serviceChassisId.ToString());
             var captionsLookup = nodeCaptionLookupFactory.Create(nodeLookup, nodeIds.Values);
 
             foreach (var node in affectedNodeList)

@@ -17,7 +17,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Views.PrintFlowDocuments.Templates
         {
             InitializeComponent();
             DataContext = model;
-            model.Loadproduct();
+            model.LoadProduct();
         }
     }
 }
