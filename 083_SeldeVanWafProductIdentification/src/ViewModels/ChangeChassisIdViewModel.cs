@@ -152,17 +152,17 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
             CreateMessageText(userManager.CurrentUser.IsDevelopmentUser || userManager.CurrentUser.IsDesignUser);
         }
 
-        private void CreateMessageText(bool isDevelopeOrDesignUser)
+        private void CreateMessageText(bool isDevelopmentOrDesignUser)
         {
             if (this.UserAuthorizedToEnterChassisId)
             {
-                this.MessageTextBlock = isDevelopeOrDesignUser
+                this.MessageTextBlock = isDevelopmentOrDesignUser
                                           ? UiTexts.msgChassisIdConflict_ChangeChassisId_Developer
                                           : UiTexts.msgChassisIdConflict_ChangeChassisId;
             }
             else
             {
-                this.MessageTextBlock = isDevelopeOrDesignUser
+                this.MessageTextBlock = isDevelopmentOrDesignUser
                                             ? UiTexts.msgChassisIdConflict_Developer
                                             : UiTexts.msgChassisIdConflict;
             }

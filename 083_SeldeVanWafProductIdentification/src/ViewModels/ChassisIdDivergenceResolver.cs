@@ -169,8 +169,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
         private static IList<IPhysicalNode> RemoveNodesWithInvalidChassisId(IEswpsProduct product)
         {
             Tracer.TraceVerboseEntered(product);
-            string nodeNameWithoutChasssiId = "";
-            var nodesWithValidChassiId = new List<IPhysicalNode>();
+            string nodeNameWithoutChassisId = "";
+            var nodesWithValidChassisId = new List<IPhysicalNode>();
 
             foreach (IPhysicalNode node in product.PhysicalNodes)
             {
@@ -189,7 +189,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
 
                 if (node.ChassisId != null)
                 {
-                    nodesWithValidChassiId.Add(node);
+                    nodesWithValidChassisId.Add(node);
                     continue;
                 }
 
@@ -197,20 +197,20 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels
                     && (node.ElectricalArchitecture.Architecture == ElectricalArchitecture.Type.Tea2Plus)
                     )
                 {
-                    nodeNameWithoutChasssiId = nodeNameWithoutChasssiId + "\n– " + node.DefaultCaption;
+                    nodeNameWithoutChassisId = nodeNameWithoutChassisId + "\n– " + node.DefaultCaption;
                 }
             }
 
-            if (!string.IsNullOrEmpty(nodeNameWithoutChasssiId))
+            if (!string.IsNullOrEmpty(nodeNameWithoutChassisId))
             {
-                var nodesWithChassiIdMissing = nodeNameWithoutChasssiId.Replace("\n ", ",");
-                Tracer.TraceInformation("Nodes without valid ChassisId: " + nodesWithChassiIdMissing);
-                nodeNameWithoutChasssiId = UiTexts.msgNodeWithoutChassisId;
-                MessageView.Show(MessageView.MessageType.Warning, nodeNameWithoutChasssiId, UiTexts.msgNodeWithoutChassisId_Hdr);
+                var nodesWithChassisIdMissing = nodeNameWithoutChassisId.Replace("\n ", ",");
+                Tracer.TraceInformation("Nodes without valid ChassisId: " + nodesWithChassisIdMissing);
+                nodeNameWithoutChassisId = UiTexts.msgNodeWithoutChassisId;
+                MessageView.Show(MessageView.MessageType.Warning, nodeNameWithoutChassisId, UiTexts.msgNodeWithoutChassisId_Hdr);
             }
 
-            Tracer.TraceVerboseLeaving(nodesWithValidChassiId);
-            return nodesWithValidChassiId;
+            Tracer.TraceVerboseLeaving(nodesWithValidChassisId);
+            return nodesWithValidChassisId;
         }
 
         #endregion ResolveChassisIdDivergence

@@ -37,7 +37,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.FlexibleLogDataDomain
 
             var request = new StartFldReadoutRequest()
             {
-                Product = ConvertProdct(product)
+                Product = ConvertProduct(product)
             };
 
             bool returnValue = false;
@@ -76,7 +76,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.FlexibleLogDataDomain
         /// <summary>
         /// Convert product.
         /// </summary>
-        internal Product ConvertProdct(IEswpsProduct product)
+        internal Product ConvertProduct(IEswpsProduct product)
         {
             var p = new Product();
 

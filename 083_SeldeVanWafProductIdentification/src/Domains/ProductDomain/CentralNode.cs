@@ -37,19 +37,19 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                 this.ChassisId = new ChassisId(centralNode.ChassisId);
             }
 
-            foreach (var hcomponet in centralNode.HardwareComponents)
+            foreach (var hardwareComponent in centralNode.HardwareComponents)
             {
-                HardwareComponents.Add(new HardwareComponent(hcomponet));
+                HardwareComponents.Add(new HardwareComponent(hardwareComponent));
             }
 
-            foreach (var scomponet in centralNode.SoftwareComponents)
+            foreach (var softwareComponent in centralNode.SoftwareComponents)
             {
-                SoftwareComponents.Add(new SoftwareComponent(scomponet));
+                SoftwareComponents.Add(new SoftwareComponent(softwareComponent));
             }
 
-            foreach (var dcomponet in centralNode.DataComponents)
+            foreach (var dataComponent in centralNode.DataComponents)
             {
-                DataComponents.Add(new DataComponent(dcomponet));
+                DataComponents.Add(new DataComponent(dataComponent));
             }
 
             Brand = centralNode.Brand;

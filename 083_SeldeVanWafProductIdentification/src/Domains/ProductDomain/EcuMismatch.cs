@@ -175,8 +175,8 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 
                 // The loop walks a copy because centralComponents is changed inside it, and
                 // removing from the list being enumerated would throw InvalidOperationException.
-                var subHardwarewareComponents = new List<HardwareComponent>(centralComponents);
-                foreach (var subHardwareComponent in subHardwarewareComponents)
+                var subHardwareComponents = new List<HardwareComponent>(centralComponents);
+                foreach (var subHardwareComponent in subHardwareComponents)
                 {
                     // Each match removes one occurrence from each side using the list's default
                     // equality. For example, central A,B and vehicle B,C leave central A and

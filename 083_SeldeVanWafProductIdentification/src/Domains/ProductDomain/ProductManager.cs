@@ -1277,7 +1277,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 
                 // Time to verify the mismatches!
                 Tracer.TraceBusinessTask("Verifying mismatches");
-                bool ingnoreElectricalArchitecture = false;
+                bool ignoreElectricalArchitecture = false;
                 IProductMismatch productMismatch = new Br010ProductMismatchInformationFactory().GetProductMismatchInformation(product);
                 if (product.LogicalNodes != null)
                 {
@@ -1300,13 +1300,13 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                             if (eswpsNode.PhysicalNode != null && eswpsNode.PhysicalNode.ChassisId == null && eswpsNode.PhysicalNode.ElectricalArchitecture != null &&
                                 eswpsNode.PhysicalNode.ElectricalArchitecture.Architecture == ProductProfileDomain.ElectricalArchitecture.Type.Tea2Plus)
                             {
-                                ingnoreElectricalArchitecture = true;
+                                ignoreElectricalArchitecture = true;
                             }
                         }
                     }
                 }
 
-                ProductMismatch pm = new ProductMismatch(productMismatch, ingnoreElectricalArchitecture);
+                ProductMismatch pm = new ProductMismatch(productMismatch, ignoreElectricalArchitecture);
                 eswpsProduct.ProductMismatch = pm;
                 // Tracing:
                 Tracer.TraceBusinessTask("Mismatch verification finished - " + ((pm.HasBlockingMismatches || pm.HasNonBlockingMismatches) ? "NOK" : "OK"));

@@ -114,14 +114,14 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.ViewModels.Factories
 				return defaultCaption;
 			}
 
-			string defaulCaptionProduct = string.IsNullOrEmpty(hw.Physical.Caption) ? defaultCaption : hw.Physical.Caption;
-			string defaulCaptionCentral = string.IsNullOrEmpty(hw.Central.Caption) ? defaultCaption : hw.Central.Caption;
+			string defaultCaptionProduct = string.IsNullOrEmpty(hw.Physical.Caption) ? defaultCaption : hw.Physical.Caption;
+			string defaultCaptionCentral = string.IsNullOrEmpty(hw.Central.Caption) ? defaultCaption : hw.Central.Caption;
 
 			// Compare GTM caption with Central caption
-			if (defaulCaptionProduct != defaultCaption)
-				return defaulCaptionProduct;
+			if (defaultCaptionProduct != defaultCaption)
+				return defaultCaptionProduct;
 
-			return defaulCaptionCentral;
+			return defaultCaptionCentral;
 		}
 	}
 }
