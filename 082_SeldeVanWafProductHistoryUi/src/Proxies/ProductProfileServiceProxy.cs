@@ -60,7 +60,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Proxies
                 return null;
             }
 
-            var electircalSystemDisplayName =
+            var electricalSystemDisplayName =
                 this.GetCompanyTreesResponse.CompanyTrees.Where(
                     ct =>
                     ct.Company.ShortCode == product.CompanyCode || ct.Company.BusinessArea == product.Company)
@@ -73,7 +73,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Proxies
                     .
                     Select(c => c.ea.ElectricalArchitecture.DisplayName).FirstOrDefault();
 
-            return electircalSystemDisplayName;
+            return electricalSystemDisplayName;
         }
 
         public string GetProductTypeDisplayName(Waf.ProductHistory.Services.Product product, string productTypeId)
