@@ -1210,7 +1210,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                     }
                 }
 
-                var electicalSystem = product.ModelIdentifierValues.ElectricalSystem;
+                var electricalSystem = product.ModelIdentifierValues.ElectricalSystem;
 
                 var electricalArchitecture = this.productProfileManager.GetElectricalArchitecture(
                                                 ElectricalArchitecture.GetElectricalArchitectureTypeFrom(product.ModelIdentifierValues.ElectricalSystem, product.ModelIdentifierValues.MixedElectricalSystem)
