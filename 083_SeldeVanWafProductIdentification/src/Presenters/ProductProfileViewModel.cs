@@ -75,7 +75,6 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
 
             IList<ElectricalArchitecture> electricalArchitectures = this.productProfileManager.GetElectricalArchitectures(company, productType);
 
-            // ELTT 21560 issue
             foreach (ElectricalArchitecture electricalArchitecture in electricalArchitectures)
             {
                 if ((this.productProfileManager.ExistsAuthorizedProductModels(company, productType, electricalArchitecture))
@@ -97,7 +96,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
             {
                 if (!this.noneDlrModels.Contains(productModel.Caption) && !productModel.IsHidden 
                     && productModel.ModelGroup != null && productModel.ModelGroup.IsHidden == false
-                    && !this.productModels.Contains(productModel)) // MR 21849 Issue - need NOT to display hidden model group too.
+                    && !this.productModels.Contains(productModel)) // need NOT to display hidden model group too.
                 {
                     this.productModels.Add(productModel);
                 }
@@ -135,7 +134,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Presenters
                 {
                     if (!this.noneDlrModels.Contains(productModel.Caption) && !productModel.IsHidden 
                         && productModel.ModelGroup != null && productModel.ModelGroup.IsHidden == false
-                        && !this.productModels.Contains(productModel)) // MR 21849 Issue - need NOT to display hidden model group too.
+                        && !this.productModels.Contains(productModel)) // need NOT to display hidden model group too.
                     {
                         this.productModels.Add(productModel);
                     }
