@@ -97,7 +97,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 			}
 
 			this.indexLists[unit].Add(new IndexPropertyName(index, propertyName));
-			this.AddvalueToTask(taskList, unit, value);
+			this.AddValueToTask(taskList, unit, value);
 		}
 
 		protected List<IndexPropertyName> GetIndexListForUnit(string unit)
@@ -110,7 +110,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 			taskList.Add(this.CreateConvertUnitTaskWithoutValues(unit, targetMeasurementSystemType));
 		}
 
-		private void AddvalueToTask(IEnumerable<ConvertUnitTask> taskList, string unit, double value)
+		private void AddValueToTask(IEnumerable<ConvertUnitTask> taskList, string unit, double value)
 		{
 			var task = taskList.Single(t => t.Id == unit);
 			var values = task.Values.ToList();
