@@ -112,7 +112,7 @@ namespace SeldeVan.IndependentOperator.Uservalidation
 				using (StreamReader reader = new StreamReader(wResponse.GetResponseStream()))
 				{
 					MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(reader.ReadToEnd()));
-					IndependentOperatorLoginResponse result = SerializeObject(ref retVal, ms);
+					IndependentOperatorLoginResponse result = DeserializeObject(ref retVal, ms);
 					Tracer.TraceVerboseLeaving(result);
 					return result;
 				}
@@ -122,7 +122,7 @@ namespace SeldeVan.IndependentOperator.Uservalidation
 		/// <summary>
 		/// Deserializes the received web response to an object
 		/// </summary>
-		internal IndependentOperatorLoginResponse SerializeObject(ref IndependentOperatorLoginResponse retVal, MemoryStream ms)
+		internal IndependentOperatorLoginResponse DeserializeObject(ref IndependentOperatorLoginResponse retVal, MemoryStream ms)
 		{
 			Tracer.TraceVerboseEntered(retVal, ms);
 			DataContractJsonSerializer serializer = new DataContractJsonSerializer(retVal.GetType());
