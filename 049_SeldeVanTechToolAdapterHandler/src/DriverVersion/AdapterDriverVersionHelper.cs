@@ -57,7 +57,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
             // Initialize must run first because the registry match needs both the configurations
             // and the registry entries. Once both are loaded, it does no work.
             Initialize();
-            var registryVersion = GetAdapterDriverVersionFromRegister(driverId);
+            var registryVersion = GetAdapterDriverVersionFromRegistry(driverId);
 
             // A driver that is matched in the registry but has a null or empty DisplayVersion also
             // falls back to the DLL search.
@@ -72,7 +72,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
         /// Get the driver version found in registry
         /// </summary>
         /// <returns>Driver version, or an empty string if not found</returns>
-        public string GetAdapterDriverVersionFromRegister(string driver)
+        public string GetAdapterDriverVersionFromRegistry(string driver)
         {
             // The dictionary is built only while it is empty. After anything has been added,
             // including a DLL result, later calls reuse it and never rescan. If nothing matched,

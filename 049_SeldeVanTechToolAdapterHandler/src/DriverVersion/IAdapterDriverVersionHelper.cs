@@ -11,7 +11,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
     {
         string GetCurrentAdapterDriverVersion(string driverId);
 
-        string GetAdapterDriverVersionFromRegister(string driverDll);
+        string GetAdapterDriverVersionFromRegistry(string driver);
 
         string GetAdapterDriverVersionFromDll(string driverDll);
 
