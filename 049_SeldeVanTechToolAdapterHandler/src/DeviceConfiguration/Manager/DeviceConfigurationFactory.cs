@@ -23,8 +23,8 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
             var feedReader = new DeviceConfigurationFeed(new FeedReader());
             var feedDownloader = new FeedDownloader(new CheckSumHandler());
             IDeviceConfigurationMetaDataHandler metaDataHandler = new DeviceConfigurationMetaDataHandler();
-            var versionProvider = VersionProviderFactory.GetVersionProvider().GetTechToolVersion();
-            return new DeviceConfigurationHandler(feedReader, feedDownloader, metaDataHandler, versionProvider);
+            var techToolVersion = VersionProviderFactory.GetVersionProvider().GetTechToolVersion();
+            return new DeviceConfigurationHandler(feedReader, feedDownloader, metaDataHandler, techToolVersion);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
         private readonly IFeedDownloader fileHandler;
         private readonly string techToolVersion;
         protected CurrentConfiguration CurrentConfig;
-        private string deviceConfigFilePath;
+        private string deviceConfigInfoFilePath;
         private string deviceConfigurationFilePath;
         private readonly IDeviceConfigurationMetaDataHandler deviceConfigurationMetaDataHandler;
         private string feedUrl;
@@ -42,10 +42,10 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
             try
             {
                 deviceConfigurationFilePath = Path.Combine(path, "DevicesConfiguration.xml");
-                deviceConfigFilePath = Path.Combine(path, "DevicesConfigInfo.xml");
+                deviceConfigInfoFilePath = Path.Combine(path, "DevicesConfigInfo.xml");
                 feedUrl = Settings.Default.FeedURL;
 
-                CurrentConfig = deviceConfigurationMetaDataHandler.GetCurrentConfiguration(deviceConfigFilePath);
+                CurrentConfig = deviceConfigurationMetaDataHandler.GetCurrentConfiguration(deviceConfigInfoFilePath);
 
                 Tracer.TraceInformation("Checking DeviceConfiguration file.");
 
@@ -119,7 +119,7 @@ namespace SeldeVan.TechTool.AdapterHandler.DeviceConfiguration.Manager
             CurrentConfig.CheckSum = syndicationItem.AttributeExtensions[new System.Xml.XmlQualifiedName("CheckSum", "")];
             CurrentConfig.TechToolVersion = this.techToolVersion;
 
-            deviceConfigurationMetaDataHandler.UpdateCurrentConfiguration(CurrentConfig, deviceConfigFilePath);
+            deviceConfigurationMetaDataHandler.UpdateCurrentConfiguration(CurrentConfig, deviceConfigInfoFilePath);
         }
     }
 }
