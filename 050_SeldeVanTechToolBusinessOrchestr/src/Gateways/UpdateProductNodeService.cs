@@ -82,10 +82,10 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Gateways
 
             // One wrapper factory is shared by the ESW management and product service proxies; the
             // state provider watcher proxy is built from its own StateProviderFactory instead.
-            IServiceWrapperFactory serviceWrapper = new ServiceWrapperFactory();
+            IServiceWrapperFactory serviceWrapperFactory = new ServiceWrapperFactory();
 
-            EswManagementProxy eswManagementProxy = new EswManagementProxy(serviceWrapper, new EswManagementFactory(AutoMapperConfiguration.Mapper), AutoMapperConfiguration.Mapper);
-            ProductServiceProxy productServiceProxy = new ProductServiceProxy(serviceWrapper, AutoMapperConfiguration.Mapper);
+            EswManagementProxy eswManagementProxy = new EswManagementProxy(serviceWrapperFactory, new EswManagementFactory(AutoMapperConfiguration.Mapper), AutoMapperConfiguration.Mapper);
+            ProductServiceProxy productServiceProxy = new ProductServiceProxy(serviceWrapperFactory, AutoMapperConfiguration.Mapper);
             StateProviderWatcherProxy stateProviderWatcherProxy = new StateProviderWatcherProxy(new StateProviderFactory(), AutoMapperConfiguration.Mapper);
 
             // This class keeps no reference to the three proxies; only the synchronization service

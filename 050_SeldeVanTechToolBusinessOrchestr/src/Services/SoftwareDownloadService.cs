@@ -109,28 +109,28 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Services
             Tracer.TraceVerboseEnteredTM(nameof(SoftwareDownloadService), nameof(TransferIswFilesProgress));
             return iswFileTransferStatus =>
             {
-                var currentTrasferStatus = cacheService.PsIswFileTransfersStatus[eswmId];
-                currentTrasferStatus.Error = iswFileTransferStatus.Error;
-                if (currentTrasferStatus.Error != null)
+                var currentTransferStatus = cacheService.PsIswFileTransfersStatus[eswmId];
+                currentTransferStatus.Error = iswFileTransferStatus.Error;
+                if (currentTransferStatus.Error != null)
                 {
-                    currentTrasferStatus.DownloadProgress = 0;
-                    currentTrasferStatus.DownloadStatus = FileTransferStatus.Error;
-                    currentTrasferStatus.TransferProgress = 0;
-                    currentTrasferStatus.TransferStatus = FileTransferStatus.Error;
+                    currentTransferStatus.DownloadProgress = 0;
+                    currentTransferStatus.DownloadStatus = FileTransferStatus.Error;
+                    currentTransferStatus.TransferProgress = 0;
+                    currentTransferStatus.TransferStatus = FileTransferStatus.Error;
                     Tracer.TraceVerboseLeavingTM(nameof(SoftwareDownloadService), nameof(TransferIswFilesProgress));
 
                     return;
                 }
 
-                currentTrasferStatus.DownloadProgress = iswFileTransferStatus.DownloadProgress;
-                currentTrasferStatus.DownloadStatus = iswFileTransferStatus.DownloadStatus;
-                currentTrasferStatus.TransferStatus = iswFileTransferStatus.TransferStatus;
-                currentTrasferStatus.TransferProgress = iswFileTransferStatus.TransferProgress;
+                currentTransferStatus.DownloadProgress = iswFileTransferStatus.DownloadProgress;
+                currentTransferStatus.DownloadStatus = iswFileTransferStatus.DownloadStatus;
+                currentTransferStatus.TransferStatus = iswFileTransferStatus.TransferStatus;
+                currentTransferStatus.TransferProgress = iswFileTransferStatus.TransferProgress;
 
                 Tracer.TraceVerboseTM(nameof(SoftwareDownloadService), nameof(TransferIswFilesProgress),
-                    "DownloadProgress:{0}, DownloadStatus:{1}, TransferStatus:{2}, TransferProgress:{3}", currentTrasferStatus.DownloadProgress, currentTrasferStatus.DownloadStatus, currentTrasferStatus.TransferStatus, currentTrasferStatus.TransferProgress);
+                    "DownloadProgress:{0}, DownloadStatus:{1}, TransferStatus:{2}, TransferProgress:{3}", currentTransferStatus.DownloadProgress, currentTransferStatus.DownloadStatus, currentTransferStatus.TransferStatus, currentTransferStatus.TransferProgress);
 
-                if (transferType == TransferType.Ethernet && IsTransferIswFilesForEswmCompleted(transferType, currentTrasferStatus))
+                if (transferType == TransferType.Ethernet && IsTransferIswFilesForEswmCompleted(transferType, currentTransferStatus))
                 {
                     this.TransferIswFilesForEthernet(eswmId, nodeId, targetPath);
                 }

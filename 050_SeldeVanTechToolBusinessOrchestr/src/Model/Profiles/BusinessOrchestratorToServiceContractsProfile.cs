@@ -44,7 +44,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Profiles
                     option => option.MapFrom(source => source.IsUpdateRequired));
             CreateMap<StoredIswProductUpdates, StoredProductUpdatesResponse>();
             CreateMap<SoftwareDownloadJob, IswJob>().ForMember(
-                destination => destination.Id, option => option.MapFrom(scource => scource.EswmId));
+                destination => destination.Id, option => option.MapFrom(source => source.EswmId));
             CreateMap<ErrorContainer, TransferFilesResponse>().ForMember(destination => destination.Id, option => option.Ignore());
             CreateMap<Entities.Product, Waf.ServiceContract.BusinessOrchestrator.DataContracts.Product>();
 

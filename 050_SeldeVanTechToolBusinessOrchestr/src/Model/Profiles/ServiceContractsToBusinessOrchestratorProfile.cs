@@ -39,7 +39,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Model.Profiles
 
             CreateMap<ProductUpdateOperation, Entities.ProductUpdateOperation>();
             CreateMap<Product, Entities.Product>()
-                .ForMember(destionation => destionation.LogicalNodes, option => option.Ignore());
+                .ForMember(destination => destination.LogicalNodes, option => option.Ignore());
 
             CreateMap<ResultDetails, Entities.ResultDetails>()
                 .ForMember(destination => destination.Result,

@@ -294,12 +294,12 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
         /// Filters on exactly one group, and RetrieveValue asks for the parameter values rather
         /// than just their definitions.
         /// </summary>
-        private ReadProductParametersTask CreateReadProductParametersTask(string groupfilterId)
+        private ReadProductParametersTask CreateReadProductParametersTask(string groupFilterId)
         {
             return new ReadProductParametersTask
             {
                 RetrieveValue = true,
-                ParameterFilter = new GroupParameterFilter { Groups = new List<string> { groupfilterId } }
+                ParameterFilter = new GroupParameterFilter { Groups = new List<string> { groupFilterId } }
             };
         }
 
@@ -628,7 +628,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
             };
 
             var productServiceCallback = new ProductServiceCallback(eswmId, actionToCallWhenProgress,
-                OnAsynchrnousRequestComplete(actionToCallWhenComplete));
+                OnAsynchronousRequestComplete(actionToCallWhenComplete));
 
             AsynchronousRequest<IProductServiceExtended, IProductServiceClient, DataResponse> asynchronousRequest =
                 ExecuteRequestWithCallBack<IProductServiceExtended, IProductServiceClient, DataResponse>((IProductServiceExtended service) => service.ExecuteDataRequest(dataRequest), productServiceCallback, eswmId);
@@ -647,10 +647,10 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
         /// The completion delegate first removes and disposes the cached request, then validates
         /// the final response and maps it to an IswFileTransferStatus. Both steps run inside
         /// DontThrowExceptionFunctionExecution, and its result is always passed to
-        /// actionTocallWhenComplete.
+        /// actionToCallWhenComplete.
         /// </summary>
-        private Action<string, DataResponse> OnAsynchrnousRequestComplete(
-            Action<IswFileTransferStatus> actionTocallWhenComplete)
+        private Action<string, DataResponse> OnAsynchronousRequestComplete(
+            Action<IswFileTransferStatus> actionToCallWhenComplete)
         {
             return (eswmId, dataResponse) =>
             {
@@ -660,7 +660,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService
                     ValidateResponse(dataResponse);
                     return Mapper.Map<DataResponse, IswFileTransferStatus>(dataResponse);
                 });
-                actionTocallWhenComplete(result);
+                actionToCallWhenComplete(result);
             };
         }
 
