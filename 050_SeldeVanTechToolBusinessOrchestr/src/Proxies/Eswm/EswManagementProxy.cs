@@ -103,7 +103,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm
         {
             if (response == null)
             {
-                throw new ProxyResponseWithErrorException(ProxyName, "Response is null", (TechToolException)null);
+                throw new ProxyResponseWithErrorException(ProxyName, "Response is null", null);
             }
             if (response.Error != null)
             {
