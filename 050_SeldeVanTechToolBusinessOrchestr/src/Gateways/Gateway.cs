@@ -66,7 +66,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Gateways
             catch (Exception autoMapperException)
             {
                 Tracer.TraceExceptionTM("Gateway", "DontThrowExceptionFunctionExecution", autoMapperException);
-                result.Error = new Error(43001, autoMapperException.Message, "AutoMapper", null);
+                result.Error = new Error(BusinessOrchestratorException.BusinessOrchestratorGenericErrorCode, autoMapperException.Message, "AutoMapper", null);
             }
 
             return result;
