@@ -14,8 +14,7 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Services
         {
             get
             {
-                ReadOnlyDictionary<string, IswFileTransferStatus> readOnlyIswFileTransfersStatus = new ReadOnlyDictionary<string, IswFileTransferStatus>(iswFileTransfersStatus);
-                return readOnlyIswFileTransfersStatus;
+                return new ReadOnlyDictionary<string, IswFileTransferStatus>(iswFileTransfersStatus);
             }
         }
 
