@@ -90,17 +90,17 @@ namespace SeldeVan.Baf.Utility.Help
 			XmlNodeList helpNodes = m_MetaXmlDocument.GetElementsByTagName("help");
 			if(helpNodes.Count > 0 && helpNodes.Item(0) != null && helpNodes.Item(0).Attributes != null)
 			{
-				XmlAttributeCollection arttributes = helpNodes.Item(0).Attributes;
-				string helpMetatFilepath = arttributes.GetNamedItem("filepath").Value;
-				string helpMetaFilePeefix= arttributes.GetNamedItem("fileprefix").Value;
-				string defaultHelpLanguage = arttributes.GetNamedItem("defaultlanguage").Value;
+				XmlAttributeCollection attributes = helpNodes.Item(0).Attributes;
+				string helpMetaFilepath = attributes.GetNamedItem("filepath").Value;
+				string helpMetaFilePrefix= attributes.GetNamedItem("fileprefix").Value;
+				string defaultHelpLanguage = attributes.GetNamedItem("defaultlanguage").Value;
                 
-                m_HelpPath = Path.Combine(Path.Combine(m_MetaPath, helpMetatFilepath), helpMetaFilePeefix + language);
+                m_HelpPath = Path.Combine(Path.Combine(m_MetaPath, helpMetaFilepath), helpMetaFilePrefix + language);
 
 				// Is there a directory for given language, else use default
 				if(!Directory.Exists(m_HelpPath))
 				{
-					m_HelpPath = Path.Combine(Path.Combine(m_MetaPath, helpMetatFilepath), helpMetaFilePeefix + defaultHelpLanguage);
+					m_HelpPath = Path.Combine(Path.Combine(m_MetaPath, helpMetaFilepath), helpMetaFilePrefix + defaultHelpLanguage);
                     if(!Directory.Exists(m_HelpPath))
                     {
                         return false;

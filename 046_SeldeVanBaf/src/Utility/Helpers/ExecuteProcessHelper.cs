@@ -20,7 +20,7 @@ namespace SeldeVan.Baf.Utility.Helpers
         public static Process Execute(string uri, string userId, ProcessWindowStyle? windowStyle)
         {
             string helpProcessPath = "";
-            string arguents = "";
+            string arguments = "";
             int p = uri.ToLower().IndexOf(".exe");
             if (p > 0)
             {
@@ -29,7 +29,7 @@ namespace SeldeVan.Baf.Utility.Helpers
 
                 if (p < uri.Length)
                 {
-                    arguents = uri.Substring(p, uri.Length - p).Trim();
+                    arguments = uri.Substring(p, uri.Length - p).Trim();
                 }
                 ProcessStartInfo psi = new ProcessStartInfo(helpProcessPath);
                 if (windowStyle.HasValue)
@@ -37,9 +37,9 @@ namespace SeldeVan.Baf.Utility.Helpers
                     psi.WindowStyle = windowStyle.Value;
                 }
                 
-                if (arguents.Length > 0)
+                if (arguments.Length > 0)
                 {
-                    psi.Arguments = arguents;
+                    psi.Arguments = arguments;
                 }
                 if (!string.IsNullOrEmpty(userId))
                 {

@@ -6,14 +6,14 @@ namespace SeldeVan.Baf.Utility.Helpers
 {
     public class WCFHelper
     {
-        private Binding m_bingingParam;
+        private Binding m_bindingParam;
         private string m_ContractName = "";
         private Uri m_AddressParam;
 
         public Binding BindingParam
         {
-            get { return m_bingingParam; }
-            set { m_bingingParam = value; }
+            get { return m_bindingParam; }
+            set { m_bindingParam = value; }
         }
 
         public Uri AddressParam

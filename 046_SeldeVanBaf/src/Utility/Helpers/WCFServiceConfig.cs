@@ -97,14 +97,14 @@ namespace SeldeVan.Baf.Utility.Helpers
                 wcfHelper.ContractName = _se.Contract;
 
                 //Binding configuration
-                BindingCollectionElement bindingEElement = ServiceModelSectionGroup.Bindings[_se.Binding];
-                wcfHelper.BindingParam = (System.ServiceModel.Channels.Binding)Activator.CreateInstance(bindingEElement.BindingType);
+                BindingCollectionElement bindingCollectionElement = ServiceModelSectionGroup.Bindings[_se.Binding];
+                wcfHelper.BindingParam = (System.ServiceModel.Channels.Binding)Activator.CreateInstance(bindingCollectionElement.BindingType);
                 
-                if (bindingEElement.ConfiguredBindings.Count > 0)
+                if (bindingCollectionElement.ConfiguredBindings.Count > 0)
                 {
                     // Apply configuration settings (binding) to an instance of the binding class.
 
-                    foreach (IBindingConfigurationElement bindingConfigurationElement in bindingEElement.ConfiguredBindings)
+                    foreach (IBindingConfigurationElement bindingConfigurationElement in bindingCollectionElement.ConfiguredBindings)
                     {
                         if (bindingConfigurationElement.Name == _se.BindingConfiguration)
                         {
