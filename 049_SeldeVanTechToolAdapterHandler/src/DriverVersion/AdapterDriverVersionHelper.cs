@@ -255,8 +255,8 @@ namespace SeldeVan.TechTool.AdapterHandler.DriverVersion
 
         public AdapterConfigurations ReadAdapterConfigurations()
         {
-            var techToolkey = RegistryHelper.HasKey(TechToolRegistryPath);
-            if (techToolkey)
+            var hasTechToolKey = RegistryHelper.HasKey(TechToolRegistryPath);
+            if (hasTechToolKey)
             {
                 _ = (string)RegistryHelper.OpenKey(TechToolRegistryPath)
                                           .GetValue("TechToolVersion");
