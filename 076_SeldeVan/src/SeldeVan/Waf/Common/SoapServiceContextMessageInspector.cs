@@ -46,12 +46,12 @@ namespace SeldeVan.Waf.Common
             ServiceContext serviceContext)
         {
 
-            MessageHeader s1 = new
+            MessageHeader header = new
                 System.ServiceModel.MessageHeader<ServiceContext>(serviceContext).GetUntypedHeader(
                 ServiceContext.HeaderServiceContext,
                 ServiceContext.HeaderNamespace);
 
-            message.Headers.Add(s1);
+            message.Headers.Add(header);
         }
 
         #endregion

@@ -321,29 +321,29 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 
 					// Everything below works on the result of ReflectionCopy rather than on the
 					// caller's request object.
-					var dataRquestCopy = request.ReflectionCopy<DataReadoutRequest>();
+					var dataRequestCopy = request.ReflectionCopy<DataReadoutRequest>();
 				
 					if (CurrentOperation != OperationType.Idle)
 					{
-						response = HandleOngoingOperation(dataRquestCopy);
+						response = HandleOngoingOperation(dataRequestCopy);
 						return response;
 					}
 
 					// Throws when the product manager has no valid product; the exception leaves
 					// this method, with only the trace in finally run.
-					SetStateFromRequest(dataRquestCopy);
+					SetStateFromRequest(dataRequestCopy);
 			
 					// Reset so the earlier readout's final status is not reported for this one.
 					SubscribableStatus = SubscribableStatus.Unknown;
 
-					var authorizationTask = dataRquestCopy.TypeOfReadout.ToAuthorizationTaskType();
+					var authorizationTask = dataRequestCopy.TypeOfReadout.ToAuthorizationTaskType();
 					if (authorizationTask == Tasks.ReadoutManualData)
 					{
-						response = StartManualReadout(dataRquestCopy);
+						response = StartManualReadout(dataRequestCopy);
 						return response;
 					}
 
-					StartAutomaticReadout(dataRquestCopy);
+					StartAutomaticReadout(dataRequestCopy);
 
 					Tracer.TraceInformation("Readout Queued");
 

@@ -59,8 +59,8 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
                 FilterSets filterSets = this.CreateFilterSets(pathToFilterXml);
 
                 // ... and then filter them according to the needed business area
-                List<FilterSets.FilterSetLocalType> filterSets2 = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
-                foreach (FilterSets.FilterSetLocalType p in filterSets2)
+                List<FilterSets.FilterSetLocalType> businessAreaFilterSets = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
+                foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
                 {
                     if (p.Prioritized != null && p.Prioritized.Priority != null)
                     {
@@ -100,8 +100,8 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
                 FilterSets filterSets = this.CreateFilterSets(pathToFilterXml);
 
                 // ... and then filter them according to the needed business area
-                List<FilterSets.FilterSetLocalType> filterSets2 = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
-                foreach (FilterSets.FilterSetLocalType p in filterSets2)
+                List<FilterSets.FilterSetLocalType> businessAreaFilterSets = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
+                foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
                 {
                     if (p.Prioritized != null && p.Prioritized.Priority != null)
                     {
@@ -171,12 +171,12 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             int index = 0;
 
             FilterSets filterSets = this.CreateFilterSets(pathToFilterXml);
-            List<FilterSets.FilterSetLocalType> filterSets2 = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
+            List<FilterSets.FilterSetLocalType> businessAreaFilterSets = filterSets.FilterSet.ToList<FilterSets.FilterSetLocalType>().FindAll(p => p.businessAreaId == businessArea).ToList<FilterSets.FilterSetLocalType>();
 
             //
             // Mandatory Filters
             //
-            foreach (FilterSets.FilterSetLocalType p in filterSets2)
+            foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
             {
                 if (p.Mandatory != null && p.Mandatory.Filter != null && p.Mandatory.Filter.Count > 0)
                 {
@@ -200,7 +200,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             //
             // HiPrio Filters
             //
-            foreach (FilterSets.FilterSetLocalType p in filterSets2)
+            foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
             {
                 if (p.Prioritized != null)
                 {
@@ -231,7 +231,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             // 
             // Low Prio Filters
             //
-            foreach (FilterSets.FilterSetLocalType p in filterSets2)
+            foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
             {
                 if (p.Prioritized != null)
                 {
@@ -262,7 +262,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             //
             // Include Filters
             //
-            foreach (FilterSets.FilterSetLocalType p in filterSets2)
+            foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
             {
                 if (p.Include != null && p.Include.Filter != null && p.Include.Filter.Count > 0)
                 {
@@ -285,7 +285,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
             //
             // Exclude Filters
             //
-            foreach (FilterSets.FilterSetLocalType p in filterSets2)
+            foreach (FilterSets.FilterSetLocalType p in businessAreaFilterSets)
             {
                 if (p.Exclude != null && p.Exclude.Filter != null && p.Exclude.Filter.Count > 0)
                 {

@@ -42,7 +42,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
         private static volatile bool _ongoingReadoutExists;
 
-        private static volatile bool _movementCheckIsStoping;
+        private static volatile bool _movementCheckIsStopping;
 
         private static readonly object _stopMovementLock = new object();
 
@@ -56,7 +56,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             {
                 lock (_stopMovementLock)
                 {
-                    return _movementCheckIsStoping;
+                    return _movementCheckIsStopping;
                 }
             }
 
@@ -64,7 +64,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             {
                 lock (_stopMovementLock)
                 {
-                    _movementCheckIsStoping = value;
+                    _movementCheckIsStopping = value;
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
         {
             Tracer.TraceVerboseEntered();
 
-            bool isSuccesfull = false;
+            bool isSuccessful = false;
 
             try
             {
@@ -165,7 +165,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                 {
                     LpdProduct = product;
                     User = user;
-                    isSuccesfull = true;
+                    isSuccessful = true;
                     Canceling = false;
                     _keyOffHasOccured = false;
                     RegisterForProductServiceStatusCallbacks();
@@ -180,12 +180,12 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             catch (Exception exception)
             {
                 Tracer.TraceException(exception);
-                isSuccesfull = false;
+                isSuccessful = false;
             }
 
             Tracer.TraceVerboseLeaving();
 
-            return isSuccesfull;
+            return isSuccessful;
         }
 
         private void InitProductServiceExtended()
@@ -361,26 +361,26 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
                     if (version == ReadoutVersion.v2)
                     {
-                        var parameterTea2PPlus =
+                        var parameterTea2Plus =
                             Torronix.ApciPlus.Tea2Plus.Entities.Tea2PlusParameter.CreateFromXmlDefinition(
                                 parameter.MetadataAsXml,
                                 parameter.GlobalDataAsXml);
 
-                        parameterTea2PPlus.ImportValueFromXml(parameter.ValueAsXml);
+                        parameterTea2Plus.ImportValueFromXml(parameter.ValueAsXml);
 
-                        if (parameterTea2PPlus.Value.HasValue)
+                        if (parameterTea2Plus.Value.HasValue)
                         {
-                            switch (parameterTea2PPlus.Value.RecordType)
+                            switch (parameterTea2Plus.Value.RecordType)
                             {
                                 case Torronix.ApciPlus.Architecture.ValueRecord.RecordType.PrimitiveRecord:
                                     {
-                                        value = GetPrimitiveValue(parameterTea2PPlus.Value);
+                                        value = GetPrimitiveValue(parameterTea2Plus.Value);
                                     }
                                     break;
                                 default:
                                     Tracer.TraceError(
                                         "Error, Record type not supported: {0}",
-                                        parameterTea2PPlus.Value.RecordType.ToString());
+                                        parameterTea2Plus.Value.RecordType.ToString());
                                     break;
                             }
                         }

@@ -91,10 +91,10 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.UserDomain
 
             AuthorizationProfileRequest request = new AuthorizationProfileRequest { UserID = UserId, ApplicationID = "R003" };
 
-            SybeNia.Common.Entities.AuthorizationProfile autorizationProfile = UserAuthorizationService.Proxy.GetAuthorizationProfile(request);
+            SybeNia.Common.Entities.AuthorizationProfile authorizationProfile = UserAuthorizationService.Proxy.GetAuthorizationProfile(request);
 
             UserType userType = UserType.Normal;
-            foreach (SybeNia.Common.Entities.Authority authority in autorizationProfile.Authorities)
+            foreach (SybeNia.Common.Entities.Authority authority in authorizationProfile.Authorities)
             {
                 switch (authority.ID)
                 {

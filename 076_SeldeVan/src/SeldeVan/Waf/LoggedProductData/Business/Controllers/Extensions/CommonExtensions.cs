@@ -289,18 +289,18 @@ namespace SeldeVan.Waf.LoggedProductData.Business.Controllers.Extensions
 
         private static List<DataComponent> ConvertProductInfo(this List<ProductData> DataComponents)
         {
-            List<DataComponent> convertedDataComponets = new List<DataComponent>();
+            List<DataComponent> convertedDataComponents = new List<DataComponent>();
             if (DataComponents == null)
-                return convertedDataComponets;
+                return convertedDataComponents;
 
             foreach (ProductData prodData in DataComponents)
             {
                 DataComponent dataComponent = prodData.ConvertData();
                 if (dataComponent != null)
-                    convertedDataComponets.Add(dataComponent);
+                    convertedDataComponents.Add(dataComponent);
             }
 
-            return convertedDataComponets;
+            return convertedDataComponents;
         }
 
         private static List<Software> ConvertProductInfo(this List<ProductSoftware> productSoftwareList)

@@ -240,12 +240,12 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain.Extensions
             List<Parameter> updatedParameters = new List<Parameter>();
             updatedParameters.AddRange(exceptionParameters);
 
-            foreach (var paramater in parameters)
+            foreach (var parameter in parameters)
             {
-                if (updatedParameters.All(p => p.Code != paramater.Code))
+                if (updatedParameters.All(p => p.Code != parameter.Code))
                 {
-                    paramater.Node = null;    
-                    updatedParameters.Add(paramater);
+                    parameter.Node = null;    
+                    updatedParameters.Add(parameter);
                 }
             }
 
