@@ -16,7 +16,7 @@ namespace SeldeVan.Waf.LoggedProductData.Communication
         /// <summary>
         /// publishes reading state changed
         /// </summary>
-        /// <param name="parametersReadingState">Readout status</param>
-        void PublishReadoutStatusChanged(ReadoutStatus parametersReadingState);
+        /// <param name="readoutStatus">Readout status</param>
+        void PublishReadoutStatusChanged(ReadoutStatus readoutStatus);
     }
 }

@@ -61,7 +61,7 @@ namespace SeldeVan.Waf.LoggedProductData.Communication
             Tracer.TraceVerboseLeaving();//NOSONAR
         }
 
-        public void PublishReadoutStatusChanged(ReadoutStatus parametersReadingState)
+        public void PublishReadoutStatusChanged(ReadoutStatus readoutStatus)
         {
             Tracer.TraceVerboseEntered();
                
@@ -69,15 +69,15 @@ namespace SeldeVan.Waf.LoggedProductData.Communication
             {
                 GetStateProvider();
 
-                var readingState = parametersReadingState == ReadoutStatus.AllReadoutsCompleted ? ReadingStatus.Completed : ReadingStatus.Failed;
-                var parametersReadingState1 = new ParametersReadingState(readingState);
-                this.stateProvider.Report(parametersReadingState1);
+                var readingState = readoutStatus == ReadoutStatus.AllReadoutsCompleted ? ReadingStatus.Completed : ReadingStatus.Failed;
+                var parametersReadingState = new ParametersReadingState(readingState);
+                this.stateProvider.Report(parametersReadingState);
 
                 
             }
             catch (Exception) //NOSONAR
             {
-                Tracer.TraceErrorTM("StateProviderManager", "StateProvider", $"Failed to report parameter reading" + "  state " + parametersReadingState + " to state provider");
+                Tracer.TraceErrorTM("StateProviderManager", "StateProvider", $"Failed to report parameter reading" + "  state " + readoutStatus + " to state provider");
             }
             Tracer.TraceVerboseLeaving();
 
