@@ -676,7 +676,7 @@ namespace SeldeVan.Waf.LoggedProductData.Controllers
 			{
 				currentFilter = filterManager.GetFilterByIndex(filterIndex, currentBusinessArea.Name, currentVersion.ToString());
 				numberOfAllFilters = filterManager.NumberOfAllFiltersByBusinessArea(currentBusinessArea.Name, currentVersion.ToString());
-				numberOfAutomaticFilters = filterManager.NumberOfPriotizedFiltersByBusinessArea(currentBusinessArea.Name, currentVersion.ToString());
+				numberOfAutomaticFilters = filterManager.NumberOfPrioritizedFiltersByBusinessArea(currentBusinessArea.Name, currentVersion.ToString());
 				hiPrioFiltersExists = filterManager.HiPrioFilterExists(currentBusinessArea.Name, currentVersion.ToString());
 			}
 			catch (Exception e)

@@ -46,7 +46,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
         /// Calculate the number of hi- and lo-priorized filters for a businessarea and tea version of the filter xml file to run
         /// </summary>
         /// <returns>The number of defined hi- and lo-priorized filters in the filter xml file for a certain business area</returns>
-        public int NumberOfPriotizedFiltersByBusinessArea(string businessArea, string version)
+        public int NumberOfPrioritizedFiltersByBusinessArea(string businessArea, string version)
         {
             Tracer.TraceVerboseEntered();
             string pathToFilterXml = this.GetFilterXmlPath(version);

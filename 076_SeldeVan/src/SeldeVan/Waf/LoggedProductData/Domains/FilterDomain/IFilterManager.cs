@@ -28,7 +28,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.FilterDomain
         /// The number of filters are checked to not exceed max number (hardcoded in lpd world) and
         /// it is checked here before readout is started.
         /// </summary>
-        int NumberOfPriotizedFiltersByBusinessArea(String businessArea, string version);
+        int NumberOfPrioritizedFiltersByBusinessArea(String businessArea, string version);
 
         /// <summary>
         /// The number of filters are checked to not exceed max number (hardcoded in lpd world) and
