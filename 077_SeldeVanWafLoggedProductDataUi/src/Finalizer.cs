@@ -155,11 +155,11 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
                                 if (closeConfirmation == DialogResult.Yes)
                                 {
                                     Tracer.TraceInformation("Show low readout progress...");
-                                    var progresBoxCanceled = ShowLowerPriorityProgressBox();
+                                    var progressBoxCanceled = ShowLowerPriorityProgressBox();
                                     // Abort only comes back when the cancel button was clicked;
                                     // None means the window closed because the status became
                                     // closable.
-                                    if (progresBoxCanceled == DialogResult.Abort)
+                                    if (progressBoxCanceled == DialogResult.Abort)
                                     {
                                         this.LoggedProductDataManager.CancelReadout();
                                         Tracer.TraceInformation("The user cancelled the readout");
