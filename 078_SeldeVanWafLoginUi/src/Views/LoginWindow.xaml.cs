@@ -536,13 +536,13 @@ namespace SeldeVan.Waf.Login.Ui.Views
                     int command = ((ushort)wParam.ToInt64() & 0xfff0);
                     //Go try to close the app
                     if (command == SC_CLOSE)
-                        handled = ShowEixtDialogView(handled);
+                        handled = ShowExitDialogView(handled);
                     break;
             }
             return IntPtr.Zero;
         }
 
-        private bool ShowEixtDialogView(bool handled)
+        private bool ShowExitDialogView(bool handled)
         {
             // Only exit if not logged into Applications status Service.
             if (!this.networkManager.IsLoggedInToSecurityService())
