@@ -487,7 +487,7 @@ namespace SeldeVan.Waf.Login.Ui.Views
 
             try
             {
-                if (!GetActiveWindowTitle())
+                if (!IsActiveWindowOfThisApplication())
                 {
                     var scope = FocusManager.GetFocusScope(this.userIdTextBox); // dump current focus
                     FocusManager.SetFocusedElement(scope, null); // remove logical focus
@@ -514,7 +514,7 @@ namespace SeldeVan.Waf.Login.Ui.Views
             Process proc = System.Diagnostics.Process.GetProcessById((int)pid);
             return proc.MainModule.FileName;
         }
-        private bool GetActiveWindowTitle()
+        private bool IsActiveWindowOfThisApplication()
         {
             const int nChars = 256;
             StringBuilder Buff = new StringBuilder(nChars);
