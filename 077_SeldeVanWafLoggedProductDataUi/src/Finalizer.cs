@@ -121,7 +121,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
             {
                 // These flags make each dialog appear at most once per Close call, although the
                 // loop keeps polling until the status allows closing.
-                bool readoutWithPriorityOneAlreadyCanceled = false;
+                bool priorityOneWarningAlreadyShown = false;
                 bool lowerPriorityReadoutAlreadyChecked = false;
 
                 // A status of Pending counts as not closable, so it enters the waiting branch just
@@ -138,10 +138,10 @@ namespace SeldeVan.Waf.LoggedProductData.Ui
                     // polling, because nothing here cancels a priority-one readout.
                     while (!CanClose(CurrentStatus))
                     {
-                        if (IsPriorityOneReadoutRunning() && !readoutWithPriorityOneAlreadyCanceled)
+                        if (IsPriorityOneReadoutRunning() && !priorityOneWarningAlreadyShown)
                         {
                             ShowPriorityOneWarningMessage();
-                            readoutWithPriorityOneAlreadyCanceled = true;
+                            priorityOneWarningAlreadyShown = true;
                         }
                         if (IsLowerPriorityReadoutRunning() && !lowerPriorityReadoutAlreadyChecked)
                         {
