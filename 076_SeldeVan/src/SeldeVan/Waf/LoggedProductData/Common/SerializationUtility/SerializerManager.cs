@@ -24,7 +24,7 @@ namespace SeldeVan.Waf.LoggedProductData.Common.SerializationUtility
                 if (returnObj != null)
                 {
                     Tracer.TraceVerboseLeaving();
-                    return (T)returnObj;
+                    return returnObj;
                 }
                 else
                 {

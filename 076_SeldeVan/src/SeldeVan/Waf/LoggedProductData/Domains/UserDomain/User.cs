@@ -51,7 +51,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.UserDomain
         }
 
         public User(IServiceFactory serviceFactory)
-            : this((string)null, serviceFactory)
+            : this(null, serviceFactory)
         {
         }
 
