@@ -107,7 +107,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             }
         }
 
-        private static bool _keyOffHasOccured;
+        private static bool _keyOffHasOccurred;
 
         private static bool _productIsRunningOrMoving;
 
@@ -167,7 +167,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
                     User = user;
                     isSuccessful = true;
                     Canceling = false;
-                    _keyOffHasOccured = false;
+                    _keyOffHasOccurred = false;
                     RegisterForProductServiceStatusCallbacks();
                     InitProductServiceExtended();
                     Tracer.TraceInformation("Init succeeded, ProductId: {0}, UserId: {1}", product.ProductId, user.UserId);
@@ -298,7 +298,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
 
             var productTimeData = new ProductTimeData { ProductTime = defaultProductTime };
 
-            if (_keyOffHasOccured)
+            if (_keyOffHasOccurred)
             {
                 Tracer.TraceInformation("Aborted due to key off");
                 Tracer.TraceVerboseLeaving();
@@ -1043,7 +1043,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
         {
             Tracer.TraceVerboseEntered();
 
-            if (_keyOffHasOccured)
+            if (_keyOffHasOccurred)
             {
                 Tracer.TraceInformation("Aborted due to key off");
                 Tracer.TraceVerboseLeaving();
@@ -1299,7 +1299,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             {
                 resultStatus = SubscribableStatus.Cancelled;
 
-                if(_keyOffHasOccured)
+                if(_keyOffHasOccurred)
                     resultStatus = SubscribableStatus.AbortedKeyOff;
 
                 else if (_productIsRunningOrMoving)
@@ -1678,7 +1678,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             Tracer.TraceVerboseEntered();
             var parameters = new List<Parameter>();
 
-            if (_keyOffHasOccured)
+            if (_keyOffHasOccurred)
             {
                 Tracer.TraceInformation("Aborted due to key off");
                 Tracer.TraceVerboseLeaving();
@@ -1977,13 +1977,13 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             if (reportStatusResponse.ProductStatus == ProductStatusType.KeyOff)
             {
                 CancelReadout();
-                _keyOffHasOccured = true;
+                _keyOffHasOccurred = true;
             }
 
             if (reportStatusResponse.ProductStatus == ProductStatusType.Connected
                 || reportStatusResponse.ProductStatus == ProductStatusType.KeyOn)
             {
-                _keyOffHasOccured = false;
+                _keyOffHasOccurred = false;
             }
 
             Tracer.TraceVerboseLeaving();
