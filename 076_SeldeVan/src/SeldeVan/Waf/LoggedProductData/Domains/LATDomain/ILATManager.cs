@@ -41,7 +41,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
         /// <summary>
         /// Set Dump Type
         /// </summary>
-        void SetDumpType(DumpType dumpTyped);
+        void SetDumpType(DumpType dumpType);
 
         /// <summary>
         /// create LAT new object with mandatory filter parameters readout data

@@ -586,18 +586,18 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
         /// <summary>
         /// Sets the type of the dump.
         /// </summary>
-        /// <param name="dumpTyped">The dump typed.</param>
-        public void SetDumpType(DumpType dumpTyped)
+        /// <param name="dumpType">The dump type.</param>
+        public void SetDumpType(DumpType dumpType)
         {
-            this.SetDumpType(this.root, dumpTyped);
+            this.SetDumpType(this.root, dumpType);
         }
 
         /// <summary>
         /// Sets the type of the dump.
         /// </summary>
         /// <param name="loggedProductInfo">The logged product information.</param>
-        /// <param name="dumpTyped">The type of the dump.</param>
-        public void SetDumpType(esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductInfo loggedProductInfo, DumpType dumpTyped)
+        /// <param name="dumpType">The type of the dump.</param>
+        public void SetDumpType(esw.torronix.com.loggedproductinfo.Item1_4.LoggedProductInfo loggedProductInfo, DumpType dumpType)
         {
             lock (this.syncLock)
             {
@@ -606,7 +606,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
                 try
                 {
                     var type = string.Empty;
-                    switch (dumpTyped)
+                    switch (dumpType)
                     {
                         case DumpType.Automatic:
                             type = "0";
