@@ -260,9 +260,9 @@ namespace SeldeVan.Waf.LoggedProductData.Business.Controllers.Extensions
                 return new List<DataComponent>();
 
             return DataComponents.FindAll(
-                    delegate(ProductData prod_sw)
+                    delegate(ProductData prod_data)
                     {
-                        return (prod_sw.Module.Trim().ToUpper() == "DATA");
+                        return (prod_data.Module.Trim().ToUpper() == "DATA");
                     }).ConvertProductInfo();
 
         }
@@ -278,9 +278,9 @@ namespace SeldeVan.Waf.LoggedProductData.Business.Controllers.Extensions
                 return new List<DataComponent>();
 
             return DataComponents.FindAll(
-                    delegate(ProductData prod_sw)
+                    delegate(ProductData prod_data)
                     {
-                        return (prod_sw.Module.Trim().ToUpper() == "DATAPATCH");
+                        return (prod_data.Module.Trim().ToUpper() == "DATAPATCH");
                     }).ConvertProductInfo();
 
         }
