@@ -335,11 +335,11 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain
       var message = "";
 
       var err = e;
-      var andor = "";
+      var separator = "";
       while (err != null)
       {
-        message += andor + err.Description;
-        andor = "\n\n";
+        message += separator + err.Description;
+        separator = "\n\n";
         err = err.InnerError;
       }
 
