@@ -563,7 +563,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
                     loggedProductInfo.LoggedParameterInfo.ProductID.ChassisID = new esw.torronix.com.loggedproductinfo.Item1_4.ChassisIDType();
                 }
 
-                loggedProductInfo.LoggedParameterInfo.ProductID.ChassisID.ChassisSeries = product.ChassisSerie;
+                loggedProductInfo.LoggedParameterInfo.ProductID.ChassisID.ChassisSeries = product.ChassisSeries;
                 loggedProductInfo.LoggedParameterInfo.ProductID.ChassisID.ChassisNo = product.ChassisNumber;
 
                 loggedProductInfo.LoggedParameterInfo.ProductID.VIN = new List<string>();

@@ -6,14 +6,14 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.LATDomain
     public class LatProduct
     {        
         //Public Properties
-        public string ChassisSerie { get; private set; }
+        public string ChassisSeries { get; private set; }
         public string ChassisNumber { get; private set; }
         public string VIN { get; private set; }
         public string Kdftg { get; private set;}
 
-        public LatProduct(string chassisSerie, string chassisNumber, string VIN, string Kdftg)
+        public LatProduct(string chassisSeries, string chassisNumber, string VIN, string Kdftg)
         {
-            this.ChassisSerie = chassisSerie;
+            this.ChassisSeries = chassisSeries;
             this.ChassisNumber = chassisNumber;
             this.VIN = VIN;
             this.Kdftg = Kdftg;
