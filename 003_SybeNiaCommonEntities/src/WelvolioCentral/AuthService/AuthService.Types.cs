@@ -1,5 +1,5 @@
 // Data classes and *CompletedEventArgs of the AuthService SOAP client (the part of the wsdl-generated proxy that
-// AuthService.cs and AuthService.2.cs use and that was not in the files); members are the ones the callers read/set.
+// AuthService.cs and AuthService.DelegatesAndEnums.cs use and that was not in the files); members are the ones the callers read/set.
 namespace SybeNia.Common.Entities.WelvolioCentral.AuthService {
     using System.Xml.Serialization;
 
