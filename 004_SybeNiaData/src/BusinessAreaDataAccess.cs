@@ -45,10 +45,10 @@ namespace SybeNia.Data
             // With no filter, ExecuteScalar returns the Data of the first row only. On an empty
             // table it returns null, so the entity is built from an empty string.
             string Sql = string.Format("SELECT {0} FROM {1}", Fields.Data, Table);
-            var EncyrptedText = DB.ExecuteScalar(CommandType.Text, Sql);
-            if(EncyrptedText != null)
+            var encryptedText = DB.ExecuteScalar(CommandType.Text, Sql);
+            if(encryptedText != null)
             {
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), Keys);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), Keys);
             }
             return "";
         }
@@ -67,16 +67,16 @@ namespace SybeNia.Data
             string Sql = string.Format("SELECT {0} FROM {1} WHERE {2} = {3}",
                             Fields.Data, Table, Fields.PartnerID, ParamPartnerID);
 
-            object EncyrptedText;
+            object encryptedText;
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {                
                 DB.AddInParameter(cmd, ParamPartnerID, DbType.String, partnerID);
-                EncyrptedText = DB.ExecuteScalar(cmd);
+                encryptedText = DB.ExecuteScalar(cmd);
             }
 
-            if(EncyrptedText != null)
+            if(encryptedText != null)
             {
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), Keys);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), Keys);
             }
             return "";
         }
@@ -86,7 +86,7 @@ namespace SybeNia.Data
             // The INSERT lists no columns, so it depends on the table's column order being partner
             // ID first and data second.
             string Sql = string.Format("INSERT INTO {0} VALUES ({1}, {2})", Table, ParamPartnerID, ParamData);
-            string EncyrptedText = WelvolioSecurity.EncryptString(entity.ToXml(), Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(entity.ToXml(), Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
@@ -96,7 +96,7 @@ namespace SybeNia.Data
                 DbParameter param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 

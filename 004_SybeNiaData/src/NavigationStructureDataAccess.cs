@@ -37,16 +37,16 @@ namespace SybeNia.Data
             // case-insensitive. Rows written by Insert are already upper-case.
             string Sql = " SELECT Data FROM " + Table + " WHERE upper(UserID) = @UserID";
 
-            object EncyrptedText;
+            object encryptedText;
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
                 DB.AddInParameter(cmd, ParamUserID, DbType.String, sUserId.ToUpper());
-                EncyrptedText = DB.ExecuteScalar(cmd);
+                encryptedText = DB.ExecuteScalar(cmd);
             }
 
-            if(EncyrptedText != null)
+            if(encryptedText != null)
             {
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), Keys);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), Keys);
             }
 
             // A user with no row gets an empty string, not null.
@@ -62,7 +62,7 @@ namespace SybeNia.Data
             // The INSERT lists no columns, so it depends on the column order being user ID first
             // and data second.
             string Sql = string.Format("INSERT INTO {0} VALUES ({1}, {2})", Table, ParamUserID, ParamData);
-            string EncyrptedText = WelvolioSecurity.EncryptString(xml, Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(xml, Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
@@ -71,7 +71,7 @@ namespace SybeNia.Data
                 DbParameter param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 

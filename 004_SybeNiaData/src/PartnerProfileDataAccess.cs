@@ -51,11 +51,11 @@ namespace SybeNia.Data
         private string GetData()
         {
             string Sql = $"SELECT {Fields.Data} FROM {Table}";
-            var EncyrptedText = DB.ExecuteScalar(CommandType.Text, Sql);
+            var encryptedText = DB.ExecuteScalar(CommandType.Text, Sql);
             // With no row, an empty string is passed to the PartnerProfile constructor.
-            if(EncyrptedText != null)
+            if(encryptedText != null)
             {
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), Keys);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), Keys);
             }
             return "";
         }
@@ -78,7 +78,7 @@ namespace SybeNia.Data
             string Sql = string.Format("INSERT INTO {0} VALUES ({1}, {2})", Table, ParamPartnerID, ParamData);
             // The entity is cast to AbstractEntity to reach ToXml. An entity that does not derive
             // from it throws InvalidCastException.
-            string EncyrptedText = WelvolioSecurity.EncryptString(((AbstractEntity)entity).ToXml(), Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(((AbstractEntity)entity).ToXml(), Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
@@ -87,10 +87,10 @@ namespace SybeNia.Data
                 DbParameter param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 // The parameter size is set to the ciphertext's character count before
                 // FixNTextParameter runs.
-                param.Size = EncyrptedText.Length;
+                param.Size = encryptedText.Length;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 

@@ -90,17 +90,17 @@ namespace SybeNia.Data
             // create new keys.
             string Sql = $"SELECT {Fields.Data} FROM {Table}";
 
-            object EncyrptedText;
+            object encryptedText;
             using(var cmd = DB.GetSqlStringCommand(Sql))
             {
-                EncyrptedText = DB.ExecuteScalar(cmd);
+                encryptedText = DB.ExecuteScalar(cmd);
             }
 
-            if(EncyrptedText != null)
+            if(encryptedText != null)
             {
                 // Null keys mean only the machine-bound Rijndael layer is removed, matching the
                 // encryption in Insert.
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), null);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), null);
             }
 
             return "";
@@ -109,14 +109,14 @@ namespace SybeNia.Data
         private void Insert(string sybeNiaData, System.Data.Common.DbTransaction tran)
         {
             string Sql = $"INSERT INTO {Table}(Data) VALUES({ParamData})";
-            string EncyrptedText = WelvolioSecurity.EncryptString(sybeNiaData, null);
+            string encryptedText = WelvolioSecurity.EncryptString(sybeNiaData, null);
 
             using(var cmd = DB.GetSqlStringCommand(Sql))
             {
                 var param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 

@@ -84,15 +84,15 @@ namespace SybeNia.Data
         private string GetData()
         {
             string Sql = string.Format("SELECT {0} FROM {1}", Fields.Data, Table);
-            object EncyrptedText;
+            object encryptedText;
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
-                EncyrptedText = DB.ExecuteScalar(cmd);
+                encryptedText = DB.ExecuteScalar(cmd);
             }
 
-            if(EncyrptedText != null)
+            if(encryptedText != null)
             {
-                return WelvolioSecurity.DecryptString(EncyrptedText.ToString(), Keys);
+                return WelvolioSecurity.DecryptString(encryptedText.ToString(), Keys);
             }
             return "";
         }
@@ -101,14 +101,14 @@ namespace SybeNia.Data
         {
             // Inserts run outside any transaction.
             string Sql = string.Format("INSERT INTO {0}(Data) VALUES({1})", Table, ParamData);
-            string EncyrptedText = WelvolioSecurity.EncryptString(synchronizationData, Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(synchronizationData, Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
                 DbParameter param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 
@@ -121,14 +121,14 @@ namespace SybeNia.Data
             // With no WHERE clause every row receives the same value. On an empty table nothing is
             // written and no error is raised.
             string Sql = string.Format("UPDATE {0} SET Data = {1}", Table, ParamData);
-            string EncyrptedText = WelvolioSecurity.EncryptString(synchronizationData, Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(synchronizationData, Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
                 DbParameter param = cmd.CreateParameter();
                 param.ParameterName = ParamData;
                 param.DbType = DbType.String;
-                param.Value = EncyrptedText;
+                param.Value = encryptedText;
                 FixNTextParameter(param);
                 cmd.Parameters.Add(param);
 
