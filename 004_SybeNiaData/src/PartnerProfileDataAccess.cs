@@ -76,9 +76,7 @@ namespace SybeNia.Data
         internal void Insert(string partnerId, PartnerProfile entity, DbTransaction tran)
         {
             string Sql = string.Format("INSERT INTO {0} VALUES ({1}, {2})", Table, ParamPartnerID, ParamData);
-            // The entity is cast to AbstractEntity to reach ToXml. An entity that does not derive
-            // from it throws InvalidCastException.
-            string encryptedText = WelvolioSecurity.EncryptString(((AbstractEntity)entity).ToXml(), Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(entity.ToXml(), Keys);
 
             using(DbCommand cmd = DB.GetSqlStringCommand(Sql))
             {
