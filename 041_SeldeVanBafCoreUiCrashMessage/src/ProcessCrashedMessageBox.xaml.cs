@@ -152,7 +152,7 @@ namespace SeldeVan.Baf.Core.Ui.CrashMessage
             }
 
             this.proxy.StatusChanged -= this.ProxyStatusChanged;
-            IDisposable disposable = (object)this.proxy as IDisposable;
+            IDisposable disposable = this.proxy as IDisposable;
             this.proxy = null;
 
             if (disposable != null)
