@@ -478,7 +478,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 		}
 
 		private static bool GetApciLogEnable() {
-			return CollectorIo.CheckFileExits(VspIniFullPath);
+			return CollectorIo.CheckFileExists(VspIniFullPath);
 		}
 
 		private static ObservableCollection<ItemList> GetWcfTraceLevel() {

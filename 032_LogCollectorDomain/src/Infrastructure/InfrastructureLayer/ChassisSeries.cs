@@ -64,7 +64,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
         /// </summary>
         public bool HasChassisSeries()
         {
-            return _collectorIo.CheckFileExits(_path) && HasChassisTT();
+            return _collectorIo.CheckFileExists(_path) && HasChassisTT();
         }
 
         private static ChassisSeriesKdftgs IsSetTrue(ChassisSeriesKdftgs chassisSeriesKdftgs)

@@ -16,12 +16,12 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
         {
         }
 
-        public bool CheckFileExits(string path)
+        public bool CheckFileExists(string path)
         {
             return File.Exists(path);
         }
 
-        public bool CheckFolderExits(string path)
+        public bool CheckFolderExists(string path)
         {
             return Directory.Exists(path);
         }

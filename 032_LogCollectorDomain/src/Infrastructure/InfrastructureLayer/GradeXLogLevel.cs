@@ -37,7 +37,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         public bool IsLogOn()
         {
-            if (!_collectorIo.CheckFileExits(_logPath))
+            if (!_collectorIo.CheckFileExists(_logPath))
             {
                 return false;
             }
@@ -58,7 +58,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         private void ExecuteLog(bool log)
         {
-            if (!_collectorIo.CheckFileExits(_logPath))
+            if (!_collectorIo.CheckFileExists(_logPath))
             {
                 return;
             }

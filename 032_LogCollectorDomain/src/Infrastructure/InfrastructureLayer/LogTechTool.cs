@@ -36,7 +36,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         public bool IsEnable()
         {
-            if (!CollectorIo.CheckFileExits(ConfigPath))
+            if (!CollectorIo.CheckFileExists(ConfigPath))
             {
                 return false;
             }
@@ -52,7 +52,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         protected void SetTraceLevel(string traceLevel)
         {
-            if (!CollectorIo.CheckFileExits(ConfigPath))
+            if (!CollectorIo.CheckFileExists(ConfigPath))
             {
                 return;
             }
@@ -144,7 +144,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         public void DisableLog()
         {
-            if (_collectorIo.CheckFileExits(_vspIniPath))
+            if (_collectorIo.CheckFileExists(_vspIniPath))
             {
                 _collectorIo.DeleteFile(_vspIniPath);
             }
@@ -154,7 +154,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
 
         private void SetModuleLevel(string level)
         {
-            if (!_collectorIo.CheckFileExits(_logConfigPath))
+            if (!_collectorIo.CheckFileExists(_logConfigPath))
             {
                 return;
             }

@@ -42,7 +42,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 }
             }
 
-            if (_collectorIo.CheckFileExits(Path.Combine(_logPath,"ProcessorTaskList.txt")))
+            if (_collectorIo.CheckFileExists(Path.Combine(_logPath,"ProcessorTaskList.txt")))
             {
                 _collectorIo.DeleteFile(Path.Combine(_logPath, "ProcessorTaskList.txt"));
             }

@@ -8,9 +8,9 @@ namespace LogCollectorDomain.Model.DomainLayer.Infrastructure
     /// </summary>
     public interface ICollectorIO
     {
-        bool CheckFileExits(string path);
+        bool CheckFileExists(string path);
 
-        bool CheckFolderExits(string path);
+        bool CheckFolderExists(string path);
 
         void Copy(string sourceFileName, string destFileName, bool overwrite);
 

@@ -17,7 +17,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         public override void Execute()
         {
             ValidateAttributes();
-            if (CollectorIo.CheckFolderExits(LogPath))
+            if (CollectorIo.CheckFolderExists(LogPath))
             {
                 var files = CollectorIo.GetFiles(LogPath).Where(sFile => !sFile.Equals(_serviceConfigXml)).Where(sFile => !sFile.Contains(".zip"));
                 foreach (var file in files)

@@ -21,13 +21,13 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(_productServicePath) && CollectorIo.CheckFolderExits(LogPath))
+            if (CollectorIo.CheckFolderExists(_productServicePath) && CollectorIo.CheckFolderExists(LogPath))
             {
                 var destpath = Path.Combine(LogPath, Path.GetFileName(_apciPlusLog));
 
-                if (CollectorIo.CheckFileExits(ApplicationLogPath))
+                if (CollectorIo.CheckFileExists(ApplicationLogPath))
                 {
-                    var logdestdatetime = CollectorIo.CheckFileExits(destpath) ? CollectorIo.GetLastWriteTimeUtc(destpath) : DateTime.MinValue;
+                    var logdestdatetime = CollectorIo.CheckFileExists(destpath) ? CollectorIo.GetLastWriteTimeUtc(destpath) : DateTime.MinValue;
                     var sourceLogDateTime = CollectorIo.GetLastWriteTimeUtc(ApplicationLogPath);
 
                     if (logdestdatetime < sourceLogDateTime)

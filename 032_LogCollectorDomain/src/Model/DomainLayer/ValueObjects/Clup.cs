@@ -19,7 +19,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         public override void Execute()
         {
             ValidateAttributes();
-            if (_collectorIo.CheckFolderExits(ApplicationLogPath) && _collectorIo.CheckFileExits(_clupLog))
+            if (_collectorIo.CheckFolderExists(ApplicationLogPath) && _collectorIo.CheckFileExists(_clupLog))
             {
                 var destpath = Path.Combine(Path.Combine(LogPath, "FidoClup"), Path.GetFileName(_clupLog));
                 _collectorIo.Copy(_clupLog, destpath, true);

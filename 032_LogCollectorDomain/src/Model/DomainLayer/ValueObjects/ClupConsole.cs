@@ -16,7 +16,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(ApplicationLogPath))
+            if (CollectorIo.CheckFolderExists(ApplicationLogPath))
             {
                 CollectorIo.CopyDirectory(ApplicationLogPath,
                             Path.Combine(LogPath, "FidoClup"), true, ".log");

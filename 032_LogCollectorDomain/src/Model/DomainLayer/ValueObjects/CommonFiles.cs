@@ -18,7 +18,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         public override void Execute()
         {
             ValidateAttributes();
-            if (_collectorIo.CheckFolderExits(ApplicationLogPath))
+            if (_collectorIo.CheckFolderExists(ApplicationLogPath))
             {
                 var folderName = Path.GetFileName(ApplicationLogPath);
 

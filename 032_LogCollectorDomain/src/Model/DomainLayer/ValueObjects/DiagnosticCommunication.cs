@@ -20,7 +20,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         public override void Execute()
         {
             ValidateAttributes();
-            if (_collectorIo.CheckFolderExits(ApplicationLogPath) && _collectorIo.CheckFileExits(_fileName))
+            if (_collectorIo.CheckFolderExists(ApplicationLogPath) && _collectorIo.CheckFileExists(_fileName))
             {
                 var destpath = Path.Combine(LogPath, Path.GetFileName(_fileName));
                 _collectorIo.Copy(_fileName, destpath, true);

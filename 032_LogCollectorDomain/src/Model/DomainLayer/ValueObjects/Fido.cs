@@ -19,7 +19,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         public override void Execute()
         {
             ValidateAttributes();
-            if (_collectorIo.CheckFolderExits(ApplicationLogPath) && _collectorIo.CheckFileExits(_fidoLog))
+            if (_collectorIo.CheckFolderExists(ApplicationLogPath) && _collectorIo.CheckFileExists(_fidoLog))
             {
                 var destpath = Path.Combine(Path.Combine(LogPath,"FidoClup"), Path.GetFileName(_fidoLog));
                 _collectorIo.Copy(_fidoLog, destpath, true);

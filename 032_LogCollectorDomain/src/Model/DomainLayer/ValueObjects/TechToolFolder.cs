@@ -25,7 +25,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(ApplicationLogPath))
+            if (CollectorIo.CheckFolderExists(ApplicationLogPath))
             {
                 CollectorIo.CopyDirectory(ApplicationLogPath, LogPath, false, ".log");
             }

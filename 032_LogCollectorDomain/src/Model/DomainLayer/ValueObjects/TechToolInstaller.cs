@@ -28,7 +28,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(ApplicationLogPath))
+            if (CollectorIo.CheckFolderExists(ApplicationLogPath))
             {
                 if (ApplicationLogPath.ToLower().Contains("techtool"))
                 {

@@ -26,7 +26,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(ApplicationLogPath))
+            if (CollectorIo.CheckFolderExists(ApplicationLogPath))
             {
                 CollectorIo.CopyDirectory(ApplicationLogPath,
                     Path.Combine(LogPath, "Vocom2"), true, ".log");

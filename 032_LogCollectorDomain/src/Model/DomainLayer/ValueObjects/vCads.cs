@@ -32,7 +32,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         {
             ValidateAttributes();
             CreateDirectory();
-            if (CollectorIo.CheckFolderExits(ApplicationLogPath) && CollectorIo.CheckFolderExits(LogPath))
+            if (CollectorIo.CheckFolderExists(ApplicationLogPath) && CollectorIo.CheckFolderExists(LogPath))
             {
                 CollectorIo.CopyDirectory(ApplicationLogPath, LogPath, true, string.Empty);
             }
@@ -60,7 +60,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         private void VCadsLogVehicle()
         {
             var path = Path.Combine(_vCadsLogPathOld, _vCadsLogVehicle);
-            if (CollectorIo.CheckFileExits(path))
+            if (CollectorIo.CheckFileExists(path))
             {
                 var destpath = Path.Combine(LogPath, _vCadsLogVehicle);
                 CollectorIo.Copy(path, destpath, true);
@@ -74,7 +74,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
         private void VCadsLogMatrix()
         {
             var path = Path.Combine(_vCadsLogPathOld, _vCadsLogMatrix);
-            if (CollectorIo.CheckFileExits(path))
+            if (CollectorIo.CheckFileExists(path))
             {
                 var destpath = Path.Combine(LogPath, _vCadsLogMatrix);
                 CollectorIo.Copy(path, destpath, true);
