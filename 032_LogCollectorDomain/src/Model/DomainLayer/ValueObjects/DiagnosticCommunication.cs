@@ -8,14 +8,14 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
     {
         private readonly ICollectorIO _collectorIo;
         private readonly string _fileName;
-        private readonly string _diagnostiCommunicationLog;
+        private readonly string _diagnosticCommunicationLog;
 
-        public DiagnosticCommunication(ICollectorIO collectorIo, string applicationLogPath, string fileName,string diagnostiCommunicationLog)
+        public DiagnosticCommunication(ICollectorIO collectorIo, string applicationLogPath, string fileName,string diagnosticCommunicationLog)
         {
             _collectorIo = collectorIo;
             ApplicationLogPath = applicationLogPath;
             _fileName = fileName;
-            _diagnostiCommunicationLog = diagnostiCommunicationLog;
+            _diagnosticCommunicationLog = diagnosticCommunicationLog;
         }
         public override void Execute()
         {
@@ -29,7 +29,7 @@ namespace LogCollectorDomain.Model.DomainLayer.ValueObjects
 
         protected override void ValidateAttributes()
         {
-            if (string.IsNullOrEmpty(ApplicationLogPath) || string.IsNullOrEmpty(_fileName) || string.IsNullOrEmpty(_diagnostiCommunicationLog))
+            if (string.IsNullOrEmpty(ApplicationLogPath) || string.IsNullOrEmpty(_fileName) || string.IsNullOrEmpty(_diagnosticCommunicationLog))
             {
                 throw new ArgumentNullException();
             }
