@@ -26,7 +26,7 @@ namespace SeldeVan.Installer.RequirementValidator
 
         private static String _os = "";
         private static Boolean _is64BitOs = false;
-        private static Boolean _prerequsitesMeet = true;
+        private static Boolean _prerequisitesMet = true;
         static TTPreReq preReq;
 
         private static double _discRequired = 0;
@@ -61,7 +61,7 @@ namespace SeldeVan.Installer.RequirementValidator
             _sbWarn = new StringBuilder();
             _os = "";
             _is64BitOs = false;
-            _prerequsitesMeet = true;
+            _prerequisitesMet = true;
             _discRequired = 0;
            
             Log.Info(LogFormat("Verifying installation requirements"));
@@ -87,7 +87,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 ValidateSelected();
             }
             
-            if (_prerequsitesMeet)
+            if (_prerequisitesMet)
             {
                 Log.Info(LogFormat("Installation requirements verified <OK>"));
             }
@@ -100,7 +100,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 }
             }
               
-            return new TestResult(_prerequsitesMeet, _sbErr.ToString(), _sbOK.ToString(), _sbWarn.ToString());
+            return new TestResult(_prerequisitesMet, _sbErr.ToString(), _sbOK.ToString(), _sbWarn.ToString());
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 {
                     _sbErr.AppendLine("The operating system's language (" + CultureInfo.InstalledUICulture.Name.ToString() + ") is not an English OS.");
 
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("The operating system's language (" + CultureInfo.InstalledUICulture.Name.ToString() + ") is not an English OS.- NOT OK");
                 }
                 else
@@ -326,7 +326,7 @@ namespace SeldeVan.Installer.RequirementValidator
                         _sbErr.AppendLine("Check the system requirements in the DVD booklet for supported versions.");
                     }
                     _sbNOK.AppendLine("Operating System: " + _os + " - NOT OK");
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                 }
             }
             catch (Exception ex)
@@ -420,7 +420,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.Network.Installed.Mandatory)
                     {
                         _sbErr.AppendLine("No network connection detected.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No network connection detected.- NOT OK");
                     }
                     else
@@ -454,7 +454,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.DVDSupport.Available.Mandatory)
                     {
                         _sbErr.AppendLine("No disk drive detected.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No disk drive detected. - NOT OK");
                     }
                     else
@@ -492,7 +492,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.USBSupport.Available.Mandatory)
                     {
                         _sbErr.AppendLine("No support for USB devices detected.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No support for USB devices detected. - NOT OK");
                     }
                     else
@@ -528,7 +528,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.TcpIPSupport.Available.Mandatory)
                     {
                         _sbErr.AppendLine("No support for TCP/IP detected.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No support for TCP/IP detected.- NOT OK");
                     }
                     else
@@ -564,7 +564,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.InputDevice.Keyboard.Mandatory)
                     {
                         _sbErr.AppendLine("No keyboard input device found.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No keyboard input device found. - NOT OK");
                     }
                     else
@@ -584,7 +584,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (preReq.InputDevice.Keyboard.Mandatory)
                     {
                         _sbErr.AppendLine("No pointing device, such as mouse or touch screen, found.");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("No pointing device, such as mouse or touch screen, found. - NOT OK");
                     }
                     else
@@ -642,7 +642,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 if (height <= preReq.Graphics.ScreenHeight.MinValue)
                 {
                     _sbErr.AppendLine("Screen resolution doesn't support screen height greater than " + preReq.Graphics.ScreenHeight.MinValue);
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("Screen resolution doesn't support screen height greater than " + preReq.Graphics.ScreenHeight.MinValue + "- NOT OK");
                 }
                 else
@@ -652,7 +652,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 if (width <= preReq.Graphics.ScreenWidth.MinValue)
                 {
                     _sbErr.AppendLine("Screen resolution doesn't support screen width greater than " + preReq.Graphics.ScreenWidth.MinValue);
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("Screen resolution doesn't support screen width greater than " + preReq.Graphics.ScreenWidth.MinValue + "- NOT OK");
                 }
                 else
@@ -663,7 +663,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 if (color <= _ColorMode)
                 {
                     _sbErr.AppendLine("Color quality doesn't support color mode greater than " + preReq.Graphics.ColorMode.ToString());
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("Color quality doesn't support color mode greater than " + preReq.Graphics.ColorMode.ToString() + "- NOT OK");
                 }
                 else
@@ -694,7 +694,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (numberOfCpu > preReq.CPU.NoOfProcessors.MaxValue)
                     {
                         _sbErr.AppendLine(string.Format("Tech Tool only support {0} processor(s), this computer has {1} processor(s).", preReq.CPU.NoOfProcessors.MaxValue, numberOfCpu));
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine(string.Format("Tech Tool only support {0} processor(s), this computer has {1} processor(s). - NOT OK", preReq.CPU.NoOfProcessors.MaxValue, numberOfCpu));
                     }
                     else
@@ -706,7 +706,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 else
                 {
                     _sbErr.AppendLine("Could not establish number of CPUs.");
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                 }
 
             }
@@ -749,7 +749,7 @@ namespace SeldeVan.Installer.RequirementValidator
                             if (preReq.Antivirus.Updated.Mandatory)
                             {
                                 _sbErr.AppendLine("Anti-virus software not updated - please update your anti-virus system: " + queryObj.GetPropertyValue("displayName").ToString());
-                                _prerequsitesMeet = false;
+                                _prerequisitesMet = false;
                                 _sbNOK.AppendLine("Anti-virus software not updated: " + queryObj.GetPropertyValue("displayName").ToString() + " - NOT OK");
                                 validAV = true;
                                 Log.Warn(LogFormatWarn("Anti-virus software not updated: " + queryObj.GetPropertyValue("displayName").ToString()));
@@ -767,13 +767,13 @@ namespace SeldeVan.Installer.RequirementValidator
                 else
                 {
                     _sbErr.AppendLine("No anti-virus software detected.");
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("No anti-virus software detected. - NOT OK");
                 }
                 if (!validAV)
                 {
                     _sbErr.AppendLine("No valid anti-virus software detected.");
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("No valid software detected. - NOT OK");
                 }
             }
@@ -801,7 +801,7 @@ namespace SeldeVan.Installer.RequirementValidator
                             if (value < _discRequired * 1073741824)
                             {
                                 _sbErr.AppendLine("There is not enough available space (" + Math.Round(value / 1024 / 1024 / 1024, 2) + " GB) on the machine. Please exit the installation and free some space (minimum required space: " + _discRequired + " GB) and try again.");
-                                _prerequsitesMeet = false;
+                                _prerequisitesMet = false;
                                 _sbNOK.AppendLine("There is not enough available space (" + Math.Round(value / 1024 / 1024 / 1024, 2) + " GB) on the machine. (Minimum required space: " + _discRequired + " GB)- NOT OK");
                             }
                             else
@@ -813,7 +813,7 @@ namespace SeldeVan.Installer.RequirementValidator
                         else
                         {
                             _sbErr.AppendLine("Could not determine free disk space.");
-                            _prerequsitesMeet = false;
+                            _prerequisitesMet = false;
                             _sbNOK.AppendLine("Could not determine free disk space. - NOT OK");
 
                         }
@@ -843,7 +843,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     if (value / 1073741824 < _ramRequired)
                     {
                         _sbErr.AppendLine("Not enough RAM Memory (at least " + _ramRequired + " GB Ram required. Available: " + (value / 1024 / 1024) + " MB.)");
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                         _sbNOK.AppendLine("Not enough RAM Memory (at least " + _ramRequired + " GB Ram required. Available: " + (value / 1024 / 1024) + " MB.)- NOT OK");
                     }
                     else
@@ -855,7 +855,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 else
                 {
                     _sbErr.AppendLine("Could not determine RAM Memory.");
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                     _sbNOK.AppendLine("Could not determine RAM Memory. - NOT OK");
                 }
             }
@@ -884,7 +884,7 @@ namespace SeldeVan.Installer.RequirementValidator
             Log.Error(ex);
             _sbErr.AppendLine(ex.Message);
             _sbErr.AppendLine(ex.StackTrace);
-            _prerequsitesMeet = false;
+            _prerequisitesMet = false;
         }
 
 
@@ -906,7 +906,7 @@ namespace SeldeVan.Installer.RequirementValidator
                 {
                     _sbErr.AppendLine(string.Format("Administrators group must have read/write access to {0} to be able to install Tech Tool." + Environment.NewLine + "Please contact your local administrator.", rsaReadpath));
                     _sbNOK.AppendLine(string.Format("ValidateRSA failed, Administrators group must have read/write access to {0} to be able to install Tech Tool. - NOT OK", rsaReadpath));
-                    _prerequsitesMeet = false;
+                    _prerequisitesMet = false;
                 }
                 if (hasAccess)
                 {
@@ -917,7 +917,7 @@ namespace SeldeVan.Installer.RequirementValidator
                     {
                         _sbErr.AppendLine(string.Format("System account must have read access to {0} to be able to run Tech Tool." + Environment.NewLine + "Please contact your local administrator.", rsaReadpath));
                         _sbNOK.AppendLine(string.Format("ValidateRSA failed, System account must have read access to {0} to be able to run Tech Tool. - NOT OK", rsaReadpath));
-                        _prerequsitesMeet = false;
+                        _prerequisitesMet = false;
                     }
                 }
             }
@@ -925,21 +925,21 @@ namespace SeldeVan.Installer.RequirementValidator
             {
                 _sbErr.AppendLine(string.Format("Current user cannot read permissions of {0}." + Environment.NewLine + "Please contact your local administrator.", rsaReadpath));
                 _sbNOK.AppendLine(string.Format("ValidateRSA failed, current user cannot read permissions of {0}. - NOT OK", rsaReadpath));
-                _prerequsitesMeet = false;
+                _prerequisitesMet = false;
                 LogError(ex);
             }
             catch (FileNotFoundException ex)
             {
                 _sbErr.AppendLine(string.Format("Tech Tool requires that {0} exist." + Environment.NewLine + "Please contact your local administrator.", rsaReadpath));
                 _sbNOK.AppendLine(string.Format("ValidateRSA failed, Tech Tool requires that {0} exist. - NOT OK", rsaReadpath));
-                _prerequsitesMeet = false;
+                _prerequisitesMet = false;
                 LogError(ex);
             }
             catch (Exception ex)
             {
                 _sbErr.AppendLine(string.Format("ValidateRSA failed with error {0} ", ex.Message));
                 _sbNOK.AppendLine(string.Format("ValidateRSA failed with error {0}  - NOT OK", ex.Message));
-                _prerequsitesMeet = false;
+                _prerequisitesMet = false;
                 LogError(ex);
             }
             _sbOK.AppendLine("ValidateRSA completed - OK.");
