@@ -37,11 +37,11 @@ namespace SeldeVan.Baf.Ui.Common.Views
             }
             else
             {
-                HideWarningMessagePoupControl();
+                HideWarningMessagePopupControl();
             }
         }
 
-        public void HideWarningMessagePoupControl()
+        public void HideWarningMessagePopupControl()
         {
             // Hidden still keeps its layout space, so zero height is needed to remove it.
             Visibility = Visibility.Hidden;
