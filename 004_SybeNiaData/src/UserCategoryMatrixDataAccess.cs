@@ -45,7 +45,7 @@ namespace SybeNia.Data
 
         internal void Insert(string categoryActions, DbTransaction tran)
         {
-            string xml1 = WelvolioSecurity.EncryptString(categoryActions, Keys);
+            string encryptedText = WelvolioSecurity.EncryptString(categoryActions, Keys);
 
             string sql = string.Format("INSERT INTO {0}(Data) VALUES ({1})",
                 Table,
@@ -56,7 +56,7 @@ namespace SybeNia.Data
                 DbParameter p = cmd.CreateParameter();
                 p.ParameterName = ParamData;
                 p.DbType = DbType.String;
-                p.Value = xml1;
+                p.Value = encryptedText;
                 FixNTextParameter(p);
                 cmd.Parameters.Add(p);
 
