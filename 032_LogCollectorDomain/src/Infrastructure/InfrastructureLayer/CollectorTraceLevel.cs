@@ -69,9 +69,9 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                             appenderRefChildren.Add(appenderRef);
                             break;
                     }
-                    var logerLevel = new XElement("level");
-                    logerLevel.SetAttributeValue("value", levels);
-                    appenderRefChildren.Add(logerLevel);
+                    var loggerLevel = new XElement("level");
+                    loggerLevel.SetAttributeValue("value", levels);
+                    appenderRefChildren.Add(loggerLevel);
                 }
             }
             SaveAppenderConfigs(xConfigDoc);

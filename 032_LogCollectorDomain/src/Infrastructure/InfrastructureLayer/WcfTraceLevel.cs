@@ -142,10 +142,10 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 var elementsList = xConfigDoc.Elements("system.serviceModel").ToList();
                 foreach (var xElement in elementsList)
                 {
-                    var dianosticsList = xElement.Element("diagnostics");
-                    if (dianosticsList != null)
+                    var diagnosticsList = xElement.Element("diagnostics");
+                    if (diagnosticsList != null)
                     {
-                        var messageLogging = dianosticsList.Element("messageLogging");
+                        var messageLogging = diagnosticsList.Element("messageLogging");
                         if (messageLogging != null)
                         {
                             messageLogging.SetAttributeValue("logEntireMessage", false);
@@ -319,21 +319,21 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 {
                     xElement.Add(new XElement("diagnostics"));
                 }
-                var dianosticsList = xElement.Element("diagnostics");
+                var diagnosticsList = xElement.Element("diagnostics");
 
-                if (dianosticsList != null && dianosticsList.Element("messageLogging") != null)
+                if (diagnosticsList != null && diagnosticsList.Element("messageLogging") != null)
                 {
-                    dianosticsList.Element("messageLogging").SetAttributeValue("logEntireMessage", true);
+                    diagnosticsList.Element("messageLogging").SetAttributeValue("logEntireMessage", true);
                 }
 
-                if (dianosticsList == null || dianosticsList.Element("messageLogging") != null)
+                if (diagnosticsList == null || diagnosticsList.Element("messageLogging") != null)
                 {
                     break;
                 }
 
-                dianosticsList.Add(new XElement("messageLogging"));
+                diagnosticsList.Add(new XElement("messageLogging"));
 
-                var messageLogging = dianosticsList.Element("messageLogging");
+                var messageLogging = diagnosticsList.Element("messageLogging");
                 if (messageLogging != null)
                 {
                     messageLogging.SetAttributeValue("logEntireMessage", true);
