@@ -289,10 +289,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
                 var factory = new DuplexChannelFactory<IUpdater>(instanceContext, "UpdaterEndpoint", endpointAddress);
 
-                var bindding = factory.Endpoint.Binding as WSDualHttpBinding;
-                if (bindding != null)
+                var binding = factory.Endpoint.Binding as WSDualHttpBinding;
+                if (binding != null)
                 {
-                    bindding.ClientBaseAddress = new Uri(bindding.ClientBaseAddress.AbsoluteUri + Guid.NewGuid());
+                    binding.ClientBaseAddress = new Uri(binding.ClientBaseAddress.AbsoluteUri + Guid.NewGuid());
                 }
 
                 if (factory.Credentials == null)

@@ -24,8 +24,8 @@ namespace SeldeVan.Installer.Bootstrapper.ViewModel
         {
             get
             {
-                bool insallation = this.stateManager.State == InstallationState.Install;
-                if (insallation)
+                bool installation = this.stateManager.State == InstallationState.Install;
+                if (installation)
                 {
                     return "The latest version of Tech Tool will be installed on your computer. Click next to continue.";
                 }
