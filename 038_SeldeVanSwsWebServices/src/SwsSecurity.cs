@@ -327,7 +327,7 @@ namespace SeldeVan.Sws.WebServices
 
 						if (splittedCookie.Length > 1)
 						{
-							if (splittedCookie[0].Trim() == s_CookiedDomainString)
+							if (splittedCookie[0].Trim() == s_CookieDomainString)
 							{
 								domain = splittedCookie[1].Trim();
 							}
@@ -445,7 +445,7 @@ namespace SeldeVan.Sws.WebServices
 		private static string s_ResponseCookieHeaderName = "Set-Cookie";
 		private static string s_SwsCookieName = "smsession";
 		private static string s_PasswordExpireCookieName = "pwexpiredate";
-		private static string s_CookiedDomainString = "domain";
+		private static string s_CookieDomainString = "domain";
 		private static string s_CookiePathString = "path";
 
 		private static string s_XmlContentType = "text/xml";
