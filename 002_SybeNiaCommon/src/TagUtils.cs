@@ -8,8 +8,7 @@ namespace SybeNia.Common
 		}
 		public static string End(string element)
 		{
-			string returnValue = "</" + element + ">";
-			return returnValue;
+			return "</" + element + ">";
 		}
 		public static string Empty(string element)
 		{
