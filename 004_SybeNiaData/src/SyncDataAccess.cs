@@ -308,8 +308,8 @@ namespace SybeNia.Data
             if (string.IsNullOrEmpty(response.UserCategoryMatrix))
             {
                 SecurityDataAccess securityDataAccess = new SecurityDataAccess();
-                UserCategoryMatrixDataAccess usMetrix = new UserCategoryMatrixDataAccess(securityDataAccess.Get());
-                response.UserCategoryMatrix = usMetrix.Get();
+                UserCategoryMatrixDataAccess userCategoryMatrixDataAccess = new UserCategoryMatrixDataAccess(securityDataAccess.Get());
+                response.UserCategoryMatrix = userCategoryMatrixDataAccess.Get();
             }
             #endregion
 
