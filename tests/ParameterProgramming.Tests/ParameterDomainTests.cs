@@ -35,7 +35,7 @@ namespace ParameterProgramming.Tests
             var written = world.Written.Single().Parameters.Single();
             Assert.Equal("RSL", written.Code);
             Assert.True(speedLimit.IsWritingSuccessful);
-            Assert.Equal(80, (double)((INumericValue)service.GetParameterReader(product).Read(new[] { "RSL" }).Single().Value).Value);
+            Assert.Equal(80, ((INumericValue)service.GetParameterReader(product).Read(new[] { "RSL" }).Single().Value).Value);
         }
 
         [Fact]
