@@ -123,7 +123,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             return concatenateTraceValue;
         }
 
-        private static string RemoveXmlWriterSourcesListener(string configText, string name, bool setDianostics)
+        private static string RemoveXmlWriterSourcesListener(string configText, string name, bool setDiagnostics)
         {
             var xConfigDoc = XElement.Parse(configText);
             var listenNodes = xConfigDoc.Elements("system.diagnostics").ToList().Elements("sources").ToList().Elements("source").ToList().Elements
@@ -137,7 +137,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 }
             }
 
-            if (setDianostics)
+            if (setDiagnostics)
             {
                 var elementsList = xConfigDoc.Elements("system.serviceModel").ToList();
                 foreach (var xElement in elementsList)
