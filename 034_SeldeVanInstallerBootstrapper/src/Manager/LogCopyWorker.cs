@@ -193,7 +193,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
 
                 DirectoryInfo temporaryDirectory = new DirectoryInfo(Path.GetTempPath());
 
-                const int WaitBeforeCompletelog4netLoging = 2000;
+                const int WaitBeforeCompleteLog4netLogging = 2000;
 
                 InitZipfile();
 
@@ -218,7 +218,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                         }
                     }
 
-                    Thread.Sleep(WaitBeforeCompletelog4netLoging);
+                    Thread.Sleep(WaitBeforeCompleteLog4netLogging);
                 }
 
                 Log.Info("####################### Installation Finished #######################");
