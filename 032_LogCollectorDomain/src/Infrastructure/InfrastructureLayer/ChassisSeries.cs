@@ -45,11 +45,11 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                         return;
                     }
 
-                    chassisSeriesKdftgs = IsSetTrue(chassisSeriesKdftgs);
+                    chassisSeriesKdftgs = AddChassisSeriesTT(chassisSeriesKdftgs);
                 }
                 else
                 {
-                    chassisSeriesKdftgs = IsSetFalse(chassisSeriesKdftgs);
+                    chassisSeriesKdftgs = RemoveChassisSeriesTT(chassisSeriesKdftgs);
                 }
 
                 if (chassisSeriesKdftgs.Items.Length != itemsCountDeserialized)
@@ -67,7 +67,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             return _collectorIo.CheckFileExists(_path) && HasChassisTT();
         }
 
-        private static ChassisSeriesKdftgs IsSetTrue(ChassisSeriesKdftgs chassisSeriesKdftgs)
+        private static ChassisSeriesKdftgs AddChassisSeriesTT(ChassisSeriesKdftgs chassisSeriesKdftgs)
         {
             //Create new list and convert it into an array, because chassisSeriesKdftgs is an array          
             var chassisSeriesKdftgList = chassisSeriesKdftgs.Items.ToList();
@@ -80,7 +80,7 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
             return chassisSeriesKdftgs;
         }
 
-        private static ChassisSeriesKdftgs IsSetFalse(ChassisSeriesKdftgs chassisSeriesKdftgs)
+        private static ChassisSeriesKdftgs RemoveChassisSeriesTT(ChassisSeriesKdftgs chassisSeriesKdftgs)
         {
             var wasFound = false;
             var chassisSeriesKdftgList = new System.Collections.Generic.List<ChassisSeriesKdftgsChassisSeriesKdftg>();
