@@ -106,7 +106,7 @@ namespace SybeNia.Data
                                 // A row not encrypted with the old keys makes DecryptString throw,
                                 // which ends the loop. Within a transaction, the caller can roll
                                 // back the rows already rewritten.
-                                string DecyrptedText = WelvolioSecurity.DecryptString(rs.GetString(1), sybeNiaDataOld);
+                                string decryptedText = WelvolioSecurity.DecryptString(rs.GetString(1), sybeNiaDataOld);
                                 
                                 // The update matches the ID exactly as read from this row, so only
                                 // that user's row is rewritten.
@@ -115,7 +115,7 @@ namespace SybeNia.Data
                                 DbParameter param = cmdSelectAll.CreateParameter();
                                 param.ParameterName = ParamData;
                                 param.DbType = DbType.String;
-                                param.Value = WelvolioSecurity.EncryptString(DecyrptedText, sybeNiaDataNew);
+                                param.Value = WelvolioSecurity.EncryptString(decryptedText, sybeNiaDataNew);
                                 FixNTextParameter(param);
                                 cmdUpdate.Parameters.Add(param);
 
