@@ -373,16 +373,16 @@ namespace SeldeVan.Installer.RequirementValidator
 
                 NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
 
-                ManagementObjectSearcher objvide;
-                objvide = new ManagementObjectSearcher("SELECT * FROM   Win32_NetworkAdapter " +
+                ManagementObjectSearcher searcher;
+                searcher = new ManagementObjectSearcher("SELECT * FROM   Win32_NetworkAdapter " +
                 "WHERE  Manufacturer != 'Microsoft' AND NOT PNPDeviceID " +
                 "LIKE 'ROOT\\\\%'");
 
-                IEnumerable<ManagementObject> queryCollection1 = from ManagementObject p in objvide.Get().Cast<ManagementObject>()
+                IEnumerable<ManagementObject> queryCollection = from ManagementObject p in searcher.Get().Cast<ManagementObject>()
                                                                  orderby Convert.ToUInt32(p.Properties["Index"].Value)
                                                                  select p;
 
-                foreach (ManagementObject mo in queryCollection1.ToList())
+                foreach (ManagementObject mo in queryCollection.ToList())
                 {
                     object adapterName = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration")
                    .Get()
