@@ -179,11 +179,11 @@ namespace SeldeVan.Sws.WebServices
 					{
 						if (theNode.LocalName.ToLower() == "security")
 						{
-							foreach (System.Xml.XmlNode asdf in theNode.ChildNodes)
+							foreach (System.Xml.XmlNode childNode in theNode.ChildNodes)
 							{
-								if (asdf.LocalName.ToLower() == "timestamp")
+								if (childNode.LocalName.ToLower() == "timestamp")
 								{
-									theNode.RemoveChild(asdf);
+									theNode.RemoveChild(childNode);
 								}
 							}
 						}
