@@ -281,7 +281,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             }
             IncrementProgress(faultList);
 
-            var returnList = faultList.Distinct(new MyComparer()).ToList();
+            var returnList = faultList.Distinct(new J1939FaultComparer()).ToList();
             Tracer.TraceInformation("Returned J1939 Faults for Node Address " + nodeAddress + ". Number of DTCs: " +
                                      returnList.Count);
             Tracer.TraceVerboseLeaving();

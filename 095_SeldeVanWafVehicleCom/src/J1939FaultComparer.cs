@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SeldeVan.Waf.VehicleCom.SaeJ1939.Faults;
 
-class MyComparer : IEqualityComparer<J1939Fault>
+class J1939FaultComparer : IEqualityComparer<J1939Fault>
 {
     public bool Equals(J1939Fault x, J1939Fault y)
     {
