@@ -578,7 +578,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                     this.connection.SendCommand(RP1210Definitions.CMD_SET_J1939_FILTER_TYPE, complexCommand, 1);
                 }
 
-                if (sourceAddress == 255)
+                if (sourceAddress == J1939Definitions.DA_GLOBAL_ADDRESS)
                 {
                     complexCommand[0] = J1939Definitions.FILTER_J1939_PGN;
                 }

@@ -59,8 +59,8 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             this.connection = connection;
             this.CalibrationDetectionTimeMs = Settings.Default.J1939CalibrationRequest__DefaultCalibrationDetectionTimeoutMs;
             this.j1939Engine = j1939Engine;
-            this.j1939Engine.ClientAddress = 0xF9;
-            this.j1939Engine.BlockTimeout = 100;
+            this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+            this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
             Tracer.TraceVerboseLeaving();
         }
 
@@ -154,7 +154,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
 
             // Request calibration number
             dtcMessages.Clear();
-            dtcMessages.AddRange(this.j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xD300, 6, this.CalibrationDetectionTimeMs, false));
+            dtcMessages.AddRange(this.j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM19, J1939Definitions.DM_DEFAULT_PRIO, this.CalibrationDetectionTimeMs, false));
             dtcMessages.OfType<J1939Message>().Where(x => !x.Error).ToList().ForEach(x => calibList.AddRange(this.ParseCalibrationData(x, x.SourceAddress)));
 
             //Report progress

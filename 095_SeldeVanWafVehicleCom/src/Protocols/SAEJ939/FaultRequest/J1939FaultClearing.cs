@@ -26,8 +26,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             FaultDetectionTimeMs = SeldeVan.Waf.VehicleCom.Properties.Settings.Default.J1939FaultClearing_DefaultFaultClearingTimeoutMs;
 
             this.j1939Engine = j1939Engine;
-            this.j1939Engine.ClientAddress = 0xF9;
-            this.j1939Engine.BlockTimeout = 100;
+            this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+            this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
 
             Tracer.TraceVerboseLeaving();
         }
@@ -163,8 +163,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             Tracer.TraceVerboseEntered();
 
             var j1939MessageList = new List<IJ1939Message>();
-            var j1939Msg1 = j1939Engine.RequestPgn(nodeAddress, nodeAddress, 65228, 6, FaultDetectionTimeMs, false);
-            var j1939Msg2 = j1939Engine.RequestPgn(nodeAddress, nodeAddress, 65235, 6, FaultDetectionTimeMs, false);
+            var j1939Msg1 = j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM3, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs, false);
+            var j1939Msg2 = j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM11, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs, false);
 
             if (j1939Msg1 != null && j1939Msg1.Count > 0)
             {

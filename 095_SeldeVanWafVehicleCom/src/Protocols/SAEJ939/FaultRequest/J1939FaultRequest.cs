@@ -74,8 +74,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             this.acknowledgeCache = acknowledgeCache;
             FaultDetectionTimeMs = Settings.Default.J1939FaultRequest_DefaultFaultDetectionTimeoutMs;
             this.j1939Engine = j1939Engine;
-            this.j1939Engine.ClientAddress = 0xF9;
-            this.j1939Engine.BlockTimeout = 100;
+            this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+            this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
 
             Tracer.TraceVerboseLeaving();
         }
@@ -105,7 +105,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
                     return faultResults;
                 }
 
-                byte nodeAddress = Node != null ? Node.Mid : (byte)0xFF;
+                byte nodeAddress = Node != null ? Node.Mid : J1939Definitions.DA_GLOBAL_ADDRESS;
 
                 int numberOfNodes;
                 if (Vehicle != null && Vehicle.Nodes.Count > 0)
@@ -184,11 +184,11 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
 
             /* Get the RegulatedDtcCounts and Request */
             IJ1939Message regulatedDtcCounts = null;
-            J1939Acknowledge nack = RequestNACK(nodeAddress, 0x9E00);
+            J1939Acknowledge nack = RequestNACK(nodeAddress, J1939Definitions.PGN_DM29);
             if (nack != J1939Acknowledge.NACK)
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0x9E00, 0x06, FaultDetectionTimeMs, false));
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM29, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs, false));
                 if (messages.Any())
                 {
                     regulatedDtcCounts = messages[0];
@@ -199,7 +199,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             if (faultProperties.HasFlag(J1939FaultProperties.Active))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFECA, 0x06,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM1, J1939Definitions.DM_DEFAULT_PRIO,
                                                          FaultDetectionTimeMs, false));
                 foreach (var message in messages)
                 {
@@ -216,11 +216,11 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             /* PreviouslyActive DTC */
             if (faultProperties.HasFlag(J1939FaultProperties.PreviouslyActive))
             {
-                nack = RequestNACK(nodeAddress, 0xFECB);
+                nack = RequestNACK(nodeAddress, J1939Definitions.PGN_DM2);
                 if (nack != J1939Acknowledge.NACK)
                 {
                     messages.Clear();
-                    messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFECB, 0x06,
+                    messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM2, J1939Definitions.DM_DEFAULT_PRIO,
                                                              FaultDetectionTimeMs, false));
                     faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
                 }
@@ -228,10 +228,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             IncrementProgress(faultList);
 
             /* Pending DTC */
-            if (ShouldRequestDtc(J1939FaultProperties.Pending, regulatedDtcCounts, J1939RegulatedDtcCounts.Pending, nodeAddress, 0xFD82))
+            if (ShouldRequestDtc(J1939FaultProperties.Pending, regulatedDtcCounts, J1939RegulatedDtcCounts.Pending, nodeAddress, J1939Definitions.PGN_DM27))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFD82, 0x06, FaultDetectionTimeMs,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM27, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs,
                                                          false));
                 faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
             }
@@ -239,10 +239,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
 
             /* EmissionsRelated and Pending DTC's */
             if (ShouldRequestDtc(J1939FaultProperties.EmissionPending, regulatedDtcCounts,
-                                 J1939RegulatedDtcCounts.EmissionPending, nodeAddress, 0xFECF))
+                                 J1939RegulatedDtcCounts.EmissionPending, nodeAddress, J1939Definitions.PGN_DM6))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFECF, 0x06, FaultDetectionTimeMs,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM6, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs,
                                                          false));
                 faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
             }
@@ -250,10 +250,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
 
             /* EmissionsRelated and Active DTC's */
             if (ShouldRequestDtc(J1939FaultProperties.EmissionActive, regulatedDtcCounts,
-                                 J1939RegulatedDtcCounts.EmissionActive, nodeAddress, 0xFED4))
+                                 J1939RegulatedDtcCounts.EmissionActive, nodeAddress, J1939Definitions.PGN_DM12))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFED4, 0x06, FaultDetectionTimeMs,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM12, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs,
                                                          false));
                 faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
             }
@@ -261,10 +261,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
 
             /* EmissionsRelated and Previously DTC's */
             if (ShouldRequestDtc(J1939FaultProperties.EmissionPreviouslyActive, regulatedDtcCounts,
-                                 J1939RegulatedDtcCounts.EmissionPreviouslyActive, nodeAddress, 0xFDB5))
+                                 J1939RegulatedDtcCounts.EmissionPreviouslyActive, nodeAddress, J1939Definitions.PGN_DM23))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFDB5, 0x06, FaultDetectionTimeMs,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM23, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs,
                                                          false));
                 faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
             }
@@ -272,10 +272,10 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
 
             /* EmissionsRelated and Permanent DTC's */
             if (ShouldRequestDtc(J1939FaultProperties.EmissionPermanent, regulatedDtcCounts,
-                                 J1939RegulatedDtcCounts.EmissionPermanent, nodeAddress, 0xFD80))
+                                 J1939RegulatedDtcCounts.EmissionPermanent, nodeAddress, J1939Definitions.PGN_DM28))
             {
                 messages.Clear();
-                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, 0xFD80, 0x06, FaultDetectionTimeMs,
+                messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, J1939Definitions.PGN_DM28, J1939Definitions.DM_DEFAULT_PRIO, FaultDetectionTimeMs,
                                                          false));
                 faultList.AddRange(messages.SelectMany(data => ParseDtcData(data)));
             }
@@ -296,7 +296,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             J1939Acknowledge? ackValue = acknowledgeCache.Get(ackKey);
             if (ackValue == null)
             {
-                List<IJ1939Message> ackMessages = j1939Engine.RequestPgn(address, address, pgn, 0x06,
+                List<IJ1939Message> ackMessages = j1939Engine.RequestPgn(address, address, pgn, J1939Definitions.DM_DEFAULT_PRIO,
                                                                          FaultDetectionTimeMs, true);
                 ackValue = ParseNACKResponse(ackMessages);
                 acknowledgeCache.Add(ackKey, (J1939Acknowledge)ackValue);
@@ -501,19 +501,19 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
         {
             switch (j1939Msg.PGN)
             {
-                case 65226:
+                case J1939Definitions.PGN_DM1:
                     return J1939Status.Active;
-                case 64896:
+                case J1939Definitions.PGN_DM28:
                     return J1939Status.EmissionPermanent;
-                case 64949:
+                case J1939Definitions.PGN_DM23:
                     return J1939Status.EmissionRealtedPreviouslyActive;
-                case 65236:
+                case J1939Definitions.PGN_DM12:
                     return J1939Status.EmissionRelatedActive;
-                case 65231:
+                case J1939Definitions.PGN_DM6:
                     return J1939Status.EmissionRelatedPending;
-                case 64898:
+                case J1939Definitions.PGN_DM27:
                     return J1939Status.Pending;
-                case 65227:
+                case J1939Definitions.PGN_DM2:
                     return J1939Status.PreviouslyActive;
                 default:
                     return J1939Status.Active;

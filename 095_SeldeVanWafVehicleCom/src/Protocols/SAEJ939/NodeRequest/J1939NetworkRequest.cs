@@ -30,8 +30,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			this.Connection = connection;
 			this.NetworkDetectionTimeMs = global::SeldeVan.Waf.VehicleCom.Properties.Settings.Default.J1939NetworkRequest_DefaultNetworkDetectionTimeoutMs;
 			this.j1939Engine = j1939Engine;
-			this.j1939Engine.ClientAddress = 0xF9;
-			this.j1939Engine.BlockTimeout = 100;
+			this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+			this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
 			Tracer.TraceVerboseLeaving();
 		}
 
@@ -46,7 +46,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 					return false;
 				}
 
-				var ackList = this.j1939Engine.RequestPgn(0xFF, 0xFF, 60928, 6, this.NetworkDetectionTimeMs, false);
+				var ackList = this.j1939Engine.RequestPgn(J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.PGN_ADDRESS_CLAIMED, 6, this.NetworkDetectionTimeMs, false);
 				if ((ackList.Count > 0) && !ackList[0].Error)
 				{
 					return true;

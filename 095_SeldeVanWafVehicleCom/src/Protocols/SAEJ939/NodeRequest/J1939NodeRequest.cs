@@ -72,8 +72,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			this.acknowledgeCache = acknowledgeCache;
 			this.NodeDetectionTimeMs = global::SeldeVan.Waf.VehicleCom.Properties.Settings.Default.J1939NodeRequest_DefaultNodeDetectionTimeoutMs;
 			this.j1939Engine = j1939Engine;
-			this.j1939Engine.ClientAddress = 0xF9;
-			this.j1939Engine.BlockTimeout = 100;
+			this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+			this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
 			Tracer.TraceVerboseLeaving();
 		}
 
@@ -116,7 +116,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			var nodeList = new List<J1939Node>();
 			var caption = string.Empty;
 
-			var middFoundList = this.j1939Engine.RequestPgn(0xFF, 0xFF, 60928, 6, this.NodeDetectionTimeMs, false);
+			var middFoundList = this.j1939Engine.RequestPgn(J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.PGN_ADDRESS_CLAIMED, 6, this.NodeDetectionTimeMs, false);
 			foreach (var message in middFoundList.Where(x => !x.Error))
 			{
 				var node = new J1939Node(message.SourceAddress);

@@ -95,8 +95,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			ReadinessDetectionTimeMs = SeldeVan.Waf.VehicleCom.Properties.Settings.Default.J1939ReadinessRequest_DefaultReadinessDetectionTimeoutMs;
 
 			this.j1939Engine = j1939Engine;
-			this.j1939Engine.ClientAddress = 0xF9;
-			this.j1939Engine.BlockTimeout = 100;
+			this.j1939Engine.ClientAddress = J1939Definitions.SA_DIAGNOSTIC_TOOL_1;
+			this.j1939Engine.BlockTimeout = J1939Definitions.DEFAULT_BLOCK_TIMEOUT;
 
 			Tracer.TraceVerboseLeaving();
 		}
