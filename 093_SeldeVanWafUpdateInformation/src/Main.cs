@@ -23,7 +23,7 @@ namespace SeldeVan.Waf.UpdateInformation
     /// <returns>The main control of this application.</returns>
     public UserControl Start(string businessServices)
     {
-      return (UserControl) new UpdateInformation(businessServices);
+      return new UpdateInformation(businessServices);
     }
   }
 }

@@ -74,7 +74,7 @@ namespace SeldeVan.Waf.UpdateInformation
         return;
       }
       available = true;
-      this.DataContext = (object) new UpdateInformationPresenter();
+      this.DataContext = new UpdateInformationPresenter();
       InitializeComponent();
       var style = (Style)this.Resources["CustomTabItemStyle"];
       //Change to inherit default style as base style

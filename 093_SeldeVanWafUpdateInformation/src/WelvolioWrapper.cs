@@ -17,7 +17,7 @@ namespace SeldeVan.Waf.UpdateInformation
       {
         if (this.serviceFactory == null)
         {
-          this.serviceFactory = (IServiceFactory) new ServiceFactory();
+          this.serviceFactory = new ServiceFactory();
         }
         return this.serviceFactory;
       }
@@ -43,7 +43,7 @@ namespace SeldeVan.Waf.UpdateInformation
         businessAreas.Add(welvolioBusinessArea.Area);
       }
 
-      Tracer.TraceVerboseLeaving((object) businessAreas);
+      Tracer.TraceVerboseLeaving(businessAreas);
       return businessAreas;
     }
   }

@@ -175,7 +175,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness1))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness1Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, DiagnosticReadiness1Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);
@@ -187,7 +187,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness2))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness2Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, DiagnosticReadiness2Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);
@@ -199,7 +199,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			if (readinessProperties.HasFlag(J1939ReadinessProperties.DiagnosticReadiness3))
 			{
 				messages.Clear();
-				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, (int)DiagnosticReadiness3Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
+				messages.AddRange(j1939Engine.RequestPgn(nodeAddress, nodeAddress, DiagnosticReadiness3Pgn, RequestPriority, ReadinessDetectionTimeMs, false));
 				if (messages.Count > 0 && !(messages[0].Error))
 				{
 					ParseReadinessData(messages[0], ref readiness);
