@@ -885,25 +885,25 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
 
         private string GetFieldToFocus(ValidationError error)
         {
-            string result1 = null;
+            string prefix = null;
             if (this.Adapter.Errors.Contains(error))
             {
-                result1 = "Adapter.";
+                prefix = "Adapter.";
             }
             else if (this.Adapter.UwaInformation.AccessPointSettings.Errors.Contains(error))
             {
-                result1 = "Adapter.UwaInformation.AccessPointSettings.";
+                prefix = "Adapter.UwaInformation.AccessPointSettings.";
             }
             else if (this.Adapter.UwaInformation.AccessPointSettings.Certificate.Errors.Contains(error))
             {
-                result1 = "Adapter.UwaInformation.AccessPointSettings.Certificate.";
+                prefix = "Adapter.UwaInformation.AccessPointSettings.Certificate.";
             }
             else if (this.Adapter.UwaInformation.DirectWirelessSettings.Errors.Contains(error))
             {
-                result1 = "Adapter.UwaInformation.DirectWirelessSettings.";
+                prefix = "Adapter.UwaInformation.DirectWirelessSettings.";
             }
 
-            return string.Format("{0}{1}", result1, error.Key);
+            return string.Format("{0}{1}", prefix, error.Key);
         }
 
         /// <summary>
