@@ -184,16 +184,16 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Domains
         /// <returns></returns>
         public static ISupportInformation ToDomainSupportInformation(this AdapterInformation source, string driverDll, DeviceInformation deviceInformation, IDeviceConfigurationFacade deviceConfigurationFacade)
         {
-            Version hardwareVerion = null;
+            Version hardwareVersion = null;
             Version softwareVersion = null;
             if (source != null)
             {
-                hardwareVerion = source.HardwareVersion;
+                hardwareVersion = source.HardwareVersion;
                 softwareVersion = source.SoftwareVersion;
             }
 
             var rp1210DriverVersion = deviceConfigurationFacade.GetAdapterDriverVersion(driverDll);
-            return new SupportInformation(Path.GetFileNameWithoutExtension(driverDll), rp1210DriverVersion, hardwareVerion, softwareVersion, deviceInformation.Protocols.Select(p => p.ToDomain()));
+            return new SupportInformation(Path.GetFileNameWithoutExtension(driverDll), rp1210DriverVersion, hardwareVersion, softwareVersion, deviceInformation.Protocols.Select(p => p.ToDomain()));
         }
 
         /// <summary>

@@ -197,14 +197,14 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.Domains
             {
                 // The first default with the same driver gets the saved device ID, which is how a
                 // user choice overrides the default.
-                var adaptergController = adapterConfigurations.AdapterConfiguration.FirstOrDefault(c => c.Driver == selectedConfig.Driver);
-                if (adaptergController != null)
+                var adapterController = adapterConfigurations.AdapterConfiguration.FirstOrDefault(c => c.Driver == selectedConfig.Driver);
+                if (adapterController != null)
                 {
-                    adaptergController.SelectedDeviceID = selectedConfig.SelectedDeviceID;
+                    adapterController.SelectedDeviceID = selectedConfig.SelectedDeviceID;
                     // When a driver is saved twice, only the first entry goes into the lookup.
                     if (!CombinedConfigurations.ContainsKey(selectedConfig.Driver))
                     {
-                        CombinedConfigurations.Add(selectedConfig.Driver, adaptergController);
+                        CombinedConfigurations.Add(selectedConfig.Driver, adapterController);
                     }
                 }
                 else
