@@ -600,8 +600,8 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
             re.dwfNetProtocols = (int)(Ras.RasProtocolFlags.RASNP_NetBEUI | Ras.RasProtocolFlags.RASNP_Ipx | Ras.RasProtocolFlags.RASNP_Ip);
             re.dwAlternateOffset = re.dwSize;
 
-            char[] microsoftShit = new char[2];
-            int bufferSize = re.dwSize + microsoftShit.Length * Marshal.SystemDefaultCharSize;
+            char[] emptyAlternateNumbers = new char[2];
+            int bufferSize = re.dwSize + emptyAlternateNumbers.Length * Marshal.SystemDefaultCharSize;
 
             IntPtr buffer = Marshal.AllocHGlobal(bufferSize);
             IntPtr newBuffer = Marshal.AllocHGlobal(re.dwSize);
@@ -613,7 +613,7 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
                 byte[] arrayOfBytes = new byte[re.dwSize];
                 Marshal.Copy(newBuffer, arrayOfBytes, 0, re.dwSize);
                 Marshal.Copy(arrayOfBytes, 0, buffer, re.dwSize);
-                Marshal.Copy(microsoftShit, 0, new IntPtr(buffer.ToInt64() + re.dwSize), microsoftShit.Length);
+                Marshal.Copy(emptyAlternateNumbers, 0, new IntPtr(buffer.ToInt64() + re.dwSize), emptyAlternateNumbers.Length);
 
                 // Retry RasSetEntryProperties in case it fails with 87 (guaranteed to work after a while)            
                 int count = 0;
