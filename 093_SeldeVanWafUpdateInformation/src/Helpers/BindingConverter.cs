@@ -38,12 +38,12 @@ namespace SeldeVan.Waf.UpdateInformation.Helpers
     {
       if (destinationType == typeof(MarkupExtension))
       {
-        var experssion = value as BindingExpression;
+        var expression = value as BindingExpression;
         
-        if (experssion == null)
+        if (expression == null)
           throw new Exception();
 
-        return experssion.ParentBinding;
+        return expression.ParentBinding;
       }
 
       return base.ConvertTo(context, culture, value, destinationType);
