@@ -142,11 +142,11 @@ namespace SeldeVan.Waf.Utility.ServiceHelpers
                 return false;
             }
 
-            var properies = from uc in propertyGroups.Elements(ns + "Properties") where (string)uc.Element(ns + "ID") == action select uc;
+            var properties = from uc in propertyGroups.Elements(ns + "Properties") where (string)uc.Element(ns + "ID") == action select uc;
 
-            if (properies.Count() == 1)
+            if (properties.Count() == 1)
             {
-                var valueNode = properies.Elements(ns + "Value").First();
+                var valueNode = properties.Elements(ns + "Value").First();
                 if (!valueNode.IsEmpty)
                 {
                     propertyValue = valueNode.Value;

@@ -10,11 +10,11 @@ namespace SeldeVan.Waf.Utility.Shared.Exceptions
         /// <summary>
         /// Gets the exception.
         /// </summary>
-        /// <param name="exeption">The exeption.</param>
+        /// <param name="exception">The exception.</param>
         /// <returns>The actual exception.</returns>
-        public static Exception GetException(string exeption)
+        public static Exception GetException(string exception)
         {
-            switch (exeption)
+            switch (exception)
             {
                 case "Not vaild email Id address":
                     return new EmailVerificationException();
@@ -27,7 +27,7 @@ namespace SeldeVan.Waf.Utility.Shared.Exceptions
                 case "IP-address not allowed":
                     return new IpValidationException("IP-address not allowed.");
                 default:
-                    return new Exception(exeption);
+                    return new Exception(exception);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace SeldeVan.Waf.Utility.Shared.ServiceHelpers
         /// <summary>
         ///     The value for RMI that may be returned if the client is independent operator.
         /// </summary>
-        private const string RmiIndentifier = "IsRMI";
+        private const string RmiIdentifier = "IsRMI";
 
         /// <summary>
         ///     This is used only for unit test.
@@ -94,7 +94,7 @@ namespace SeldeVan.Waf.Utility.Shared.ServiceHelpers
 
                 var setting = partner.ToArray()
                     .OfType<SybeNia.Common.Entities.PartnerSetting>()
-                    .Where(p => p.ID == RmiIndentifier || p.ID == TechInfoIdentifier);
+                    .Where(p => p.ID == RmiIdentifier || p.ID == TechInfoIdentifier);
 
                 if (setting != null)
                 {
