@@ -54,12 +54,12 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
         /// Construct based in read message and information length
         /// </summary>
         /// <param name="message">Read bytes from last message</param>
-        /// <param name="lenght">Length of read bytes</param>
+        /// <param name="length">Length of read bytes</param>
         /// <param name="echo">Has this message a echo inside</param>
-        public J1939Message(byte[] message, int lenght, bool echo)
+        public J1939Message(byte[] message, int length, bool echo)
         {
             Tracer.TraceVerboseEntered();
-            this.ParseMessage(message, lenght, echo);
+            this.ParseMessage(message, length, echo);
             Tracer.TraceVerboseLeaving();
         }
 
@@ -94,9 +94,9 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
         /// Parse a read message to J1939 standard format
         /// </summary>
         /// <param name="message">Message read from serial device</param>
-        /// <param name="lenght">Length of message</param>
+        /// <param name="length">Length of message</param>
         /// <param name="echo">Has message a echo inside</param>
-        private void ParseMessage(byte[] message, int lenght, bool echo)
+        private void ParseMessage(byte[] message, int length, bool echo)
         {
             Tracer.TraceVerboseEntered();
             var readBytes = new byte[4];
@@ -114,7 +114,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
                     dataPos = 11;
                 }
 
-                if (message != null && lenght >= dataPos)
+                if (message != null && length >= dataPos)
                 {
                     Array.Copy(message, 0, readBytes, 0, 4);
                     Array.Reverse(readBytes);
@@ -124,8 +124,8 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
                     this.pgn = BitConverter.ToInt32(readBytes, 0);
                     this.SourceAddress = message[sourcePos];
 
-                    var tmpBytes = new byte[lenght - dataPos];
-                    Array.Copy(message, dataPos, tmpBytes, 0, lenght - dataPos);
+                    var tmpBytes = new byte[length - dataPos];
+                    Array.Copy(message, dataPos, tmpBytes, 0, length - dataPos);
 
                     this.Response = new J1939MessageData(tmpBytes);
 

@@ -53,9 +53,9 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             return (this.Flags & propertyMask) == propertyMask;
         }
 
-        public bool HasFlag(J1939FaultProperties properyMask)
+        public bool HasFlag(J1939FaultProperties propertyMask)
         {
-            return (this.Flags & properyMask) > 0 ? true : false;
+            return (this.Flags & propertyMask) > 0 ? true : false;
         }
     }
 }

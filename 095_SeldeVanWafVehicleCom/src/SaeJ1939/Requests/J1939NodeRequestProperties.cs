@@ -32,9 +32,9 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             return (this.Flags & nodePropertyMask) == nodePropertyMask;
         }
 
-        public bool HasFlag(J1939NodeProperties nodeProperyMask)
+        public bool HasFlag(J1939NodeProperties nodePropertyMask)
         {
-            return (this.Flags & nodeProperyMask) > 0 ? true : false;
+            return (this.Flags & nodePropertyMask) > 0 ? true : false;
         }
 
         public J1939NodeProperties Flags { get; set; }

@@ -77,7 +77,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			Tracer.TraceVerboseLeaving();
 		}
 
-		private INodeResults ExecuteNodeResquest()
+		private INodeResults ExecuteNodeRequest()
 		{
 			Tracer.TraceVerboseEntered();
 			var results = new J1939NodeResults(null);
@@ -136,7 +136,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 		public INodeResults Execute()
 		{
 			this.userState = null;
-			return this.ExecuteNodeResquest();
+			return this.ExecuteNodeRequest();
 		}
 
 		public void  ExecuteAsync(object userState)
@@ -196,7 +196,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 
 		private void WorkerThread()
 		{
-			this.ExecuteNodeResquest();
+			this.ExecuteNodeRequest();
 		}
 	}
 }
