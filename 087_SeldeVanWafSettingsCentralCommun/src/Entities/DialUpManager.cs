@@ -623,14 +623,14 @@ namespace SeldeVan.Waf.Settings.CentralCommunicationSettings.Entities
                     ret = Ras.RasSetEntryProperties(null, entryName, buffer, bufferSize, 0, 0);
                     switch (ret)
                     {
-                        case 0:
+                        case (uint)Ras.ErrorValue.ERROR_SUCCESS:
                             if (count > 0)
                             {
                                 Tracer.TraceVerbose("RAS entry was successfully created after {0} retries.", count + 1);
                             }
                             isFinished = true;
                             break;
-                        case 87:
+                        case (uint)Ras.ErrorValue.ERROR_INVALID_PARAMETER:
                             if (count < 9)
                             {
                                 count++;
