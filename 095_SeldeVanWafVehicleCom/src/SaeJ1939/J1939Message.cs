@@ -1,5 +1,6 @@
 using System;
 using SeldeVan.Baf.Utility.Tracing;
+using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939;
 
 namespace SeldeVan.Waf.VehicleCom.SaeJ1939
 {
@@ -28,7 +29,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
         {
             get
             {
-                if (this.pgn == 59392 && this.Response != null)
+                if (this.pgn == J1939Definitions.PGN_ACK && this.Response != null)
                 {
                     if (this.Response.Data[0] == 0)
                     { return J1939Acknowledge.ACK; }
@@ -129,7 +130,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939
 
                     this.Response = new J1939MessageData(tmpBytes);
 
-                    if ((this.pgn == 0xE800) && this.Response.Data.Length == 8)      // 0xE800 = 59392
+                    if ((this.pgn == J1939Definitions.PGN_ACK) && this.Response.Data.Length == 8)      // 0xE800 = 59392
                     {
                         Array.Copy(this.Response.Data, 5, readBytes, 0, 3);
                         this.Response.RequestedPGN = BitConverter.ToInt32(readBytes, 0);
