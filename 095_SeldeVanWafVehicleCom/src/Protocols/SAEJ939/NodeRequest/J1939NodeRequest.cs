@@ -116,8 +116,8 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			var nodeList = new List<J1939Node>();
 			var caption = string.Empty;
 
-			var middFoundList = this.j1939Engine.RequestPgn(J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.PGN_ADDRESS_CLAIMED, 6, this.NodeDetectionTimeMs, false);
-			foreach (var message in middFoundList.Where(x => !x.Error))
+			var midFoundList = this.j1939Engine.RequestPgn(J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.DA_GLOBAL_ADDRESS, J1939Definitions.PGN_ADDRESS_CLAIMED, 6, this.NodeDetectionTimeMs, false);
+			foreach (var message in midFoundList.Where(x => !x.Error))
 			{
 				var node = new J1939Node(message.SourceAddress);
 				if (this.DataSources.Count > 0)
