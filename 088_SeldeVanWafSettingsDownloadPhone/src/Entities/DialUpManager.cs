@@ -490,13 +490,13 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
             foreach (string oldEntry in allEntries)
             {
                 key = Registry.LocalMachine.OpenSubKey(String.Format(regKeyTechtool, oldEntry));
-                string entryName2 = (string)key.GetValue(REG_ENTRY_NAME);
+                string entryName = (string)key.GetValue(REG_ENTRY_NAME);
                 key.Close();
 
                 // First remove all XP Rasphone network entries in registry
-                if (dialupEntriesXp != null && Array.IndexOf(dialupEntriesXp, entryName2) > -1)
+                if (dialupEntriesXp != null && Array.IndexOf(dialupEntriesXp, entryName) > -1)
                 {
-                    string regKeyXp = String.Format(regKey, entryName2);
+                    string regKeyXp = String.Format(regKey, entryName);
                     key = Registry.CurrentUser.OpenSubKey(regKeyXp);
                     if (key != null)
                     {
@@ -505,7 +505,7 @@ namespace SeldeVan.Waf.Settings.DownloadPhonebook.Entities
                     }
                 }
 
-                DeleteRASEntry(entryName2);
+                DeleteRASEntry(entryName);
 
                 // Remove old Techtool registry entries
                 string regKeyEntry = String.Format(regKeyTechtool, oldEntry);
