@@ -16,9 +16,9 @@ namespace SeldeVan.Waf.SupportInformation.Standalone
             {
                 using (var xr = System.Xml.XmlReader.Create(global::SeldeVan.Waf.SupportInformation.Standalone.Properties.Settings.Default.StylesPath))
                 {
-                    if (XamlReader.Load(xr) is ResourceDictionary xr2)
+                    if (XamlReader.Load(xr) is ResourceDictionary styles)
                     {
-                        Resources.MergedDictionaries.Add(xr2);
+                        Resources.MergedDictionaries.Add(styles);
                     }
                 }
             }
