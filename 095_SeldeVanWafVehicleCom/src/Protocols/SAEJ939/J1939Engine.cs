@@ -384,7 +384,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
                     // Read message
                     J1939Message j1939Msg = new J1939Message(data, data.Length, this.connection.Echo);
 
-                    if (IsJ1939MessageValid(j1939Msg, sAddress, pgn))
+                    if (IsJ1939MessageInvalid(j1939Msg, sAddress, pgn))
                     {
                         Baf.Utility.Tracing.Tracer.TraceVerbose("Read message pump. Wrong data.");
                         //Wrong data
@@ -442,7 +442,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939
         /// <param name="sAddress"></param>
         /// <param name="pgn"></param>
         /// <returns></returns>
-        private bool IsJ1939MessageValid(J1939Message data, byte sAddress, int pgn)
+        private bool IsJ1939MessageInvalid(J1939Message data, byte sAddress, int pgn)
         {
             return (((data.SourceAddress != sAddress) && (sAddress != J1939Definitions.DA_GLOBAL_ADDRESS)) ||
                         ((data.PGN != pgn) && (data.AcknowledgeStatus != J1939Acknowledge.ACK) && (data.Response.RequestedPGN != pgn)));
