@@ -1,7 +1,0 @@
-namespace SeldeVan.TechTool.ServiceWrapper.Interceptors
-{
-    public interface IProxyFactory
-    {
-        IProxy<TInterceptable> CreateProxy<TInterceptable>();
-    }
-}
