@@ -9,7 +9,7 @@ namespace SeldeVan.Waf.About.Proxies
     {
         IService<ISecurityService> GetSecurityService();
 
-        IService<IUserDataService> GetUserDataSevice();
+        IService<IUserDataService> GetUserDataService();
 
         IService<IProductService> GetProductService();
     }

@@ -32,7 +32,7 @@ namespace SeldeVan.Waf.About.Proxies
             return service;
         }
 
-        public IService<IUserDataService> GetUserDataSevice()
+        public IService<IUserDataService> GetUserDataService()
         {
             IService<IUserDataService> service;
 

@@ -52,7 +52,7 @@ namespace SeldeVan.Waf.About.Domains.User
             get
             {
                 string userId = CurrentUserId;
-                IService<IUserDataService> service = this.serviceFactory.GetUserDataSevice();
+                IService<IUserDataService> service = this.serviceFactory.GetUserDataService();
                 try
                 {
                     SybeNia.Common.Entities.UserProfile profile = service.Proxy.GetUserProfile(new UserProfileRequest { UserID = userId });
