@@ -2,7 +2,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService
 {
     internal interface ILockUnlockController
     {
-        bool AquireLock(bool forced);
+        bool AcquireLock(bool forced);
         void Release();
     }
 }

@@ -25,7 +25,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.ProductService {
         /// </summary>
         /// <param name="forced">True if force should be used when aquiring the lock, otherwise false.</param>
         /// <returns>True if the lock was successfully aquired, otherwise false.</returns>
-        public bool AquireLock(bool forced) {
+        public bool AcquireLock(bool forced) {
             Tracer.TraceVerboseEntered();
 
             lock (this) {

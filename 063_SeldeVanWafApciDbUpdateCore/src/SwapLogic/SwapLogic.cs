@@ -33,7 +33,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.SwapLogic
         {
             Tracer.TraceVerboseEntered(forced);
 
-            if (!this.lockUnlockController.AquireLock(forced))
+            if (!this.lockUnlockController.AcquireLock(forced))
             {
                 throw new SwapLogicCannotRunException(string.Format("{0} - the product service did not lock the databases.", this.databaseGeneration));
             }
