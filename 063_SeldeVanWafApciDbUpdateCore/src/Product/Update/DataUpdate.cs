@@ -65,7 +65,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Product.Update {
         /// Add new request checksum to a <see cref="DataUpdate"/>.
         /// </summary>
         /// <param name="checksum">The request checksum to be added.</param>
-        public void AddRequstChecksum(string checksum) {
+        public void AddRequestChecksum(string checksum) {
             this.requestChecksums.Add(checksum);
         }
 
