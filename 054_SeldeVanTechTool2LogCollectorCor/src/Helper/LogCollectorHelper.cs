@@ -152,7 +152,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 		/// <summary>
 		/// C:\ProgramData\Tech Tool\Information\InstalledVersions
 		/// </summary>
-		public static readonly string InstalledVesionPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Tech Tool\\Information\\InstalledVersions";
+		public static readonly string InstalledVersionPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Tech Tool\\Information\\InstalledVersions";
 		/// <summary>
 		/// C:\ProgramData\ACTIA I+ME GmbH\VOCOM II\Log
 		/// </summary>
@@ -603,7 +603,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 		public static void CopyInstalledVersionsToLogPath()
 		{
 			try {
-				ILogCollector installedVersions = new InstalledVersions(CollectorIo, InstalledVesionPath);
+				ILogCollector installedVersions = new InstalledVersions(CollectorIo, InstalledVersionPath);
 				installedVersions.Execute();
 			} catch (Exception ex) {
 				LogMessageToFile("LogCollectorHelper.CopyInstalledVersionsToLogPath", ex);
