@@ -49,7 +49,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
 
             Tracer.TraceVerboseLeaving();
 
-            return this.ConvertToUpdateresult(installProgress.ApciUpdateResult);
+            return this.ConvertToUpdateResult(installProgress.ApciUpdateResult);
 
         }
 
@@ -71,7 +71,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
         #endregion
 
         #region Helpers
-        private UpdateResult ConvertToUpdateresult(ApciUpdateResult? apciUpdateResult)
+        private UpdateResult ConvertToUpdateResult(ApciUpdateResult? apciUpdateResult)
         {
             if (apciUpdateResult != null)
             
