@@ -67,11 +67,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Hmg.Nams
         {
             // The base performs the actual exchange; the cast assumes it returns an XmlElement,
             // and any other non-null reply type throws InvalidCastException here.
-            XmlElement xmlOuput = (XmlElement)base.PerformTransformedCommunication(expression, input, callback, trackingId);
+            XmlElement xmlOutput = (XmlElement)base.PerformTransformedCommunication(expression, input, callback, trackingId);
 
             // Maps the XML reply onto the V2 product update response contract, so callers receive
             // that object rather than raw XML.
-            return xmlOuput.ConvertToObject(typeof(V2.NAMSMQProductUpdateProviderClientResponseType));
+            return xmlOutput.ConvertToObject(typeof(V2.NAMSMQProductUpdateProviderClientResponseType));
         }
 
         /// <summary>
