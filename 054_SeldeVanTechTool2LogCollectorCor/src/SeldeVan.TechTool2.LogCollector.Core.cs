@@ -198,10 +198,10 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Domains
 	{
 		private void NotifyPropertyValueChanged()
 		{
-			var eventHanlder = NotifyPropertyValueChange;
-			if (eventHanlder != null)
+			var eventHandler = NotifyPropertyValueChange;
+			if (eventHandler != null)
 			{
-				eventHanlder(Component + " " + LogLevel);
+				eventHandler(Component + " " + LogLevel);
 			}
 		}
 
