@@ -34,11 +34,11 @@ namespace SeldeVan.TechTool.ServiceWrapper.SecurityStrategies
 			}
 
 			HttpRequestMessageProperty httpRequestMessageProperty;
-			object httpRequestMessagePropertytObject;
+			object httpRequestMessagePropertyObject;
 
-			if (operationContext.OutgoingMessageProperties.TryGetValue(HttpRequestMessageProperty.Name, out httpRequestMessagePropertytObject))
+			if (operationContext.OutgoingMessageProperties.TryGetValue(HttpRequestMessageProperty.Name, out httpRequestMessagePropertyObject))
 			{
-				httpRequestMessageProperty = httpRequestMessagePropertytObject as HttpRequestMessageProperty;
+				httpRequestMessageProperty = httpRequestMessagePropertyObject as HttpRequestMessageProperty;
 				if (httpRequestMessageProperty != null)
 				{
 					return httpRequestMessageProperty;
