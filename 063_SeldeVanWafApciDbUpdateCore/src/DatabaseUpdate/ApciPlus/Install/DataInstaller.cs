@@ -180,7 +180,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Install
                 var finishedUpdate = updateBuilder.UpdateInstalled();
                 dataUpdateRepository.SaveUpdate(finishedUpdate);
                 var failurePatches = updatePatches.Any(p => p.ResultCode != ResultCode.Success);
-                var sucessfullPatches = updatePatches.Any(p => p.ResultCode == ResultCode.Success);
+                var successfulPatches = updatePatches.Any(p => p.ResultCode == ResultCode.Success);
                 
                 if (failurePatches == false)
                 {
@@ -189,7 +189,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Install
                     return UpdateResult.Success;
                 }
 
-                if (sucessfullPatches)
+                if (successfulPatches)
                 {
                     Tracer.TraceBusinessTask("Product Interface Database updated - <NOK - APCI+>");
                     Tracer.TraceVerboseLeaving();
