@@ -1074,7 +1074,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 				var mainProgress = (int)(100.00 / systemInformation.Count() * (++mainCount));
 				CallReportStatus("systemInformation", "Gathering system information status (" + identifier + ")", mainProgress, 0);
 				currentSystemInformation = identifier;
-				IEnumerable<PropertyData> result = GetStuff(identifier, "systemInformation", "Gathering system information status (" + identifier + ")", mainProgress);
+				IEnumerable<PropertyData> result = GetWmiProperties(identifier, "systemInformation", "Gathering system information status (" + identifier + ")", mainProgress);
 
 				if (result.Any()) {
 					int count = 0;
@@ -1102,7 +1102,7 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 				(current, item) => current + (string.IsNullOrEmpty(current) ? item : "," + item));
 		}
 
-		private static IEnumerable<PropertyData> GetStuff(string queryObject, string progressIdentifier, string statusText, int mainProgress) {
+		private static IEnumerable<PropertyData> GetWmiProperties(string queryObject, string progressIdentifier, string statusText, int mainProgress) {
 			List<PropertyData> historicData = new List<PropertyData>();
 			try {
 				using (ManagementObjectSearcher propertyData = new ManagementObjectSearcher("SELECT * FROM " + queryObject)) {
