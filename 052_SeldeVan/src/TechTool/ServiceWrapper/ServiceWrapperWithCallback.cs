@@ -41,14 +41,14 @@ namespace SeldeVan.TechTool.ServiceWrapper
         /// <summary>
         /// Faults are relayed from the moment the inner wrapper is attached.
         /// </summary>
-        public ServiceWrapperWithCallback(IServiceWrapperWithCallback<TService, TCallback> internaServiceWrapperWithCallback)
+        public ServiceWrapperWithCallback(IServiceWrapperWithCallback<TService, TCallback> internalServiceWrapperWithCallback)
         {
-            if (internaServiceWrapperWithCallback == null)
+            if (internalServiceWrapperWithCallback == null)
             {
-                throw new ArgumentNullException("internaServiceWrapperWithCallback");
+                throw new ArgumentNullException("internalServiceWrapperWithCallback");
             }
 
-            this.internalServiceWrapperWithCallback = internaServiceWrapperWithCallback;
+            this.internalServiceWrapperWithCallback = internalServiceWrapperWithCallback;
             this.internalServiceWrapperWithCallback.Faulted += this.InternalServiceWrapperOnFaulted;
         }
 
