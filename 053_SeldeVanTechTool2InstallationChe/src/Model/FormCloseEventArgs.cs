@@ -6,9 +6,9 @@ namespace SeldeVan.TechTool2.InstallationCheck.Model
     {
         public string[] Dates { get; set; }
 
-        public FormCloseEventArgs(string[] datestring)
+        public FormCloseEventArgs(string[] dates)
         {
-            Dates = datestring;
+            Dates = dates;
         }
     }
 }
