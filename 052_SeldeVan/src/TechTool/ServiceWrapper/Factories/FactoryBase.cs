@@ -16,7 +16,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 		/// </summary>
 		protected FactoryBase()
 		{
-			InitializeUnityContainers(GetGetExecutingAssemblyLocation(), Settings.Default.UnityConfigSource);
+			InitializeUnityContainers(GetExecutingAssemblyLocation(), Settings.Default.UnityConfigSource);
 		}
 	}
 }

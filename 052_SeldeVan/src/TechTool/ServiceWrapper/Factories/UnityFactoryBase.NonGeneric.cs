@@ -110,7 +110,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.Factories
 		/// <c>Assembly.GetExecutingAssembly().Location</c>.
 		/// </exception>
 		/// <returns>Full Path to the current executing assembly's location.</returns>
-		protected virtual string GetGetExecutingAssemblyLocation()
+		protected virtual string GetExecutingAssemblyLocation()
 		{
 			var directoryInfo = new FileInfo(this.GetType().Assembly.Location).Directory;
 			if (directoryInfo == null)
