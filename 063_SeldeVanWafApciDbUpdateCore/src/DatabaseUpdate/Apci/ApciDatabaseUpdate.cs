@@ -112,7 +112,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
 
             DatabaseUpdateError databaseUpdateError = null;
 
-            bool installFinishedSuccessfull = false;
+            bool installFinishedSuccessfully = false;
 
             Result finishedResult = Result.Failure;
 
@@ -140,7 +140,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
                     {
                         case UpdateResult.Success:
                             Tracer.TraceInformation("Successful");
-                            installFinishedSuccessfull = true;
+                            installFinishedSuccessfully = true;
                             finishedResult = Result.Success;
                             break;
                         case UpdateResult.NoDiskSpace:
@@ -202,7 +202,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.Apci
             {
                 this.TriggerFinishedInstallEvent(finishedResult, databaseUpdateError);
 
-                Tracer.TraceBusinessTask(installFinishedSuccessfull == true
+                Tracer.TraceBusinessTask(installFinishedSuccessfully == true
                                              ? "Product Interface Database updated - <OK - APCI>"
                                              : "Product Interface Database updated - <NOK - APCI>");
                 
