@@ -483,14 +483,14 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Download
         {
             Tracer.TraceVerboseEntered();
 
-            bool hasSuccessfullPackage = dataUpdate.UpdatePackages.Any(p => p.Result.ResultCode == 0);
+            bool hasSuccessfulPackage = dataUpdate.UpdatePackages.Any(p => p.Result.ResultCode == 0);
             bool hasFailedPackage = dataUpdate.UpdatePackages.Any(p => p.Result.ResultCode != 0);
 
             try
             {
                 dataUpdateRepository.SaveUpdate(dataUpdate);
 
-                if (hasSuccessfullPackage)
+                if (hasSuccessfulPackage)
                 {
                     return hasFailedPackage ? UpdateResult.PartialSuccess : UpdateResult.Success;
                 }
