@@ -136,10 +136,10 @@ namespace SeldeVan.TechTool.ServiceWrapper
                 }
                 // The callback type is validated on every call too, including pure subscription
                 // calls.
-                var typOfCallback = typeof(TCallback);
-                if (!typOfCallback.IsInterface)
+                var typeOfCallback = typeof(TCallback);
+                if (!typeOfCallback.IsInterface)
                 {
-                    throw new ServiceWrapperException($"Type '{typOfCallback.FullName}' is NOT an interface.");
+                    throw new ServiceWrapperException($"Type '{typeOfCallback.FullName}' is NOT an interface.");
                 }
 
                 // Known exception types pass through unchanged; any other exception becomes a
