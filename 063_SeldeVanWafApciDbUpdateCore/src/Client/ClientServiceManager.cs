@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Client
 
             var regRequest = new ClientInfoRequest();
             var regResponse = Service.Proxy.GetClient(regRequest);
-            var clientid = ((SybeNia.Common.Entities.Client)regResponse).Id;
+            var clientid = regResponse.Id;
 
             Tracer.TraceVerboseLeaving();
             return clientid;

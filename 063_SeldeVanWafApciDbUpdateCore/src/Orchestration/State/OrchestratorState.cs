@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Orchestration.State
 
         protected OrchestratorState GetState<T>() where T : OrchestratorState
         {
-            return (OrchestratorState) DependencyInjection.Resolve<T>();
+            return DependencyInjection.Resolve<T>();
         }
     }
 }
