@@ -40,6 +40,6 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
         
         void ApciDBUpdateReportSaveToStream(IFileStreamWrapper stream);
 
-        void SaveApciDBUpdateReportToStream(IFileStreamWrapper stream);
+        void SaveReportApciUpdateResultToStream(IFileStreamWrapper stream);
     }
 }

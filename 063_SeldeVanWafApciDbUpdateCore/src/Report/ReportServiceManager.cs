@@ -94,7 +94,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
 
                 using (IFileStreamWrapper fileWrapper = this.fileWrapper.Create(reportFileName))
                 {
-                    updateReport.SaveApciDBUpdateReportToStream(fileWrapper);
+                    updateReport.SaveReportApciUpdateResultToStream(fileWrapper);
                 }
 
                 var request = new SeldeVan.Baf.ReportingService.DataContracts.SendReportRequest()

@@ -164,7 +164,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.Report
         /// Save ReportApciUpdateResult file.
         /// </summary>
         /// <param name="stream">Stream.</param>
-        public void SaveApciDBUpdateReportToStream(IFileStreamWrapper stream)
+        public void SaveReportApciUpdateResultToStream(IFileStreamWrapper stream)
         {
             Tracer.TraceVerboseEntered();
 
