@@ -948,11 +948,11 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 					BackupEnabled);
 				genericTechToolServices.DisableLog();
 
-				ILogTechTool genericTechToolServices2 = new GenericTechToolServiceWriterLog(
+				ILogTechTool coreUiCrashMessage = new GenericTechToolServiceWriterLog(
 					CollectorIo,
 					CoreUiCrashMessageLogConfigFullPath,
 					BackupEnabled);
-				genericTechToolServices2.DisableLog();
+				coreUiCrashMessage.DisableLog();
 
 				ILogTechTool vCadsApplication = new VCadsApplication(CollectorIo, VCadsOldConfigFullPath, string.Empty, false);
 				vCadsApplication.DisableLog();
@@ -980,11 +980,11 @@ namespace SeldeVan.TechTool2.LogCollector.Core.Helper {
 					BackupEnabled);
 				genericTechToolServices.EnableLog();
 
-				ILogTechTool genericTechToolServices2 = new GenericTechToolServiceWriterLog(
+				ILogTechTool coreUiCrashMessage = new GenericTechToolServiceWriterLog(
 					CollectorIo,
 					CoreUiCrashMessageLogConfigFullPath,
 					BackupEnabled);
-				genericTechToolServices2.EnableLog();
+				coreUiCrashMessage.EnableLog();
 
 				ILogTechTool vCadsApplication = new VCadsApplication(CollectorIo, VCadsOldConfigFullPath, string.Empty, true);
 				vCadsApplication.EnableLog();
