@@ -18,9 +18,9 @@ namespace SeldeVan.Waf.Common
 
         internal static string GenerateHash(string parameter1, string parameter2)
         {
-            using (var md5H = new SHA256Managed())
+            using (var sha256 = new SHA256Managed())
             {
-                return Convert.ToBase64String(md5H.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(parameter1, parameter2))));
+                return Convert.ToBase64String(sha256.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(parameter1, parameter2))));
             }
         }
     }
