@@ -28,9 +28,9 @@ namespace SeldeVan.TechTool2.LogCollector.Core
 					Directory.CreateDirectory(LogCollectorHelper.LogPath);
 				}
 
-				if (!Directory.Exists("c:\\Temp"))
+				if (!Directory.Exists(LogCollectorHelper.PathTemp))
 				{
-					Directory.CreateDirectory("c:\\Temp");
+					Directory.CreateDirectory(LogCollectorHelper.PathTemp);
 				}
 
 				_serviceLogManager = LogCollectorHelper.GetServiceConfigs(false);
