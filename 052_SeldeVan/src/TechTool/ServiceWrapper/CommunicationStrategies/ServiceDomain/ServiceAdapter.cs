@@ -48,7 +48,7 @@ namespace SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.ServiceDomain
                 ServicesUrlsResponse response =
                     gateway.Execute(
                                     s => s.GetServicesUrls(new ServicesUrlsRequest()),
-                                    null as object,
+                                    null,
                                     Settings.Default.DirectoryServiceBindingName,
                                     Settings.Default.DirectoryServiceBindingConfigurationName,
                                     Settings.Default.DirectoryServiceTimeout,
