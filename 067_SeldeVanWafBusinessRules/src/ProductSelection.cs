@@ -19,7 +19,7 @@ namespace SeldeVan.Waf.BusinessRules
                 .Or(
                     new HasProductOnlyOnePhysicalNode()
                         .And(new HasProductOnlyOneCentralNode()
-                            .And(new HasTea2PlusProductPhyscalAndCentralNodeEqualNodeNames()))));
+                            .And(new HasTea2PlusProductPhysicalAndCentralNodeEqualNodeNames()))));
 
         /// <summary>
         /// Checks if a TEA2+ product allows empty node selection

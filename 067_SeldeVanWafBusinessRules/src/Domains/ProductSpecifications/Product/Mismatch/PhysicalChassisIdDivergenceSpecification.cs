@@ -28,8 +28,8 @@ namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Product.Misma
             }
             
             var productChassisId = GetProductChassisId(candidate);
-            var nodeChassiId = GetNodeChassisId(selectedNodes);
-            return GetNodeProductChassisIdMismatch(productChassisId, nodeChassiId);
+            var nodeChassisId = GetNodeChassisId(selectedNodes);
+            return GetNodeProductChassisIdMismatch(productChassisId, nodeChassisId);
         }
 
         private static bool GetNodeProductChassisIdMismatch(string productChassisId, string nodeChassisId)

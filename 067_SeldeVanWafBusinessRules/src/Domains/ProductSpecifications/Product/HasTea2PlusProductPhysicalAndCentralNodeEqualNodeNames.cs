@@ -4,7 +4,7 @@ using SeldeVan.Waf.Services.Common;
 
 namespace SeldeVan.Waf.BusinessRules.Domains.ProductSpecifications.Product
 {
-    internal class HasTea2PlusProductPhyscalAndCentralNodeEqualNodeNames : NonNullSpecification<ProductService.Services.Product>
+    internal class HasTea2PlusProductPhysicalAndCentralNodeEqualNodeNames : NonNullSpecification<ProductService.Services.Product>
     {
         protected override bool IsSatisfiedByNonNullCandidate(ProductService.Services.Product candidate)
         {
