@@ -27,10 +27,10 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Services
 				if (File.Exists(descriptionFile))
 				{
 					string description = File.ReadAllText(descriptionFile);
-					byte[] data2 = Encoding.UTF8.GetBytes(description);
+					byte[] descriptionBytes = Encoding.UTF8.GetBytes(description);
 					Directory.Delete(path, true);
 
-					return Convert.ToBase64String(data2);
+					return Convert.ToBase64String(descriptionBytes);
 				}
 			}
 			catch (Exception ex)
