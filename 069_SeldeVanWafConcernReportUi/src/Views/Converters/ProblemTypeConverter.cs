@@ -10,7 +10,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Views.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            switch ((ProblemType)(value is ProblemType ? (int)(ProblemType)value : 0))
+            switch (value is ProblemType ? (ProblemType)value : 0)
             {
                 case ProblemType.Unknown:
                     return UiCaptions.strMakeChoice;

@@ -10,7 +10,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Views.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            switch ((ProductStatusType)(value is ProductStatusType ? (int)(ProductStatusType)value : 0))
+            switch (value is ProductStatusType ? (ProductStatusType)value : 0)
             {
                 case ProductStatusType.Unknown:
                     return UiCaptions.strMakeChoice;
