@@ -138,7 +138,7 @@ namespace SeldeVan.Waf.DiagnosticManualLink
         {
             //Tracing
             string methodName = "MRCommunication.Fetch()";
-            string tracingVaribale = string.Empty;
+            string tracingVariable = string.Empty;
             Tracer.TraceVerboseEntered();
 
             ReceivePacket(data);

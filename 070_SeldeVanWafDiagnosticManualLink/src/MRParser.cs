@@ -162,10 +162,10 @@ namespace SeldeVan.Waf.DiagnosticManualLink
             Tracer.TraceVerboseEntered();
             try
             {
-                string[] Seperator = null;
-                Seperator = Regex.Split(xmlData, "<xmlresponse>");
+                string[] responseParts = null;
+                responseParts = Regex.Split(xmlData, "<xmlresponse>");
                 Tracer.TraceVerboseLeaving();
-                return "<xmlresponse>" + Seperator[Seperator.GetUpperBound(0)];
+                return "<xmlresponse>" + responseParts[responseParts.GetUpperBound(0)];
             }
             catch (Exception ex)
             {
