@@ -119,7 +119,7 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
             }
             finally
             {
-                this.networkStream.ReadTimeout = -1;
+                this.networkStream.ReadTimeout = Timeout.Infinite;
             }
         }
 
