@@ -78,8 +78,8 @@ namespace SeldeVan.Waf.LegalInformation
 
                 if (viewPresenter.AllContractKeys.Count > 0)
                 {
-                    IContractListPresenter contractLitsPresenter = InitializeContractListPresenter(viewPresenter.AllContractKeys, viewPresenter.AuthorizedUser);
-                    view = new ContractListView(contractLitsPresenter);
+                    IContractListPresenter contractListPresenter = InitializeContractListPresenter(viewPresenter.AllContractKeys, viewPresenter.AuthorizedUser);
+                    view = new ContractListView(contractListPresenter);
                 }
                 else
                 {
