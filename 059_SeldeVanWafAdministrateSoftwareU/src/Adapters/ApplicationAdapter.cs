@@ -18,7 +18,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 
         public void ConnectUser()
         {
-            CheckfDisposable();
+            CheckDisposed();
             try
             {
                 // When the control is not available nothing happens, and any exception from the
@@ -36,17 +36,17 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
 
         public string GetApplicationName()
         {
-            CheckfDisposable();
+            CheckDisposed();
             return uiActionControl.ApplicationName;
         }
 
         public string GetApplicationId()
         {
-            CheckfDisposable();
+            CheckDisposed();
             return uiActionControl.ApplicationId;
         }
 
-        void CheckfDisposable()
+        void CheckDisposed()
         {
             if (isDisposed)
             {

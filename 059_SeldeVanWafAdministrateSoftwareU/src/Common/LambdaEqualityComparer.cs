@@ -5,18 +5,18 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common
 {
     public class LambdaEqualityComparer<T> : IEqualityComparer<T>
     {
-        private System.Func<T, T, bool> EqualityLamda { get; set; }
+        private System.Func<T, T, bool> EqualityLambda { get; set; }
 
         public LambdaEqualityComparer(System.Func<T, T, bool> del)
         {
-            EqualityLamda = del;
+            EqualityLambda = del;
         }
 
         #region IEqualityComparer<T> Members
 
         public bool Equals(T left, T right)
         {
-            return EqualityLamda.Invoke(left, right);
+            return EqualityLambda.Invoke(left, right);
         }
 
         public int GetHashCode(T value)

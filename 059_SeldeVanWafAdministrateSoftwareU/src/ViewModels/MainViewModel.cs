@@ -63,7 +63,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
         private ICommand searchProductCommand;
         private ICommand orderSoftwareCommand;
         private ICommand orderCampaignCommand;
-        private ICommand orderAccesoryKitCommand;
+        private ICommand orderAccessoryKitCommand;
         private ICommand orderLanguageCommand;
         private ICommand sendReportCommand;
         private ICommand expandButtonCommand;
@@ -486,8 +486,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
         {
             get
             {
-                return orderAccesoryKitCommand ??
-                       (orderAccesoryKitCommand =
+                return orderAccessoryKitCommand ??
+                       (orderAccessoryKitCommand =
                         new RelayCommand(
                             rc =>
                             {
@@ -539,9 +539,9 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
         /// The item removes itself from the sub-hardware list of the node it points back to;
         /// removal raises no CanConfirmHardwareUpdate notification here.
         /// </summary>
-        private void RemoveSubHardware(HardwarePartNumberItem subHarware)
+        private void RemoveSubHardware(HardwarePartNumberItem subHardware)
         {
-            subHarware.Node.SubHardwareParts.Remove(subHarware);
+            subHardware.Node.SubHardwareParts.Remove(subHardware);
         }
 
         /// <summary>

@@ -25,38 +25,38 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Notify
         }
 
         public static void RaisePropertyChanged<T>(this INotifyPropertyChanged sender, PropertyChangedEventHandler handler,
-                                                   Expression<Func<T>> propertyExpresssion)
+                                                   Expression<Func<T>> propertyExpression)
         {
-            RaisePropertyChanged(sender, handler, sender.GetMemberName(propertyExpresssion));
+            RaisePropertyChanged(sender, handler, sender.GetMemberName(propertyExpression));
         }
 
         /// <summary>
         /// Gets the name of an instance property.
         /// </summary>
-        /// <param name="propertyExpresssion">A lambda expression like () => PropertyName</param>
-        public static string GetMemberName<T>(this INotifyPropertyChanged sender, Expression<Func<T>> propertyExpresssion)
+        /// <param name="propertyExpression">A lambda expression like () => PropertyName</param>
+        public static string GetMemberName<T>(this INotifyPropertyChanged sender, Expression<Func<T>> propertyExpression)
         {
-            if (propertyExpresssion == null)
+            if (propertyExpression == null)
             {
-                throw new ArgumentNullException("propertyExpresssion");
+                throw new ArgumentNullException("propertyExpression");
             }
 
-            var memberExpression = propertyExpresssion.Body as MemberExpression;
+            var memberExpression = propertyExpression.Body as MemberExpression;
             if (memberExpression == null)
             {
-                throw new ArgumentException("The expression is not a member access expression.", "propertyExpresssion");
+                throw new ArgumentException("The expression is not a member access expression.", "propertyExpression");
             }
 
             var property = memberExpression.Member as PropertyInfo;
             if (property == null)
             {
-                throw new ArgumentException("The member access expression does not access a property.", "propertyExpresssion");
+                throw new ArgumentException("The member access expression does not access a property.", "propertyExpression");
             }
 
             var getMethod = property.GetGetMethod(true);
             if (getMethod.IsStatic)
             {
-                throw new ArgumentException("The referenced property is a static property.", "propertyExpresssion");
+                throw new ArgumentException("The referenced property is a static property.", "propertyExpression");
             }
 
             return memberExpression.Member.Name;

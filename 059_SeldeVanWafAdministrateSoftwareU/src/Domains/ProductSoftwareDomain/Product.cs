@@ -20,7 +20,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
         private ObservableCollection<Node> centralNodes;
         private ObservableCollection<Campaign> campaigns;
 
-        private ObservableCollection<Node> laguagesNodes;
+        private ObservableCollection<Node> languageNodes;
         private ObservableCollection<Language> availableLanguages;
 
         private Language defaultLanguage;
@@ -142,15 +142,15 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Domains.ProductSoftwareDomain
 
         public ObservableCollection<Node> LanguageNodes
         {
-            get { return laguagesNodes; }
+            get { return languageNodes; }
             set
             {
-                if (ReferenceEquals(laguagesNodes, value))
+                if (ReferenceEquals(languageNodes, value))
                 {
                     return;
                 }
 
-                laguagesNodes = value;
+                languageNodes = value;
                 RaisePropertyChanged(() => LanguageNodes);
             }
         }
