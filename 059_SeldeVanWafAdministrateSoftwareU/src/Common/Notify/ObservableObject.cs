@@ -34,10 +34,10 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Common.Notify
 
         /// <summary>Raises this object's <see cref="PropertyChanged"/> event.</summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="propertyExpresssion">The property expresssion.</param>
-        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpresssion)
+        /// <param name="propertyExpression">The property expression.</param>
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
         {
-            var propertyName = this.GetMemberName(propertyExpresssion);
+            var propertyName = this.GetMemberName(propertyExpression);
             // Goes through the string overload rather than raising directly, so the expression
             // form also reaches the AfterPropertyChanged hook.
             this.RaisePropertyChanged(propertyName);
