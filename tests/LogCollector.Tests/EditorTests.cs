@@ -142,6 +142,19 @@ namespace LogCollector.Tests
         }
 
         [Fact]
+        public void Service_diagnostics_are_written_under_a_diagnostics_element_without_message_logging()
+        {
+            var path = Write("ServiceHost.exe.config", "<configuration><system.serviceModel><diagnostics /></system.serviceModel></configuration>");
+            var diagnostics = new ServiceDiagnostics(_io, path);
+
+            diagnostics.Set(new DiagnosticModel { LogEntireMessage = true, MaxMessagesToLog = "500" });
+
+            var model = diagnostics.Get();
+            Assert.True(model.LogEntireMessage);
+            Assert.Equal("500", model.MaxMessagesToLog);
+        }
+
+        [Fact]
         public void GradeX_log_is_switched_in_log4j_properties()
         {
             var path = Write("log4j.properties", "log4j.rootLogger=info\nlog4j.appender.file=x\n");

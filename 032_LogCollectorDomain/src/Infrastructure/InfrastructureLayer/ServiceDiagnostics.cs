@@ -93,12 +93,12 @@ namespace LogCollectorDomain.Infrastructure.InfrastructureLayer
                 if (part.Element("diagnostics") == null)
                 {
                     part.Add(new XElement("diagnostics"));
-                    var diagnostics = part.Element("diagnostics");
+                }
+                var diagnostics = part.Element("diagnostics");
 
-                    if (diagnostics != null && diagnostics.Element("messageLogging") == null)
-                    {
-                        part.Element("diagnostics")?.Add(new XElement("messageLogging"));
-                    }
+                if (diagnostics != null && diagnostics.Element("messageLogging") == null)
+                {
+                    part.Element("diagnostics")?.Add(new XElement("messageLogging"));
                 }
 
                 part.Element("diagnostics")?.Element("messageLogging")?.SetAttributeValue("logEntireMessage", diagnosticModel.LogEntireMessage);
