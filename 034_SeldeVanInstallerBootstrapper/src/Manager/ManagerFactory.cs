@@ -51,10 +51,10 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             managerCollection.ViewStateManager = BuildViewStateManager();
             managerCollection.InstallManager = BuildInstallManager();
             managerCollection.InstallationManager = BuildInstallationManager();
+            managerCollection.ClupServiceModeManager = BuildClupServiceModeManager();
             managerCollection.NavigationManager = BuildNavigationManager(viewsLocation);
             managerCollection.ContextManager = BuildContextManager();
             managerCollection.InstallationFlagManager = BuildInstallationFlagManager();
-            managerCollection.ClupServiceModeManager = BuildClupServiceModeManager();
 
             //ok here instead of in the constructor because the constructor must not have side effects
             if (!isUpgrade(managerCollection.InstallationFlagManager))
