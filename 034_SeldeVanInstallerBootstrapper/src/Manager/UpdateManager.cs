@@ -454,7 +454,8 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
                 Log.Debug("Attempting to reconnect to the Client Update console.");
                 this.updater = AgentProxy.ConnectConsole(Address, this.consoleManager);
                 AgentProxy.FinishInstallationMode(Address);
-
+                this.timer.Change(Timeout.Infinite, Timeout.Infinite);
+                return;
             }
             catch (Exception)
             {
