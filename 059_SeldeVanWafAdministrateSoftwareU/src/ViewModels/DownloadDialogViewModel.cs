@@ -60,6 +60,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
 
         private object selectedDrive;
 
+        private ManagementEventWatcher driveWatcher;
+
         public DownloadDialogViewModel(string eswJobId, string iswJobId)
         {
             Tracer.TraceVerboseEntered();
@@ -370,13 +372,19 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
             Tracer.TraceVerboseEntered();
 
             var watcherQuery = new WqlEventQuery("SELECT * FROM Win32_VolumeChangeEvent WHERE EventType = 2 or EventType = 3");
-            var driveWatcher = new ManagementEventWatcher();
+            this.driveWatcher = new ManagementEventWatcher();
 
             driveWatcher.EventArrived += (s, e) => Application.Current.Dispatcher.Invoke(this.LoadDriveComboBox);
             driveWatcher.Query = watcherQuery;
             driveWatcher.Start();
 
             Tracer.TraceVerboseLeaving();
+        }
+
+        public void StopDriveWatcher()
+        {
+            this.driveWatcher.Stop();
+            this.driveWatcher.Dispose();
         }
 
         private async Task StartEswDownload()

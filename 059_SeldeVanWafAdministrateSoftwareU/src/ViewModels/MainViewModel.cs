@@ -1444,6 +1444,7 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.ViewModels
                 }
 
                 bool result = ConfirmDialog(dialogViewModel, DialogMessageType.DownloadSoftware);
+                dialogViewModel.StopDriveWatcher();
                 // The error field is filled by DialogViewModelOnProgressError during the dialog,
                 // so a non-null value means the download failed even if the dialog reported
                 // success.
