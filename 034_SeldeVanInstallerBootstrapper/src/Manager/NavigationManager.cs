@@ -251,7 +251,7 @@ namespace SeldeVan.Installer.Bootstrapper.Manager
             int i = 1;
             foreach (var state in views)
             {
-                if (errorManager.DoUpgradeTTRemoval)
+                if (errorManager.DoUpgradeTTRemoval && state.Value.ActionType == ActionType.ErrorView)
                 {
                     if (ShowNextButton)
                     {
