@@ -1,6 +1,6 @@
 /*
  * Hosts a WCF endpoint whose only operation, WakeUp, prepares an ECU lock synchronization service
- * and subscribes it to product updates the first time it is called. The service is either injected
+ * and subscribes it to product updates, until one call succeeds. The service is either injected
  * through the constructor or built by Initialize from ESW management, product service and state
  * provider watcher proxies that share the AutoMapper configuration. The single-instance,
  * single-concurrency behavior makes one object serve all calls one at a time, which is what lets
@@ -70,9 +70,6 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Gateways
         private void Initialize()
         {
             Tracer.TraceVerboseEntered();
-            // The flag is set before either branch below runs, so WakeUp never calls Initialize a
-            // second time for this instance.
-            this.isInitialized = true;
 
             if (this.ecuLockSynchronizationService != null)
             {
@@ -115,6 +112,10 @@ namespace SeldeVan.TechTool.BusinessOrchestrator.Gateways
             // Initialize guarantees the field is non-null at this point, either injected or just
             // built.
             this.ecuLockSynchronizationService.SubscribeToProductUpdates();
+
+            // Set only once the subscription is made, so a wake-up that failed is tried again by
+            // the next one.
+            this.isInitialized = true;
         }
 
         #region Dispose

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SeldeVan.TechTool.BusinessOrchestrator.Gateways;
 using SeldeVan.TechTool.BusinessOrchestrator.Model.Entities;
 using SeldeVan.TechTool.BusinessOrchestrator.Proxies.Eswm;
 using SeldeVan.TechTool.BusinessOrchestrator.Proxies.ProductService;
@@ -50,6 +51,26 @@ namespace TechTool.Tests
             products.Modified("PRD-0002");
 
             Assert.Equal("PRD-0001", Assert.Single(eswm.Updated).ProductId);
+        }
+
+        private class FirstSubscriptionFails : IEcuLockSynchronizationService
+        {
+            public int Subscribed;
+            public void SubscribeToProductUpdates() { if (++Subscribed == 1) throw new TimeoutException("product service not reachable yet"); }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void AWakeUpWhoseSubscriptionFailed_IsTriedAgainByTheNextWakeUp()
+        {
+            var synchronization = new FirstSubscriptionFails();
+            var gateway = new UpdateProductNodeService(synchronization);
+
+            Assert.Throws<TimeoutException>(() => gateway.WakeUp());
+            gateway.WakeUp();
+            gateway.WakeUp();
+
+            Assert.Equal(2, synchronization.Subscribed);
         }
     }
 }
