@@ -1,7 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
 using System.ServiceModel;
 using SeldeVan.TechTool.ServiceWrapper;
 using SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies;
 using SeldeVan.TechTool.ServiceWrapper.CommunicationStrategies.Exceptions;
+using SeldeVan.TechTool.ServiceWrapper.Interceptors;
 using Xunit;
 
 namespace TechTool.Tests
@@ -17,6 +21,20 @@ namespace TechTool.Tests
     {
         public string Describe(string partNumber) { return "part " + partNumber; }
         public int Count(string partNumber) { return partNumber.Length; }
+    }
+
+    public interface IBell { void Ring(string door); }
+
+    public interface IBellCallback { void Rung(string door); }
+
+    /// <summary>A duplex bell service in process: it rings back through whatever callback object the wrapper sends.</summary>
+    public class BellStrategies : ICommunicationStrategyFactory<IBell>, ICommunicationStrategy<IBell>
+    {
+        public event EventHandler Faulted;
+        public ICommunicationStrategy<IBell> Create(object key) { return this; }
+        public void PerformCommunication(Expression<Action<IBell>> expression, object callback = null) { ((IBellCallback)callback).Rung("front"); }
+        public TResult PerformCommunication<TResult>(Expression<Func<IBell, TResult>> expression, object callback = null) { throw new NotSupportedException(); }
+        public void Dispose() { }
     }
 
     [Collection("Directory")]
@@ -50,6 +68,19 @@ namespace TechTool.Tests
                 broker.Close();
                 lookup.Close();
             }
+        }
+
+        [Fact]
+        public void RequestWithoutACallback_RunsTheActionSubscribedForTheCallbackTheServiceMakes()
+        {
+            var rung = new List<string>();
+            using (var wrapper = new ServiceWrapperWithCallback<IBell, IBellCallback>(new BellStrategies(), new ProxyFactory()))
+            {
+                wrapper.SubscribeFor<string>(c => c.Rung(null), rung.Add);
+                wrapper.Request(s => s.Ring("front"));
+            }
+
+            Assert.Equal(new[] { "front" }, rung);
         }
     }
 }

@@ -47,6 +47,8 @@ namespace SeldeVan.TechTool.ServiceWrapper
 
             this.communicationStrategyFactory = communicationStrategyFactory;
             this.proxyFactory = proxyFactory;
+            this.proxyCallback = proxyFactory.CreateProxy<TCallback>();
+            this.proxyCallback.MethodExecuted += this.ProxyCallbackOnMethodExecuted;
         }
 
         ~InternalServiceWrapperWithCallback()
