@@ -452,6 +452,7 @@ namespace SeldeVan.Waf.ApciDbUpdate.Core.DatabaseUpdate.ApciPlus.Download
                     int groupStatus = downloadServiceManager.SubscribeToDownload(State.DownloadGroupId);
                     if (groupStatus == 100)
                     {
+                        State.Patches.ForEach(patch => patch.DownloadResult = new DownloadResult(State.DownloadGroupId, true));
                         DownloadSucceeded(State.DownloadGroupId);
                     }
                     else
