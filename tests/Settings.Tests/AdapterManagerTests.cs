@@ -4,7 +4,10 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Xml.Linq;
+using Moq;
 using ProductServiceStandIn;
+using SeldeVan.Baf.Utility.Interfaces.ErrorHandling;
+using SeldeVan.Baf.Utility.Interfaces.UserMessage;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.ProductService.Services;
 using SeldeVan.Waf.Settings.AdapterSettings.Domains;
@@ -14,6 +17,7 @@ using SeldeVan.Waf.Settings.AdapterSettings.Entities.UwaAdapters;
 using SeldeVan.Waf.Settings.AdapterSettings.Proxies;
 using SeldeVan.Waf.Settings.AdapterSettings.ViewModels;
 using SeldeVan.TechTool.AdapterHandler.DeviceConfiguration;
+using SeldeVan.Waf.Ui.Common;
 using Xunit;
 
 namespace Settings.Tests
@@ -72,6 +76,39 @@ namespace Settings.Tests
 
             var active = Assert.IsAssignableFrom<IWirelessUwaAdapter>(manager.ActiveAdapter);
             Assert.Equal(1234u, active.UwaInformation.SerialNumber);
+        }
+
+        [Fact]
+        public void FirmwareUpdateThatEndsInErrorIsReportedAsFailed()
+        {
+            // The stand-in's UWA driver carries no firmware, so the adapter ends the update with the Error status.
+            manager.SetActiveAdapterAsync(Uwa()).Wait();
+            ProvideWindowType();
+            string message = null;
+            var dialog = new Mock<IUserMessageDialog>();
+            dialog.Setup(d => d.ShowDialog(It.IsAny<UserMessageType>(), It.IsAny<string>(), It.IsAny<string>(), It.IsAny<IButtonDefinition>()))
+                  .Callback<UserMessageType, string, string, IButtonDefinition>((t, h, m, b) => message = m);
+            var type = typeof(IFirmwareUpdateProgressViewModel).Assembly.GetType("SeldeVan.Waf.Settings.AdapterSettings.ViewModels.FirmwareUpdateProgressViewModel", true);
+            var progress = (IFirmwareUpdateProgressViewModel)Activator.CreateInstance(type, manager, dialog.Object, new Mock<IErrorHandler>().Object);
+
+            progress.StartUpdate().Wait();
+
+            Assert.Equal("The firmware update failed.", message);
+        }
+
+        /// <summary>Mono has no WPF: the dialog's owner overload names PresentationFramework's Window; an empty one loads it.</summary>
+        private static void ProvideWindowType()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            {
+                if (new System.Reflection.AssemblyName(args.Name).Name != "PresentationFramework")
+                {
+                    return null;
+                }
+                var assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("PresentationFramework"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+                assembly.DefineDynamicModule("PresentationFramework").DefineType("System.Windows.Window", System.Reflection.TypeAttributes.Public).CreateType();
+                return assembly;
+            };
         }
 
         [Fact]

@@ -24,6 +24,8 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
 
         private bool isFinished;
 
+        private bool updateFailed;
+
         public FirmwareUpdateProgressViewModel(): this(Domains.Adapter.AdapterManager.Instance, new UserMessageDialog(), Baf.Utility.ExceptionManagement.ErrorHandler.Instance)
         {
         }
@@ -173,9 +175,9 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
             {
                 await Task.Run(() => this.RunUpdateThread());
                 UserMessageDialog.ShowDialog(
-                new Baf.Utility.Interfaces.UserMessage.UserMessageType(),
+                updateFailed ? Baf.Utility.Interfaces.UserMessage.UserMessageType.Error : new Baf.Utility.Interfaces.UserMessage.UserMessageType(),
                 UpdateFirmwareStatus.msgFirmwareUpdated_Hdr,
-                UpdateFirmwareStatus.msgFirmwareUpdated,
+                updateFailed ? UpdateFirmwareStatus.msgError : UpdateFirmwareStatus.msgFirmwareUpdated,
                 ButtonDefinition.Close);
             }
             catch (Exception exception)
@@ -197,6 +199,7 @@ namespace SeldeVan.Waf.Settings.AdapterSettings.ViewModels
             {
                 Thread.Sleep(1000);
                 var firmwareUpdateProgress = AdapterManager.GetFirmwareUpdateProgress();
+                updateFailed = firmwareUpdateProgress.Status == Entities.Enumerations.UpdateFirmwareStatus.Error;
                 var resourceKeyName = $"msg{firmwareUpdateProgress.Status}";
                 DisplayProgress(
                     firmwareUpdateProgress.Finished,
