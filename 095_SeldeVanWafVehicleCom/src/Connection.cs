@@ -164,9 +164,13 @@ namespace SeldeVan.Waf.VehicleCom
                         _echo = false;
                     }
                 }
-                else
+                else if (protocol == Protocol.SAEJ1939 && _protocol == Protocol.SAEJ1939)
                 {
                     _connected = true; // only need to connect 1 time.
+                }
+                else
+                {
+                    return false; // no client connect is made for the other protocols.
                 }
             }
             catch (Exception e)

@@ -137,6 +137,16 @@ namespace Waf.Tests
         private const int Dm21 = 0xC100;
 
         [Fact]
+        public void OpeningAConnectionForAProtocolOtherThanJ1939Fails()
+        {
+            // Only J1939 has an RP1210 client connect here.
+            var connection = new Connection(new SeldeVan.Waf.VehicleCom.Adapter.Rp1210Adapter("NULN2R32", "USB", 1), 1, Protocol.ISO15765);
+
+            Assert.False(connection.Open());
+            Assert.False(connection.Connected);
+        }
+
+        [Fact]
         public void ActiveFaultsOfANodeAreReadWithLampsAndUnsupportedCountsAreNotAskedAgain()
         {
             // DM1: MIL on, then SPN 100 (0x64) FMI 1 with occurrence count 3, and SPN 520192 (0x7F000) FMI 31.
