@@ -79,7 +79,7 @@ namespace SeldeVan.Waf.ConcernReport.Ui.Infrastructure
 
         private IService<T> GetService<T>(InstanceContext callbackInstance)
         {
-            return this.GetService<T>(CreateBinding(BindingType.BasicHttp), callbackInstance);
+            return this.GetService<T>(CreateBinding(BindingType.WSDualHttp), callbackInstance);
         }
 
         private IService<T> GetService<T>(Binding binding)
