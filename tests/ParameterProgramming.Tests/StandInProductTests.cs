@@ -81,5 +81,13 @@ namespace ParameterProgramming.Tests
 
             Assert.Equal(650, ((INumericValue)service.GetParameterReader(product).Read(new[] { "IDLE" }).Single().Value).Value);
         }
+
+        [Fact]
+        public void ProxyReadsOnlyTheParametersWhoseCodesAreAskedFor()
+        {
+            var proxy = (ProductServiceProxy)((IProductServiceProxyFactory)this).Create();
+
+            Assert.Equal("DOORS", proxy.ReadParameters(new[] { "DOORS" }).Single().Code);
+        }
     }
 }

@@ -148,7 +148,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService
                 Id = Guid.NewGuid().ToString(),
                 RetrieveMetadata = true,
                 RetrieveValue = true,
-                ParameterFilter = new LevelParameterFilter { Level = ParameterLevelType.Custom }
+                ParameterFilter = new CodeParameterFilter { Codes = parameterCodes.ToList() }
             };
 
             var taskList = new List<Task> { readTask };
