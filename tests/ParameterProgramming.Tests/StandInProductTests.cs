@@ -13,6 +13,10 @@ using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParameter.F
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.Exceptions;
 using SeldeVan.Waf.ParameterProgramming.Ui.Domains.User;
 using SeldeVan.Waf.ParameterProgramming.Ui.Proxies.ProductService;
+using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels;
+using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter;
+using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Adapters.Parameter.Factories;
+using SeldeVan.Waf.ParameterProgramming.Ui.ViewModels.Factories;
 using SeldeVan.Waf.ProductService.Services;
 using Xunit;
 
@@ -80,6 +84,21 @@ namespace ParameterProgramming.Tests
             service.WriteParameters(product, new[] { idle });
 
             Assert.Equal(650, ((INumericValue)service.GetParameterReader(product).Read(new[] { "IDLE" }).Single().Value).Value);
+        }
+
+        [Fact]
+        public void ReviewOfInvalidParametersListsTheOutOfRangeAndTheInconsistentOnes()
+        {
+            var service = new ParameterServiceFactory(this, new UserProfile { UserId = "U1", PrimaryLanguage = "en-GB", ClientId = "C1", DealerId = "D1", UnitSystem = UnitSystem.Metric }).Create();
+            var parameters = service.GetParameterReader(service.GetSelectedProduct()).Read(false).ToList();
+            var items = new ParameterItemFactory();
+            var idle = items.CreateParameterListItem(items.CreateParameterItem(parameters.Single(p => p.Code == "IDLE")));
+            var doors = items.CreateInconsistentParameter(items.CreateParameterItem(parameters.Single(p => p.Code == "DOORS")));
+
+            var review = new InvalidParametersViewModel(new[] { doors }, new[] { idle }, new ViewModelFactory(null, null, null, null, null, null, items, null, null, null, null));
+
+            Assert.Equal("IDLE", ((IParameterListItem)review.OutOfRangeParameterListing.Parameters.Single()).Code);
+            Assert.Equal("EMS", ((IParameterNodeListItem)review.InconsistentParameterListing.Parameters.Single()).Node.ShortName);
         }
 
         [Fact]

@@ -33,6 +33,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels
                 if (outOfRangeParameterListing == null)
                 {
                     outOfRangeParameterListing = viewModelFactory.CreateParameterListingViewModel();
+                    outOfRangeParameterListing.Parameters = OutOfRangeParameters;
                 }
 
                 return outOfRangeParameterListing;
@@ -47,6 +48,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.ViewModels
                 if (inconsistentParameterListing == null)
                 {
                     inconsistentParameterListing = viewModelFactory.CreateParameterListingViewModel();
+                    inconsistentParameterListing.Parameters = InconsistentParameters.SelectMany(p => p.ParameterNodes);
                 }
 
                 return inconsistentParameterListing;
