@@ -1,10 +1,13 @@
 // 082 product history against the product history stand-in (in this process on 127.0.0.1): the current session
-// through the session repository, a session exported to its product session log and imported back.
+// through the session repository, a session exported to its product session log and imported back; a repository closes
+// the service channel it fetched through.
 using System;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using Moq;
 using ProductHistoryStandIn;
+using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Baf.BrokerServices.DirectoryService.DataContracts;
 using SeldeVan.Baf.BrokerServices.DirectoryService.ServiceContracts;
 using SeldeVan.Waf.ProductHistory.Services;
@@ -84,6 +87,21 @@ namespace ProductHistory.Tests
                 broker.Close();
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ProductInfoIsFetchedOverAChannelThatIsClosedAfterwards()
+        {
+            var reader = new Mock<IProductHistoryReaderService>();
+            reader.Setup(r => r.GetProductInfo(It.IsAny<GetProductInfoRequest>())).Returns(new GetProductInfoResponse { IsSuccess = true, Product = new SeldeVan.Waf.ProductHistory.Services.Product() });
+            var service = new Mock<IService<IProductHistoryReaderService>>();
+            service.SetupGet(s => s.Proxy).Returns(reader.Object);
+            var serviceFactory = new Mock<IServiceFactory>();
+            serviceFactory.Setup(f => f.GetProductHistoryReaderService()).Returns(service.Object);
+
+            new ProductInfoRepository(serviceFactory.Object).GetProductInfo(new ProductIdentification { Vin = "VIN1" });
+
+            service.Verify(s => s.Close(), Times.Once());
         }
     }
 }

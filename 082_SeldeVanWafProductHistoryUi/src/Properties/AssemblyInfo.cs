@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("ProductHistory.Tests")]
+[assembly: InternalsVisibleTo("DynamicProxyGenAssembly2")]

@@ -32,18 +32,26 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Repositories
         public Product GetProductInfo(ProductIdentification productIdentification)
         {
             Tracer.TraceVerboseEntered(productIdentification);
-            var proxy = serviceFactory.GetProductHistoryReaderService().Proxy;
-            var request = new GetProductInfoRequest {Product = new Product {ProductId = new ServiceCommon.ProductId { ChassisId = productIdentification.ChassisId, Vin = productIdentification.Vin }}};
-            var response = proxy.GetProductInfo(request);
-            if (!response.IsSuccess || response.Error != null)
+            var service = serviceFactory.GetProductHistoryReaderService();
+            try
             {
-                var message = (response.Error == null) ? "Unspecified error getting product information." : response.Error.Description;
-                throw new ApplicationException(message);
-            }
-            var ret = response.Product;
+                var proxy = service.Proxy;
+                var request = new GetProductInfoRequest {Product = new Product {ProductId = new ServiceCommon.ProductId { ChassisId = productIdentification.ChassisId, Vin = productIdentification.Vin }}};
+                var response = proxy.GetProductInfo(request);
+                if (!response.IsSuccess || response.Error != null)
+                {
+                    var message = (response.Error == null) ? "Unspecified error getting product information." : response.Error.Description;
+                    throw new ApplicationException(message);
+                }
+                var ret = response.Product;
 
-            Tracer.TraceVerboseLeaving(ret);
-            return ret;
+                Tracer.TraceVerboseLeaving(ret);
+                return ret;
+            }
+            finally
+            {
+                service.Close();
+            }
         }
     }
 }

@@ -32,23 +32,30 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Repositories
             Tracer.TraceVerboseEntered();
 
             var service = serviceFactory.GetProductService();
-            var proxy = service.Proxy;
-            var systemRequest = new SystemRequest { TaskList = new System.Collections.Generic.List<Task> { new GetCachedProductInformationTask() } };            
-            var systemResponse = proxy.ExecuteSystemRequest(systemRequest);
-            if (systemResponse.Error != null)
+            try
             {
-                throw new LoadProductInformationException(string.Format("The Product Service return an error: {0} - {1}", systemResponse.Error.ErrorCode, systemResponse.Error.Description));
+                var proxy = service.Proxy;
+                var systemRequest = new SystemRequest { TaskList = new System.Collections.Generic.List<Task> { new GetCachedProductInformationTask() } };            
+                var systemResponse = proxy.ExecuteSystemRequest(systemRequest);
+                if (systemResponse.Error != null)
+                {
+                    throw new LoadProductInformationException(string.Format("The Product Service return an error: {0} - {1}", systemResponse.Error.ErrorCode, systemResponse.Error.Description));
+                }
+                var taskResponse = (GetCachedProductInformationResponse)systemResponse.TaskResponseList[0];
+                if (taskResponse.Error != null)
+                {
+                    throw new LoadProductInformationException(string.Format("GetCachedProductInformationResponse return an error: {0} - {1}", taskResponse.Error.ErrorCode, taskResponse.Error.Description));
+                }
+                var product = taskResponse.Product;
+                var productIdentifierValues = product.ProductIdentifierValues;
+                var ret = new ProductIdentification { ChassisId = product.ProductIdentifierValues != null ? productIdentifierValues.ChassisId : null, Vin = product.ProductIdentifierValues != null ? productIdentifierValues.VIN : "" };
+                Tracer.TraceVerboseLeaving();
+                return ret;
             }
-            var taskResponse = (GetCachedProductInformationResponse)systemResponse.TaskResponseList[0];
-            if (taskResponse.Error != null)
+            finally
             {
-                throw new LoadProductInformationException(string.Format("GetCachedProductInformationResponse return an error: {0} - {1}", taskResponse.Error.ErrorCode, taskResponse.Error.Description));
+                service.Close();
             }
-            var product = taskResponse.Product;
-            var productIdentifierValues = product.ProductIdentifierValues;
-            var ret = new ProductIdentification { ChassisId = product.ProductIdentifierValues != null ? productIdentifierValues.ChassisId : null, Vin = product.ProductIdentifierValues != null ? productIdentifierValues.VIN : "" };
-            Tracer.TraceVerboseLeaving();
-            return ret;
         }
     }
 }

@@ -19,18 +19,26 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Repositories
         {
             Tracer.TraceVerboseEntered();
 
-            var client = this.serviceFactory.GetSecurityService().Proxy;
-            var userIdResponse = client.GetCurrentUserId(new UserIdRequest());
-
-            if (string.IsNullOrEmpty(userIdResponse.UserId))
+            var service = this.serviceFactory.GetSecurityService();
+            try
             {
-                throw new ApplicationException("No user logged in.");
+                var client = service.Proxy;
+                var userIdResponse = client.GetCurrentUserId(new UserIdRequest());
+
+                if (string.IsNullOrEmpty(userIdResponse.UserId))
+                {
+                    throw new ApplicationException("No user logged in.");
+                }
+
+                var userId = userIdResponse.UserId;
+                Tracer.TraceVerboseLeaving();
+
+                return userId;
             }
-
-            var userId = userIdResponse.UserId;
-            Tracer.TraceVerboseLeaving();
-
-            return userId;
+            finally
+            {
+                service.Close();
+            }
         }
 
         public string GetUserPreferredLanguageCode(string userId)
@@ -67,11 +75,19 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Repositories
         private SybeNia.Common.Entities.UserProfile GetUserProfile(string userId)
         {
             var request = new SybeNiaWcfServiceLibrary.UserProfileRequest { UserID = userId };
-            var client = this.serviceFactory.GetUserDataService().Proxy;
+            var service = this.serviceFactory.GetUserDataService();
+            try
+            {
+                var client = service.Proxy;
 
-            SybeNia.Common.Entities.UserProfile result = client.GetUserProfile(request);
+                SybeNia.Common.Entities.UserProfile result = client.GetUserProfile(request);
 
-            return result;
+                return result;
+            }
+            finally
+            {
+                service.Close();
+            }
         }
     }
 }
