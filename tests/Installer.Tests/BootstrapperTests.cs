@@ -53,5 +53,15 @@ namespace Installer.Tests
             Assert.True(policy.ShouldSyncExecute(Constants.NormalContentPackageID));
             Assert.False(policy.ShouldSyncExecute(Constants.NormalContentPackageID));
         }
+
+        [Fact]
+        public void RmiUserSyncIsDueOnceCoreAndRmiContentAreInstalled()
+        {
+            var policy = new SyncPolicyContext(new SyncPolicyRMIUser());
+
+            Assert.False(policy.ShouldSyncExecute(Constants.TechToolCorePackageId));
+            Assert.False(policy.ShouldSyncExecute(Constants.NormalContentPackageID));
+            Assert.True(policy.ShouldSyncExecute(Constants.RMIContentPackageID));
+        }
     }
 }

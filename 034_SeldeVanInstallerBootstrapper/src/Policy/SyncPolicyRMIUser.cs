@@ -15,7 +15,7 @@ namespace SeldeVan.Installer.Bootstrapper.Policy
                 this.coreInstalled = true;
             }
 
-            if (packageInstalled == Constants.NormalContentPackageID)
+            if (packageInstalled == Constants.RMIContentPackageID)
             {
                 this.rmiContentInstalled = true;
             }
