@@ -230,6 +230,7 @@ namespace SeldeVan.Installer.SybeNiaSynchronization
 					// a failed login goes to Start, which retries once and then exits with LoginFailed
 					throw;
 				}
+				Environment.Exit((int)SybeNiaSyncStatusCode.SyncFailed);
 			}
 			finally
 			{
