@@ -1,10 +1,13 @@
 using System.Linq;
 using System.ServiceModel;
+using Moq;
+using ProductServiceStandIn;
 using SeldeVan.Baf.NetworkServices.SecurityService.ServiceContracts;
 using SeldeVan.Baf.Utility.ServiceContracts.Helpers;
 using SeldeVan.Waf.LoggedProductData.Services;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.LoggedProductDataDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain;
+using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain.Exceptions;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductProfileDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Domains.UserDomain;
 using SeldeVan.Waf.LoggedProductData.Ui.Presenters;
@@ -51,6 +54,19 @@ namespace LoggedProductData.Tests
                 Assert.Equal("TECH1", presenter.User.UserId);
                 Assert.False(presenter.User.CanReadoutLpd);
             }
+        }
+
+        [Fact]
+        public void Refresh_WhenNoProductIsConnected_ReportsTheProductNotConnected()
+        {
+            var service = new Mock<IProductService>();
+            service.Setup(s => s.ExecuteSystemRequest(It.IsAny<SystemRequest>())).Returns(new SystemResponse { Error = Errors.NoConnectedProduct() });
+            var factory = new Mock<SeldeVan.Waf.LoggedProductData.Ui.Proxies.IServiceFactory>();
+            factory.Setup(f => f.CanCreateBinding()).Returns(true);
+            factory.Setup(f => f.GetProductService()).Returns(new TestService<IProductService>(service.Object));
+            var productManager = new ProductManager(factory.Object, Mock.Of<IUserManager>());
+
+            Assert.Throws<ProductNotConnectedException>(() => productManager.Refresh());
         }
 
         /// <summary>The plug-in's service factory over the test environment (no readout service is needed here).</summary>

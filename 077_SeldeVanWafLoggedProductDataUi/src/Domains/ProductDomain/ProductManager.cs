@@ -278,7 +278,7 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Domains.ProductDomain
       }
       else if (response.Error.ErrorCode == 100)
       {
-        HandleError(response.Error, "GetSelectedProductIdentifier");
+        throw HandleError(response.Error, "GetSelectedProductIdentifier");
       }
       else
       {
