@@ -69,6 +69,28 @@ namespace LoggedProductData.Tests
             Assert.Throws<ProductNotConnectedException>(() => productManager.Refresh());
         }
 
+        [Fact]
+        public void Refresh_AfterTheProductIsGone_ShowsItNotConnectedAndUnauthorized()
+        {
+            MainViewPresenter presenter;
+            using (var environment = new LpdEnvironment(18787, true))
+            {
+                var factory = new PluginServiceFactory(environment);
+                presenter = new MainViewPresenter(new UserManager(factory), new ProductManager(factory), new ProductProfileManager(factory), new LoggedProductDataManager(factory));
+                presenter.RefreshViewModel();
+                Assert.True(presenter.IsProductConnected);
+                Assert.True(presenter.User.CanReadoutLpd);
+            }
+
+            using (new LpdEnvironment(18787, true, "<ProductDescription><Adapter Id='ADP-1' VendorName='Vendor' IsProductConnected='false' /></ProductDescription>"))
+            {
+                presenter.RefreshViewModel();
+
+                Assert.False(presenter.IsProductConnected);
+                Assert.False(presenter.User.CanReadoutLpd);
+            }
+        }
+
         /// <summary>The plug-in's service factory over the test environment (no readout service is needed here).</summary>
         private sealed class PluginServiceFactory : SeldeVan.Waf.LoggedProductData.Ui.Proxies.IServiceFactory
         {

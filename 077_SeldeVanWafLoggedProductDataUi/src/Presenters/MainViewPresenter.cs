@@ -415,6 +415,11 @@ namespace SeldeVan.Waf.LoggedProductData.Ui.Presenters
                 string chassisSeries = null == SelectedProductIdentifier.ChassisId ? null : SelectedProductIdentifier.ChassisId.ChassisSeries;
                 BusinessArea = null == SelectedProductIdentifier.ChassisId ? null : ProductProfileManager.GetBusinessAreaByChassisSeries(chassisSeries);
             }
+            else
+            {
+                IsProductConnected = false;
+                BusinessArea = null;
+            }
 
             IsProductServiceLocked = ProductManager.GetLockInformation().IsLocked;
             LockingAppId = ProductManager.GetLockInformation().ServiceId;
