@@ -117,6 +117,22 @@ namespace LoggedProductData.Tests
             }
         }
 
+        [Fact]
+        public void ProductServiceGoneWhenTheDataArrives_PausesTheReadout()
+        {
+            using (var environment = new LpdEnvironment(18789, false))
+            {
+                var facade = new LoggedProductDataFacade();
+                facade.StartDataReadOut(FullReadoutRequest());
+                Assert.True(environment.DataRequestSent.WaitOne(TimeSpan.FromSeconds(30)), "the data request was not sent");
+
+                environment.StopProductService();
+                environment.CompletionGate.Set();
+
+                Assert.True(WaitFor(() => facade.GetReadoutStatus(new GetReadoutStatusRequest()).ReadoutStatus == ReadoutStatus.Paused, TimeSpan.FromSeconds(30)));
+            }
+        }
+
         internal static bool WaitFor(Func<bool> condition, TimeSpan timeout)
         {
             var end = DateTime.UtcNow + timeout;

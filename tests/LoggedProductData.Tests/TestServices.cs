@@ -194,6 +194,12 @@ namespace LoggedProductData.Tests
             File.Delete(Path.Combine(ContentFolder, "LPDClosedSessions.xml"));
         }
 
+        /// <summary>Stops the stand-in product service (its duplex side too); Dispose then leaves it stopped.</summary>
+        public void StopProductService()
+        {
+            host.Dispose();
+        }
+
         public void AddReport(string path)
         {
             lock (reports)

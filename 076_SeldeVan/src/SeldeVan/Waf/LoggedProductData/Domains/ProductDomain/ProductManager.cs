@@ -1140,7 +1140,7 @@ namespace SeldeVan.Waf.LoggedProductData.Domains.ProductDomain
             catch (Exception exception)
             {
                 Tracer.TraceException(exception);
-                return null;
+                return new List<Code>();
             }
             finally
             {
