@@ -186,9 +186,9 @@ namespace SeldeVan.TechTool2.InstallationCheck
 
             var query = from file in filesInDir.GetFiles("*.log*", SearchOption.AllDirectories)
                         where file.CreationTime.Year == dt.Year && file.CreationTime.Month == dt.Month && file.CreationTime.Day == dt.Day
-                        select file.Name;
+                        select file.FullName;
 
-            var filtered = query.ToArray().Where(x => x.Contains(fileNameHint)).ToArray();
+            var filtered = query.ToArray().Where(x => System.IO.Path.GetFileName(x).Contains(fileNameHint)).ToArray();
 
             if (filtered.Length > 0)
             {
@@ -199,10 +199,11 @@ namespace SeldeVan.TechTool2.InstallationCheck
                 if (CheckCancel()) return;
 
                 UpdateGui(string.Format("Copying file: {0}.", fileName), "SetSubProgress");
-                String sourceFileName = System.IO.Path.Combine(path, fileName);
-                String destFileName = System.IO.Path.Combine(_collectedLogsFolder, fileName);
+                String sourceFileName = fileName;
+                String destFileName = System.IO.Path.Combine(_collectedLogsFolder, System.IO.Path.GetFileName(fileName));
 
-                if (File.Exists(sourceFileName))
+                // A file found in the collected logs folder itself (a subfolder of ProgramData's) is already there.
+                if (File.Exists(sourceFileName) && !sourceFileName.Equals(destFileName, StringComparison.OrdinalIgnoreCase))
                 {
                     if (File.Exists(destFileName))
                     {
