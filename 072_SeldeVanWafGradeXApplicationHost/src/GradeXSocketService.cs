@@ -289,6 +289,14 @@ namespace SeldeVan.Waf.GradeXApplicationHost.Ui.Service.GradeXUi
                 throw new GradeXUiServiceConnectionTimeoutException("Socket connection is not available.");
             }
 
+            lock (this.responseQueue)
+            {
+                // A reply that came after its request had timed out is discarded, so that this request
+                // cannot read it as its own.
+                this.responseQueue.Clear();
+                this.responseEvent.Reset();
+            }
+
             connection.WriteLine(protocol.Serialize());
         }
 

@@ -96,6 +96,31 @@ namespace BCom.Tests
             }
         }
 
+        [Fact]
+        public void AReplyThatComesAfterItsRequestTimedOut_IsNotTakenAsTheNextRequestsReply()
+        {
+            var service = new GradeXSocketService(new GradeXSocketConnectionFactory("127.0.0.1", Port));
+            using (var peer = Accept("LATE"))
+            using (service)
+            {
+                Exception failure = null;
+                var keyEvent = new ManualResetEvent(false);
+                service.KeyPressed += (s, e) => keyEvent.Set();
+                var request = new Thread(() => failure = Record(() => { var busy = service.IsBusy; }));
+                request.Start();
+                Assert.IsType<IsBusyRequest>(peer.ReadLine().Deserialize().Message);
+                Assert.True(request.Join(TimeSpan.FromSeconds(30)));
+                Assert.IsType<GradeXUiServiceReadTimeoutException>(failure);
+
+                // The late reply, then a key press: once the key press is raised, the reply has been received.
+                peer.WriteLine(new Protocol(new IsBusyResponse { IsBusy = true, Result = new RequestResult { Success = true } }).Serialize());
+                peer.WriteLine(new Protocol(new KeyEvent { Key = "F1" }).Serialize());
+                Assert.True(keyEvent.WaitOne(TimeSpan.FromSeconds(10)));
+
+                Assert.False(AskIsBusy(service, peer, false));
+            }
+        }
+
         /// <summary>The service asks whether the tool is busy; the peer answers.</summary>
         private static bool AskIsBusy(GradeXSocketService service, Peer peer, bool answer)
         {
