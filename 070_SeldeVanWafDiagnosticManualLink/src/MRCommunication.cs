@@ -386,10 +386,13 @@ namespace SeldeVan.Waf.DiagnosticManualLink
                 Byte[] bytes = new Byte[10];
                 Decoder decoder = Encoding.UTF8.GetDecoder();
                 Char[] chars = new Char[10];
+                int readBytes = -1;
 
-                while (_networkStream.DataAvailable)
+                // The answer may come in several segments: reading goes on until its closing tag has come
+                // (or the MR System closes the connection).
+                while (_networkStream.DataAvailable || (readBytes != 0 && !responseData.Contains("</xmlresponse>")))
                 {
-                    int readBytes = _networkStream.Read(bytes, 0, 10);
+                    readBytes = _networkStream.Read(bytes, 0, 10);
                     int charCount = decoder.GetChars(bytes, 0, readBytes, chars, 0);
                     responseData = responseData + new string(chars, 0, charCount);
                 }
