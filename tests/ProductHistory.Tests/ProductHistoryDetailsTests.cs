@@ -46,6 +46,28 @@ namespace ProductHistory.Tests
         }
 
         [Fact]
+        public void StoredParametersOfOneUnitAreConvertedEachToTheSystemOfItsArchitecture()
+        {
+            var items = new List<StoredParameterItem>
+            {
+                new StoredParameterItem { DoId = "P1", ParameterArchitecture = ArchitectureTypeEnum.Tea2, ValueRecord = new SeldeVan.Waf.Common.ValueRecord.ScalarRecord("km/h", null, 80m, 0) },
+                new StoredParameterItem { DoId = "P2", ParameterArchitecture = ArchitectureTypeEnum.Tea3, ValueRecord = new SeldeVan.Waf.Common.ValueRecord.ScalarRecord("km/h", null, 90m, 0) }
+            };
+            var userData = new Mock<SeldeVan.Waf.ProductHistory.Ui.Repositories.IUserDataRepository>();
+            userData.Setup(u => u.GetUserUnitSystem(It.IsAny<string>())).Returns("US");
+            var sent = new List<ConvertUnitTask>();
+            var productService = new Mock<IProductServiceProxy>();
+            productService.Setup(p => p.ExecuteSystemRequest<ConvertUnitTask, ConvertUnitResponse>(It.IsAny<IEnumerable<ConvertUnitTask>>()))
+                .Returns((IEnumerable<ConvertUnitTask> tasks) => { sent.AddRange(tasks); return tasks.Select(t => new ConvertUnitResponse { Id = t.Id, NewUnit = "mph", Values = t.Values.Select(v => v / 1.609344).ToArray() }).ToList(); });
+
+            new StoredParameterUnitConverter(productService.Object, userData.Object).ConvertUnits(items);
+
+            Assert.Equal(new[] { MeasurementSystemType.Us_Tea2WithImperial, MeasurementSystemType.Us_Tea3WithImperial }, sent.Select(t => t.TargetMeasurementSystem).ToArray());
+            Assert.Equal(new[] { new[] { 80.0 }, new[] { 90.0 } }, sent.Select(t => t.Values));
+            Assert.Equal(new[] { "mph", "mph" }, items.Select(i => i.Unit));
+        }
+
+        [Fact]
         public void FreezeFrameValuesShowTheirNumberInACommaCultureWhetherConvertedOrNot()
         {
             var culture = Thread.CurrentThread.CurrentCulture;

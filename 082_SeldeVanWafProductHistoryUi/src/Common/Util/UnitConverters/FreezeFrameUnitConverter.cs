@@ -3,7 +3,7 @@
  * measurement system the caller chooses. ConvertUnits numbers each item by its position in the
  * list and hands one request per item to the inherited AddToTasks. It sends all collected tasks in
  * a single ExecuteConvertUnitTask call and then walks the responses, using each response's Id as
- * the source-unit key. The inherited GetIndexListForUnit maps that key back to item positions, so
+ * the target-system and source-unit key. The inherited GetIndexListForUnit maps that key back to item positions, so
  * the list must keep the same order and length between building the tasks and writing the results
  * back.
  */

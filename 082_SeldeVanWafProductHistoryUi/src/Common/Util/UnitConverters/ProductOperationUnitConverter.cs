@@ -219,7 +219,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
             foreach (var response in responseList)
             {
                 string oldUnit = response.Id;
-                // The response Id serves as the source-unit key; responses that IsConverted
+                // The response Id serves as the target-system and source-unit key; responses that IsConverted
                 // rejects leave their steps' records untouched.
                 if (this.IsConverted(response, oldUnit))
                 {

@@ -91,7 +91,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
             foreach (var response in responseList)
             {
                 string oldUnit = response.Id;
-                // The response Id serves as the source-unit key; items covered by a response that
+                // The response Id serves as the target-system and source-unit key; items covered by a response that
                 // IsConverted rejects keep their existing record.
                 if (this.IsConverted(response, oldUnit))
                 {

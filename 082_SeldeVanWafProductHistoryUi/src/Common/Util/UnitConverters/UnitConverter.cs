@@ -90,14 +90,15 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 
 		private void AddValueAndUnit(int index, string propertyName, string unit, double value, ICollection<ConvertUnitTask> taskList, MeasurementSystemType targetMeasurementSystemType)
 		{
-			if (!this.indexLists.ContainsKey(unit) || !taskList.Any(t => t.Id == unit))
+			var id = targetMeasurementSystemType + ":" + unit;
+			if (!this.indexLists.ContainsKey(id) || !taskList.Any(t => t.Id == id))
 			{
-				this.indexLists[unit] = new List<IndexPropertyName>();
+				this.indexLists[id] = new List<IndexPropertyName>();
 				this.AddTask(taskList, unit, targetMeasurementSystemType);
 			}
 
-			this.indexLists[unit].Add(new IndexPropertyName(index, propertyName));
-			this.AddValueToTask(taskList, unit, value);
+			this.indexLists[id].Add(new IndexPropertyName(index, propertyName));
+			this.AddValueToTask(taskList, id, value);
 		}
 
 		protected List<IndexPropertyName> GetIndexListForUnit(string unit)
@@ -160,7 +161,7 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 		{
 			return new ConvertUnitTask
 			{
-				Id = unit,
+				Id = targetMeasurementSystemType + ":" + unit,
 				CurrentUnit = unit,
 				NumberOfDecimals = 0,
 				TargetMeasurementSystem = targetMeasurementSystemType,
@@ -170,7 +171,8 @@ namespace SeldeVan.Waf.ProductHistory.Ui.Common.Util.UnitConverters
 
 		protected bool IsConverted(ConvertUnitResponse response, string oldUnit)
 		{
-			return response.Values != null && response.Values.Length != 0 && !string.IsNullOrEmpty(response.NewUnit) && response.NewUnit != oldUnit;
+			// oldUnit is the task's Id: the target system, ':' and the unit converted from.
+			return response.Values != null && response.Values.Length != 0 && !string.IsNullOrEmpty(response.NewUnit) && response.NewUnit != oldUnit.Substring(oldUnit.IndexOf(':') + 1);
 		}
 
 		protected ScalarRecord CreateScalarRecord(string newUnit, decimal newValue, ScalarRecord oldScalarRecord)
