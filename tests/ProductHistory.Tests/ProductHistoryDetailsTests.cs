@@ -68,6 +68,30 @@ namespace ProductHistory.Tests
         }
 
         [Fact]
+        public void OperationIsShownWhenItsParameterCaptionsCannotBeHad()
+        {
+            var sessionInfo = new Mock<SeldeVan.Waf.ProductHistory.Ui.Repositories.ISessionInfoRepository>();
+            sessionInfo.Setup(r => r.GetTaskDetailsOperation(It.IsAny<System.Guid>())).Returns(new Services.Operation
+            {
+                OperationNumber = "OP-7", OperationStatus = "Pass",
+                OperationSteps = new List<Services.OperationStep> { new Services.SoftwareDownload { Name = "SWDL", OperationStepType = Services.OperationStepTypes.SWDL, NodesBefore = new List<Services.Node>(), NodesAfter = new List<Services.Node>() } }
+            });
+            var productService = new Mock<IProductServiceProxy>();
+            productService.Setup(p => p.ExecuteSystemRequest<GetSoftwareCaptionsTask, GetSoftwareCaptionsResponse>(It.IsAny<IEnumerable<GetSoftwareCaptionsTask>>()))
+                .Returns(new List<GetSoftwareCaptionsResponse> { new GetSoftwareCaptionsResponse { SoftwareCaptions = new List<SoftwareCaption>() } });
+            productService.Setup(p => p.ExecuteSystemRequest<GetParameterCaptionsTask, GetParameterCaptionsResponse>(It.IsAny<IEnumerable<GetParameterCaptionsTask>>()))
+                .Returns(new List<GetParameterCaptionsResponse> { new GetParameterCaptionsResponse { Error = new Error { ErrorCode = 100, Description = "No captions" } } });
+            var viewModel = new SeldeVan.Waf.ProductHistory.Ui.ViewModels.ProductOperationsViewViewModel(sessionInfo.Object,
+                new Mock<SeldeVan.Waf.ProductHistory.Ui.Repositories.IUserDataRepository>().Object, null, productService.Object, new Services.TaskData(),
+                Mock.Of<SeldeVan.Waf.ProductHistory.Ui.Common.IProductHistoryContext>(c => c.ProductIdentification == new ProductIdentification { ChassisId = new SeldeVan.Waf.Services.Common.ChassisId { ChassisSeries = "A", ChassisNumber = "123456" } }), new NodeCaptionLookupFactory(null), new NodeIdStringParser());
+
+            viewModel.LoadChildren();
+
+            Assert.Equal("OP-7", viewModel.ProductOperationInformation.OperationNumber);
+            Assert.Equal("SWDL", Assert.Single(viewModel.ProductOperationInformation.OperationSteps).Name);
+        }
+
+        [Fact]
         public void FreezeFrameValuesShowTheirNumberInACommaCultureWhetherConvertedOrNot()
         {
             var culture = Thread.CurrentThread.CurrentCulture;

@@ -280,6 +280,11 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
 
                 this.UpdateParameterCaptions(operationInformation, response.ParameterCaptions);
             }
+            catch (Exception ex)
+            {
+                /* A caption failure leaves the steps without parameter names; the operation is still shown. */
+                Tracer.TraceException(ex);
+            }
             finally
             {
                 Tracer.TraceVerboseLeaving();
