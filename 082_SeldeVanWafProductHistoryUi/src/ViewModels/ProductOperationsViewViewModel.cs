@@ -221,7 +221,10 @@ namespace SeldeVan.Waf.ProductHistory.Ui.ViewModels
         private void ViewOperation(object obj)
         {
             Tracer.TraceVerboseEntered();
-            MainView.Instance.ShowGradeX(this.lazyProductOperationInformation.Value.ReplayId, this.lazyProductOperationInformation.Value.ReplayFile);
+            if (this.lazyProductOperationInformation.Value != null)
+            {
+                MainView.Instance.ShowGradeX(this.lazyProductOperationInformation.Value.ReplayId, this.lazyProductOperationInformation.Value.ReplayFile);
+            }
             Tracer.TraceVerboseLeaving();
         }
 
