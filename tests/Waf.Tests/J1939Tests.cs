@@ -171,6 +171,20 @@ namespace Waf.Tests
         }
 
         [Fact]
+        public void ActiveFaultsWhoseSpnsDifferAbove16BitsAreBothReturned()
+        {
+            // DM1: SPN 1 FMI 1 and SPN 65537 (0x10001) FMI 1, each with occurrence count 1.
+            var bus = new SimulatedJ1939Bus().Ecu(0x31, Dm1, 0x00, 0xFF, 0x01, 0x00, 0x01, 0x01, 0x01, 0x00, 0x21, 0x01);
+            var request = RequestFactory.CreateFaultRequest(bus);
+            request.Node = new J1939Node(0x31);
+            request.Properties = new J1939FaultRequestProperties(J1939FaultProperties.Active);
+
+            var faults = request.Execute().Cast<J1939Fault>().OrderBy(f => f.SPN).ToList();
+
+            Assert.Equal(new[] { 1, 65537 }, faults.Select(f => f.SPN));
+        }
+
+        [Fact]
         public void FaultClearingListsOnlyTheNodesThatAcknowledge()
         {
             var bus = new SimulatedJ1939Bus().Acknowledges(0x21, Dm3).Acknowledges(0x21, Dm11).Acknowledges(0x22, 0);

@@ -15,7 +15,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
     private J1939FaultId _faultId;
     private bool _active;
     private string _fmiCaption;
-    private short _identifier;
+    private int _identifier;
     private string _caption;
     private J1939Status _dtcStatus;
 
@@ -27,8 +27,8 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
 
       _nodeId = nodeId;
       _dtc = dtc;
-      _faultId = new J1939FaultId(_dtc.FMI, (short) _dtc.SPN);
-      _identifier = (short)_dtc.SPN;
+      _faultId = new J1939FaultId(_dtc.FMI, _dtc.SPN);
+      _identifier = _dtc.SPN;
       _active = active;
 
       Tracer.TraceVerboseLeaving();
@@ -96,7 +96,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
       get { return _dtc.SPN; }
     }
     
-    public short Identifier
+    public int Identifier
     {
       get { return _identifier; }
     }

@@ -14,7 +14,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
         private byte _fmi;
 
         /// <summary> The fault identifier </summary>
-        private short _identifier;
+        private int _identifier;
 
         /// <summary>
         /// Construct based on SPN address
@@ -22,7 +22,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
         /// </summary>
         /// <param name="fmi">Failure mode identifier</param>
         /// <param name="identifier">Fault identifier</param>
-        public J1939FaultId(byte fmi, short identifier)
+        public J1939FaultId(byte fmi, int identifier)
         {
             Tracer.TraceVerboseEntered();
             this._fmi = fmi;
@@ -36,7 +36,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Faults
             get { return this._fmi; }
         }
 
-        public short Identifier
+        public int Identifier
         {
             get { return this._identifier; }
         }
