@@ -56,7 +56,9 @@ namespace Waf.Tests
         public bool Open(Protocol protocol) => true;
         public void Close() { }
         public byte[] GetHardwareStatus(short blockOnRequest) => new byte[16];
-        public short SendCommand(short commandNumber, byte[] clientCommand, short messageSize) => 0;
+        public Exception Failure { get; set; }
+
+        public short SendCommand(short commandNumber, byte[] clientCommand, short messageSize) => Failure == null ? (short)0 : throw Failure;
         public bool SetBlockTimeout(int timeout) => true;
         public string GetErrorMsg(short errorCode) => "error " + errorCode;
 
@@ -182,6 +184,19 @@ namespace Waf.Tests
             var faults = request.Execute().Cast<J1939Fault>().OrderBy(f => f.SPN).ToList();
 
             Assert.Equal(new[] { 1, 65537 }, faults.Select(f => f.SPN));
+        }
+
+        [Fact]
+        public void FaultRequestThatFailsOnTheAdapterReturnsTheError()
+        {
+            var bus = new SimulatedJ1939Bus { Failure = new InvalidOperationException("adapter unplugged") }.Ecu(0x31, Dm1, 0x00, 0xFF, 0x64, 0x00, 0x01, 0x03);
+            var request = RequestFactory.CreateFaultRequest(bus);
+            request.Node = new J1939Node(0x31);
+            request.Properties = new J1939FaultRequestProperties(J1939FaultProperties.Active);
+
+            var results = request.Execute();
+
+            Assert.NotEmpty(results.Errors);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Threading;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.VehicleCom.Commands;
 using SeldeVan.Waf.VehicleCom.Common.Enums;
+using SeldeVan.Waf.VehicleCom.Common.Error;
 using SeldeVan.Waf.VehicleCom.DataSource;
 using SeldeVan.Waf.VehicleCom.Entities;
 using SeldeVan.Waf.VehicleCom.Properties;
@@ -147,6 +148,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             }
             catch (Exception e)
             {
+                faultResults = new J1939FaultResults(null, new List<FaultException> { new FaultException(null, e) });
                 FaultRequestAsyncCompletedArgs args = new FaultRequestAsyncCompletedArgs(null, e, false, null);
                 if (AsyncOpCompleted != null)
                 {
