@@ -1,7 +1,10 @@
+using System;
 using System.Globalization;
 using System.Threading;
+using Microsoft.Win32;
 using SeldeVan.Waf.Common;
 using SeldeVan.Waf.Common.ExtensionMethods;
+using SeldeVan.Waf.Utility.Shared.Helpers;
 using Xunit;
 
 namespace Waf.Tests
@@ -37,6 +40,34 @@ namespace Waf.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AValueWrittenToAMachineKeyOpenedWritableIsReadBack()
+        {
+            string name = @"SOFTWARE\WafTests\" + Guid.NewGuid().ToString("N");
+            try
+            {
+                using (RegistryKey machine = Registry.LocalMachine.CreateSubKey(name))
+                {
+                    machine.SetValue("Mode", "Online");
+                }
+
+                using (RegistryKey writable = RegistryHelper.OpenKey(@"HKEY_LOCAL_MACHINE\" + name, true))
+                {
+                    writable.SetValue("Mode", "Offline");
+                }
+
+                using (RegistryKey read = RegistryHelper.OpenKey(@"HKEY_LOCAL_MACHINE\" + name))
+                {
+                    Assert.Equal("Offline", read.GetValue("Mode"));
+                }
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\WafTests", false);
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\WafTests", false);
             }
         }
     }

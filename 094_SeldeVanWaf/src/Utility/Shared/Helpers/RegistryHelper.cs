@@ -102,6 +102,7 @@ namespace SeldeVan.Waf.Utility.Shared.Helpers
                             {
                                 // The key doesn't exist in HKCU. Copy it from HKLM
                                 CopyKey(parentRegistryKey, currentUserRegistryKey, subKeyName);
+                                return currentUserRegistryKey.OpenSubKey(subKeyName, writable);
                             }
                         }
                     }
