@@ -6,6 +6,7 @@ using System.Threading;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.VehicleCom.Commands;
 using SeldeVan.Waf.VehicleCom.Common;
+using SeldeVan.Waf.VehicleCom.Common.Error;
 using SeldeVan.Waf.VehicleCom.Entities;
 using SeldeVan.Waf.VehicleCom.Properties;
 using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939;
@@ -114,6 +115,7 @@ namespace SeldeVan.Waf.VehicleCom.SaeJ1939.Requests
             }
             catch (Exception e)
             {
+                results = new J1939CalibrationResults(null, new List<FaultException> { new FaultException(null, e) });
                 CalibrationRequestAsyncCompletedArgs e2 = new CalibrationRequestAsyncCompletedArgs(null, e, false, this.userState);
 
                 if (this.AsyncOpCompleted != null)

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SeldeVan.Waf.VehicleCom.Commands;
+using SeldeVan.Waf.VehicleCom.Common.Error;
 using SeldeVan.Waf.VehicleCom.Entities;
 using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results;
 using SeldeVan.Waf.VehicleCom.Results;
@@ -115,6 +116,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.FaultRequest
             }
             catch (Exception ex)
             {
+                result = new J1939FaultClearingResults(null, new List<FaultException> { new FaultException(null, ex) });
                 var asyncCompletedArgs = new FaultClearingAsyncCompletedArgs(null, ex, false, asyncUserState);
 
                 if (AsyncOpCompleted != null)

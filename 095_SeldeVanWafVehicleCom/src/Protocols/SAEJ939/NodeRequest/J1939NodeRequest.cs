@@ -7,6 +7,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 	using Baf.Utility.Tracing;
 	using Entities;
 	using SeldeVan.Waf.VehicleCom.Commands;
+	using SeldeVan.Waf.VehicleCom.Common.Error;
 	using SeldeVan.Waf.VehicleCom.DataSource;
 	using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results;
 	using SeldeVan.Waf.VehicleCom.Results;
@@ -104,6 +105,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.NodeRequest
 			}
 			catch (Exception exception)
 			{
+				results = new J1939NodeResults(null, new List<FaultException> { new FaultException(null, exception) });
 				this.OnAsyncOpCompleted(new NodeRequestAsyncCompletedArgs(new J1939NodeResults(null), exception, false, this.userState));
 			}
 

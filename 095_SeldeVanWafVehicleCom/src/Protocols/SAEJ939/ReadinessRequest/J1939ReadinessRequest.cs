@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using SeldeVan.Baf.Utility.Tracing;
 using SeldeVan.Waf.VehicleCom.Commands;
+using SeldeVan.Waf.VehicleCom.Common.Error;
 using SeldeVan.Waf.VehicleCom.Entities;
 using SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.Results;
 using SeldeVan.Waf.VehicleCom.Results;
@@ -145,6 +146,7 @@ namespace SeldeVan.Waf.VehicleCom.Protocols.SAEJ939.ReadinessRequest
 			}
 			catch (Exception e)
 			{
+				results = new J1939ReadinessResults(null, new List<FaultException> { new FaultException(null, e) });
 				var args = new ReadinessRequestAsyncCompletedArgs(null, e, false, userState);
 				if (AsyncOpCompleted != null)
 					AsyncOpCompleted(this, args);
