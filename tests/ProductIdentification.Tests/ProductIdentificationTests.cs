@@ -45,6 +45,7 @@ namespace ProductIdentification.Tests
 
         private StandInHost host;
         private ChannelFactory<IProductService> channels;
+        private readonly List<Mock<IService<IProductService>>> services = new List<Mock<IService<IProductService>>>();
 
         private ProductManager ManagerOn(string description)
         {
@@ -57,6 +58,7 @@ namespace ProductIdentification.Tests
             {
                 var service = new Mock<IService<IProductService>>();
                 service.SetupGet(s => s.Proxy).Returns(channels.CreateChannel());
+                services.Add(service);
                 return service.Object;
             });
             var user = new Mock<IUserManager>();
@@ -82,6 +84,16 @@ namespace ProductIdentification.Tests
             Assert.True(product.IsConnected);
             Assert.Equal("PRD-1", product.ProductId);
             Assert.Equal("Vendor", product.Adapter.Name);
+        }
+
+        [Fact]
+        public void ReidentifyingTheConnectedProductClosesEveryServiceItOpens()
+        {
+            var manager = ManagerOn("<ProductDescription><Adapter Id='ADP-1' VendorName='Vendor' IsProductConnected='true'><Device Id='1' Name='USB' /></Adapter>" + Product + "</ProductDescription>");
+
+            manager.GetConnectedProduct(true);
+
+            Assert.All(services, s => s.Verify(x => x.Close()));
         }
 
         [Fact]

@@ -275,7 +275,14 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
 
             SystemRequest request = CreateSystemRequest();
             request.TaskList = new List<Task>() { new SystemTasks.RefreshPhysicalNodesTask() };
-            productService.Proxy.ExecuteSystemRequest(request);
+            try
+            {
+                productService.Proxy.ExecuteSystemRequest(request);
+            }
+            finally
+            {
+                productService.Close();
+            }
             Tracer.TraceVerboseLeaving();
         }
 
