@@ -97,6 +97,14 @@ namespace ProductIdentification.Tests
         }
 
         [Fact]
+        public void MileageOfAProductOtherThanTheConnectedOneIsNotRead()
+        {
+            var manager = ManagerOn("<ProductDescription><Adapter Id='ADP-1' VendorName='Vendor' IsProductConnected='true'><Device Id='1' Name='USB' /></Adapter>" + Product + "</ProductDescription>");
+
+            Assert.Throws<SelectedProductDifferentFromConnectedException>(() => manager.ReadMileage("PRD-2"));
+        }
+
+        [Fact]
         public void NoAdapterIsReportedAsAdapterNotConnected()
         {
             var manager = ManagerOn("<ProductDescription>" + Product + "</ProductDescription>");

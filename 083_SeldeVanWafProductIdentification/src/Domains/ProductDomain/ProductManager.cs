@@ -1125,6 +1125,7 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
             string mileage = string.Empty;
 
             Tracer.TraceVerboseEntered();
+            request.ProductId = productId;
             request.TaskList = new List<Task>() { new DataTasks.ReadMileageTask()
             {
                 TargetUnit = this.GetTargetUnitType()}
