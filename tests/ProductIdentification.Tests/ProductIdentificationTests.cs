@@ -105,6 +105,22 @@ namespace ProductIdentification.Tests
         }
 
         [Fact]
+        public void CentralDataDownloadForAListThatTheServiceFailsIsReported()
+        {
+            var proxy = new Mock<IProductService>();
+            proxy.Setup(p => p.ExecuteSystemRequest(It.IsAny<Service.SystemRequest>())).Returns(new Service.SystemResponse { Error = new Service.CSDownloadDataFailed { Description = "Central system not reached" } });
+            var service = new Mock<IService<IProductService>>();
+            service.SetupGet(s => s.Proxy).Returns(proxy.Object);
+            var factory = new Mock<IServiceFactory>();
+            factory.Setup(f => f.GetProductService()).Returns(service.Object);
+            var user = new Mock<IUserManager>();
+            user.SetupGet(u => u.CurrentUser).Returns(new User { UserId = "U1" });
+            var manager = new ProductManager(factory.Object, user.Object, new Mock<IProductProfileManager>().Object);
+
+            Assert.Throws<CentralDataDownloadFailedException>(() => manager.DownloadCentralData(new List<IEswpsProduct> { new EswpsProduct { VIN = "VIN1" } }));
+        }
+
+        [Fact]
         public void NoAdapterIsReportedAsAdapterNotConnected()
         {
             var manager = ManagerOn("<ProductDescription>" + Product + "</ProductDescription>");

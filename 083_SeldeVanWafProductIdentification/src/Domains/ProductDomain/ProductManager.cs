@@ -661,6 +661,10 @@ namespace SeldeVan.Waf.ProductIdentification.Ui.Domains.ProductDomain
                         }
                     }
                 }
+                else
+                {
+                    HandleError(systemResponse.Error);
+                }
                 Tracer.TraceVerboseLeaving(retrievedAt);
                 return retrievedAt;
             }
