@@ -72,6 +72,16 @@ namespace ParameterProgramming.Tests
         }
 
         [Fact]
+        public void ProductDisconnectedDuringTheFullReadout()
+        {
+            var service = world.CreateParameterService();
+            var reader = service.GetParameterReader(service.GetSelectedProduct());
+            world.Fail<ReadProductParametersTask>(ProductServiceProxyExceptionReason.NoConnectedProduct);
+
+            Assert.Throws<NoProductConnectedException>(() => reader.Read(false).ToList());
+        }
+
+        [Fact]
         public void NoProductSelected()
         {
             world.Fail<GetCachedProductInformationTask>(ProductServiceProxyExceptionReason.NoProductSelected);

@@ -86,7 +86,7 @@ namespace SeldeVan.Waf.ParameterProgramming.Ui.Domains.Parameter.ApciPlusParamet
 
                     if (progressive)
                     {
-                        parameters = this.PerformProgressiveReadout(proxy, filter, codes);
+                        parameters = this.PerformProgressiveReadout(proxy, filter, codes).ToList();
                     }
                     else
                     {
