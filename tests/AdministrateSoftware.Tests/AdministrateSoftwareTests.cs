@@ -43,6 +43,7 @@ namespace AdministrateSoftware.Tests
                 ServicesUrls = new[]
                 {
                     new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementAdmin).FullName, Url = EswServices.AdminAddress },
+                    new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IESWManagementProductUpdateExtended).FullName, Url = EswServices.ProductUpdateAddress },
                     new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(ISecurityServiceExtended).FullName, Url = "net.tcp://127.0.0.1:18964/SecurityService" },
                     new ServiceUrl { Endpoint = "netTcpEndpoint", Interface = typeof(IConnectivityServiceExtended).FullName, Url = "net.tcp://127.0.0.1:18965/ConnectivityService" }
                 }
@@ -169,6 +170,22 @@ namespace AdministrateSoftware.Tests
                 adapter.Cancel(status.JobId);
                 Assert.DoesNotContain(services.Esw.Products.SelectMany(p => p.CachedJobs), j => j.JobId == status.JobId);
             }
+        }
+
+        /// <summary>A transfer status the adapter cannot process (the service's Error state without error details) ends the
+        /// transfer with an error to the download dialog, as a failed one does.</summary>
+        [Fact]
+        public void TransferFiles_AStatusThatCannotBeProcessedIsReportedAsAnError()
+        {
+            var adapter = new ProductUpdateAdapter();
+            using (var reported = new ManualResetEventSlim())
+            {
+                adapter.TransferFiles("ISW-2001", Path.GetTempPath(), false, error => { if (error != null) reported.Set(); });
+                adapter.FileTransferStatus(new FileTransferStatusResponse { Id = "ISW-2001", DownloadStatus = FileTransferStatus.Error });
+
+                Assert.True(reported.Wait(TimeSpan.FromSeconds(5)));
+            }
+            adapter.Dispose();
         }
 
         /// <summary>The chargeable items of an order (the dialog of separately charged articles) are its nodes that ESW

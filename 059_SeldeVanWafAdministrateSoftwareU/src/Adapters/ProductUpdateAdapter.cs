@@ -372,6 +372,8 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                 {
                 this.statusQueue = this.statusQueue.ContinueWith(_ =>
                 {
+                    try
+                    {
                     // Sanity checks
                     if (response.Error != null)
                     {
@@ -394,6 +396,15 @@ namespace SeldeVan.Waf.AdministrateSoftware.Ui.Adapters
                     else
                     {
                         this.ProcessTransferStatus(response);
+                    }
+                    }
+                    catch (Exception e)
+                    {
+                        // A status that cannot be processed ends the transfer as a failure would,
+                        // since no caller sees an exception thrown on this pool thread.
+                        Tracer.TraceException(e);
+                        this.InvokeCallback(new Domains.ProductSoftwareDomain.Error { Description = e.Message, Source = e.Source });
+                        DisposeCallback();
                     }
                 }, TaskScheduler.Default);
                 }
